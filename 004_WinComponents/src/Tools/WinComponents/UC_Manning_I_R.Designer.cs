@@ -1,0 +1,44 @@
+namespace ValdeFen.WinComponents.Calculation
+{
+    partial class UC_Manning_I_R
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UC_Manning_I_R));
+            this.SuspendLayout();
+            // 
+            // UC_Manning_I_R
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "UC_Manning_I_R";
+            this.Leave += new System.EventHandler(this.UC_Manning_I_R_Leave);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}

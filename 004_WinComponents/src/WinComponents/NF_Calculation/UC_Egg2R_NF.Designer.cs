@@ -1,0 +1,112 @@
+namespace ValdeFen.WinComponents.Calculation
+{
+    partial class UC_Egg2R_NF
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UC_Egg2R_NF));
+            this.la_Radius = new DevExpress.XtraEditors.LabelControl();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.la_Roughness = new DevExpress.XtraEditors.LabelControl();
+            this.la_Decline = new DevExpress.XtraEditors.LabelControl();
+            this.uC_Roughness = new UC_ConstValue();
+            this.UC_Radius = new ValdeFen.WinComponents.Units.UC_NUnit();
+            this.UC_Decline = new ValdeFen.WinComponents.Units.UC_NUnit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // la_Radius
+            // 
+            this.la_Radius.Cursor = System.Windows.Forms.Cursors.Default;
+            resources.ApplyResources(this.la_Radius, "la_Radius");
+            this.la_Radius.Name = "la_Radius";
+            // 
+            // pictureBox1
+            // 
+            this.pictureBox1.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.pictureBox1, "pictureBox1");
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.TabStop = false;
+            // 
+            // la_Roughness
+            // 
+            resources.ApplyResources(this.la_Roughness, "la_Roughness");
+            this.la_Roughness.Name = "la_Roughness";
+            // 
+            // la_Decline
+            // 
+            resources.ApplyResources(this.la_Decline, "la_Decline");
+            this.la_Decline.Name = "la_Decline";
+            // 
+            // uC_Roughness
+            // 
+            this.uC_Roughness.ConfigValue = double.NaN;
+            resources.ApplyResources(this.uC_Roughness, "uC_Roughness");
+            this.uC_Roughness.Name = "uC_Roughness";
+            this.uC_Roughness.Type = UC_ConstValue.ConfigTypes.Roughness;
+            this.uC_Roughness.Unit = null;
+            // 
+            // UC_Radius
+            // 
+            this.UC_Radius.BaseValue = double.NaN;
+            this.UC_Radius.DisplayValue = double.NaN;
+            this.UC_Radius.IsEnableEditField = true;
+            this.UC_Radius.IsEnableUnitField = true;
+            resources.ApplyResources(this.UC_Radius, "UC_Radius");
+            this.UC_Radius.Max = double.MaxValue;
+            this.UC_Radius.Min = double.MinValue;
+            this.UC_Radius.Name = "UC_Radius";
+            this.UC_Radius.Unit = null;
+            // 
+            // UC_Decline
+            // 
+            this.UC_Decline.BaseValue = double.NaN;
+            this.UC_Decline.DisplayValue = double.NaN;
+            this.UC_Decline.IsEnableEditField = true;
+            this.UC_Decline.IsEnableUnitField = true;
+            resources.ApplyResources(this.UC_Decline, "UC_Decline");
+            this.UC_Decline.Max = double.MaxValue;
+            this.UC_Decline.Min = double.MinValue;
+            this.UC_Decline.Name = "UC_Decline";
+            this.UC_Decline.Unit = null;
+            // 
+            // UC_Egg2R_NF
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.UC_Decline);
+            this.Controls.Add(this.UC_Radius);
+            this.Controls.Add(this.uC_Roughness);
+            this.Controls.Add(this.la_Roughness);
+            this.Controls.Add(this.la_Decline);
+            this.Controls.Add(this.la_Radius);
+            this.Controls.Add(this.pictureBox1);
+            this.Name = "UC_Egg2R_NF";
+            this.Load += new System.EventHandler(this.UC_Egg2R_NF_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+        #endregion
+
+        private DevExpress.XtraEditors.LabelControl la_Radius;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private DevExpress.XtraEditors.LabelControl la_Roughness;
+        private DevExpress.XtraEditors.LabelControl la_Decline;
+        private UC_ConstValue uC_Roughness;
+        private ValdeFen.WinComponents.Units.UC_NUnit UC_Radius;
+        private ValdeFen.WinComponents.Units.UC_NUnit UC_Decline;
+    }
+}
