@@ -8,7 +8,7 @@ namespace ValdeFen.WinComponents.Calculation
 	using System.Windows.Forms;
 	using System.Collections.Generic;
 	using ValdeFen.Utilities.StandardCalculations;
-	using ValdeFen.Common.Config;
+	using static ValdeFen.Common.Config;
 	using ValdeFen.WinComponents.Units;
 
 	public class UC_VWeir_NF : NF_ClientUC, IClientControl, IHostControl

@@ -6,7 +6,7 @@ using System.Threading;
 
 using ValdeFen.Common;
 using ValdeFen.Utils.Serialization;
-using ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using System.Runtime.Serialization;
 using System.Xml.Linq;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 using ValdeFen.Common;
-using ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using System.Xml.Linq;
 
 namespace ValdeFen.ApplStructure

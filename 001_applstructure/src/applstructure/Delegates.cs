@@ -1,6 +1,6 @@
 using System;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utils.UndoAction;
 
 namespace ValdeFen.ApplStructure

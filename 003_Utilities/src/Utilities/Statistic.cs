@@ -5,7 +5,8 @@ using System.Data;
 using System.Windows.Forms;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
+using StatisticItems = ValdeFen.Utilities.Statistic.StatisticKeys;
 
 namespace ValdeFen.Utilities
 {

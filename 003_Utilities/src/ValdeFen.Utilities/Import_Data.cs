@@ -9,7 +9,7 @@ using System.Xml.Linq;
 using ValdeFen.Common;
 using ValdeFen.Utils.BGWorker;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 using System.Windows.Forms;
 using System.Xml;

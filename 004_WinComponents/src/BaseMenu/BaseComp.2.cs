@@ -4,7 +4,7 @@ using System.Xml.Linq;
 using DevExpress.XtraBars;
 using ZedGraph;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
 using ValdeFen.Utilities;
 using ValdeFen.Utils.UndoAction;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using ValdeFen.ApplStructure;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utils;
 using DevExpress.XtraEditors.Controls;
 using ValdeFen.UnitWare.WinToolElements;

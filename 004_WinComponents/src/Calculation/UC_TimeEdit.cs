@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using DevExpress.XtraEditors;
 using System.Resources;
 using System.ComponentModel;

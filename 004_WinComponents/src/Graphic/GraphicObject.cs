@@ -8,7 +8,7 @@ using DevExpress.XtraEditors;
 using ZedGraph;
 using ValdeFen.Utilities;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 
 namespace ValdeFen.WinComponents.Graphic

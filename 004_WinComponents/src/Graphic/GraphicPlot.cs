@@ -17,9 +17,9 @@ namespace ValdeFen.WinComponents.Graphic
     // ValdeFen
     using ValdeFen.Utilities;
     using ValdeFen.Common;
-    using ValdeFen.Common.Config;
+    using static ValdeFen.Common.Config;
     using ValdeFen.ApplStructure;
-    using ValdeFen.ApplStructure.ValdeFenAPI;
+    using static ValdeFen.ApplStructure.ValdeFenAPI;
     using ValdeFen.Utils;
     using ValdeFen.Utils.KeyObject;
 

@@ -10,13 +10,13 @@ using System.Xml.XPath;
 
 
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utils;
 using ValdeFen.Utils.KeyObject;
 using ValdeFen.Utils.BGWorker;
 using ValdeFen.Utilities;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 using ZedGraph;
 

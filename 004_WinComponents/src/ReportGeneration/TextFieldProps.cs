@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using System.Xml.Linq;
 using System.Globalization;
 using ValdeFen.ApplStructure;

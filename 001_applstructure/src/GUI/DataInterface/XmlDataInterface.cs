@@ -8,7 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using ValdeFen.Common;
-using ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ZedGraph;
 
 #endregion

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Common;
+using ValdeFen.Common.BusinessRules;
 using System.Xml.Linq;
 using System.Data;
 using System.Collections;

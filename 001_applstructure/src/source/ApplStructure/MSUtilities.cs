@@ -4,9 +4,9 @@ using System.Linq;
 using System.Collections;
 using System.Data;
 
-using ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace ValdeFen.ApplStructure

@@ -1,10 +1,10 @@
 using System;
 using System.Xml.Linq;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using System.Collections;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using System.Data;
 using System.Drawing;
 using ValdeFen.Utils;

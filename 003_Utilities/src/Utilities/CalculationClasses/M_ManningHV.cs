@@ -1,9 +1,9 @@
 using System;
 using System.Xml.Linq;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
 using System.Collections;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using System.Data;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;

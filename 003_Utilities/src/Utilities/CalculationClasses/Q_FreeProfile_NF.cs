@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Linq;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
 

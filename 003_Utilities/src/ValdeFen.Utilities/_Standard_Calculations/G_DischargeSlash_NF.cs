@@ -7,9 +7,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZedGraph;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utils;
 
 namespace ValdeFen.Utilities.StandardCalculations

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
 
 namespace ValdeFen.Utilities.StandardCalculations

@@ -9,9 +9,9 @@ using System.ComponentModel;
 using System.Linq;
 
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.ApplStructure.View;
 using ValdeFen.Utilities;
 using ValdeFen.Utils;

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 using ValdeFen.Utilities;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
 
 namespace ValdeFen.WinComponents.ReportGeneration

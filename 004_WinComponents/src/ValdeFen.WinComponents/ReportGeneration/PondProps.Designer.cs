@@ -5,7 +5,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Mask;
     using DevExpress.XtraEditors.Repository;
-    using ValdeFen.Common.Config;
+    using static ValdeFen.Common.Config;
     using ValdeFen.Utilities;
 
     public partial class PondProps

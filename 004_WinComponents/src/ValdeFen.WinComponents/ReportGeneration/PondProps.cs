@@ -3,9 +3,9 @@ namespace ValdeFen.WinComponents.ReportGeneration
     using System;
     using System.Xml.Linq;
     using ValdeFen.ApplStructure;
-    using ValdeFen.ApplStructure.ValdeFenAPI;
+    using static ValdeFen.ApplStructure.ValdeFenAPI;
     using ValdeFen.Common;
-    using ValdeFen.Common.Config;
+    using static ValdeFen.Common.Config;
     using ValdeFen.Utilities;
 
     public partial class PondProps : DevExpress.XtraEditors.XtraUserControl, IReportCompProps

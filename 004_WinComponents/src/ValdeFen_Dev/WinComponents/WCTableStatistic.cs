@@ -18,7 +18,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents.Message;
 using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.Utils.UndoAction;

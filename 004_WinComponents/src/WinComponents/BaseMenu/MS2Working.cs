@@ -1,9 +1,9 @@
 using System;
 using DevExpress.XtraEditors;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents.Message;
 
 namespace ValdeFen.WinComponents.BaseMenu

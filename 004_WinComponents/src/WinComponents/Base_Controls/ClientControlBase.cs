@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Text.RegularExpressions;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents.Message;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities;

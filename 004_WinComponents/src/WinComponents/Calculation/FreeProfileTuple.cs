@@ -6,9 +6,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
 using ValdeFen.WinComponents.Units;
 

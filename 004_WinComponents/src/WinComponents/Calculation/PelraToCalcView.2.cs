@@ -10,7 +10,7 @@ using static ValdeFen.Common.Config;
 using ValdeFen.Common.MathTools;
 using ValdeFen.Common.Exceptions;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Utilities;
 using ValdeFen.Utilities.Geometries;
 using ValdeFen.Utilities.StandardCalculations;

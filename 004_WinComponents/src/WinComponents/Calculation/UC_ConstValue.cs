@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using ValdeFen.ApplStructure.NodeSets;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.WinComponents;
 using ValdeFen.WinComponents.Units;
 

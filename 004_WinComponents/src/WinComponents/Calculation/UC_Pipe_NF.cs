@@ -11,7 +11,7 @@ using ValdeFen.Utilities.Config;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.Utilities.UnitConversion;
 using ValdeFen.WinComponents.Units;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 namespace ValdeFen.WinComponents.Calculation
 {

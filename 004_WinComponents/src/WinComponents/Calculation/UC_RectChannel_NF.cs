@@ -5,7 +5,7 @@ using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.Common;
 using System.Xml.Linq;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.WinComponents.Units;
 using CalcControlNames = ValdeFen.Common.Config.CalcControlNames;
 using UnitCategories = ValdeFen.Common.Config.UnitCategories;

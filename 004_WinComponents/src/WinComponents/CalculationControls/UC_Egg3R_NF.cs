@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Xml.Linq;
 using ValdeFen.Utilities.StandardCalculations;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents.Units;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;

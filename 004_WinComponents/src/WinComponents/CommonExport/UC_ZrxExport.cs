@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utils.BGWorker;
 

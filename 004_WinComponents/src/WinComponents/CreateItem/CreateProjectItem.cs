@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using ValdeFen.Common;
 using DevExpress.XtraEditors;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.ApplStructure;
 using ValdeFen.WinComponents.BaseMenu;
 using System.IO;

@@ -9,8 +9,8 @@ using ValdeFen.Utilities;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
 using ValdeFen.UI.Controls;
-using ValdeFen.Common.Config;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.Common.Config;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 using DevExpress.XtraTreeList.Nodes;
 

@@ -11,7 +11,7 @@ using System.Globalization;
 using System.Resources;
 
 using ValdeFen.ApplStructure;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.Utils.UndoAction;
 

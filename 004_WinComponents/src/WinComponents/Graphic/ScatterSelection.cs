@@ -8,7 +8,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using ValdeFen.ApplStructure;
 
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
 using ValdeFen.Utilities;
 using ValdeFen.WinComponents.BaseMenu;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.ComponentModel;
 
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
 
 using ValdeFen.Utils.UndoAction;

@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
 using ValdeFen.Utils.UndoAction;
 using ValdeFen.Utils.BGWorker;

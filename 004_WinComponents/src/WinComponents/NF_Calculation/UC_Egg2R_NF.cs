@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.WinComponents.Units;

@@ -18,7 +18,7 @@ using LordaTec.Common;
 
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 namespace ValdeFen.WinComponents.NivDat_Import
 {

@@ -7,7 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 
 using DevExpress.Utils;
 using DevExpress.XtraBars;

@@ -2,13 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using System.Data.SqlClient;
 using System.Xml.Linq;
 using System.Globalization;
 using ValdeFen.Common;
 using System.Resources;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Templates;
 
 namespace ValdeFen.WinComponents.ReportGeneration

@@ -20,7 +20,7 @@ using DevExpress.Data.ExpressionEditor;
 
 
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Diagram;
 
 using System.Windows.Forms.Design;

@@ -14,7 +14,7 @@ using ValdeFen.Common;
 using ValdeFen.Utilities;
 using ValdeFen.WinComponents.BaseMenu;
 using ZedGraph;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.WinComponents.Message;
 using ValdeFen.Utils.KeyObject;
 using MouseActions = ValdeFen.Common.Config.MouseActions;

@@ -13,7 +13,7 @@ using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using TNDurations = ValdeFen.Common.Config.TNDurations;
 using ExtStatisticParameters = ValdeFen.Common.Config.ExtStatisticParameters;
-using StatisticItems = ValdeFen.Common.Config.StatisticItems;
+using StatisticItems = ValdeFen.Utilities.Statistic.StatisticKeys;
 
 namespace ValdeFen.WinComponents.ReportGeneration
 {

@@ -8,7 +8,7 @@ using System.Reflection;
 using ValdeFen.Common;
 using ValdeFen.Common.Nodes;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Utilities;
 using CSScriptLibrary;
 

@@ -12,7 +12,7 @@ using System.Reflection;
 using ValdeFen.Common;
 using static ValdeFen.Common.Config;
 
-using ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 namespace ValdeFen.ApplStructure.DataInterface
 {

@@ -15,7 +15,7 @@ using ValdeFen.Common;
 
 using ValdeFen.Utils.Serialization;
 using System.Runtime.Serialization;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 
 #endregion
 

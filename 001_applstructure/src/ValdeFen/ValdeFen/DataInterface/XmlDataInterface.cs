@@ -5,7 +5,7 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using System.Data;
 using ValdeFen.Common;
-using ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common.BusinessRules;
 using System.Windows.Forms;
 using System.IO;

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Xml.Linq;
 
 using ValdeFen.Common;
-using ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 namespace ValdeFen.ApplStructure.DataInterface {
     public partial class XmlDataInterface : IDataStorage {

@@ -3,7 +3,7 @@ using System.Xml.Linq;
 using System.ComponentModel;
 
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 
 namespace ValdeFen.ApplStructure
 {

@@ -5,9 +5,9 @@ using System.Xml.Linq;
 using System.ComponentModel;
 using System.Drawing;
 
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Common;
-using ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.UtilityFrameWork;
 
 using ZedGraph;

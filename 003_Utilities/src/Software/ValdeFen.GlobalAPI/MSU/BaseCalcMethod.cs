@@ -5,9 +5,8 @@ using System.Collections.Generic;
 using System.Collections;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
-using ValdeFen.Common.Config.NSGeometries;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.Common.Config;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using System.Xml.Linq;
 
 namespace ValdeFen.Utilities.StandardCalculations

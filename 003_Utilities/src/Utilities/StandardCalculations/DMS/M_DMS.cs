@@ -5,9 +5,9 @@ using System.Data;
 using System.Linq;
 using System.Xml.Linq;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Common.MsgString;
 
 

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Xml.Linq;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using System.Data;
 using System.Drawing;
 using ValdeFen.Utils;

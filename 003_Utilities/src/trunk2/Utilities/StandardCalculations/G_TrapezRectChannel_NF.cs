@@ -6,9 +6,9 @@ using System.Xml.Linq;
 using System.ComponentModel;
 
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Utils;
 
 using ValdeFen.Utilities.StandardCalculations;

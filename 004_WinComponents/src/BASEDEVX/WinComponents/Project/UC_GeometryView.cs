@@ -20,7 +20,7 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 using ValdeFen.Data;
 using ValdeFen.Common;
@@ -65,7 +65,7 @@ namespace ValdeFen.WinComponents.Project
 	using DevExpress.XtraTreeList.Nodes;
 
 	using ValdeFen.ApplStructure;
-	using ValdeFen.ApplStructure.ValdeFenAPI;
+	using static ValdeFen.ApplStructure.ValdeFenAPI;
 	using ValdeFen.WinComponents;
 	using ValdeFen.WinComponents.BaseMenu;
 	using ValdeFen.WinComponents.CreateItem;

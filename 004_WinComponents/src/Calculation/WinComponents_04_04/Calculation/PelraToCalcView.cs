@@ -6,7 +6,7 @@ using System.Resources;
 using DevExpress.XtraEditors;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.Utils;

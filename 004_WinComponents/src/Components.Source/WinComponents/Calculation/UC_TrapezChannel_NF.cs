@@ -10,7 +10,7 @@ using ValdeFen.Common;
 using ValdeFen.Utilities ;
 using ValdeFen.WinComponents.Units;
 using ValdeFen.Utilities.StandardCalculations;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 #endregion
 
 namespace ValdeFen.WinComponents.Calculation

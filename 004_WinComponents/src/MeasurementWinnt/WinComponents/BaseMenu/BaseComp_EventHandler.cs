@@ -15,7 +15,7 @@ using ValdeFen.Common;
 using ValdeFen.Utilities;
 using ValdeFen.Utilities.ExceptionService;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.FormControls;
 using ValdeFen.Data;
 using ValdeFen.GraphWorkingEntities;

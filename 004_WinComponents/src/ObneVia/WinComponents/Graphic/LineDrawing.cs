@@ -14,7 +14,7 @@ using DevExpress.XtraEditors;
 using ZedGraph;
 
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
 using ValdeFen.Utilities;
 using ValdeFen.WinComponents;

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using System.Xml.Linq;
 using System.Resources;
 using System.Globalization;

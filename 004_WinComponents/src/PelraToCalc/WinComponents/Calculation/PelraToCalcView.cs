@@ -18,7 +18,7 @@ using DevExpress.XtraPrinting;
 using ValdeFen;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents;
 using ValdeFen.WinComponents.ConfigNetDeviceDTRekord;
 using ValdeFen.Utilities;

@@ -13,7 +13,7 @@ using ValdeFen.Utils.BGWorker;
 using ValdeFen.Utilities;
 using ValdeFen.Utils;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 using System.Xml.Linq;
 

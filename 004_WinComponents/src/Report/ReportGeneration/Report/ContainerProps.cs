@@ -8,7 +8,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 
 
 namespace ValdeFen.WinComponents.ReportGeneration

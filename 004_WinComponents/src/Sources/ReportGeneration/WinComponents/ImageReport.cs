@@ -9,7 +9,7 @@ using DevExpress.XtraPrinting;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 namespace ValdeFen.WinComponents.ReportGeneration
 {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using ReportTimeRanges = ValdeFen.Common.Config.ReportTimeRanges;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 namespace ValdeFen.WinComponents.ReportGeneration
 {

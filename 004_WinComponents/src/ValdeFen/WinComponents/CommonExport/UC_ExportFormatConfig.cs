@@ -17,7 +17,7 @@ using System.Xml.Linq;
 using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents;
 using ValdeFen.WinComponents.ASCI_Import_Export;
 using ValdeFen.Calendar;

@@ -11,7 +11,7 @@ namespace ValdeFen.WinComponents.Units
     using DevExpress.XtraVerticalGrid;
     using DevExpress.XtraVerticalGrid.Rows;
     using ValdeFen.ApplStructure;
-    using ValdeFen.ApplStructure.ValdeFenAPI;
+    using static ValdeFen.ApplStructure.ValdeFenAPI;
     using ValdeFen.Common;
 
     /***********************/

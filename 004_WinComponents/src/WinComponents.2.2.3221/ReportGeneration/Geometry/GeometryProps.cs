@@ -6,7 +6,7 @@ using System.Xml.Linq;
 using System.Resources;
 using System.Globalization;
 using DevExpress.XtraEditors;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 
 namespace ValdeFen.WinComponents.ReportGeneration {
 	public partial class GeometryProps : DevExpress.XtraEditors.XtraUserControl, IReportCompProps {

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 
 
 namespace ValdeFen.Utilities.StandardCalculations

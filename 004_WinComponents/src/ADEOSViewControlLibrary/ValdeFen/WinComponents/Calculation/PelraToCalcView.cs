@@ -16,7 +16,7 @@ using ValdeFen.Utilities;
 using ValdeFen.Utilities.StandardCalculations;
 
 using ValdeFen.Common;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.WinComponents.Units;

@@ -8,7 +8,7 @@ using DevExpress.XtraEditors;
 using ValdeFen.Common;
 using ValdeFen.Utilities.ConvertComma_Period;
 using ValdeFen.Utilities.CsvWriter;
-using ValdeFen.ApplStructure.ValdeFenAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using LumenWorks.Framework.IO.Csv;
 
 namespace ValdeFen.WinComponents.ASCI_Import_Export

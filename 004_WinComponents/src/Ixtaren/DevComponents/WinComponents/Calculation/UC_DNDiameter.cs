@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Xml.Linq;
 using ValdeFen.Utilities;
 using ValdeFen.Utilities.StandardCalculations;
-using ValdeFen.Common.Config;
+using static ValdeFen.Common.Config;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using ValdeFen.WinComponents.Units;

@@ -1,0 +1,345 @@
+namespace ValdeFen.Common
+{
+	/// <summary>
+	/// The enums of the application configuration
+	/// </summary>
+	public static partial class Config
+	{
+		#region enums
+
+		public enum AccumulationType
+		{
+			None, AC_TYPE_NONE, AC_TYPE_SUM, AC_TYPE_VOL, clMeanValue, Eddy, Integral
+		}
+
+		public enum AppConfigParameter
+		{
+			ImportMaxColumns, MAX_NUM_ONESAMPLESERIES
+		}
+
+		public enum ApplComponents
+		{
+			ProjectMaster, MSWork, msExportToExcel, msExportToASCII, SupportLiveConnections, AddOnMng, WSEdit, WSDraw,
+			ValdeFenStormWater, SupportUnitEditor, SupportReports, SupportMultipleProjects, SupportImages,
+			SupportAutoReCalc, SupportAutoReCalcStatistic, SupportAddOns, ReportVisibility, ReportBasic, PeriodAlignment,
+			PelraTo, Pco, PSI_HCcomp, PSI_EValComb, Mod_Reports, Mod_Images, ImageVisibility, FileExplorer, ExternTools,
+			ExcelInterface, D2WBas, Cmp, ChangelogComment, AllowExcel, AllowCSVForGrids, msComponentLazyStatistiQuality
+		}
+
+		public enum ASCISeperators
+		{
+			Comma, Other, Semicolon, Space, Tab
+		}
+
+		public enum ATVTableTypes
+		{
+			A, ATV2_2, ATV3_1, ATVArray, Decline, K800, Standard
+		}
+
+		public enum AxisValues
+		{
+			MaxValueLR, MaxValueUL, MinValueLL, MinValueUR, XAxisMax, XAxisMin, XMax, XMin, YAxisMax, YAxisMin, YMax, YMin
+		}
+
+		public enum CalcControlNames
+		{
+			A, AbsoluteRoughness, AbsRoughness, Angle, BottomWidth, ChannelHeight, ChannelWidth, Coefficient,
+			ContractionWidth, CW, Decline, Diameter, FA, FeedInWidth, Height, HMax, Manning_k_b_earth_earth, MaxHeight,
+			NF_Pipe_Decline, NF_Pipe_Diameter, NF_Pipe_Rough, OFH, OpenCanal_visco, OverflowCoefficient,
+			OverflowValueSlashBorder, OverflowWidth, Radius, Roughness, SlashHeight, SlashWidth, StartOverflow, TopWidth,
+			TrapezHeight, uC_Decline, uC_Radius, uC_Rougness, Width, Z1B1
+		}
+
+		public enum CalcMethods
+		{
+			Default, _InterpolationFilter, DMS, Egg, Free_Profile_NF, FreeProfile, FreeProfile_Q, InBand, Interpolation,
+			M_DischargeSlashQ, M_DMS, M_FreeProfileQ, M_FreeProfilQ2, M_InBand, M_InshoreWatersQ, M_Interpolation,
+			M_ManningHV, M_ManningIR, M_RectWeir_LeftQ, M_RectWeir_RightQ, M_Replace, M_Scatter, M_VWeirQ, Manning_H_V,
+			Manning_HV, Manning_I_R, ManningHV, ManningIR, NONE, None, Q_FreeProfile, QInshoreWaters, RectChannel,
+			RectWeir, Replace, RoundPipe, Scatter, SCATTERREF, TrapezoidalChannel, TrapezoidalWeir, U_Profile, VWeir
+		}
+
+		public enum CalculationMode
+		{
+			AVCalc, CalcN, CalcO, Cm_h_Q, Cm_Q_hu, Discharge, FixedDeclineMode, FlumeSize, FreeFlow, Monitoring, NORMAL,
+			NormalMode, Planning, QCalc, REVERSE, ScalarInput, ScalarVInput, Water_Level
+		}
+
+		public enum CurveTypes
+		{
+			Curve
+		}
+
+		public enum DataHostingSystems
+		{
+			Xml
+		}
+
+		public enum DataInterpolation
+		{
+			None, enIntpLinear, enIntpZeros
+		}
+
+		public enum DecimalSeperator
+		{
+			DOT, Dot, Komma, Other
+		}
+
+		public enum DefaultColumns
+		{
+			Unused, None = Unused
+		}
+
+		public enum EventOperation
+		{
+			MSContinueSaving, MSGetChangeLogComment, MSStopSaving, Shift
+		}
+
+		public enum ExportFormat
+		{
+			clExportToCSV, clExportToExcel, Csv, CSVExcel, Excel, TNExcel
+		}
+
+		public enum ExtStatisticParameters
+		{
+			clAverage, clSum, clMinValue, clMinTime, clMaxValue, clMaxTime, clTime, Average, Sum, MinVal, MinT, MaxVal,
+			MaxT, curve, Max, MaxTime, Min, MinTime
+		}
+
+		public enum Geometries
+		{
+			Default, _None, ATV2_2, ATV3_1, ATVProfile, CircularMeasurementTube, cn_DischargeSlash, cn_Egg2R, cn_Egg3R,
+			cn_Empty, cn_FreeProfileDin, cn_FreeProfileQ, cn_InshoreWaters, cn_KhafagiVenturi, cn_Pipe, cn_RectChannel,
+			cn_RectWeir, cn_RectWeirSide, cn_TrapezChannel, cn_TrapezRectChannel, cn_TrapezWeir, cn_UProfile,
+			cn_VenturiDIN, cn_VWeir, Csv_Channel, Csv_Pipe, DischargeSlash, Egg, FreeProfile, FreeProfile_NF,
+			FreeProfile_NonForm, FreeProfile_Q, FreeProfileQ, FreeProfileQ_NF, G_ATVProfile_NF, G_DischargeSlash,
+			G_DischargeSlash_NF, G_DischargeSlashQ, G_FreeProfile_NF, G_FreeProfileQ_NF, G_InshoreWaters_NF,
+			G_InshoreWatersQ, G_Pipe_NF, G_PipePartlyFilled_NF, G_RectChannel_NF, G_RectPartlyFilled_NF, G_RectWeir,
+			G_RectWeir_Left_NF, G_RectWeir_LeftQ, G_RectWeir_NF, G_RectWeir_Right_NF, G_RectWeir_RightQ,
+			G_TrapezChannel_NF, G_TrapezRectChannel_NF, G_TrapezWeir_NF, G_UProfile_NF, G_UserDefinedRectWeir_NF,
+			G_VenturiDIN15559_NF, G_VenturiKhafagi_NF, G_VWeir, G_VWeir_NF, G_VWeirQ, GT_Q_free_profile_table, Hq,
+			InshoreWaters, InshoreWaters_NF, InshoreWaters_NonForm, Khafagi_Venturi_NF, Makro_Pipe, Makro_TBrezWeir_NF,
+			Makro_VWeir, Makro_Weir, Makro_Weir_NF, NF_Schema, NONE, None, NotDefined, PartlyPipe, PartlyRectChannel,
+			PelraTo_FreeProfile_NF, PelraTo_FreeProfileQ_NF, PelraTo_Inshore_NF, PelraTo_RectWeir_NF,
+			PelraTo_RectWeir_NF_Thin, PelraTo_TrapezWeir_NF, PelraTo_VWeir_NF, Pipe, RectangularChannel, RectangularWeir,
+			RectChannel, RectPartlyFilled, RectWeirNoContraction, RectWeirWasteContraction, RoundPipe, Slash,
+			Slash_Discharge, Std_FreeProfile, Std_Pipe, Std_RectangleWeir, Std_RectChannel, Std_RectOpenChannel,
+			Std_RectTrapezChannel, Std_SharpEdged, Std_TrapezChannel, Std_TrapezWeir, Std_UProfile, Std_VenturiDIN15559,
+			Std_VenturiKhafagi, Std_VWeir, trapezchannel, TrapezoidalChannel, TrapezoidalWeir, TrapezRectChannel,
+			TrapezRectRegulated, TrapezWeir, U_Profile, UChannel, UProfile, User_Channel, User_Pipe, VenturiDIN,
+			VenturiKhafagi, VWeir, VWeirOrifice
+		}
+
+		public enum ImportFileType
+		{
+			ASCIImport, CSV, CSVRainData, MeasurementFile, NivusimUnknown, RainFile, StandardTXT
+		}
+
+		public enum ItemChangeStatus
+		{
+			acceptRemoving, AlreadyStored, ConfigHasChanged, DataChanged, FinalStored, IsNew, noChanged, NotChanged,
+			ToBeSaved, Unchanged
+		}
+
+		public enum MeasurmentSeriesContainer
+		{
+			CalcSerie, Calculated, Calculation, CalcVirtual, clBatchContainer, clInSituContainer, clLNContainer, Depth,
+			FILE, Final, FinalContainer, Force, Layout, LimitCurve, Logger, LPP, MeasurementSeries, NotSaved, ntTML,
+			Numeric, Physical, Pressure, Raw, RawData, Report, SaveCopy, Secondary, SERIES, Series, Time, Timeserie,
+			TypeAll, UserDefinedSeries, VAC, Working, WorkingCopy
+		}
+
+		public enum MouseActions
+		{
+			None, ActionRule, ADDLINE, ADDTEXT, ARROW, cmdmaNormal, cmdmaSingleYAxisZoom, Cur, Current, FixXAxis,
+			GetCoordinatesX, GetCoordinatesXY, GetCoordinatesY, LineStart, LineStop, MARKPOINT, MOVE0LINE, MoveBorders,
+			MoveDataPoint, MOVEPOINT, MovePoint, MOVERULE, MoveRule, MOVESELECTION, MoveZeroReference, NoAction,
+			PlaceTextLabel, RangeSelection, SelectCurve, Selection, Selectmode, SelectTimeRange, SELECTXRANGE, SelStat,
+			SetMax, SetMin, SINGLEAXISZOOM, Undefined, Unknown, UseAsReference, UseSelectedRange, Zoom
+		}
+
+		public enum MPAdditionalConfigurations
+		{
+			Geometry, GeometryConfiguration, GeometryInfo, RefePlanConfig, StormWaterRep
+		}
+
+		public enum MSDataSetComponents
+		{
+			None, BarView, BW_HydraulicData_MeasuringPointConfig, BW_ReportConfig, CALC, CALCULATEVIEW, Calculation,
+			Calculator, clStatistic, Container, Geometry, Grafik, GRAPH, Graph, Graphic, GraphicComponents, GraphicObject,
+			GraphicPlot, Graphics, GraphPaneCtrl, GraphPlot, GRID, Grid, HydraulicCalc, HydraulicCalcTubeCR, Images,
+			LGeometryProps, LORDATECVIEW, MTabular, NumericViewer, PlotGraph, Report, ReportComponents, RepProps,
+			RuleGraph, SCATTER, Scatter, ScatterPlot, SCATTERVIEW, STATISTIC, Statistic, StatisticsCtrl, STATISTICSVIEW,
+			Statistik, Table, TableView, Template, TEXTFIELD, TextField, TimeBased, Trend, unDefine, Workspace, XYDiagram
+		}
+
+		public enum MSDataType
+		{
+			data, DateTime, Float, INTEGRATION, LOGGINGDATA, ntDecimal, Number, Rain, T_Normal, T_Spectrum, T_Temperature
+		}
+
+		public enum MSIdentification
+		{
+			breakMS, Derived, H, Master, maxminMS, N, V, X, Y
+		}
+
+		public enum NoDataReplace
+		{
+			Empty, Zero
+		}
+
+		public enum NodeType
+		{
+			Unknown, Campaign, clBatchNode, clInSituNode, clLNNode, clMSNode, Container, DepthBasedContainer, Document,
+			DocumentContainer, FinalContainer, GeoManager, Geometry, GeometryConfig, GroupForce, GroupPressure,
+			GroupTimeseries, Image, ImageContainer, IntStatContainer, IntStatDayContainer, IntStatElement,
+			IntStatHourContainer, IntStatMonthContainer, IS, MeasurementPoint, MeasurementSeries, MeasurmentSeries, MP,
+			MS, nodeFileProfile, NodeItem, objCampaign, objFileLogView, objFileProfile, objMeasurementPoint,
+			objMeasurementSeries, objProject, onlineCorrView, onlineLPView, onlineProfile, onlineQuickView,
+			PhysicalBasedContainer, Project, RawContainer, reportTemplate, Root, TimeBasedContainer, WorkingContainer
+		}
+
+		public enum ParseStringType
+		{
+			Date, Time
+		}
+
+		public enum PelraToResultColNames
+		{
+			Area, area, CaptionH, CaptionK, CaptionQ, CaptionV, ErrorText, flowrate, flowWidth, Froude, froude, H,
+			HasFixed, HydraulicR, hydraulicR, ID, Level, level, Perimeter, perimeter, Q, Re, Reynolds, reynolds, UnitH,
+			UnitK, UnitQ, UnitV, V, velocity, Width
+		}
+
+		public enum QuickFileFormats
+		{
+			Dorraren_Debit, Microtronics_Data, Monitonet
+		}
+
+		public enum ReportItems
+		{
+			ReportItem, ReportPage
+		}
+
+		public enum ReportTimeRanges
+		{
+			Current, Full, Custom, Daily, Weekly, Monthly, All, AllData, DataSetSpan, Day, InDays, InMonths, InWeeks,
+			Month, Selection, Week, Workshift, Workspace
+		}
+
+		public enum ReportTypes
+		{
+			DifferenceReport, Png, RefePlan, SB_StormWaterOverflow, ValdeFenStormWater
+		}
+
+		public enum RepositoryTypes
+		{
+			Campaign, MeasPoint, MeasSeries, Project
+		}
+
+		public enum RoughnessProfiles
+		{
+			laCustom, laRough1, laRough10, laRough11, laRough12, laRough13, laRough14, laRough15, laRough16, laRough17,
+			laRough18, laRough19, laRough2, laRough20, laRough21, laRough22, laRough23, laRough24, laRough25, laRough26,
+			laRough27, laRough28, laRough29, laRough3, laRough30, laRough31, laRough32, laRough33, laRough34, laRough35,
+			laRough36, laRough37, laRough38, laRough39, laRough4, laRough40, laRough41, laRough42, laRough5, laRough6,
+			laRough7, laRough8, laRough9
+		}
+
+		public enum Scaling
+		{
+			Default, Automatic, Curve, Dynamic, Linear, LinkedMeasurements, MaximalMinimalValue, SCALE_NONE, Workspace
+		}
+
+		public enum StatisticPeriods
+		{
+			Day, Hour, Month, DAY, HOUR, MONTH, clDay, clHour, clMonth, ToNoDurations
+		}
+
+		public enum StatisticViews
+		{
+			clStatisticCardView, clStatisticGridView, Karte, SingleView, Tabelle, Table
+		}
+
+		public enum StricklerProfiles
+		{
+			laCastIronPipes, laCustom, laNotPresentInSewerSystems, laRoughConc, laSandstone, laSmoothConc, laSmoothMortar,
+			laStandConc
+		}
+
+		public enum ThousandsGroupMark
+		{
+			None, Apostrophe, Dot, Komma, Other, Space
+		}
+
+		public enum TNDurations
+		{
+			clDay, clHour, clMonth, Custom, Day, FiveHours, FullRange, HalfAyear, Hour, Month, OneDay, OneHour, OneMonth,
+			OneWeek, TenHours, tn10Stunden, tn1Stunde, tn24Stunden, tn2Stunden, tn5Stunden, tnHalbjahr, tnMonat,
+			tnSichtbar, tnWoche, ToNoDurations, TwoHours, Year
+		}
+
+		public enum UnitCategories
+		{
+			None, Angle, angle, Angular, Area, CrossSectionArea, DECLINE, Decline, Dimensionless, FlowRate, General,
+			KinematicViscosities, Length, length, Level, NominalDiameter, Percent, RelativeMeasure, Roughness, Slope,
+			Speed, Temperature, Tilt, ucDistance, ucViscosity, UNDEFINED, Unknown, Velocity, Volume
+		}
+
+		public enum UnitRegion
+		{
+			None, America, Europe, Undefined
+		}
+
+		public enum UnitType
+		{
+			BestFit, Imperial, Metric, MSDefault
+		}
+
+		public enum UserDecisions
+		{
+			Undefined, Abort, No, none, Yes
+		}
+
+		public enum ValdeFenVersion
+		{
+			Easy, EasyD2W, Professional, ProfessionalD2W, CONTROL, ExtendedOnlyOnline
+		}
+
+		public enum ValidationErrors
+		{
+			Angle, Inapplicabilities, MaxHeight, Only0orW0, OverflowHText, SuggestedHeight
+		}
+
+		public enum ValidationParameter
+		{
+			Angle, Channel_Width, CheckValue, Level, Overflow_Width, Start_Height
+		}
+
+		public enum ViscosityProfiles
+		{
+			laCustom, laVisco1, laVisco10, laVisco11, laVisco12, laVisco13, laVisco14, laVisco15, laVisco16, laVisco17,
+			laVisco18, laVisco19, laVisco2, laVisco20, laVisco3, laVisco4, laVisco5, laVisco6, laVisco7, laVisco8,
+			laVisco9
+		}
+
+		public enum VisualizationType
+		{
+			Bar, BARGRAPH, BarGraph, Curve, CurveGraph, Grid, Line, line, LINEGRAPH, Point
+		}
+
+		public enum WCMenuAction
+		{
+			Default, clPageUp, Copy, Reset, Save, SaveImage, SaveToClipboard, SaveToFile, taIntervalstatistikSpeichern,
+			UndoAllZooms, UndoLastZoom, ZoomIn, ZoomOut
+		}
+
+		public enum WSCurveType
+		{
+			ARROW, clMeasureLine, curve, DrawLine, eCsGraph, Graphic, KernelCurve, LABEL, Label, LabelText, Line, LINK,
+			Link, LinkRule, Measured, MS, MSCurves, REFSCATTER, SCATTER, Text, TEXTLABEL, ZeroReference
+		}
+
+		#endregion
+	}
+}

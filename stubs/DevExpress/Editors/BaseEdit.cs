@@ -1,0 +1,126 @@
+// Stand-in for the DevExpress XtraEditors base editor (EditValue and its events) of the commercial DevExpress library,
+// written for ValdeFen from its callers; nothing is taken from the maker.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>An editor: keeps its EditValue, asks before a change (EditValueChanging, cancellable) and tells after it
+	/// (EditValueChanged); its repository item (Properties) configures it.</summary>
+	public class BaseEdit : Control
+	{
+		ErrorProvider m_objErrorProvider;
+		internal RepositoryItem m_objProperties;
+		object m_objEditValue;
+		/// <summary>True while the editor writes its own display, so that the display's events are not taken as input.</summary>
+		protected bool m_bUpdating;
+
+		public BaseEdit() { m_objProperties = CreateRepositoryItem(); }
+		protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
+		public RepositoryItem Properties => m_objProperties;
+		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+		public event EventHandler EditValueChanged { add => m_objProperties.EditValueChanged += value; remove => m_objProperties.EditValueChanged -= value; }
+		public event ChangingEventHandler EditValueChanging { add => m_objProperties.EditValueChanging += value; remove => m_objProperties.EditValueChanging -= value; }
+		public event CustomDisplayTextEventHandler CustomDisplayText { add => m_objProperties.CustomDisplayText += value; remove => m_objProperties.CustomDisplayText -= value; }
+		/// <summary>Raised when the Validating handlers refused the value; the handler sets the error text shown.</summary>
+		public event InvalidValueExceptionEventHandler InvalidValue;
+
+		public virtual object EditValue
+		{
+			get => m_objEditValue;
+			set => SetEditValue(value);
+		}
+
+		/// <summary>Sets the value after the Changing handlers agreed; false when one cancelled (the display shows the old value again).</summary>
+		protected bool SetEditValue(object objValue)
+		{
+			if (Equals(objValue, m_objEditValue)) return true;
+			ChangingEventArgs e = new ChangingEventArgs(m_objEditValue, objValue);
+			m_objProperties.RaiseEditValueChanging(this, e);
+			if (!e.Cancel) m_objEditValue = e.NewValue;
+			UpdateDisplay();
+			if (e.Cancel) return false;
+			m_objProperties.RaiseEditValueChanged(this);
+			return true;
+		}
+
+		/// <summary>Shows the current value and properties, guarded against the display's own events.</summary>
+		protected internal void UpdateDisplay() => Guarded(ShowValue);
+		/// <summary>Puts the current value and properties into the display.</summary>
+		protected virtual void ShowValue() { }
+
+		/// <summary>Runs the display update guarded against its own events.</summary>
+		protected void Guarded(Action objAction)
+		{
+			if (m_bUpdating) return;
+			m_bUpdating = true;
+			try { objAction(); } finally { m_bUpdating = false; }
+		}
+
+		protected override void OnCreateControl() { base.OnCreateControl(); UpdateDisplay(); }
+
+		/// <summary>A refused value (Validating cancelled or the mask not met) raises InvalidValue and shows its error text.</summary>
+		protected override void OnValidating(CancelEventArgs e)
+		{
+			base.OnValidating(e);
+			if (!e.Cancel && m_objProperties.IsValid(EditValue)) { m_objErrorProvider?.SetError(this, ""); return; }
+			e.Cancel = true;
+			InvalidValueExceptionEventArgs objArgs = new InvalidValueExceptionEventArgs("Invalid value", EditValue);
+			InvalidValue?.Invoke(this, objArgs);
+			if (objArgs.ExceptionMode == ExceptionMode.DisplayError) (m_objErrorProvider = m_objErrorProvider ?? new ErrorProvider()).SetError(this, objArgs.ErrorText);
+			else if (objArgs.ExceptionMode == ExceptionMode.Ignore) e.Cancel = false;
+		}
+		protected override void OnLeave(EventArgs e) { base.OnLeave(e); m_objProperties.RaiseLeave(this, e); }
+		protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); m_objProperties.RaiseKeyPress(this, e); }
+		public bool IsModified { get; set; }
+		public virtual void Reset() => EditValue = null;
+	}
+
+	/// <summary>A one-line text editor around a TextBox.</summary>
+	public class TextEdit : BaseEdit
+	{
+		/// <summary>The Windows Forms control that shows and takes the value.</summary>
+		protected readonly Control m_objBox;
+
+		public TextEdit()
+		{
+			m_objBox = CreateBox();
+			m_objBox.Dock = DockStyle.Fill;
+			Controls.Add(m_objBox);
+			Size = new Size(100, 20);
+			m_objBox.TextChanged += (s, e) => { if (!m_bUpdating) TakeText(m_objBox.Text); };
+			m_objBox.KeyDown += (s, e) => OnKeyDown(e);
+			m_objBox.KeyPress += (s, e) => OnKeyPress(e);
+			m_objBox.Leave += (s, e) => UpdateDisplay();
+		}
+		protected virtual Control CreateBox() => new TextBox();
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
+		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)m_objProperties;
+
+		public override string Text { get => m_objBox.Text; set => EditValue = value; }
+
+		/// <summary>Takes typed text as the new value.</summary>
+		protected virtual void TakeText(string szText) { if (!SetEditValue(szText)) UpdateDisplay(); }
+
+		protected override void ShowValue()
+		{
+			RepositoryItemTextEdit objProps = (RepositoryItemTextEdit)m_objProperties;
+			TextBox objBox = (TextBox)m_objBox;
+			objBox.ReadOnly = objProps.ReadOnly || objProps.TextEditStyle != TextEditStyles.Standard;
+			if (objProps.PasswordChar != '\0') objBox.PasswordChar = objProps.PasswordChar;
+			string szText = m_objBox.Focused ? EditText(EditValue) : objProps.GetDisplayText(EditValue);
+			if (m_objBox.Text != szText) m_objBox.Text = szText;
+		}
+
+		/// <summary>The text edited for a value.</summary>
+		protected virtual string EditText(object objValue) => objValue is string szText ? szText : m_objProperties.GetDisplayText(objValue);
+
+		public void SelectAll() => (m_objBox as TextBoxBase)?.SelectAll();
+	}
+}

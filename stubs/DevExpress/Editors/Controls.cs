@@ -1,0 +1,96 @@
+// Stand-in for DevExpress.XtraEditors.Controls (event arguments, buttons, items, enums) of the commercial DevExpress library,
+// written for ValdeFen from its callers; nothing is taken from the maker.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+	public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+	public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, OK, Plus, Minus, Redo, Undo, Delete, Search, Clear }
+	public enum EditValueChangedFiringMode { Default, Buffered }
+	public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
+	public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
+	public enum CheckStyles { Standard, Radio }
+
+	/// <summary>A value change that a handler may cancel.</summary>
+	public class ChangingEventArgs : CancelEventArgs
+	{
+		public ChangingEventArgs(object objOldValue, object objNewValue) { OldValue = objOldValue; NewValue = objNewValue; }
+		public object OldValue { get; }
+		public object NewValue { get; set; }
+	}
+	public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+	/// <summary>A button beside the text of a button edit.</summary>
+	public class EditorButton
+	{
+		public EditorButton() { }
+		public EditorButton(ButtonPredefines eKind) { Kind = eKind; }
+		public ButtonPredefines Kind { get; set; } = ButtonPredefines.Ellipsis;
+		public string Caption { get; set; }
+		public object Tag { get; set; }
+		public bool Visible { get; set; } = true;
+		public bool Enabled { get; set; } = true;
+		public Image Image { get; set; }
+		public string ToolTip { get; set; }
+	}
+
+	/// <summary>The buttons of a button edit.</summary>
+	public class EditorButtonCollection : List<EditorButton>
+	{
+		public event EventHandler CollectionChanged;
+		public new void Add(EditorButton objButton) { base.Add(objButton); CollectionChanged?.Invoke(this, EventArgs.Empty); }
+		public new void AddRange(IEnumerable<EditorButton> colButtons) { base.AddRange(colButtons); CollectionChanged?.Invoke(this, EventArgs.Empty); }
+		public new void Clear() { base.Clear(); CollectionChanged?.Invoke(this, EventArgs.Empty); }
+	}
+
+	public class ButtonPressedEventArgs : EventArgs
+	{
+		public ButtonPressedEventArgs(EditorButton objButton) { Button = objButton; }
+		public EditorButton Button { get; }
+	}
+	public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+	/// <summary>A value the editor refused; the handler sets the text shown.</summary>
+	public class InvalidValueExceptionEventArgs : EventArgs
+	{
+		public InvalidValueExceptionEventArgs(string szErrorText, object objValue) { ErrorText = szErrorText; Value = objValue; }
+		public string ErrorText { get; set; }
+		public object Value { get; }
+		public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
+	}
+	public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
+
+	/// <summary>The text an editor shows for a value; the handler may change it.</summary>
+	public class CustomDisplayTextEventArgs : EventArgs
+	{
+		public CustomDisplayTextEventArgs(object objValue, string szDisplayText) { Value = objValue; DisplayText = szDisplayText; }
+		public object Value { get; }
+		public string DisplayText { get; set; }
+	}
+	public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
+
+	/// <summary>An item of a RadioGroup.</summary>
+	public class RadioGroupItem
+	{
+		public RadioGroupItem() { }
+		public RadioGroupItem(object objValue, string szDescription, bool bEnabled = true) { Value = objValue; Description = szDescription; Enabled = bEnabled; }
+		public object Value { get; set; }
+		public string Description { get; set; }
+		public bool Enabled { get; set; } = true;
+		public object Tag { get; set; }
+	}
+
+	public class RadioGroupItemCollection : List<RadioGroupItem>
+	{
+		public event EventHandler CollectionChanged;
+		public new void Add(RadioGroupItem objItem) { base.Add(objItem); CollectionChanged?.Invoke(this, EventArgs.Empty); }
+		public new void AddRange(IEnumerable<RadioGroupItem> colItems) { base.AddRange(colItems); CollectionChanged?.Invoke(this, EventArgs.Empty); }
+		public new void Clear() { base.Clear(); CollectionChanged?.Invoke(this, EventArgs.Empty); }
+	}
+
+}

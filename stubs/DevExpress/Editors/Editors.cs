@@ -1,0 +1,431 @@
+// Stand-in for the DevExpress XtraEditors editors (button, combo, spin, date, memo, check, radio, picture, progress,
+// list boxes) of the commercial DevExpress library, written for ValdeFen from its callers; nothing is taken from the maker.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>A text editor with buttons beside it; a click raises ButtonPressed and ButtonClick.</summary>
+	public class ButtonEdit : TextEdit
+	{
+		static readonly string[] s_aszGlyphs = { "", "x", ">", "<", "^", "v", "...", "v", "+", "-", ">", "<", "OK", "+", "-", "R", "U", "X", "?", "X" };
+		readonly Panel m_objButtonPanel = new Panel { Dock = DockStyle.Right, Width = 0 };
+
+		public ButtonEdit()
+		{
+			Controls.Add(m_objButtonPanel);
+			Properties.Buttons.CollectionChanged += (s, e) => BuildButtons();
+		}
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemButtonEdit();
+		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)m_objProperties;
+		public event ButtonPressedEventHandler ButtonClick { add => Properties.ButtonClick += value; remove => Properties.ButtonClick -= value; }
+		public event ButtonPressedEventHandler ButtonPressed { add => Properties.ButtonPressed += value; remove => Properties.ButtonPressed -= value; }
+
+		/// <summary>False for buttons the inner control shows itself (drop-down arrow, spin buttons).</summary>
+		protected virtual bool ShowsButton(EditorButton objButton) => true;
+
+		/// <summary>Puts a Windows Forms button for each shown editor button.</summary>
+		void BuildButtons()
+		{
+			m_objButtonPanel.Controls.Clear();
+			foreach (EditorButton objButton in Properties.Buttons.Where(b => b.Visible && ShowsButton(b)))
+			{
+				Button objWin = new Button { Dock = DockStyle.Left, Width = 20, Enabled = objButton.Enabled, Image = objButton.Image, FlatStyle = FlatStyle.Flat,
+					Text = objButton.Image != null ? "" : !string.IsNullOrEmpty(objButton.Caption) ? objButton.Caption : s_aszGlyphs[(int)objButton.Kind] };
+				objWin.Click += (s, e) => { if (!Properties.ReadOnly) OnButtonClick(objButton); };
+				m_objButtonPanel.Controls.Add(objWin);
+				objWin.BringToFront();
+			}
+			m_objButtonPanel.Width = m_objButtonPanel.Controls.Count * 20;
+		}
+
+		/// <summary>Raises the button events for a button.</summary>
+		protected virtual void OnButtonClick(EditorButton objButton)
+		{
+			ButtonPressedEventArgs e = new ButtonPressedEventArgs(objButton);
+			Properties.RaiseButtonPressed(this, e);
+			Properties.RaiseButtonClick(this, e);
+		}
+		protected override void OnCreateControl() { BuildButtons(); base.OnCreateControl(); }
+	}
+
+	/// <summary>A drop-down list of items around a ComboBox; EditValue is the chosen item (or the typed text).</summary>
+	public class ComboBoxEdit : ButtonEdit
+	{
+		public ComboBoxEdit()
+		{
+			ComboBox objCombo = (ComboBox)m_objBox;
+			objCombo.DropDown += (s, e) => Guarded(SyncItems);
+			objCombo.SelectedIndexChanged += (s, e) => { if (!m_bUpdating && objCombo.SelectedIndex >= 0) TakeItem(Properties.Items[objCombo.SelectedIndex]); };
+			m_objProperties.EditValueChanged += (s, e) => { if (s == this) Properties.RaiseSelectedIndexChanged(this, e); };
+		}
+		protected override Control CreateBox() => new ComboBox();
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemComboBox();
+		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)m_objProperties;
+		protected override bool ShowsButton(EditorButton objButton) => objButton.Kind != ButtonPredefines.Combo && objButton.Kind != ButtonPredefines.Down;
+		public event EventHandler SelectedIndexChanged { add => Properties.SelectedIndexChanged += value; remove => Properties.SelectedIndexChanged -= value; }
+		public event EventHandler SelectedValueChanged { add => Properties.SelectedValueChanged += value; remove => Properties.SelectedValueChanged -= value; }
+
+		public int SelectedIndex
+		{
+			get => Properties.Items.IndexOf(EditValue);
+			set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null;
+		}
+		public object SelectedItem { get => SelectedIndex >= 0 ? EditValue : null; set => EditValue = value; }
+
+		void TakeItem(object objItem) { if (!SetEditValue(objItem)) UpdateDisplay(); }
+		/// <summary>Typed text picks the item it names, else it is the value.</summary>
+		protected override void TakeText(string szText)
+		{
+			object objItem = Properties.Items.FirstOrDefault(o => Properties.GetDisplayText(o) == szText);
+			TakeItem(objItem ?? (Properties.TextEditStyle == TextEditStyles.Standard ? szText : EditValue));
+		}
+		void SyncItems()
+		{
+			ComboBox objCombo = (ComboBox)m_objBox;
+			if (objCombo.Items.Cast<object>().SequenceEqual(Properties.Items)) return;
+			objCombo.Items.Clear();
+			objCombo.Items.AddRange(Properties.Items.ToArray());
+		}
+		protected override void ShowValue()
+		{
+			ComboBox objCombo = (ComboBox)m_objBox;
+			SyncItems();
+			objCombo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard && !Properties.ReadOnly ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			objCombo.Enabled = !Properties.ReadOnly;
+			objCombo.SelectedIndex = SelectedIndex;
+			if (objCombo.SelectedIndex < 0 && objCombo.DropDownStyle == ComboBoxStyle.DropDown) objCombo.Text = Properties.GetDisplayText(EditValue);
+		}
+	}
+
+	/// <summary>A combo box that keeps the entries typed.</summary>
+	public class MRUEdit : ComboBoxEdit
+	{
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMRUEdit();
+	}
+
+	/// <summary>A number editor around a NumericUpDown; EditValue is a decimal.</summary>
+	public class SpinEdit : ButtonEdit
+	{
+		public SpinEdit()
+		{
+			NumericUpDown objSpin = (NumericUpDown)m_objBox;
+			objSpin.ValueChanged += (s, e) => { if (!m_bUpdating && !SetEditValue(objSpin.Value)) UpdateDisplay(); };
+			EditValue = 0m;
+		}
+		protected override Control CreateBox() => new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue };
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemSpinEdit();
+		public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)m_objProperties;
+		protected override bool ShowsButton(EditorButton objButton) => false;
+		protected override void TakeText(string szText) { }
+		public decimal Value { get => Convert.ToDecimal(EditValue ?? 0m); set => EditValue = value; }
+		protected override void ShowValue()
+		{
+			NumericUpDown objSpin = (NumericUpDown)m_objBox;
+			RepositoryItemSpinEdit objProps = Properties;
+			bool bLimits = objProps.MinValue != 0 || objProps.MaxValue != 0;
+			objSpin.Minimum = bLimits ? objProps.MinValue : decimal.MinValue;
+			objSpin.Maximum = bLimits ? objProps.MaxValue : decimal.MaxValue;
+			objSpin.Increment = objProps.Increment;
+			objSpin.ReadOnly = objProps.ReadOnly;
+			decimal fValue = EditValue == null || EditValue is DBNull ? 0m : Convert.ToDecimal(EditValue);
+			objSpin.DecimalPlaces = objProps.IsFloatValue ? Math.Max(objSpin.DecimalPlaces, Math.Min(10, (decimal.GetBits(fValue)[3] >> 16) & 0xFF)) : 0;
+			objSpin.Value = Math.Max(objSpin.Minimum, Math.Min(objSpin.Maximum, fValue));
+		}
+	}
+
+	/// <summary>A date editor around a DateTimePicker; EditValue is a DateTime or null.</summary>
+	public class DateEdit : ButtonEdit
+	{
+		public DateEdit()
+		{
+			DateTimePicker objPicker = (DateTimePicker)m_objBox;
+			objPicker.ValueChanged += (s, e) => { if (!m_bUpdating && !SetEditValue(objPicker.Value)) UpdateDisplay(); };
+		}
+		protected override Control CreateBox() => new DateTimePicker { Format = DateTimePickerFormat.Short };
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
+		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)m_objProperties;
+		protected override bool ShowsButton(EditorButton objButton) => objButton.Kind != ButtonPredefines.Combo && objButton.Kind != ButtonPredefines.Down;
+		protected override void TakeText(string szText) { }
+		public DateTime DateTime { get => EditValue is DateTime dtValue ? dtValue : DateTime.MinValue; set => EditValue = value; }
+		/// <summary>The format shown when no mask names one.</summary>
+		protected virtual DateTimePickerFormat PickerFormat => DateTimePickerFormat.Short;
+		protected override void ShowValue()
+		{
+			DateTimePicker objPicker = (DateTimePicker)m_objBox;
+			string szMask = Properties.Mask.EditMask;
+			objPicker.Enabled = !Properties.ReadOnly;
+			objPicker.Format = EditValue is DateTime && string.IsNullOrEmpty(szMask) ? PickerFormat : DateTimePickerFormat.Custom;
+			objPicker.CustomFormat = EditValue is DateTime ? szMask : " ";
+			if (EditValue is DateTime dtValue) objPicker.Value = dtValue < objPicker.MinDate ? objPicker.MinDate : dtValue;
+		}
+	}
+
+	/// <summary>A time editor; EditValue is a DateTime whose time of day counts.</summary>
+	public class TimeEdit : DateEdit
+	{
+		public TimeEdit() { ((DateTimePicker)m_objBox).ShowUpDown = true; }
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTimeEdit();
+		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)m_objProperties;
+		protected override DateTimePickerFormat PickerFormat => DateTimePickerFormat.Time;
+		public DateTime Time { get => DateTime; set => DateTime = value; }
+	}
+
+	/// <summary>A multi-line text editor.</summary>
+	public class MemoEdit : TextEdit
+	{
+		protected override Control CreateBox() => new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical };
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMemoEdit();
+		public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)m_objProperties;
+		protected override void ShowValue() { ((TextBox)m_objBox).ScrollBars = Properties.ScrollBars; base.ShowValue(); }
+	}
+
+	/// <summary>A colour editor: shows the colour, its button opens a ColorDialog; EditValue is a Color.</summary>
+	public class ColorEdit : ButtonEdit
+	{
+		public ColorEdit()
+		{
+			m_objBox.Click += (s, e) => { if (!Properties.ReadOnly) PickColor(); };
+			EditValue = Color.Black;
+		}
+		protected override Control CreateBox() => new Label { BorderStyle = BorderStyle.FixedSingle, TextAlign = ContentAlignment.MiddleLeft };
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemColorEdit();
+		public new RepositoryItemColorEdit Properties => (RepositoryItemColorEdit)m_objProperties;
+		public Color Color { get => EditValue is Color objColor ? objColor : Color.Empty; set => EditValue = value; }
+		protected override void TakeText(string szText) { }
+		void PickColor()
+		{
+			using (ColorDialog objDialog = new ColorDialog { Color = Color, FullOpen = Properties.ShowCustomColors })
+				if (objDialog.ShowDialog(this) == DialogResult.OK) Color = objDialog.Color;
+		}
+		protected override void OnButtonClick(EditorButton objButton) { if (objButton.Kind == ButtonPredefines.Combo) PickColor(); base.OnButtonClick(objButton); }
+		protected override void ShowValue() { m_objBox.BackColor = Color; m_objBox.ForeColor = Color.GetBrightness() < 0.5f ? Color.White : Color.Black; m_objBox.Text = Color.Name; }
+	}
+
+	/// <summary>An editor whose button drops down a PopupContainerControl.</summary>
+	public class PopupContainerEdit : ButtonEdit
+	{
+		ToolStripDropDown m_objDropDown;
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPopupContainerEdit();
+		public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)m_objProperties;
+		protected override void OnButtonClick(EditorButton objButton)
+		{
+			if (objButton.Kind == ButtonPredefines.Combo) ShowPopup();
+			base.OnButtonClick(objButton);
+		}
+		public void ShowPopup()
+		{
+			if (Properties.PopupControl == null) return;
+			m_objDropDown = m_objDropDown ?? new ToolStripDropDown { AutoClose = Properties.CloseOnOuterMouseClick };
+			m_objDropDown.Items.Clear();
+			m_objDropDown.Items.Add(new ToolStripControlHost(Properties.PopupControl) { AutoSize = false, Size = Properties.PopupControl.Size });
+			Properties.PopupControl.Visible = true;
+			m_objDropDown.Show(this, new Point(0, Height));
+		}
+		public void ClosePopup() => m_objDropDown?.Close();
+	}
+
+	/// <summary>The panel a PopupContainerEdit drops down.</summary>
+	public class PopupContainerControl : Panel, ISupportInitialize
+	{
+		public void BeginInit() { }
+		public void EndInit() { }
+		public PopupContainerControl() { Visible = false; }
+	}
+
+	/// <summary>A check box; EditValue is a bool.</summary>
+	public class CheckEdit : BaseEdit
+	{
+		readonly CheckBox m_objCheck = new CheckBox { Dock = DockStyle.Fill };
+		public CheckEdit()
+		{
+			Controls.Add(m_objCheck);
+			Size = new Size(75, 19);
+			m_objCheck.CheckedChanged += (s, e) => { if (!m_bUpdating && !SetEditValue(m_objCheck.Checked)) UpdateDisplay(); };
+			m_objProperties.EditValueChanged += (s, e) => { if (s == this) { CheckedChanged?.Invoke(this, e); CheckStateChanged?.Invoke(this, e); } };
+			EditValue = false;
+		}
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckEdit();
+		public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)m_objProperties;
+		public event EventHandler CheckedChanged;
+		public event EventHandler CheckStateChanged;
+		public bool AutoSizeInLayoutControl { get; set; }
+		public bool Checked { get => EditValue is bool bValue && bValue; set => EditValue = value; }
+		public CheckState CheckState { get => Checked ? CheckState.Checked : CheckState.Unchecked; set => Checked = value == CheckState.Checked; }
+		public override string Text { get => Properties.Caption; set => Properties.Caption = value; }
+		protected override void ShowValue()
+		{
+			m_objCheck.Text = Properties.Caption;
+			m_objCheck.AutoCheck = !Properties.ReadOnly;
+			m_objCheck.Checked = Checked;
+		}
+	}
+
+	/// <summary>A group of radio buttons, one a RadioGroupItem; EditValue is the chosen item's Value.</summary>
+	public class RadioGroup : BaseEdit
+	{
+		public RadioGroup()
+		{
+			Properties.Items.CollectionChanged += (s, e) => BuildButtons();
+			m_objProperties.EditValueChanged += (s, e) => { if (s == this) SelectedIndexChanged?.Invoke(this, e); };
+		}
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemRadioGroup();
+		public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)m_objProperties;
+		public event EventHandler SelectedIndexChanged;
+		public int SelectedIndex
+		{
+			get => Properties.Items.FindIndex(i => Equals(i.Value, EditValue));
+			set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
+		}
+		void BuildButtons()
+		{
+			Controls.Clear();
+			foreach (RadioGroupItem objItem in Properties.Items)
+			{
+				RadioButton objRadio = new RadioButton { Text = objItem.Description, Enabled = objItem.Enabled, AutoCheck = false };
+				objRadio.Click += (s, e) => { if (!Properties.ReadOnly && !SetEditValue(objItem.Value)) UpdateDisplay(); };
+				Controls.Add(objRadio);
+			}
+			LayoutButtons();
+			UpdateDisplay();
+		}
+		/// <summary>Lays the buttons out in Properties.Columns columns (0: one column when there is room, else one row).</summary>
+		void LayoutButtons()
+		{
+			int nCount = Controls.Count;
+			if (nCount == 0) return;
+			int nColumns = Properties.Columns > 0 ? Math.Min(Properties.Columns, nCount) : (ClientSize.Height >= nCount * 20 ? 1 : nCount);
+			int nRows = (nCount + nColumns - 1) / nColumns, nWidth = ClientSize.Width / nColumns, nHeight = Math.Max(ClientSize.Height / nRows, 17);
+			for (int i = 0; i < nCount; i++) Controls[i].Bounds = new Rectangle(i % nColumns * nWidth + 2, i / nColumns * nHeight, nWidth - 2, nHeight);
+		}
+		protected override void OnResize(EventArgs e) { base.OnResize(e); LayoutButtons(); }
+		protected override void ShowValue()
+		{
+			int nIndex = SelectedIndex;
+			for (int i = 0; i < Controls.Count; i++) ((RadioButton)Controls[i]).Checked = i == nIndex;
+		}
+	}
+
+	/// <summary>A picture editor around a PictureBox; EditValue is the Image.</summary>
+	public class PictureEdit : BaseEdit
+	{
+		readonly PictureBox m_objPicture = new PictureBox { Dock = DockStyle.Fill };
+		public PictureEdit() { Controls.Add(m_objPicture); }
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPictureEdit();
+		public new RepositoryItemPictureEdit Properties => (RepositoryItemPictureEdit)m_objProperties;
+		public Image Image { get => EditValue as Image; set => EditValue = value; }
+		public bool ShowToolTips { get; set; }
+		protected override void ShowValue()
+		{
+			m_objPicture.Image = Image;
+			m_objPicture.SizeMode = Properties.SizeMode == PictureSizeMode.Zoom || Properties.SizeMode == PictureSizeMode.Squeeze ? PictureBoxSizeMode.Zoom
+				: Properties.SizeMode == PictureSizeMode.Clip ? PictureBoxSizeMode.Normal : PictureBoxSizeMode.StretchImage;
+		}
+	}
+
+	/// <summary>A progress bar; EditValue is the position.</summary>
+	public class ProgressBarControl : BaseEdit
+	{
+		protected readonly ProgressBar m_objBar = new ProgressBar { Dock = DockStyle.Fill };
+		public ProgressBarControl() { Controls.Add(m_objBar); EditValue = 0; }
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemProgressBar();
+		public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)m_objProperties;
+		public int Position { get => Convert.ToInt32(EditValue); set => EditValue = value; }
+		public void Increment(int nStep) => Position += nStep;
+		public void PerformStep() => Position += Properties.Step;
+		public override void Reset() => Position = Properties.Minimum;
+		protected override void ShowValue()
+		{
+			m_objBar.Minimum = Properties.Minimum;
+			m_objBar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
+			m_objBar.Value = Math.Max(m_objBar.Minimum, Math.Min(m_objBar.Maximum, Position));
+		}
+	}
+
+	/// <summary>A progress bar that runs while work of unknown length goes on.</summary>
+	public class MarqueeProgressBarControl : BaseEdit
+	{
+		public MarqueeProgressBarControl() { Controls.Add(new ProgressBar { Dock = DockStyle.Fill, Style = ProgressBarStyle.Marquee }); }
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMarqueeProgressBar();
+		public new RepositoryItemMarqueeProgressBar Properties => (RepositoryItemMarqueeProgressBar)m_objProperties;
+	}
+
+	public enum HighlightStyle { Default, Standard, Skinned }
+
+	/// <summary>A list box.</summary>
+	public class ListBoxControl : ListBox, ISupportInitialize
+	{
+		public void BeginInit() { }
+		public void EndInit() { }
+		public HighlightStyle HighlightedItemStyle { get; set; }
+	}
+
+	/// <summary>An item of an ImageListBoxControl.</summary>
+	public class ImageListBoxItem
+	{
+		public ImageListBoxItem() { }
+		public ImageListBoxItem(object objValue, int nImageIndex = -1) { Value = objValue; ImageIndex = nImageIndex; }
+		public object Value { get; set; }
+		public int ImageIndex { get; set; } = -1;
+		public override string ToString() => Convert.ToString(Value);
+	}
+
+	/// <summary>A list box whose items show an image of its ImageList.</summary>
+	public class ImageListBoxControl : ListBox, ISupportInitialize
+	{
+		public void BeginInit() { }
+		public void EndInit() { }
+		public ImageListBoxControl() { DrawMode = DrawMode.OwnerDrawFixed; ItemHeight = 18; }
+		public object ImageList { get; set; }
+		protected override void OnDrawItem(DrawItemEventArgs e)
+		{
+			e.DrawBackground();
+			if (e.Index < 0) return;
+			object objItem = Items[e.Index];
+			Image objImage = DevExpress.Utils.ImageCollection.GetImage(ImageList, (objItem as ImageListBoxItem)?.ImageIndex ?? -1);
+			if (objImage != null) e.Graphics.DrawImage(objImage, e.Bounds.Left, e.Bounds.Top, 16, 16);
+			TextRenderer.DrawText(e.Graphics, objItem.ToString(), e.Font, new Point(e.Bounds.Left + 18, e.Bounds.Top + 1), e.ForeColor);
+		}
+	}
+
+	/// <summary>An item of a CheckedListBoxControl, read and set through the list.</summary>
+	public class CheckedListBoxItem
+	{
+		readonly CheckedListBox m_objOwner;
+		readonly int m_nIndex;
+		internal CheckedListBoxItem(CheckedListBox objOwner, int nIndex) { m_objOwner = objOwner; m_nIndex = nIndex; }
+		public object Value => m_objOwner.Items[m_nIndex];
+		public CheckState CheckState { get => m_objOwner.GetItemCheckState(m_nIndex); set => m_objOwner.SetItemCheckState(m_nIndex, value); }
+		public override string ToString() => Convert.ToString(Value);
+	}
+
+	/// <summary>A list of check boxes.</summary>
+	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+	{
+		public void BeginInit() { }
+		public void EndInit() { }
+		public CheckedListBoxControl() { CheckOnClick = true; Items = new CheckedListBoxItemCollection(this); }
+		public new CheckedListBoxItemCollection Items { get; }
+
+		/// <summary>The items of the list, each with its check state.</summary>
+		public class CheckedListBoxItemCollection
+		{
+			readonly CheckedListBoxControl m_objOwner;
+			internal CheckedListBoxItemCollection(CheckedListBoxControl objOwner) { m_objOwner = objOwner; }
+			CheckedListBox.ObjectCollection Base => ((CheckedListBox)m_objOwner).Items;
+			public int Count => Base.Count;
+			public int Add(object objValue) => Base.Add(objValue);
+			public void Clear() => Base.Clear();
+			public CheckedListBoxItem this[int nIndex] => new CheckedListBoxItem(m_objOwner, nIndex);
+		}
+	}
+
+	/// <summary>A button with a drop-down.</summary>
+	public class DropDownButton : Button { }
+}
