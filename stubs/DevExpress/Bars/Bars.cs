@@ -16,10 +16,10 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraBars
 {
 	public enum BarItemVisibility { Always, Never }
-	public enum BarItemPaintStyle { Standard, CaptionGlyph }
+	public enum BarItemPaintStyle { CaptionGlyph }
 	public enum BarItemLinkAlignment { Default, Right }
 	public enum BarButtonStyle { Default, Check }
-	public enum BarLinkUserDefines { None, PaintStyle }
+	public enum BarLinkUserDefines { PaintStyle }
 
 	public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
@@ -325,7 +325,6 @@ namespace DevExpress.XtraBars
 	public class PopupMenu : Component, ISupportInitialize
 	{
 		internal readonly ContextMenuStrip m_objMenu = new ContextMenuStrip();
-		public PopupMenu() { }
 		public PopupMenu(IContainer objContainer) { objContainer?.Add(this); }
 		public string Name { get; set; }
 		public RibbonControl Ribbon { get; set; }

@@ -10,7 +10,7 @@ using System.Xml.Linq;
 
 namespace DevExpress.XtraBars.Docking
 {
-	public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill, None }
+	public enum DockingStyle { Float, Left, Right, Bottom, None }
 
 	public delegate void DockPanelEventHandler(object sender, DockPanelEventArgs e);
 	public delegate void DockPanelCancelEventHandler(object sender, DockPanelCancelEventArgs e);
@@ -183,11 +183,8 @@ namespace DevExpress.XtraBars.Docking
 			BringToFront();
 			m_objFloatForm?.Dispose();
 			m_objFloatForm = null;
-			if (m_eDock != DockingStyle.Fill)
-			{
-				objHost.Controls.Add(m_objSplitter);
-				m_objSplitter.BringToFront();
-			}
+			objHost.Controls.Add(m_objSplitter);
+			m_objSplitter.BringToFront();
 			objHost.Controls.OfType<MdiClient>().FirstOrDefault()?.BringToFront();
 		}
 	}

@@ -14,9 +14,9 @@ using DevExpress.XtraTab;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-	[Flags] public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4 }
+	[Flags] public enum RibbonItemStyles { Large = 1, SmallWithText = 2, SmallWithoutText = 4 }
 	public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
-	public enum RibbonPageCategoryAlignment { Default, Left }
+	public enum RibbonPageCategoryAlignment { Left }
 
 	public class RibbonPageGroupEventArgs : EventArgs { }
 

@@ -73,13 +73,11 @@ namespace DevExpress.XtraEditors
 			e.Cancel = true;
 			InvalidValueExceptionEventArgs objArgs = new InvalidValueExceptionEventArgs("Invalid value", EditValue);
 			InvalidValue?.Invoke(this, objArgs);
-			if (objArgs.ExceptionMode == ExceptionMode.DisplayError) (m_objErrorProvider = m_objErrorProvider ?? new ErrorProvider()).SetError(this, objArgs.ErrorText);
-			else if (objArgs.ExceptionMode == ExceptionMode.Ignore) e.Cancel = false;
+			(m_objErrorProvider = m_objErrorProvider ?? new ErrorProvider()).SetError(this, objArgs.ErrorText);
 		}
 		protected override void OnLeave(EventArgs e) { base.OnLeave(e); m_objProperties.RaiseLeave(this, e); }
 		protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); m_objProperties.RaiseKeyPress(this, e); }
-		public bool IsModified { get; set; }
-		public virtual void Reset() => EditValue = null;
+
 	}
 
 	/// <summary>A one-line text editor around a TextBox.</summary>
@@ -121,6 +119,5 @@ namespace DevExpress.XtraEditors
 		/// <summary>The text edited for a value.</summary>
 		protected virtual string EditText(object objValue) => objValue is string szText ? szText : m_objProperties.GetDisplayText(objValue);
 
-		public void SelectAll() => (m_objBox as TextBoxBase)?.SelectAll();
 	}
 }

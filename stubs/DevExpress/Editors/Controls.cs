@@ -12,7 +12,6 @@ namespace DevExpress.XtraEditors.Controls
 	public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
 	public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, OK, Plus, Minus, Redo, Undo, Delete, Search, Clear }
 	public enum EditValueChangedFiringMode { Default, Buffered }
-	public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
 	public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
 	public enum CheckStyles { Standard, Radio }
 
@@ -32,11 +31,9 @@ namespace DevExpress.XtraEditors.Controls
 		public EditorButton(ButtonPredefines eKind) { Kind = eKind; }
 		public ButtonPredefines Kind { get; set; } = ButtonPredefines.Ellipsis;
 		public string Caption { get; set; }
-		public object Tag { get; set; }
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
 		public Image Image { get; set; }
-		public string ToolTip { get; set; }
 	}
 
 	/// <summary>The buttons of a button edit.</summary>
@@ -61,7 +58,6 @@ namespace DevExpress.XtraEditors.Controls
 		public InvalidValueExceptionEventArgs(string szErrorText, object objValue) { ErrorText = szErrorText; Value = objValue; }
 		public string ErrorText { get; set; }
 		public object Value { get; }
-		public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
 	}
 	public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
 

@@ -135,7 +135,7 @@ namespace DevExpress.XtraEditors
 			objSpin.Increment = objProps.Increment;
 			objSpin.ReadOnly = objProps.ReadOnly;
 			decimal fValue = EditValue == null || EditValue is DBNull ? 0m : Convert.ToDecimal(EditValue);
-			objSpin.DecimalPlaces = objProps.IsFloatValue ? Math.Max(objSpin.DecimalPlaces, Math.Min(10, (decimal.GetBits(fValue)[3] >> 16) & 0xFF)) : 0;
+			objSpin.DecimalPlaces = Math.Max(objSpin.DecimalPlaces, Math.Min(10, (decimal.GetBits(fValue)[3] >> 16) & 0xFF));
 			objSpin.Value = Math.Max(objSpin.Minimum, Math.Min(objSpin.Maximum, fValue));
 		}
 	}
@@ -228,7 +228,6 @@ namespace DevExpress.XtraEditors
 			Properties.PopupControl.Visible = true;
 			m_objDropDown.Show(this, new Point(0, Height));
 		}
-		public void ClosePopup() => m_objDropDown?.Close();
 	}
 
 	/// <summary>The panel a PopupContainerEdit drops down.</summary>
@@ -338,8 +337,7 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)m_objProperties;
 		public int Position { get => Convert.ToInt32(EditValue); set => EditValue = value; }
 		public void Increment(int nStep) => Position += nStep;
-		public void PerformStep() => Position += Properties.Step;
-		public override void Reset() => Position = Properties.Minimum;
+		public void Reset() => Position = Properties.Minimum;
 		protected override void ShowValue()
 		{
 			m_objBar.Minimum = Properties.Minimum;

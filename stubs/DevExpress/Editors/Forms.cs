@@ -102,16 +102,11 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.LookAndFeel
 {
-	public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
-
 	/// <summary>Look-and-feel settings: kept, they change nothing of the plain Windows Forms painting.</summary>
 	public class UserLookAndFeel
 	{
 		public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
 		public string SkinName { get; set; } = "DevExpress Style";
-		public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
-		public bool UseDefaultLookAndFeel { get; set; } = true;
-		public bool UseWindowsXPTheme { get; set; }
 		public void SetSkinStyle(string szSkinName) => SkinName = szSkinName;
 	}
 
@@ -131,9 +126,8 @@ namespace DevExpress.Skins
 	{
 		public static SkinManager Default { get; } = new SkinManager();
 		public List<SkinContainer> Skins { get; } = new[] { "DevExpress Style", "Office 2007 Blue", "Office 2007 Black", "Money Twins", "Caramel", "Blue" }.Select(s => new SkinContainer(s)).ToList();
-		public static bool AllowFormSkins { get; private set; }
-		public static void EnableFormSkins() => AllowFormSkins = true;
-		public static void EnableFormSkinsIfNotVista() => AllowFormSkins = true;
+		public static void EnableFormSkins() { }
+		public static void EnableFormSkinsIfNotVista() { }
 	}
 
 	public class SkinContainer

@@ -18,7 +18,6 @@ namespace DevExpress.Utils.Menu
 		public object Tag { get; set; }
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
-		public bool BeginGroup { get; set; }
 		public event EventHandler Click;
 		/// <summary>The Windows Forms item that shows this one.</summary>
 		protected internal virtual ToolStripItem CreateToolStripItem()
@@ -45,30 +44,14 @@ namespace DevExpress.Utils.Menu
 
 	public class DXMenuItemCollection : List<DXMenuItem> { }
 
-	/// <summary>A menu item holding items.</summary>
-	public class DXSubMenuItem : DXMenuItem
+	/// <summary>A popup menu (the base of the grids' menus), shown as a ContextMenuStrip of its visible items.</summary>
+	public class DXPopupMenu : DXMenuItem
 	{
-		public DXSubMenuItem() { }
-		public DXSubMenuItem(string szCaption) { Caption = szCaption; }
 		public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
-		/// <summary>The visible items as Windows Forms items.</summary>
-		protected IEnumerable<ToolStripItem> CreateToolStripItems() =>
-			Items.Where(i => i.Visible).SelectMany(i => i.BeginGroup ? new[] { new ToolStripSeparator(), i.CreateToolStripItem() } : new[] { i.CreateToolStripItem() });
-		protected internal override ToolStripItem CreateToolStripItem()
-		{
-			ToolStripMenuItem objItem = (ToolStripMenuItem)base.CreateToolStripItem();
-			objItem.DropDownItems.AddRange(CreateToolStripItems().ToArray());
-			return objItem;
-		}
-	}
-
-	/// <summary>A popup menu, shown as a ContextMenuStrip.</summary>
-	public class DXPopupMenu : DXSubMenuItem
-	{
 		public void Show(Control objControl, Point ptPosition)
 		{
 			ContextMenuStrip objMenu = new ContextMenuStrip();
-			objMenu.Items.AddRange(CreateToolStripItems().ToArray());
+			objMenu.Items.AddRange(Items.Where(i => i.Visible).Select(i => i.CreateToolStripItem()).ToArray());
 			objMenu.Closed += (s, e) => objControl.BeginInvoke(new Action(objMenu.Dispose));
 			objMenu.Show(objControl, ptPosition);
 		}
@@ -80,9 +63,8 @@ namespace DevExpress.Utils.Drawing
 	/// <summary>The graphics a custom painting draws on.</summary>
 	public class DXPaintEventArgs : EventArgs
 	{
-		public DXPaintEventArgs(PaintEventArgs e) { Graphics = e.Graphics; ClipRectangle = e.ClipRectangle; }
+		public DXPaintEventArgs(Graphics objGraphics) { Graphics = objGraphics; }
 		public Graphics Graphics { get; }
-		public Rectangle ClipRectangle { get; }
 	}
 }
 

@@ -23,8 +23,6 @@ namespace DevExpress.XtraEditors.Repository
 		public string NullText { get; set; } = "";
 		public BorderStyles BorderStyle { get; set; }
 		public bool AllowHtmlString { get; set; }
-		public FormatInfo DisplayFormat { get; } = new FormatInfo();
-		public FormatInfo EditFormat { get; } = new FormatInfo();
 		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 
 		public event EventHandler EditValueChanged;
@@ -43,7 +41,7 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>The text shown for a value.</summary>
 		public virtual string GetDisplayText(object objValue)
 		{
-			string szText = objValue == null || objValue is DBNull ? NullText : DisplayFormat.Format(objValue);
+			string szText = objValue == null || objValue is DBNull ? NullText : Convert.ToString(objValue);
 			if (CustomDisplayText == null) return szText;
 			CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(objValue, szText);
 			CustomDisplayText(this, e);
@@ -120,7 +118,6 @@ namespace DevExpress.XtraEditors.Repository
 		public decimal MinValue { get; set; }
 		public decimal MaxValue { get; set; }
 		public decimal Increment { get; set; } = 1m;
-		public bool IsFloatValue { get; set; } = true;
 		protected override BaseEdit CreateEditorCore() => new SpinEdit();
 	}
 
@@ -133,7 +130,7 @@ namespace DevExpress.XtraEditors.Repository
 		public RepositoryItemTimeEdit VistaTimeProperties => m_objVistaTime ?? (m_objVistaTime = new RepositoryItemTimeEdit());
 		RepositoryItemTimeEdit m_objVistaTime;
 		public override string GetDisplayText(object objValue) =>
-			objValue is DateTime dtValue && string.IsNullOrEmpty(DisplayFormat.FormatString) ? base.GetDisplayText(dtValue.ToString(string.IsNullOrEmpty(Mask.EditMask) ? "d" : Mask.EditMask)) : base.GetDisplayText(objValue);
+			objValue is DateTime dtValue ? base.GetDisplayText(dtValue.ToString(string.IsNullOrEmpty(Mask.EditMask) ? "d" : Mask.EditMask)) : base.GetDisplayText(objValue);
 		protected override BaseEdit CreateEditorCore() => new DateEdit();
 	}
 
@@ -198,7 +195,6 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		public int Minimum { get; set; }
 		public int Maximum { get; set; } = 100;
-		public int Step { get; set; } = 10;
 		public bool PercentView { get; set; } = true;
 		protected override BaseEdit CreateEditorCore() => new ProgressBarControl();
 	}

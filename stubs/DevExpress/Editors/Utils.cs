@@ -24,7 +24,6 @@ namespace DevExpress.Utils
 		public bool UseBorderColor { get; set; }
 		public bool UseFont { get; set; }
 		public bool UseTextOptions { get; set; }
-		public bool UseImage { get; set; }
 	}
 
 	/// <summary>Text layout of an appearance.</summary>
@@ -85,15 +84,5 @@ namespace DevExpress.Utils
 	{
 		public ImageCollectionStreamer(IEnumerable<Image> colImages) { Images = new List<Image>(colImages); }
 		public List<Image> Images { get; }
-	}
-
-	/// <summary>Shows tool tips for the controls it is given.</summary>
-	public class ToolTipController : Component
-	{
-		readonly ToolTip m_objToolTip = new ToolTip();
-		public ToolTipController() { }
-		public ToolTipController(IContainer container) { container?.Add(this); }
-		public void SetToolTip(Control objControl, string szText) => m_objToolTip.SetToolTip(objControl, szText);
-		protected override void Dispose(bool bDisposing) { if (bDisposing) m_objToolTip.Dispose(); base.Dispose(bDisposing); }
 	}
 }

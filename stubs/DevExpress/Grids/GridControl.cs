@@ -168,8 +168,8 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-	public enum ScrollVisibility { Never, Always, Auto }
-	public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+	public enum ScrollVisibility { Auto }
+	public enum ShowFilterPanelMode { Default, Never }
 
 	/// <summary>A view of a GridControl: its columns, the focused row and cell, and the events of its rows and cells.</summary>
 	public class BaseView : Component, ISupportInitialize
@@ -237,23 +237,22 @@ namespace DevExpress.XtraGrid.Views.Base
 			set { DataGridViewCell objCell = Cell(FocusedRowHandle, value); if (objCell != null) m_objGrid.CurrentCell = objCell; }
 		}
 
-		/// <summary>The rows with a selected cell, else the focused row.</summary>
+		/// <summary>The rows with a selected cell.</summary>
 		public int[] GetSelectedRows() => !Shown ? new int[0] : m_objGrid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct().OrderBy(n => n).ToArray();
 		public object GetRow(int nRowHandle) => nRowHandle >= 0 && nRowHandle < RowCount ? m_objGrid.Rows[nRowHandle].DataBoundItem : null;
 		public DataRow GetDataRow(int nRowHandle) => (GetRow(nRowHandle) as DataRowView)?.Row;
 		public object GetRowCellValue(int nRowHandle, GridColumn objColumn) => Cell(nRowHandle, objColumn)?.Value;
-		public object GetRowCellValue(int nRowHandle, string szFieldName) => GetRowCellValue(nRowHandle, Columns[szFieldName]);
 		public string GetRowCellDisplayText(int nRowHandle, GridColumn objColumn) => Convert.ToString(Cell(nRowHandle, objColumn)?.FormattedValue);
 
 		/// <summary>Writes a value into the source (or the cell of an unbound column) and raises CellValueChanged.</summary>
 		public void SetRowCellValue(int nRowHandle, GridColumn objColumn, object objValue)
 		{
-			PropertyDescriptor objField = m_objGrid?.Fields?.Find(objColumn.FieldName, false);
+			PropertyDescriptor objField = Field(objColumn.FieldName);
 			if (objField == null) { Cell(nRowHandle, objColumn).Value = objValue; return; }
 			objField.SetValue(GetRow(nRowHandle), objValue);
 			CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(nRowHandle, objColumn, objValue));
 		}
-		public void SetRowCellValue(int nRowHandle, string szFieldName, object objValue) => SetRowCellValue(nRowHandle, Columns[szFieldName], objValue);
+		public void SetRowCellValue(int nRowHandle, string szFieldName, object objValue) => SetRowCellValue(nRowHandle, Columns[szFieldName] ?? new GridColumn { FieldName = szFieldName }, objValue);
 
 		/// <summary>Makes a visible column for each field of the source.</summary>
 		public void PopulateColumns()
@@ -306,7 +305,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			foreach (GridColumn objColumn in Columns.Where(c => c.UnboundType != DevExpress.Data.UnboundColumnType.Bound && Field(c.FieldName) == null && c.m_objCol.DataGridView == m_objGrid))
 				for (int nRow = 0; nRow < m_objGrid.Rows.Count; nRow++)
 				{
-					CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(objColumn, nRow, null, true);
+					CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(objColumn, nRow, true);
 					CustomUnboundColumnData(this, e);
 					m_objGrid.Rows[nRow].Cells[objColumn.m_objCol.Index].Value = e.Value;
 				}
@@ -316,7 +315,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal void CheckFocus()
 		{
 			int nOld = m_nFocusedRow;
-			if ((m_nFocusedRow = FocusedRowHandle) != nOld) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(nOld, m_nFocusedRow));
+			if ((m_nFocusedRow = FocusedRowHandle) != nOld) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(m_nFocusedRow));
 		}
 
 		internal void CellChanged(int nRow, int nCol)
@@ -362,8 +361,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public class CustomColumnDataEventArgs : EventArgs
 	{
-		public CustomColumnDataEventArgs(GridColumn objColumn, int nListSourceRowIndex, object objValue, bool bIsGetData)
-		{ Column = objColumn; ListSourceRowIndex = nListSourceRowIndex; Value = objValue; IsGetData = bIsGetData; }
+		public CustomColumnDataEventArgs(GridColumn objColumn, int nListSourceRowIndex, bool bIsGetData) { Column = objColumn; ListSourceRowIndex = nListSourceRowIndex; IsGetData = bIsGetData; }
 		public GridColumn Column { get; }
 		public int ListSourceRowIndex { get; }
 		public object Value { get; set; }
@@ -373,8 +371,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public class FocusedRowChangedEventArgs : EventArgs
 	{
-		public FocusedRowChangedEventArgs(int nPrevFocusedRowHandle, int nFocusedRowHandle) { PrevFocusedRowHandle = nPrevFocusedRowHandle; FocusedRowHandle = nFocusedRowHandle; }
-		public int PrevFocusedRowHandle { get; }
+		public FocusedRowChangedEventArgs(int nFocusedRowHandle) { FocusedRowHandle = nFocusedRowHandle; }
 		public int FocusedRowHandle { get; }
 	}
 	public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
@@ -394,7 +391,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 	/// <summary>The table view of a GridControl.</summary>
 	public class GridView : BaseView { }
 
-	public enum GridMenuType { Column, Group, Row, Summary, User }
+	public enum GridMenuType { Column, Row }
 
 	public class GridMenuEventArgs : EventArgs
 	{
@@ -450,7 +447,6 @@ namespace DevExpress.XtraGrid.Columns
 				if (value >= 0 && m_objCol.DataGridView != null) m_objCol.DisplayIndex = Math.Min(value, m_objCol.DataGridView.Columns.Count - 1);
 			}
 		}
-		public int Width { get => m_objCol.Width; set => m_objCol.Width = value; }
 		public int MinWidth { get => m_objCol.MinimumWidth; set => m_objCol.MinimumWidth = Math.Max(2, value); }
 		public int MaxWidth { get; set; }
 		public RepositoryItem ColumnEdit { get; set; }
@@ -470,7 +466,6 @@ namespace DevExpress.XtraGrid.Columns
 		readonly BaseView m_objView;
 		public GridColumnCollection(BaseView objView) { m_objView = objView; }
 		public GridColumn this[string szFieldName] => Find(c => c.FieldName == szFieldName);
-		public new void Add(GridColumn objColumn) => AddRange(new[] { objColumn });
 		public new void AddRange(IEnumerable<GridColumn> colColumns)
 		{
 			foreach (GridColumn objColumn in colColumns) { objColumn.m_objView = m_objView; base.Add(objColumn); }
@@ -505,14 +500,14 @@ namespace DevExpress.XtraGrid.Localization
 
 namespace DevExpress.Data
 {
-	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
-	public enum ColumnSortOrder { None, Ascending, Descending }
+	public enum UnboundColumnType { Bound, Decimal, DateTime, String, Boolean, Object }
+	public enum ColumnSortOrder { Ascending, Descending }
 
 	/// <summary>The type an unbound column holds.</summary>
 	static class UnboundTypes
 	{
 		internal static Type Of(UnboundColumnType nType) =>
-			nType == UnboundColumnType.Boolean ? typeof(bool) : nType == UnboundColumnType.Integer ? typeof(int) : nType == UnboundColumnType.Decimal ? typeof(decimal)
+			nType == UnboundColumnType.Boolean ? typeof(bool) : nType == UnboundColumnType.Decimal ? typeof(decimal)
 			: nType == UnboundColumnType.DateTime ? typeof(DateTime) : nType == UnboundColumnType.String ? typeof(string) : typeof(object);
 	}
 }

@@ -189,8 +189,7 @@ namespace DevExpress.XtraTreeList
 
 	public class FocusedNodeChangedEventArgs : EventArgs
 	{
-		public FocusedNodeChangedEventArgs(TreeListNode objOldNode, TreeListNode objNode) { OldNode = objOldNode; Node = objNode; }
-		public TreeListNode OldNode { get; }
+		public FocusedNodeChangedEventArgs(TreeListNode objOldNode, TreeListNode objNode) { Node = objNode; }
 		public TreeListNode Node { get; }
 	}
 	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -253,7 +252,7 @@ namespace DevExpress.XtraTreeList
 
 namespace DevExpress.XtraTreeList.Data
 {
-	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+	public enum UnboundColumnType { Bound, Boolean }
 }
 
 namespace DevExpress.XtraTreeList.Columns
@@ -268,7 +267,6 @@ namespace DevExpress.XtraTreeList.Columns
 		public string Caption { get; set; }
 		public bool Visible { get; set; }
 		public int VisibleIndex { get; set; } = -1;
-		public int Width { get; set; }
 		public RepositoryItem ColumnEdit { get; set; }
 		public ViewOptions OptionsColumn { get; } = new ViewOptions();
 		/// <summary>A Boolean column gives the tree its check boxes.</summary>

@@ -48,7 +48,7 @@ namespace DevExpress.XtraVerticalGrid
 		protected override void OnSelectedGridItemChanged(SelectedGridItemChangedEventArgs e)
 		{
 			base.OnSelectedGridItemChanged(e);
-			FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(RowOf(e.NewSelection), RowOf(e.OldSelection)));
+			FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(RowOf(e.NewSelection)));
 		}
 	}
 
@@ -109,9 +109,8 @@ namespace DevExpress.XtraVerticalGrid.Events
 
 	public class FocusedRowChangedEventArgs : EventArgs
 	{
-		public FocusedRowChangedEventArgs(BaseRow objRow, BaseRow objOldRow) { Row = objRow; OldRow = objOldRow; }
+		public FocusedRowChangedEventArgs(BaseRow objRow) { Row = objRow; }
 		public BaseRow Row { get; }
-		public BaseRow OldRow { get; }
 	}
 	public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 }

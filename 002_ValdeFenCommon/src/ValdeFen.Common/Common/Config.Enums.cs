@@ -239,11 +239,11 @@ namespace ValdeFen.Common
 
 		public enum RoughnessProfiles
 		{
-			laCustom, laRough1, laRough10, laRough11, laRough12, laRough13, laRough14, laRough15, laRough16, laRough17,
-			laRough18, laRough19, laRough2, laRough20, laRough21, laRough22, laRough23, laRough24, laRough25, laRough26,
-			laRough27, laRough28, laRough29, laRough3, laRough30, laRough31, laRough32, laRough33, laRough34, laRough35,
-			laRough36, laRough37, laRough38, laRough39, laRough4, laRough40, laRough41, laRough42, laRough5, laRough6,
-			laRough7, laRough8, laRough9
+			laCustom, laRough1, laRough2, laRough3, laRough4, laRough5, laRough6, laRough7, laRough8, laRough9, laRough10,
+			laRough11, laRough12, laRough13, laRough14, laRough15, laRough16, laRough17, laRough18, laRough19, laRough20,
+			laRough21, laRough22, laRough23, laRough24, laRough25, laRough26, laRough27, laRough28, laRough29, laRough30,
+			laRough31, laRough32, laRough33, laRough34, laRough35, laRough36, laRough37, laRough38, laRough39, laRough40,
+			laRough41, laRough42
 		}
 
 		public enum Scaling
@@ -263,8 +263,8 @@ namespace ValdeFen.Common
 
 		public enum StricklerProfiles
 		{
-			laCastIronPipes, laCustom, laNotPresentInSewerSystems, laRoughConc, laSandstone, laSmoothConc, laSmoothMortar,
-			laStandConc
+			laCastIronPipes, laSmoothMortar, laSandstone, laStandConc, laSmoothConc, laRoughConc,
+			laNotPresentInSewerSystems, laCustom
 		}
 
 		public enum ThousandsGroupMark
@@ -318,9 +318,8 @@ namespace ValdeFen.Common
 
 		public enum ViscosityProfiles
 		{
-			laCustom, laVisco1, laVisco10, laVisco11, laVisco12, laVisco13, laVisco14, laVisco15, laVisco16, laVisco17,
-			laVisco18, laVisco19, laVisco2, laVisco20, laVisco3, laVisco4, laVisco5, laVisco6, laVisco7, laVisco8,
-			laVisco9
+			laCustom, laVisco1, laVisco2, laVisco3, laVisco4, laVisco5, laVisco6, laVisco7, laVisco8, laVisco9, laVisco10,
+			laVisco11, laVisco12, laVisco13, laVisco14, laVisco15, laVisco16, laVisco17, laVisco18, laVisco19, laVisco20
 		}
 
 		public enum VisualizationType
