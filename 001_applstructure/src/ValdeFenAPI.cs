@@ -11,6 +11,7 @@ using System.Threading;
 using System.Xml.Linq;
 
 using ValdeFen.Common;
+using ValdeFen.Common.BusinessRules;
 using ValdeFen.Utils.UndoAction;
 
 using ValdeFen.ApplStructure.DataInterface;
@@ -518,7 +519,7 @@ namespace ValdeFen.ApplStructure
 		public void CreateProjectRepository(Project objProject)
 		{
 			String _RepositoryPath = GetProjectPath(objProject.ProjectName, true);
-			String _ConfigFilePath = string.Format("{0}\\{1}.niv", _RepositoryPath, objProject.ProjectName);
+			String _ConfigFilePath = string.Format("{0}/{1}.niv", _RepositoryPath, objProject.ProjectName);
 
 			m_DataInterface.CreateNewProjectRepository(Config.RepositoryTypes.Project, _ConfigFilePath, objProject);
 			if (!UserSettings.AllowMultipleProjects)
@@ -938,7 +939,7 @@ namespace ValdeFen.ApplStructure
 				String _Repository = GlobalAPI.GetRepository(objProject.ProjectName, true);
 
 				// Build the path for measurement point configuration
-				String _ConfigFilePath = _Repository + "\\" + "MP_" + nLastMPID + ".xml";
+				String _ConfigFilePath = _Repository + "/" + "MP_" + nLastMPID + ".xml";
 
 				// Create the measurement point document and write the measurement point
 				m_DataInterface.CreateNewMPRepository(Config.RepositoryTypes.MeasPoint, _ConfigFilePath, objMP, nLastMPID);
@@ -1005,7 +1006,7 @@ namespace ValdeFen.ApplStructure
 					objCopyMP.ID = objNewParentProject.GetNextMPID();
 					String _Repository = GetRepository(objNewParentProject.ProjectName, true);
 
-					String _ConfigFilePath = _Repository + "\\" + "MP_" + objCopyMP.ID + ".xml";
+					String _ConfigFilePath = _Repository + "/" + "MP_" + objCopyMP.ID + ".xml";
 
 					m_DataInterface.CreateNewMPRepository(Config.RepositoryTypes.MeasPoint, _ConfigFilePath, objCopyMP, objCopyMP.ID);
 				}
@@ -1040,7 +1041,7 @@ namespace ValdeFen.ApplStructure
 					}
 					if (!samePrj)
 					{
-						m_DataInterface.RemoveRepository(szOldParentRepositoryPath + "\\" + objMP.LinkDataSource);
+						m_DataInterface.RemoveRepository(szOldParentRepositoryPath + "/" + objMP.LinkDataSource);
 					}
 				}
 				else
@@ -1079,7 +1080,7 @@ namespace ValdeFen.ApplStructure
 				for (int i = objMP.MS_List.Count - 1; i >= 0; i--)
 					m_vRemoveMSRepository(objMP.MS_List[i]);
 
-				m_DataInterface.RemoveRepository(_Repository + "\\" + objMP.LinkDataSource);
+				m_DataInterface.RemoveRepository(_Repository + "/" + objMP.LinkDataSource);
 				GC.Collect();
 			}
 			catch (ErrorException ex)
@@ -1211,7 +1212,7 @@ namespace ValdeFen.ApplStructure
 				String _Repository = GetRepository(objProject.ProjectName, true);
 
 				// Build the path for campaign configuration
-				String _ConfigFilePath = _Repository + "\\" + "CA_" + nLastCAID + ".xml";
+				String _ConfigFilePath = _Repository + "/" + "CA_" + nLastCAID + ".xml";
 
 				m_DataInterface.CreateNewCARepository(Config.RepositoryTypes.Campaign, _ConfigFilePath, objCA, nLastCAID);
 				objCA.Parent = objProject;
@@ -1235,7 +1236,7 @@ namespace ValdeFen.ApplStructure
 				//Remove all Points of Measurement
 				while (objCA.MP_List.Count > 0)
 					m_vRemoveMPRepository(objCA.MP_List[0]);
-				m_DataInterface.RemoveRepository(_Repository + "\\" + objCA.LinkDataSource);
+				m_DataInterface.RemoveRepository(_Repository + "/" + objCA.LinkDataSource);
 			}
 			catch (ErrorException ex)
 			{
@@ -1316,7 +1317,7 @@ namespace ValdeFen.ApplStructure
 					objCopyCA.ID = objNewParentProject.GetNextCAID();
 					String _Repository = GetRepository(objNewParentProject.ProjectName, true);
 
-					String _ConfigFilePath = _Repository + "\\" + "CA_" + objCopyCA.ID + ".xml";
+					String _ConfigFilePath = _Repository + "/" + "CA_" + objCopyCA.ID + ".xml";
 
 					m_DataInterface.CreateNewCARepository(Config.RepositoryTypes.Campaign, _ConfigFilePath, objCopyCA, objCopyCA.ID);
 				}
@@ -1339,7 +1340,7 @@ namespace ValdeFen.ApplStructure
 					}
 					if (!samePrj)
 					{
-						m_DataInterface.RemoveRepository(szOldParentRepositoryPath + "\\" + objCA.LinkDataSource);
+						m_DataInterface.RemoveRepository(szOldParentRepositoryPath + "/" + objCA.LinkDataSource);
 					}
 				}
 				else
@@ -1372,7 +1373,7 @@ namespace ValdeFen.ApplStructure
 				String _Repository = GlobalAPI.GetRepository(objRootProject.ProjectName, true);
 
 				// Build the path for measurement series configuration
-				String _ConfigFilePath = _Repository + "\\" + "MS_" + nLastMSID + ".xml";
+				String _ConfigFilePath = _Repository + "/" + "MS_" + nLastMSID + ".xml";
 
 				// Create the measurement series document and write the measurement series
 				m_DataInterface.CreateNewMSRepository(Config.RepositoryTypes.MeasSeries, _ConfigFilePath, objMS, nLastMSID);
@@ -1446,7 +1447,7 @@ namespace ValdeFen.ApplStructure
 						String szOldRepositoryPath = GetRepository(objMS.RootProject.ProjectName, false);
 						String szNewRepositoryPath = GetRepository(objNewParentMP.RootProject.ProjectName, true);
 
-						m_DataInterface.CopyMSRepository(szOldRepositoryPath + "\\" + objMS.LinkDataSource, szNewRepositoryPath + "\\" + "MS_" + objCopy.ID + ".xml", objCopy);
+						m_DataInterface.CopyMSRepository(szOldRepositoryPath + "/" + objMS.LinkDataSource, szNewRepositoryPath + "/" + "MS_" + objCopy.ID + ".xml", objCopy);
 					}
 				}
 				else
@@ -1585,8 +1586,8 @@ namespace ValdeFen.ApplStructure
 
 				(objMS.Parent as MeasurementPoint).RemoveMS(objMS);
 
-				m_DataInterface.RemoveRepository(string.Format("{0}\\{1}", _Repository, objMS.LinkDataSource));
-				m_DataInterface.RemoveRepository(string.Format("{0}\\{1}{2}", _Repository, Config.DataSubPath, objMS.LinkDataSource));
+				m_DataInterface.RemoveRepository(string.Format("{0}/{1}", _Repository, objMS.LinkDataSource));
+				m_DataInterface.RemoveRepository(string.Format("{0}/{1}{2}", _Repository, Config.DataSubPath, objMS.LinkDataSource));
 				objMS.Dispose();
 				objMS = null;
 			}
@@ -2891,7 +2892,7 @@ namespace ValdeFen.ApplStructure
 
 		public String GetRepository(String szProjName, Boolean generate)
 		{
-			String szRepositoryPath = AppSetting.AppDataPath + "\\" + szProjName + "\\" + "DataRepository";
+			String szRepositoryPath = AppSetting.AppDataPath + "/" + szProjName + "/" + "DataRepository";
 
 			DirectoryInfo objRepoInfo = new DirectoryInfo(szRepositoryPath);
 			if (!objRepoInfo.Exists)
@@ -2904,7 +2905,7 @@ namespace ValdeFen.ApplStructure
 
 		public String GetProjectPath(String szProjName, Boolean generate)
 		{
-			String szProjectPath = AppSetting.AppDataPath + "\\" + szProjName;
+			String szProjectPath = AppSetting.AppDataPath + "/" + szProjName;
 
 			DirectoryInfo objProjInfo = new DirectoryInfo(szProjectPath);
 			if (!objProjInfo.Exists)

@@ -75,6 +75,8 @@ namespace DevExpress.XtraEditors
 			InvalidValue?.Invoke(this, objArgs);
 			(m_objErrorProvider = m_objErrorProvider ?? new ErrorProvider()).SetError(this, objArgs.ErrorText);
 		}
+		/// <summary>Focus goes on to the inner control that takes the input.</summary>
+		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (Controls.Count > 0) Controls[0].Focus(); }
 		protected override void OnLeave(EventArgs e) { base.OnLeave(e); m_objProperties.RaiseLeave(this, e); }
 		protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); m_objProperties.RaiseKeyPress(this, e); }
 

@@ -36,7 +36,7 @@ namespace DevExpress.XtraEditors
 			m_objButtonPanel.Controls.Clear();
 			foreach (EditorButton objButton in Properties.Buttons.Where(b => b.Visible && ShowsButton(b)))
 			{
-				Button objWin = new Button { Dock = DockStyle.Left, Width = 20, Enabled = objButton.Enabled, Image = objButton.Image, FlatStyle = FlatStyle.Flat,
+				Button objWin = new Button { Dock = DockStyle.Left, Width = 20, Enabled = objButton.Enabled, Image = objButton.Image, Padding = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 7f),
 					Text = objButton.Image != null ? "" : !string.IsNullOrEmpty(objButton.Caption) ? objButton.Caption : s_aszGlyphs[(int)objButton.Kind] };
 				objWin.Click += (s, e) => { if (!Properties.ReadOnly) OnButtonClick(objButton); };
 				m_objButtonPanel.Controls.Add(objWin);

@@ -20,16 +20,11 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A user control of the program.</summary>
-	public class XtraUserControl : UserControl
-	{
-		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
-	}
+	public class XtraUserControl : UserControl { }
 
 	/// <summary>A scrollable panel.</summary>
 	public class XtraScrollableControl : ScrollableControl
 	{
-		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 	}
 
@@ -42,8 +37,6 @@ namespace DevExpress.XtraEditors
 		public void BeginInit() { }
 		public void EndInit() { }
 		public new BorderStyles BorderStyle { get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; set => base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
-		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 	}
 
 	/// <summary>A panel with a caption.</summary>
@@ -51,8 +44,6 @@ namespace DevExpress.XtraEditors
 	{
 		public void BeginInit() { }
 		public void EndInit() { }
-		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public string Caption { get => Text; set => Text = value; }
 		public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
 		/// <summary>Hiding the caption blanks the group box text and keeps the caption.</summary>
@@ -65,6 +56,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>A text label; a line beside it when LineVisible.</summary>
 	public class LabelControl : Label
 	{
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public bool AllowHtmlString { get; set; }
 		public bool LineVisible { get; set; }
 		public LineLocation LineLocation { get; set; }
@@ -75,8 +67,6 @@ namespace DevExpress.XtraEditors
 			base.OnPaint(e);
 			if (LineVisible) e.Graphics.DrawLine(SystemPens.ControlDark, 0, LineLocation == LineLocation.Bottom ? Height - 1 : Height / 2, Width, LineLocation == LineLocation.Bottom ? Height - 1 : Height / 2);
 		}
-		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 	}
 
 	/// <summary>A push button; its image may come from an ImageCollection (ImageList with ImageIndex).</summary>
@@ -85,18 +75,13 @@ namespace DevExpress.XtraEditors
 		public new object ImageList { get; set; }
 		public new int ImageIndex { get; set; } = -1;
 		protected override void OnCreateControl() { base.OnCreateControl(); Image = Image ?? ImageCollection.GetImage(ImageList, ImageIndex); }
-		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 	}
 
 	/// <summary>Message boxes, shown through the Windows Forms MessageBox.</summary>
 	public static class XtraMessageBox
 	{
 		public static DialogResult Show(string szText) => MessageBox.Show(szText);
-		public static DialogResult Show(string szText, string szCaption) => MessageBox.Show(szText, szCaption);
-		public static DialogResult Show(string szText, string szCaption, MessageBoxButtons eButtons) => MessageBox.Show(szText, szCaption, eButtons);
 		public static DialogResult Show(string szText, string szCaption, MessageBoxButtons eButtons, MessageBoxIcon eIcon) => MessageBox.Show(szText, szCaption, eButtons, eIcon);
-		public static DialogResult Show(IWin32Window objOwner, string szText, string szCaption, MessageBoxButtons eButtons, MessageBoxIcon eIcon) => MessageBox.Show(objOwner, szText, szCaption, eButtons, eIcon);
 	}
 }
 
@@ -113,7 +98,6 @@ namespace DevExpress.LookAndFeel
 	/// <summary>The program-wide look and feel.</summary>
 	public class DefaultLookAndFeel : Component
 	{
-		public DefaultLookAndFeel() { }
 		public DefaultLookAndFeel(IContainer container) { container?.Add(this); }
 		public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
 	}

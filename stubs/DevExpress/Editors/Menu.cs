@@ -63,7 +63,7 @@ namespace DevExpress.Utils.Drawing
 	/// <summary>The graphics a custom painting draws on.</summary>
 	public class DXPaintEventArgs : EventArgs
 	{
-		public DXPaintEventArgs(Graphics objGraphics) { Graphics = objGraphics; }
+		public DXPaintEventArgs(PaintEventArgs e) { Graphics = e.Graphics; }
 		public Graphics Graphics { get; }
 	}
 }

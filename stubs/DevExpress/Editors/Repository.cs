@@ -171,7 +171,7 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
-		public string Caption { get; set; } = "Check";
+		public string Caption { get; set; } = "";
 		public CheckStyles CheckStyle { get; set; }
 		public override string GetDisplayText(object objValue) => objValue is bool bValue ? (bValue ? "Checked" : "Unchecked") : base.GetDisplayText(objValue);
 		protected override BaseEdit CreateEditorCore() => new CheckEdit();

@@ -54,7 +54,6 @@ namespace DevExpress.Utils
 	{
 		public void BeginInit() { }
 		public void EndInit() { }
-		public ImageCollection() { }
 		public ImageCollection(IContainer container) { container?.Add(this); }
 		public ImageCollectionImages Images { get; } = new ImageCollectionImages();
 		public Size ImageSize { get; set; } = new Size(16, 16);

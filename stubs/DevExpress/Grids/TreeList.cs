@@ -25,6 +25,7 @@ namespace DevExpress.XtraTreeList
 	{
 		int m_nNextId;
 		TreeListNode m_objFocused;
+		object m_objSelectImages, m_objStateImages;
 		CustomDrawNodeCellEventHandler m_objCustomDraw;
 
 		public TreeList() { Columns = new TreeListColumnCollection(this); HideSelection = false; }
@@ -37,8 +38,9 @@ namespace DevExpress.XtraTreeList
 		public ViewOptions OptionsBehavior { get; } = new ViewOptions();
 		public TreeListDragNodesMode DragNodesMode { get; set; }
 		public bool UseDisabledStatePainter { get; set; }
-		public object SelectImageList { get => ImageList; set => ImageList = Images(value); }
-		public object StateImageList { get => base.StateImageList; set => base.StateImageList = Images(value); }
+		/// <summary>An ImageCollection or ImageList; it is taken when the tree is shown, after the designer filled it.</summary>
+		public object SelectImageList { get => m_objSelectImages; set { m_objSelectImages = value; TakeImages(); } }
+		public object StateImageList { get => m_objStateImages; set { m_objStateImages = value; TakeImages(); } }
 
 		public event FocusedNodeChangedEventHandler FocusedNodeChanged;
 		public event CellValueChangedEventHandler CellValueChanging;
@@ -97,10 +99,19 @@ namespace DevExpress.XtraTreeList
 		static ImageList Images(object objImages)
 		{
 			if (objImages == null || objImages is ImageList) return (ImageList)objImages;
-			ImageList objList = new ImageList();
-			foreach (Image objImage in ((ImageCollection)objImages).Images) objList.Images.Add(objImage);
+			ImageCollection colImages = (ImageCollection)objImages;
+			ImageList objList = new ImageList { ImageSize = colImages.ImageSize, ColorDepth = ColorDepth.Depth32Bit };
+			foreach (Image objImage in colImages.Images) objList.Images.Add(objImage);
 			return objList;
 		}
+
+		void TakeImages()
+		{
+			if (!IsHandleCreated) return;
+			ImageList = Images(m_objSelectImages);
+			base.StateImageList = Images(m_objStateImages);
+		}
+		protected override void OnHandleCreated(EventArgs e) { TakeImages(); base.OnHandleCreated(e); }
 
 		/// <summary>The column of the check boxes: the first Boolean one.</summary>
 		internal TreeListColumn CheckColumn => Columns.Find(c => c.UnboundType == Data.UnboundColumnType.Boolean);

@@ -64,6 +64,10 @@ namespace DevExpress.XtraReports.UI
 
 		public int Add(XRControl objControl)
 		{
+			if (m_lstItems.Contains(objControl))
+			{
+				return m_lstItems.IndexOf(objControl); // bands of a base report listed again by the derived one
+			}
 			objControl.Parent = m_objOwner;
 			m_lstItems.Add(objControl);
 			return m_lstItems.Count - 1;

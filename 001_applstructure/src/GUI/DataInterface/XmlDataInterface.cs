@@ -639,7 +639,7 @@ namespace ValdeFen.ApplStructure.DataInterface
         public void CreateNewMPRepository(Config.RepositoryTypes type, string szDestination,
                                           MeasurementPoint objNewMP, short nMPID)
         {
-            string szTemplatePath = GlobalAPI.AppSetting.AppPath + @"\Templates\" + type + ".txt";
+            string szTemplatePath = GlobalAPI.AppSetting.AppPath + @"/Templates/" + type + ".txt";
             FileInfo fiMPData = new FileInfo(szDestination);
 
             ParseTXT2XML(szDestination, szTemplatePath);

@@ -197,7 +197,7 @@ namespace ValdeFen.ApplStructure.DataInterface
                 Project objProject = (Project)objMP.RootProject;
                 FileInfo file = new FileInfo(objProject.ProjectPath);
 
-                string szTemp = file.Directory.FullName + "\\DataRepository\\" + objMP.LinkDataSource;
+                string szTemp = file.Directory.FullName + "/DataRepository/" + objMP.LinkDataSource;
 
                 XElement XMLDoc = XElement.Load(szTemp);
 
@@ -240,7 +240,7 @@ namespace ValdeFen.ApplStructure.DataInterface
                 MeasurementPoint objMP = objMS.Parent as MeasurementPoint;
 
                 FileInfo file = new FileInfo(objProject.ProjectPath);
-                string szTemp = file.Directory.FullName + "\\DataRepository\\" + objMP.LinkDataSource;
+                string szTemp = file.Directory.FullName + "/DataRepository/" + objMP.LinkDataSource;
 
                 XElement XMLDoc = XElement.Load(szTemp);
 
@@ -296,10 +296,10 @@ namespace ValdeFen.ApplStructure.DataInterface
                 //Get maximum MPid
                 nMPid = objNewProject.NextMPID;
                 szNewXmlMPFileName = "MP_" + nMPid.ToString() + ".xml";
-                szNewXmlMPFilePath = szDestRepo + "\\" + szNewXmlMPFileName;
+                szNewXmlMPFilePath = szDestRepo + "/" + szNewXmlMPFileName;
 
                 //Move and rename MP datasource file
-                FileInfo file = new FileInfo(szSrcRepo + "\\" + objNewMP.LinkDataSource);
+                FileInfo file = new FileInfo(szSrcRepo + "/" + objNewMP.LinkDataSource);
                 file.CopyTo(szNewXmlMPFilePath);
             
                 XElement XMLDoc = XElement.Load(szNewXmlMPFilePath);
@@ -335,7 +335,7 @@ namespace ValdeFen.ApplStructure.DataInterface
             try
             {
                 FileInfo file = new FileInfo(objProject.ProjectPath);
-                FileInfo LocalDataFile = new FileInfo(file.Directory.FullName + "\\DataRepository\\" + objMP.LinkDataSource);
+                FileInfo LocalDataFile = new FileInfo(file.Directory.FullName + "/DataRepository/" + objMP.LinkDataSource);
                 XElement XMLDoc = XElement.Load(LocalDataFile.FullName);
 
                 XElement xmlProperties = XMLDoc.Element("Properties");

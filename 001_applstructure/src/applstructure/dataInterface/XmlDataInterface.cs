@@ -267,7 +267,7 @@ namespace ValdeFen.ApplStructure.DataInterface
         {
             try
             {
-                XElement xeConfig = XElement.Load(szAppPath + "\\Settings\\" + Config.ImportConfig);
+                XElement xeConfig = XElement.Load(szAppPath + "/Settings/" + Config.ImportConfig);
                 ImportSettings objImportSettings;
 
                 foreach (XElement xeProfile in xeConfig.Elements("Profile"))

@@ -86,7 +86,7 @@ namespace ValdeFen.Utilities.StandardCalculations
         {
             Hashtable default_table = new Hashtable();
 
-            NUnit cWidth = new NUnit(Utils.ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByDisplayName("m").CurrentConfigurationAsXML());
+            NUnit cWidth = new NUnit(ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByDisplayName("m").CurrentConfigurationAsXML());
             cWidth.BaseValue = 0.4d;
 
             default_table.Add(Config.CalcControlNames.Width, cWidth);

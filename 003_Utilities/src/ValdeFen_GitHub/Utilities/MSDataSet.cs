@@ -12,10 +12,8 @@ using ValdeFen.Common;
 using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
-using ValdeFen.ApplStructure.View;
 using ValdeFen.Utilities;
 using ValdeFen.Utils;
-using ValdeFen.Utils.ZedGraphUtils;
 using ValdeFen.Utils.BGWorker;
 using ValdeFen.Utils.UndoAction;
 
@@ -361,7 +359,7 @@ namespace ValdeFen.Utilities
 						var dtQuery = from r in dt.AsEnumerable()
 									  where r.Field<DateTime>("Time") >= objStart && r.Field<DateTime>("Time") <= objStop
 									  orderby r.Field<DateTime>("Time")
-									  select new aa<DateTime, string>(r.Field<DateTime>("Time"), objCS.LinkedMS.Unit.GetVisualValueString(r.Field<double>("Data")));
+									  select new { time = r.Field<DateTime>("Time"), data = objCS.LinkedMS.Unit.GetVisualValueString(r.Field<double>("Data")) };
 
 						Dictionary<DateTime, string> columnData = new Dictionary<DateTime, string>();
 
@@ -467,7 +465,7 @@ namespace ValdeFen.Utilities
 								var dtQueryVisual = from r in dt.AsEnumerable()
 								             where r.Field<DateTime>("Time") >= objStart && r.Field<DateTime>("Time") <= objStop
 								             orderby r.Field<DateTime>("Time")
-											 select new aa<DateTime, double>(r.Field<DateTime>("Time"), objCS.LinkedMS.Unit.GetVisualValue(r.Field<double>("Data")));
+											 select new { time = r.Field<DateTime>("Time"), data = objCS.LinkedMS.Unit.GetVisualValue(r.Field<double>("Data")) };
 
 								foreach (var resultRow in dtQueryVisual.AsEnumerable())
 								{
@@ -489,7 +487,7 @@ namespace ValdeFen.Utilities
 								var dtQuery = from r in dt.AsEnumerable()
 											  where r.Field<DateTime>("Time") >= objStart && r.Field<DateTime>("Time") <= objStop
 											  orderby r.Field<DateTime>("Time")
-											  select new aa<DateTime, double>(r.Field<DateTime>("Time"), r.Field<double>("Data"));
+											  select new { time = r.Field<DateTime>("Time"), data = r.Field<double>("Data") };
 
 								foreach (var resultRow in dtQuery.AsEnumerable())
 								{

@@ -383,7 +383,7 @@ namespace ValdeFen.WinComponents.NivDat_Import
 
                 if (CheckConnectionStatus())
                 {
-                    m_objLordaTecExchang.GetNivusDatMSeriesList(lbLordaTecMPs.SelectedItem.ToString(), 3);
+                    m_objLordaTecExchang.GetDorrarenDatMSeriesList(lbLordaTecMPs.SelectedItem.ToString(), 3);
 
                     if (lbValdeFenMPs.Items.Contains(lbLordaTecMPs.SelectedItem.ToString()))
                         lbValdeFenMPs.SelectedItem = lbLordaTecMPs.SelectedItem;
@@ -589,7 +589,7 @@ namespace ValdeFen.WinComponents.NivDat_Import
                 if (bReloadMSConfig == true)
                 {
                     ClearMSConfig();
-                    m_objLordaTecExchang.GetNivusDatMSeriesList(szMPName, 3);
+                    m_objLordaTecExchang.GetDorrarenDatMSeriesList(szMPName, 3);
                 }
 
                 if (m_objMSConfiguration != null && m_objMSConfiguration.Rows.Count > 0)

@@ -82,7 +82,7 @@ namespace ValdeFen.ApplStructure.DataInterface
         
         public void CreateNewCARepository(ValdeFen.Common.Config.RepositoryTypes type,string szDestination, Campaign objNewCA, short nCAID)
         {
-            string szSource = GlobalAPI.AppSetting.AppPath + "\\Templates\\" + type.ToString() + ".txt";
+            string szSource = GlobalAPI.AppSetting.AppPath + "/Templates/" + type.ToString() + ".txt";
 
             FileInfo fi = new FileInfo(szDestination);
             ParseTXT2XML(szDestination, szSource);
@@ -135,7 +135,7 @@ namespace ValdeFen.ApplStructure.DataInterface
             try
             {
                 FileInfo fiPR = new FileInfo(objProject.ProjectPath);
-                FileInfo fiMes = new FileInfo(fiPR.Directory.FullName + "\\DataRepository\\" + objCA.LinkDataSource);
+                FileInfo fiMes = new FileInfo(fiPR.Directory.FullName + "/DataRepository/" + objCA.LinkDataSource);
 
                 XElement xDoc = XElement.Load(fiMes.FullName);
                 xDoc.Element("Properties").SetElementValue("Name", objCA.Name);
@@ -153,7 +153,7 @@ namespace ValdeFen.ApplStructure.DataInterface
         // Fill in basic information.
         public void CreateNewMSRepository(ValdeFen.Common.Config.RepositoryTypes type, string szDestination, MeasurementSeries objNewMS, short nMSID)
         {
-            string szSource = GlobalAPI.AppSetting.AppPath + "\\Templates\\" + type.ToString() + ".txt";
+            string szSource = GlobalAPI.AppSetting.AppPath + "/Templates/" + type.ToString() + ".txt";
 
             FileInfo fi = new FileInfo(szDestination);
 
@@ -400,7 +400,7 @@ namespace ValdeFen.ApplStructure.DataInterface
             try
             {
                 fiPR = new FileInfo(objProject.ProjectPath);
-                fiMS = new FileInfo(fiPR.Directory.FullName + "\\DataRepository\\" + objMS.LinkDataSource);
+                fiMS = new FileInfo(fiPR.Directory.FullName + "/DataRepository/" + objMS.LinkDataSource);
 
                 XElement xDoc = XElement.Load(fiMS.FullName);
 
@@ -536,7 +536,7 @@ namespace ValdeFen.ApplStructure.DataInterface
                 }
 
 
-                string szTemplatePath = GlobalAPI.AppSetting.AppPath + "\\Templates\\MSData.txt";
+                string szTemplatePath = GlobalAPI.AppSetting.AppPath + "/Templates/MSData.txt";
                 FileInfo fiTemplate = new FileInfo(szTemplatePath);
 
                 ParseTXT2XML(szSource, szTemplatePath);
@@ -553,7 +553,7 @@ namespace ValdeFen.ApplStructure.DataInterface
             // szSource holds the ExePath plus a name of a file
             // we need something like ApplPath + Project + DataRepository + MS-Name + MSId.
             string szPath = GlobalAPI.GetRepository(szProject, false);
-            string szSource = szPath + "\\MP_" + MPId + ".xml";
+            string szSource = szPath + "/MP_" + MPId + ".xml";
 
             if (!File.Exists(szSource))
             {
@@ -563,7 +563,7 @@ namespace ValdeFen.ApplStructure.DataInterface
                     Directory.CreateDirectory(fiSource.DirectoryName);
                 }
 
-                string szTemplatePath = GlobalAPI.AppSetting.AppPath + "\\Templates\\MeasurementPoint.txt";
+                string szTemplatePath = GlobalAPI.AppSetting.AppPath + "/Templates/MeasurementPoint.txt";
                 FileInfo fiTemplate = new FileInfo(szTemplatePath);
 
                 ParseTXT2XML(szSource, szTemplatePath);

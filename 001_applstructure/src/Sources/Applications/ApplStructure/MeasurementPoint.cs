@@ -9,7 +9,6 @@ using System.Xml.Linq;
 using System.IO;
 
 using ValdeFen;
-using ValdeFen.Files;
 
 using ValdeFen.Common;
 
@@ -331,7 +330,7 @@ namespace ValdeFen.ApplStructure
 
                     for (int i = 1; i < 100; i++)
                     {
-                        szDestinationName = szFileRepository + "\\" + szFileName + "_" + i.ToString() + objFile.Extension;
+                        szDestinationName = szFileRepository + "/" + szFileName + "_" + i.ToString() + objFile.Extension;
 
                         if (!File.Exists(szDestinationName))
                             break;
@@ -444,7 +443,7 @@ namespace ValdeFen.ApplStructure
         private string FullPath()
         {
 
-            string sztemp = ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath + "\\" + this.RootProject.ProjectName + "\\DataRepository\\" + this.m_szLinkDataSource;
+            string sztemp = ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath + "/" + this.RootProject.ProjectName + "/DataRepository/" + this.m_szLinkDataSource;
             return sztemp;
         }
 
@@ -920,17 +919,17 @@ namespace ValdeFen.ApplStructure
             switch (nPeriod)
             {
                 case StatisticPeriods.HOUR:
-                    fldI = new DirectoryInfo(string.Format("{0}\\Hour", ISFolder));
+                    fldI = new DirectoryInfo(string.Format("{0}/Hour", ISFolder));
                     if (!fldI.Exists)
                         fldI.Create();
                     break;
                 case StatisticPeriods.DAY:
-                    fldI = new DirectoryInfo(string.Format("{0}\\Day", ISFolder));
+                    fldI = new DirectoryInfo(string.Format("{0}/Day", ISFolder));
                     if (!fldI.Exists)
                         fldI.Create();
                     break;
                 case StatisticPeriods.MONTH:
-                    fldI = new DirectoryInfo(string.Format("{0}\\Month", ISFolder));
+                    fldI = new DirectoryInfo(string.Format("{0}/Month", ISFolder));
                     if (!fldI.Exists)
                         fldI.Create();
                     break;
@@ -938,7 +937,7 @@ namespace ValdeFen.ApplStructure
             fldI.Refresh();
 
             if (fldI != null && fldI.Exists)
-                xData.Save(string.Format("{0}\\{1}", fldI.FullName, szFileName));
+                xData.Save(string.Format("{0}/{1}", fldI.FullName, szFileName));
 
             IntervalStatistic objIS = new IntervalStatistic(nPeriod, szFileName);
             ValdeFenAPI.GlobalAPI.DataStorage.AddIntervalStatistic(this, szFileName, nPeriod);
@@ -962,19 +961,19 @@ namespace ValdeFen.ApplStructure
                 switch (objIS.Period)
                 {
                     case StatisticPeriods.HOUR:
-                        objDir = new DirectoryInfo(string.Format("{0}\\Hour", ISFolder));
+                        objDir = new DirectoryInfo(string.Format("{0}/Hour", ISFolder));
                         break;
                     case StatisticPeriods.DAY:
-                        objDir = new DirectoryInfo(string.Format("{0}\\Day", ISFolder));
+                        objDir = new DirectoryInfo(string.Format("{0}/Day", ISFolder));
                         break;
                     case StatisticPeriods.MONTH:
-                        objDir = new DirectoryInfo(string.Format("{0}\\Month", ISFolder));
+                        objDir = new DirectoryInfo(string.Format("{0}/Month", ISFolder));
                         break;
                 }
 
                 if (objDir.Exists)
                 {
-                    FileInfo objFile = new FileInfo(string.Format("{0}\\{1}", objDir.FullName, szFileName));
+                    FileInfo objFile = new FileInfo(string.Format("{0}/{1}", objDir.FullName, szFileName));
 
                     if (objFile != null && objFile.Exists)
                         objFile.Delete();
@@ -986,7 +985,7 @@ namespace ValdeFen.ApplStructure
 
         public string GetImageFullPath(string szImage)
         {
-            return string.Format("{0}\\{1}", ImagesFolder, szImage);
+            return string.Format("{0}/{1}", ImagesFolder, szImage);
         }
             
         [Browsable(false)]

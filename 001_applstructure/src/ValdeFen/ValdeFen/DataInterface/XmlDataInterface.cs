@@ -90,7 +90,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 								pAppSettings.LastDirectory = new DirectoryInfo(@"C:\");
 							}
 
-							pAppSettings.TempDirectory = string.Format(@"{0}\{1}", pAppSettings.AppDataPath, "~Temp");
+							pAppSettings.TempDirectory = string.Format(@"{0}/{1}", pAppSettings.AppDataPath, "~Temp");
 							if (!Directory.Exists(pAppSettings.TempDirectory)) {
 								Directory.CreateDirectory(pAppSettings.TempDirectory);
 							}
@@ -262,7 +262,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// </summary>
 		/// <returns>data table</returns>
 		public DataTable ReadPanelComponents() {
-			string szPath = GlobalAPI.AppSetting.AppDataPath + "\\Settings\\Project.xml";
+			string szPath = GlobalAPI.AppSetting.AppDataPath + "/Settings/Project.xml";
 			DataTable dtPanels = new DataTable();
 			dtPanels.Columns.Add("PanelID");
 			dtPanels.Columns.Add("ComponentType");
@@ -288,7 +288,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// <returns>list</returns>
 		List<Param> IDataStorage.ReadCalcParams(string szCategory) {
 			List<Param> lstCalcParams = new List<Param>();
-			string szPath = string.Format(@"{0}\{1}\{2}",
+			string szPath = string.Format(@"{0}/{1}/{2}",
 				GlobalAPI.AppSetting.AppPath,
 				"Settings",
 				"CalcDefaults.xml");
@@ -314,7 +314,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// <returns>list</returns>
 		List<ParseStringClass> IDataStorage.ReadDateParseStrings() {
 			List<ParseStringClass> lstDateParseStrings = new List<ParseStringClass>();
-			string szPath = string.Format(@"{0}\{1}\{2}",
+			string szPath = string.Format(@"{0}/{1}/{2}",
 				GlobalAPI.AppSetting.AppPath,
 				"Settings",
 				"SystemDefaults.xml");
@@ -344,7 +344,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// </summary>
 		/// <param name="cobjDateParseStrings">cobj date parse strings</param>
 		void IDataStorage.WriteDateParseStrings(List<ParseStringClass> cobjDateParseStrings) {
-			string szPath = string.Format(@"{0}\{1}\{2}",
+			string szPath = string.Format(@"{0}/{1}/{2}",
 				GlobalAPI.AppSetting.AppPath,
 				"Settings",
 				"SystemDefaults.xml");
@@ -367,7 +367,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// <returns>list</returns>
 		List<ParseStringClass> IDataStorage.ReadTimeParseStrings() {
 			List<ParseStringClass> lstTimeParseStrings = new List<ParseStringClass>();
-			string szPath = string.Format(@"{0}\{1}\{2}",
+			string szPath = string.Format(@"{0}/{1}/{2}",
 				GlobalAPI.AppSetting.AppPath,
 				"Settings",
 				"SystemDefaults.xml");
@@ -397,7 +397,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// </summary>
 		/// <param name="cobjTimeParseStrings">cobj time parse strings</param>
 		void IDataStorage.WriteTimeParseStrings(List<ParseStringClass> cobjTimeParseStrings) {
-			string szPath = string.Format(@"{0}\{1}\{2}",
+			string szPath = string.Format(@"{0}/{1}/{2}",
 				GlobalAPI.AppSetting.AppPath,
 				"Settings",
 				"SystemDefaults.xml");
@@ -419,7 +419,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// </summary>
 		/// <returns>xElement</returns>
 		XElement IDataStorage.ReadImportProfiles() {
-			string szPath = string.Format(@"{0}\{1}\{2}",
+			string szPath = string.Format(@"{0}/{1}/{2}",
 				GlobalAPI.AppSetting.AppPath,
 				"Settings",
 				"ImportProfiles.xml");
@@ -432,7 +432,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// </summary>
 		/// <param name="xProfilConfig">x profil config</param>
 		void IDataStorage.WriteImportProfiles(XElement xProfilConfig) {
-			string szPath = string.Format(@"{0}\{1}\{2}",
+			string szPath = string.Format(@"{0}/{1}/{2}",
 				GlobalAPI.AppSetting.AppPath,
 				"Settings",
 				"ImportProfiles.xml");
@@ -445,7 +445,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// </summary>
 		/// <returns>xElement</returns>
 		XElement IDataStorage.ReadExportProfiles() {
-			string szPath = string.Format(@"{0}\{1}\{2}",
+			string szPath = string.Format(@"{0}/{1}/{2}",
 				GlobalAPI.AppSetting.AppPath,
 				"Settings",
 				"ExportProfiles.xml");
@@ -458,7 +458,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 		/// </summary>
 		/// <param name="xProfilConfig">x profil config</param>
 		void IDataStorage.WriteExportProfiles(XElement xProfilConfig) {
-			string szPath = string.Format(@"{0}\{1}\{2}",
+			string szPath = string.Format(@"{0}/{1}/{2}",
 				GlobalAPI.AppSetting.AppPath,
 				"Settings",
 				"ExportProfiles.xml");

@@ -364,7 +364,7 @@ namespace ValdeFen.ApplStructure.DataInterface
             try
             {
                 XElement xBaseProjects = XElement.Parse(ValdeFen.Utils.ResUtils.ImporterProfiles);
-                FileInfo fiProjects = new FileInfo(szAppPath + "\\Settings\\" + Config.ImportProfiles);
+                FileInfo fiProjects = new FileInfo(szAppPath + "/Settings/" + Config.ImportProfiles);
                 if (!fiProjects.Exists)
                 {
                     xBaseProjects.Save(fiProjects.FullName);

@@ -128,7 +128,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
         /// </summary>
         public void CreateNewProjectRepository(Config.RepositoryTypes type, string szDestination, Project objNewProject) {
             //Copy specified repository template in the new folder
-            string szTplFilename = ValdeFenAPI.GlobalAPI.AppSetting.AppPath + @"\Templates\" + type.ToString() + ".txt";
+            string szTplFilename = ValdeFenAPI.GlobalAPI.AppSetting.AppPath + @"/Templates/" + type.ToString() + ".txt";
             ParseTXT2XML(szDestination, szTplFilename);
 
             //Fill in details in the .mgf file
@@ -175,15 +175,15 @@ namespace ValdeFen.ApplStructure.DataInterface {
                     DirectoryInfo objDataDir = new DirectoryInfo(objProjFile.Directory.FullName);
 
                     MeasurementPoint objMP = new MeasurementPoint();
-                    objMP.vReadFromSource(objDataDir.FullName + "\\DataRepository\\" + elem.Value);
+                    objMP.vReadFromSource(objDataDir.FullName + "/DataRepository/" + elem.Value);
                     objMP.Parent = objPrj;
                     objPrj.MP_List.Add(objMP);
 
                     // Read MS
-                    XElement ms_xdoc = XElement.Load(objDataDir.FullName + "\\DataRepository\\" + elem.Value);
+                    XElement ms_xdoc = XElement.Load(objDataDir.FullName + "/DataRepository/" + elem.Value);
                     foreach (XElement ms_elem in ms_xdoc.Descendants("MS")) {
                         MeasurementSeries objMS = new MeasurementSeries();
-                        objMS.vReadFromSource(objDataDir.FullName + "\\DataRepository\\" + ms_elem.Value);
+                        objMS.vReadFromSource(objDataDir.FullName + "/DataRepository/" + ms_elem.Value);
                         objMS.Parent = objMP;
                         objMP.MS_List.Add(objMS);
                     }
@@ -194,25 +194,25 @@ namespace ValdeFen.ApplStructure.DataInterface {
                     DirectoryInfo objDataDir = new DirectoryInfo(objProjFile.Directory.FullName);
 
                     Campaign objCA = new Campaign();
-                    objCA.vReadFromSource(objDataDir.FullName + "\\DataRepository\\" + elem.Value);
+                    objCA.vReadFromSource(objDataDir.FullName + "/DataRepository/" + elem.Value);
                     objCA.Parent = objPrj;
                     objPrj.CA_List.Add(objCA);
 
 
                     // Read MP
-                    XElement mp_xdoc = XElement.Load(objDataDir.FullName + "\\DataRepository\\" + elem.Value);
+                    XElement mp_xdoc = XElement.Load(objDataDir.FullName + "/DataRepository/" + elem.Value);
                     foreach (XElement mp_elem in mp_xdoc.Descendants("MP")) {
                         objDataDir = new DirectoryInfo(objProjFile.Directory.FullName);
                         MeasurementPoint objMP = new MeasurementPoint();
-                        objMP.vReadFromSource(objDataDir.FullName + "\\DataRepository\\" + mp_elem.Value);
+                        objMP.vReadFromSource(objDataDir.FullName + "/DataRepository/" + mp_elem.Value);
                         objMP.Parent = objCA;
                         objCA.MP_List.Add(objMP);
 
                         // Read MS
-                        XElement ms_xdoc = XElement.Load(objDataDir.FullName + "\\DataRepository\\" + mp_elem.Value);
+                        XElement ms_xdoc = XElement.Load(objDataDir.FullName + "/DataRepository/" + mp_elem.Value);
                         foreach (XElement ms_elem in ms_xdoc.Descendants("MS")) {
                             MeasurementSeries objMS = new MeasurementSeries();
-                            objMS.vReadFromSource(objDataDir.FullName + "\\DataRepository\\" + ms_elem.Value);
+                            objMS.vReadFromSource(objDataDir.FullName + "/DataRepository/" + ms_elem.Value);
                             objMS.Parent = objMP;
                             objMP.MS_List.Add(objMS);
                         }
@@ -239,7 +239,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
                 string szNewPath = string.Empty;
 
                 // Check if project name already present 
-                if (Directory.Exists(objProjFile.Directory.Parent.FullName + "\\" + szNewProjectName)) {
+                if (Directory.Exists(objProjFile.Directory.Parent.FullName + "/" + szNewProjectName)) {
                     throw new Exception("Project name already used");
                 }
 
@@ -253,14 +253,14 @@ namespace ValdeFen.ApplStructure.DataInterface {
 
                 // (1) Rename the folder containing all related project files
                 DirectoryInfo objProjDir = new DirectoryInfo(objProjFile.DirectoryName);
-                szNewPath = objProjFile.Directory.Parent.FullName + "\\" + szNewProjectName;
+                szNewPath = objProjFile.Directory.Parent.FullName + "/" + szNewProjectName;
                 FileSystem.copyDirectory(objProjFile.DirectoryName, szNewPath);
                 FileSystem.deleteDirectory(objProjFile.DirectoryName, true);
 
                 // (2) Rename the project descriptor file (.niv)
-                File.Move(szNewPath + "\\" + objProjFile.Name, szNewPath + "\\" + szNewProjectName + ".niv");
+                File.Move(szNewPath + "/" + objProjFile.Name, szNewPath + "/" + szNewProjectName + ".niv");
 
-                curProject.ProjectPath = szNewPath + "\\" + szNewProjectName + ".niv";
+                curProject.ProjectPath = szNewPath + "/" + szNewProjectName + ".niv";
 
             } catch (Exception ex) {
                 throw ex;
@@ -371,7 +371,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
                     xdoc = XElement.Load(szFile);
                 } else {
                     FileInfo curPrj = new FileInfo(objProject.ProjectPath);
-                    szFile = curPrj.Directory.FullName + "\\DataRepository\\" + objCA.LinkDataSource;
+                    szFile = curPrj.Directory.FullName + "/DataRepository/" + objCA.LinkDataSource;
                     xdoc = XElement.Load(szFile);
                 }
                 // Add element
@@ -403,7 +403,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
                     xdoc = XElement.Load(szFile);
                 } else {
                     FileInfo curPrj = new FileInfo(objPrj.ProjectPath);
-                    szFile = curPrj.Directory.FullName + "\\DataRepository\\" + objCamp.LinkDataSource;
+                    szFile = curPrj.Directory.FullName + "/DataRepository/" + objCamp.LinkDataSource;
                     xdoc = XElement.Load(szFile);
                 }
 

@@ -8,7 +8,6 @@ using System.Drawing;
 using static ValdeFen.Common.Config;
 using ValdeFen.Common;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
-using ValdeFen.UtilityFrameWork;
 
 using ZedGraph;
 

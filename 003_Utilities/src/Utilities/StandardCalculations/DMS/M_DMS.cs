@@ -8,7 +8,6 @@ using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
 using static ValdeFen.Common.Config;
-using ValdeFen.Common.MsgString;
 
 
 

@@ -36,6 +36,9 @@ namespace ValdeFen.Utilities.StandardCalculations
         /* Width of the Cross Profile */
         private double m_fWidth;
 
+        /* Constant velocity flowing through the channel */
+        private double m_fVelocity;
+
         /* Software intern Manning Coefficient used for External use (e.g. by sediment profiles) */
         private double m_fManningValue;
 
@@ -376,7 +379,7 @@ namespace ValdeFen.Utilities.StandardCalculations
 
         double IStdProfiles.HMax
         {
-            get { return this.m_fHMax; }
+            get { return this.m_fMaxHeight; }
         }
 
         int IStdProfiles.OutOfRange
