@@ -18,6 +18,7 @@ namespace ValdeFen.ApplStructure
     public delegate void Delegate_FindNext(object sender, string szFindWhat, string szDesiredColumn, Guid nWSID);
     public delegate void Delegate_FlipCurve(object sender, Guid nMSDSID, int nMSID);
     public delegate void Delegate_GeoManagerStructureChanged(object sender);
+    public delegate void Delegate_GetCoordinates(object sender, CurveSettings objActiveCS, MouseActions nMouseAction, double fX, double fY, ZedGraph.GraphPane objCurPane);
     public delegate void Delegate_GetActiveMSDataSets(object sender, MSGetDataSets_EventArgs e);
     public delegate UnitRegion Delegate_GetUnitRegionDecission(string szSkinName);
     public delegate void Delegate_GraphBackgroundChanged(object sender, object objBackground);

@@ -8,6 +8,8 @@ using System.ComponentModel;
 
 namespace ValdeFen.WinComponents.Calculation
 {
+    public delegate void Delegated_ConfiguredValueChanged(DateTime objValue);
+
 	public class UC_TimeEdit : XtraUserControl
 	{
 

@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -20,10 +19,9 @@ namespace DevExpress.XtraEditors
 		/// <summary>True while the editor writes its own display, so that the display's events are not taken as input.</summary>
 		protected bool m_bUpdating;
 
-		public BaseEdit() { m_objProperties = CreateRepositoryItem(); }
+		public BaseEdit() { m_objProperties = CreateRepositoryItem(); m_objProperties.m_objOwner = this; }
 		protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
 		public RepositoryItem Properties => m_objProperties;
-		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
 		public event EventHandler EditValueChanged { add => m_objProperties.EditValueChanged += value; remove => m_objProperties.EditValueChanged -= value; }
 		public event ChangingEventHandler EditValueChanging { add => m_objProperties.EditValueChanging += value; remove => m_objProperties.EditValueChanging -= value; }
@@ -47,8 +45,11 @@ namespace DevExpress.XtraEditors
 			UpdateDisplay();
 			if (e.Cancel) return false;
 			m_objProperties.RaiseEditValueChanged(this);
+			OnEditValueChanged();
 			return true;
 		}
+		/// <summary>Raises the editor's own events that follow a value change.</summary>
+		protected virtual void OnEditValueChanged() { }
 
 		/// <summary>Shows the current value and properties, guarded against the display's own events.</summary>
 		protected internal void UpdateDisplay() => Guarded(ShowValue);
@@ -79,7 +80,6 @@ namespace DevExpress.XtraEditors
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (Controls.Count > 0) Controls[0].Focus(); }
 		protected override void OnLeave(EventArgs e) { base.OnLeave(e); m_objProperties.RaiseLeave(this, e); }
 		protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); m_objProperties.RaiseKeyPress(this, e); }
-
 	}
 
 	/// <summary>A one-line text editor around a TextBox.</summary>
@@ -97,7 +97,7 @@ namespace DevExpress.XtraEditors
 			m_objBox.TextChanged += (s, e) => { if (!m_bUpdating) TakeText(m_objBox.Text); };
 			m_objBox.KeyDown += (s, e) => OnKeyDown(e);
 			m_objBox.KeyPress += (s, e) => OnKeyPress(e);
-			m_objBox.Leave += (s, e) => UpdateDisplay();
+			m_objBox.LostFocus += (s, e) => UpdateDisplay();
 		}
 		protected virtual Control CreateBox() => new TextBox();
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
@@ -114,12 +114,8 @@ namespace DevExpress.XtraEditors
 			TextBox objBox = (TextBox)m_objBox;
 			objBox.ReadOnly = objProps.ReadOnly || objProps.TextEditStyle != TextEditStyles.Standard;
 			if (objProps.PasswordChar != '\0') objBox.PasswordChar = objProps.PasswordChar;
-			string szText = m_objBox.Focused ? EditText(EditValue) : objProps.GetDisplayText(EditValue);
+			string szText = m_objBox.Focused && EditValue is string szValue ? szValue : objProps.GetDisplayText(EditValue);
 			if (m_objBox.Text != szText) m_objBox.Text = szText;
 		}
-
-		/// <summary>The text edited for a value.</summary>
-		protected virtual string EditText(object objValue) => objValue is string szText ? szText : m_objProperties.GetDisplayText(objValue);
-
 	}
 }

@@ -30,20 +30,12 @@ namespace DevExpress.XtraEditors.Controls
 		public EditorButton() { }
 		public EditorButton(ButtonPredefines eKind) { Kind = eKind; }
 		public ButtonPredefines Kind { get; set; } = ButtonPredefines.Ellipsis;
-		public string Caption { get; set; }
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
-		public Image Image { get; set; }
 	}
 
 	/// <summary>The buttons of a button edit.</summary>
-	public class EditorButtonCollection : List<EditorButton>
-	{
-		public event EventHandler CollectionChanged;
-		public new void Add(EditorButton objButton) { base.Add(objButton); CollectionChanged?.Invoke(this, EventArgs.Empty); }
-		public new void AddRange(IEnumerable<EditorButton> colButtons) { base.AddRange(colButtons); CollectionChanged?.Invoke(this, EventArgs.Empty); }
-		public new void Clear() { base.Clear(); CollectionChanged?.Invoke(this, EventArgs.Empty); }
-	}
+	public class EditorButtonCollection : List<EditorButton> { }
 
 	public class ButtonPressedEventArgs : EventArgs
 	{
@@ -78,15 +70,8 @@ namespace DevExpress.XtraEditors.Controls
 		public object Value { get; set; }
 		public string Description { get; set; }
 		public bool Enabled { get; set; } = true;
-		public object Tag { get; set; }
 	}
 
-	public class RadioGroupItemCollection : List<RadioGroupItem>
-	{
-		public event EventHandler CollectionChanged;
-		public new void Add(RadioGroupItem objItem) { base.Add(objItem); CollectionChanged?.Invoke(this, EventArgs.Empty); }
-		public new void AddRange(IEnumerable<RadioGroupItem> colItems) { base.AddRange(colItems); CollectionChanged?.Invoke(this, EventArgs.Empty); }
-		public new void Clear() { base.Clear(); CollectionChanged?.Invoke(this, EventArgs.Empty); }
-	}
+	public class RadioGroupItemCollection : List<RadioGroupItem> { }
 
 }

@@ -17,11 +17,7 @@ namespace DevExpress.XtraEditors
 		static readonly string[] s_aszGlyphs = { "", "x", ">", "<", "^", "v", "...", "v", "+", "-", ">", "<", "OK", "+", "-", "R", "U", "X", "?", "X" };
 		readonly Panel m_objButtonPanel = new Panel { Dock = DockStyle.Right, Width = 0 };
 
-		public ButtonEdit()
-		{
-			Controls.Add(m_objButtonPanel);
-			Properties.Buttons.CollectionChanged += (s, e) => BuildButtons();
-		}
+		public ButtonEdit() { Controls.Add(m_objButtonPanel); }
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemButtonEdit();
 		public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)m_objProperties;
 		public event ButtonPressedEventHandler ButtonClick { add => Properties.ButtonClick += value; remove => Properties.ButtonClick -= value; }
@@ -36,8 +32,7 @@ namespace DevExpress.XtraEditors
 			m_objButtonPanel.Controls.Clear();
 			foreach (EditorButton objButton in Properties.Buttons.Where(b => b.Visible && ShowsButton(b)))
 			{
-				Button objWin = new Button { Dock = DockStyle.Left, Width = 20, Enabled = objButton.Enabled, Image = objButton.Image, Padding = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 7f),
-					Text = objButton.Image != null ? "" : !string.IsNullOrEmpty(objButton.Caption) ? objButton.Caption : s_aszGlyphs[(int)objButton.Kind] };
+				Button objWin = new Button { Dock = DockStyle.Left, Width = 20, Enabled = objButton.Enabled, Padding = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 7f), Text = s_aszGlyphs[(int)objButton.Kind] };
 				objWin.Click += (s, e) => { if (!Properties.ReadOnly) OnButtonClick(objButton); };
 				m_objButtonPanel.Controls.Add(objWin);
 				objWin.BringToFront();
@@ -62,12 +57,12 @@ namespace DevExpress.XtraEditors
 		{
 			ComboBox objCombo = (ComboBox)m_objBox;
 			objCombo.DropDown += (s, e) => Guarded(SyncItems);
-			objCombo.SelectedIndexChanged += (s, e) => { if (!m_bUpdating && objCombo.SelectedIndex >= 0) TakeItem(Properties.Items[objCombo.SelectedIndex]); };
-			m_objProperties.EditValueChanged += (s, e) => { if (s == this) Properties.RaiseSelectedIndexChanged(this, e); };
+			objCombo.SelectedIndexChanged += (s, e) => { if (!m_bUpdating && objCombo.SelectedIndex >= 0) TakeItem(objCombo.SelectedItem); };
 		}
 		protected override Control CreateBox() => new ComboBox();
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemComboBox();
 		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)m_objProperties;
+		protected override void OnEditValueChanged() => Properties.RaiseSelectedIndexChanged(this, EventArgs.Empty);
 		protected override bool ShowsButton(EditorButton objButton) => objButton.Kind != ButtonPredefines.Combo && objButton.Kind != ButtonPredefines.Down;
 		public event EventHandler SelectedIndexChanged { add => Properties.SelectedIndexChanged += value; remove => Properties.SelectedIndexChanged -= value; }
 		public event EventHandler SelectedValueChanged { add => Properties.SelectedValueChanged += value; remove => Properties.SelectedValueChanged -= value; }
@@ -97,17 +92,12 @@ namespace DevExpress.XtraEditors
 		{
 			ComboBox objCombo = (ComboBox)m_objBox;
 			SyncItems();
-			objCombo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard && !Properties.ReadOnly ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			ComboBoxStyle eStyle = Properties.TextEditStyle == TextEditStyles.Standard && !Properties.ReadOnly ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			if (objCombo.DropDownStyle != eStyle) objCombo.DropDownStyle = eStyle;
 			objCombo.Enabled = !Properties.ReadOnly;
 			objCombo.SelectedIndex = SelectedIndex;
 			if (objCombo.SelectedIndex < 0 && objCombo.DropDownStyle == ComboBoxStyle.DropDown) objCombo.Text = Properties.GetDisplayText(EditValue);
 		}
-	}
-
-	/// <summary>A combo box that keeps the entries typed.</summary>
-	public class MRUEdit : ComboBoxEdit
-	{
-		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMRUEdit();
 	}
 
 	/// <summary>A number editor around a NumericUpDown; EditValue is a decimal.</summary>
@@ -247,16 +237,15 @@ namespace DevExpress.XtraEditors
 			Controls.Add(m_objCheck);
 			Size = new Size(75, 19);
 			m_objCheck.CheckedChanged += (s, e) => { if (!m_bUpdating && !SetEditValue(m_objCheck.Checked)) UpdateDisplay(); };
-			m_objProperties.EditValueChanged += (s, e) => { if (s == this) { CheckedChanged?.Invoke(this, e); CheckStateChanged?.Invoke(this, e); } };
 			EditValue = false;
 		}
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckEdit();
 		public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)m_objProperties;
 		public event EventHandler CheckedChanged;
 		public event EventHandler CheckStateChanged;
+		protected override void OnEditValueChanged() { CheckedChanged?.Invoke(this, EventArgs.Empty); CheckStateChanged?.Invoke(this, EventArgs.Empty); }
 		public bool AutoSizeInLayoutControl { get; set; }
 		public bool Checked { get => EditValue is bool bValue && bValue; set => EditValue = value; }
-		public CheckState CheckState { get => Checked ? CheckState.Checked : CheckState.Unchecked; set => Checked = value == CheckState.Checked; }
 		public override string Text { get => Properties.Caption; set => Properties.Caption = value; }
 		protected override void ShowValue()
 		{
@@ -269,14 +258,10 @@ namespace DevExpress.XtraEditors
 	/// <summary>A group of radio buttons, one a RadioGroupItem; EditValue is the chosen item's Value.</summary>
 	public class RadioGroup : BaseEdit
 	{
-		public RadioGroup()
-		{
-			Properties.Items.CollectionChanged += (s, e) => BuildButtons();
-			m_objProperties.EditValueChanged += (s, e) => { if (s == this) SelectedIndexChanged?.Invoke(this, e); };
-		}
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemRadioGroup();
 		public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)m_objProperties;
 		public event EventHandler SelectedIndexChanged;
+		protected override void OnEditValueChanged() => SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
 		public int SelectedIndex
 		{
 			get => Properties.Items.FindIndex(i => Equals(i.Value, EditValue));
@@ -292,7 +277,6 @@ namespace DevExpress.XtraEditors
 				Controls.Add(objRadio);
 			}
 			LayoutButtons();
-			UpdateDisplay();
 		}
 		/// <summary>Lays the buttons out in Properties.Columns columns (0: one column when there is room, else one row).</summary>
 		void LayoutButtons()
@@ -306,6 +290,7 @@ namespace DevExpress.XtraEditors
 		protected override void OnResize(EventArgs e) { base.OnResize(e); LayoutButtons(); }
 		protected override void ShowValue()
 		{
+			if (!Controls.Cast<Control>().Select(c => c.Text).SequenceEqual(Properties.Items.Select(i => i.Description))) BuildButtons();
 			int nIndex = SelectedIndex;
 			for (int i = 0; i < Controls.Count; i++) ((RadioButton)Controls[i]).Checked = i == nIndex;
 		}
@@ -367,9 +352,8 @@ namespace DevExpress.XtraEditors
 	/// <summary>An item of an ImageListBoxControl.</summary>
 	public class ImageListBoxItem
 	{
-		public ImageListBoxItem() { }
-		public ImageListBoxItem(object objValue, int nImageIndex = -1) { Value = objValue; ImageIndex = nImageIndex; }
-		public object Value { get; set; }
+		public ImageListBoxItem(object objValue) { Value = objValue; }
+		public object Value { get; }
 		public int ImageIndex { get; set; } = -1;
 		public override string ToString() => Convert.ToString(Value);
 	}
@@ -398,9 +382,7 @@ namespace DevExpress.XtraEditors
 		readonly CheckedListBox m_objOwner;
 		readonly int m_nIndex;
 		internal CheckedListBoxItem(CheckedListBox objOwner, int nIndex) { m_objOwner = objOwner; m_nIndex = nIndex; }
-		public object Value => m_objOwner.Items[m_nIndex];
 		public CheckState CheckState { get => m_objOwner.GetItemCheckState(m_nIndex); set => m_objOwner.SetItemCheckState(m_nIndex, value); }
-		public override string ToString() => Convert.ToString(Value);
 	}
 
 	/// <summary>A list of check boxes.</summary>
@@ -419,7 +401,6 @@ namespace DevExpress.XtraEditors
 			CheckedListBox.ObjectCollection Base => ((CheckedListBox)m_objOwner).Items;
 			public int Count => Base.Count;
 			public int Add(object objValue) => Base.Add(objValue);
-			public void Clear() => Base.Clear();
 			public CheckedListBoxItem this[int nIndex] => new CheckedListBoxItem(m_objOwner, nIndex);
 		}
 	}

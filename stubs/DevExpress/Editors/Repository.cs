@@ -18,7 +18,10 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>False for a value the editor's rules (e.g. its mask) refuse.</summary>
 		public virtual bool IsValid(object objValue) => true;
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public bool ReadOnly { get; set; }
+		/// <summary>The editor that made this item as its own; it shows settings changed later.</summary>
+		internal BaseEdit m_objOwner;
+		bool m_bReadOnly;
+		public bool ReadOnly { get => m_bReadOnly; set { m_bReadOnly = value; m_objOwner?.UpdateDisplay(); } }
 		public bool AutoHeight { get; set; } = true;
 		public string NullText { get; set; } = "";
 		public BorderStyles BorderStyle { get; set; }
@@ -28,7 +31,6 @@ namespace DevExpress.XtraEditors.Repository
 		public event EventHandler EditValueChanged;
 		public event ChangingEventHandler EditValueChanging;
 		public event CustomDisplayTextEventHandler CustomDisplayText;
-		public object Tag { get; set; }
 		public string Name { get; set; }
 		public event EventHandler Leave;
 		public event System.Windows.Forms.KeyPressEventHandler KeyPress;
@@ -97,7 +99,6 @@ namespace DevExpress.XtraEditors.Repository
 	/// <summary>Settings of a ComboBoxEdit.</summary>
 	public class RepositoryItemComboBox : RepositoryItemButtonEdit
 	{
-		public RepositoryItemComboBox() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
 		public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
 		public event EventHandler SelectedIndexChanged;
 		public event EventHandler SelectedValueChanged;
@@ -107,10 +108,8 @@ namespace DevExpress.XtraEditors.Repository
 		protected override BaseEdit CreateEditorCore() => new ComboBoxEdit();
 	}
 
-	public class RepositoryItemMRUEdit : RepositoryItemComboBox
-	{
-		protected override BaseEdit CreateEditorCore() => new MRUEdit();
-	}
+	/// <summary>Settings of a combo box of recent entries (the program fills its Items).</summary>
+	public class RepositoryItemMRUEdit : RepositoryItemComboBox { }
 
 	/// <summary>Settings of a SpinEdit (no limits while both are 0).</summary>
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -124,7 +123,6 @@ namespace DevExpress.XtraEditors.Repository
 	/// <summary>Settings of a DateEdit.</summary>
 	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
 	{
-		public RepositoryItemDateEdit() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
 		public bool ShowToday { get; set; } = true;
 		public DefaultBoolean AllowNullInput { get; set; }
 		public RepositoryItemTimeEdit VistaTimeProperties => m_objVistaTime ?? (m_objVistaTime = new RepositoryItemTimeEdit());
@@ -150,7 +148,6 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemColorEdit : RepositoryItemButtonEdit
 	{
-		public RepositoryItemColorEdit() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
 		public bool ShowCustomColors { get; set; } = true;
 		public bool ShowSystemColors { get; set; } = true;
 		public bool ShowWebColors { get; set; } = true;
@@ -171,7 +168,8 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
-		public string Caption { get; set; } = "";
+		string m_szCaption = "";
+		public string Caption { get => m_szCaption; set { m_szCaption = value; m_objOwner?.UpdateDisplay(); } }
 		public CheckStyles CheckStyle { get; set; }
 		public override string GetDisplayText(object objValue) => objValue is bool bValue ? (bValue ? "Checked" : "Unchecked") : base.GetDisplayText(objValue);
 		protected override BaseEdit CreateEditorCore() => new CheckEdit();

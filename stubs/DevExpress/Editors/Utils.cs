@@ -66,7 +66,7 @@ namespace DevExpress.Utils
 			return colImages != null && nIndex >= 0 && nIndex < colImages.Count ? colImages[nIndex] : null;
 		}
 		/// <summary>Images stored by the designer: they are added to Images.</summary>
-		public ImageCollectionStreamer ImageStream { get => new ImageCollectionStreamer(Images); set { if (value != null) Images.AddRange(value.Images); } }
+		public ImageCollectionStreamer ImageStream { set { if (value != null) Images.AddRange(value.Images); } }
 	}
 
 	/// <summary>The images of an ImageCollection, each may have a key name.</summary>

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Linq;
 using System.Xml.Linq;
 using ValdeFen.Common;
+using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 using System.Data;
 

@@ -11,6 +11,7 @@ using ValdeFen.Utils;
 
 namespace ValdeFen.Utilities.StandardCalculations
 {
+    using Geometries = ValdeFen.Common.Config.Geometries;
     //---------------------------------------------------------------------------
     /// <summary>
     /// Class for the khafagi venturi type without flumes.

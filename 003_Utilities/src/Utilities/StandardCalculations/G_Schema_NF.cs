@@ -110,6 +110,14 @@ namespace ValdeFen.Utilities.StandardCalculations
         }
 
         /// <summary>
+        /// Wetted area, perimeter and hydraulic radius: not defined (NaN) for geometries without a
+        /// cross-section formula (weirs, flumes); the profiles give their own.
+        /// </summary>
+        public double GetArea(double fHeight) { return double.NaN; }
+        public double GetPerimeter(double fHeight) { return double.NaN; }
+        public double GetHydraulicR(double fHeight) { return double.NaN; }
+
+        /// <summary>
         /// Level of a wetted area, found by bisection between 0 and HMax.
         /// </summary>
         public double GetHeight(double fArea)

@@ -14,6 +14,7 @@ using ValdeFen.Utils;
 
 namespace ValdeFen.Utilities.StandardCalculations
 {
+    using Geometries = ValdeFen.Common.Config.Geometries;
     public class G_DischargeSlash_NF : G_Schema_NF, IStdProfiles
     {
         private double m_fSlashWidth;

@@ -17,9 +17,6 @@ using ValdeFen.WinComponents.Message;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities;
 using ValdeFen.Utilities.StandardCalculations;
-using ValdeFen.WinComponents.Configuration;
-using ValdeFen.WinComponents.EntityLists;
-using ValdeFen.WinComponents.Validation;
 using ValdeFen.Utils.UndoAction;
 
 

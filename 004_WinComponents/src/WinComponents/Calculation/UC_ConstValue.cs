@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.NodeSets;
+using ValdeFen.Common.BusinessRules;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.WinComponents;
 using ValdeFen.WinComponents.Units;
@@ -23,6 +23,8 @@ using DevExpress.XtraEditors.Controls;
 
 namespace ValdeFen.WinComponents.Calculation
 {
+	public delegate void Delegate_ConfigValueChanged(object sender, EventArgs e);
+
 	public class UC_ConstValue : XtraUserControl
 	{
 		public enum ConfigTypes

@@ -11,6 +11,7 @@ using System.Xml.Linq;
 
 namespace ValdeFen.Utilities.StandardCalculations
 {
+    using Geometries = ValdeFen.Common.Config.Geometries;
     #region  IStdCalculations
 
     public class BaseCalcMethod : IStdCalculations

@@ -8,10 +8,10 @@ using ValdeFen.ApplStructure;
 using ValdeFen.Utils;
 using System.Collections;
 using CalcControlNames = ValdeFen.Common.Config.CalcControlNames;
-using Geometries = ValdeFen.Common.Config.Geometries;
 
 namespace ValdeFen.Utilities.StandardCalculations
 {
+	using Geometries = ValdeFen.Common.Config.Geometries;
 	/// <summary>
 	/// Represents a U-Profile
 	/// </summary>

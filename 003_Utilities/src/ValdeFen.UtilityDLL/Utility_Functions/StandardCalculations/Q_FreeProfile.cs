@@ -6,6 +6,7 @@ using System.Collections;
 using System.Data;
 
 using ValdeFen.Common;
+using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 
 namespace ValdeFen.Utilities.StandardCalculations

@@ -8,6 +8,7 @@ using ValdeFen.Utils;
 
 namespace ValdeFen.Utilities.StandardCalculations
 {
+    using Geometries = ValdeFen.Common.Config.Geometries;
     #region G_RectPartlyFilled_NF concrete Class
     /// <summary>
     /// Represents a partially filled rectangular profile

@@ -15,6 +15,7 @@ using ValdeFen.Utilities.StandardCalculations;
 
 namespace ValdeFen.Utilities.StandardCalculations 
 {
+    using Geometries = ValdeFen.Common.Config.Geometries;
     public class G_TrapezRectChannel_NF : G_Schema_NF, IStdProfiles
     {
         #region Parameter

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using ValdeFen.Common;
-using ValdeFen.Utilities.ConvertComma_Period;
-using ValdeFen.Utilities.CsvWriter;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 using LumenWorks.Framework.IO.Csv;
 

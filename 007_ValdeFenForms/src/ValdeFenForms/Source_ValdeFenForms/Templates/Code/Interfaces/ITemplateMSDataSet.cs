@@ -5,9 +5,6 @@ using ValdeFen.Utilities;
 
 namespace ValdeFen.Templates
 {
-  public delegate void Delegate_TI_MSItemsChanged(object sender, MSItemsChanged_EventArgs e);
-  public delegate void Delegate_TI_ComponentsChanged(object sender);
-  public delegate void Delegate_TI_MSDataValueChanged(object sender, ChangedDataValues objChangedValue); 
   ///<summary>
   /// Interface description for ITemplateMSDataSet.
   /// Bildet den ITemplateMSDataSet der sich im Hosts befindet ab.
@@ -18,9 +15,9 @@ namespace ValdeFen.Templates
   {
 
     #region Properties ---------------------------
-    event Delegate_TI_MSItemsChanged Event_TI_MSItemsChanged;
-    event Delegate_TI_ComponentsChanged Event_TI_MSComponentsChanged;
-    event Delegate_TI_MSDataValueChanged Event_TI_MSDataValueChanged;
+    event Delegate_MSItemsChanged Event_TI_MSItemsChanged;
+    event Delegate_ComponentsChanged Event_TI_MSComponentsChanged;
+    event Delegate_MSDataValueChanged Event_TI_MSDataValueChanged;
 
     /// <summary>
     /// Gets the project for the dataset.

@@ -1,0 +1,51 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace ValdeFen.WinComponents
+{
+    /// <summary>
+    /// Writes a table as a CSV file (the sibling of ExcelConvertor): a header line of the column captions, then one line a row;
+    /// fields are separated by ';' when the decimal separator is a comma, else by ','
+    /// </summary>
+    public class CSVConvertor
+    {
+        private char m_chNumberDecimalSeperator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+
+        public string Convert(DataTable oDataTable, string fileName)
+        {
+            string szSeperator = m_chNumberDecimalSeperator == ',' ? ";" : ",";
+
+            using (StreamWriter sw = new StreamWriter(fileName, false, System.Text.Encoding.Default))
+            {
+                sw.WriteLine(string.Join(szSeperator, oDataTable.Columns.Cast<DataColumn>().Select(col => Field(col.Caption, szSeperator))));
+
+                foreach (DataRow row in oDataTable.Rows)
+                {
+                    sw.WriteLine(string.Join(szSeperator, row.ItemArray.Select(val => val is double
+                        ? ((double)val).ToString(CultureInfo.InvariantCulture).Replace('.', m_chNumberDecimalSeperator)
+                        : Field(System.Convert.ToString(val), szSeperator))));
+                }
+            }
+            return fileName;
+        }
+
+        /// <summary>
+        /// The text in quotes when it holds the separator, a quote or a line break
+        /// </summary>
+        private static string Field(string szText, string szSeperator)
+        {
+            if (szText.Contains(szSeperator) || szText.Contains("\"") || szText.Contains("\n"))
+                return string.Format("\"{0}\"", szText.Replace("\"", "\"\""));
+            return szText;
+        }
+
+        public char NumberDecimalSeperator
+        {
+            get { return m_chNumberDecimalSeperator; }
+            set { m_chNumberDecimalSeperator = value; }
+        }
+    }
+}
