@@ -72,7 +72,7 @@ namespace DevExpress.XtraEditors
 			base.OnValidating(e);
 			if (!e.Cancel && m_objProperties.IsValid(EditValue)) { m_objErrorProvider?.SetError(this, ""); return; }
 			e.Cancel = true;
-			InvalidValueExceptionEventArgs objArgs = new InvalidValueExceptionEventArgs("Invalid value", EditValue);
+			InvalidValueExceptionEventArgs objArgs = new InvalidValueExceptionEventArgs("Invalid value");
 			InvalidValue?.Invoke(this, objArgs);
 			(m_objErrorProvider = m_objErrorProvider ?? new ErrorProvider()).SetError(this, objArgs.ErrorText);
 		}

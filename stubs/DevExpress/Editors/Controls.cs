@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {
@@ -30,7 +28,6 @@ namespace DevExpress.XtraEditors.Controls
 		public EditorButton() { }
 		public EditorButton(ButtonPredefines eKind) { Kind = eKind; }
 		public ButtonPredefines Kind { get; set; } = ButtonPredefines.Ellipsis;
-		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
 	}
 
@@ -47,17 +44,15 @@ namespace DevExpress.XtraEditors.Controls
 	/// <summary>A value the editor refused; the handler sets the text shown.</summary>
 	public class InvalidValueExceptionEventArgs : EventArgs
 	{
-		public InvalidValueExceptionEventArgs(string szErrorText, object objValue) { ErrorText = szErrorText; Value = objValue; }
+		public InvalidValueExceptionEventArgs(string szErrorText) { ErrorText = szErrorText; }
 		public string ErrorText { get; set; }
-		public object Value { get; }
 	}
 	public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
 
 	/// <summary>The text an editor shows for a value; the handler may change it.</summary>
 	public class CustomDisplayTextEventArgs : EventArgs
 	{
-		public CustomDisplayTextEventArgs(object objValue, string szDisplayText) { Value = objValue; DisplayText = szDisplayText; }
-		public object Value { get; }
+		public CustomDisplayTextEventArgs(string szDisplayText) { DisplayText = szDisplayText; }
 		public string DisplayText { get; set; }
 	}
 	public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
@@ -65,7 +60,6 @@ namespace DevExpress.XtraEditors.Controls
 	/// <summary>An item of a RadioGroup.</summary>
 	public class RadioGroupItem
 	{
-		public RadioGroupItem() { }
 		public RadioGroupItem(object objValue, string szDescription, bool bEnabled = true) { Value = objValue; Description = szDescription; Enabled = bEnabled; }
 		public object Value { get; set; }
 		public string Description { get; set; }
@@ -73,5 +67,4 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	public class RadioGroupItemCollection : List<RadioGroupItem> { }
-
 }

@@ -30,7 +30,7 @@ namespace DevExpress.XtraEditors
 		void BuildButtons()
 		{
 			m_objButtonPanel.Controls.Clear();
-			foreach (EditorButton objButton in Properties.Buttons.Where(b => b.Visible && ShowsButton(b)))
+			foreach (EditorButton objButton in Properties.Buttons.Where(ShowsButton))
 			{
 				Button objWin = new Button { Dock = DockStyle.Left, Width = 20, Enabled = objButton.Enabled, Padding = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 7f), Text = s_aszGlyphs[(int)objButton.Kind] };
 				objWin.Click += (s, e) => { if (!Properties.ReadOnly) OnButtonClick(objButton); };

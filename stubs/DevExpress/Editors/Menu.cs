@@ -11,7 +11,6 @@ namespace DevExpress.Utils.Menu
 	/// <summary>An item of a popup menu; Click runs when it is chosen.</summary>
 	public class DXMenuItem
 	{
-		public DXMenuItem() { }
 		public DXMenuItem(string szCaption, EventHandler objClick = null, Image objImage = null) { Caption = szCaption; Image = objImage; if (objClick != null) Click += objClick; }
 		public string Caption { get; set; }
 		public Image Image { get; set; }
@@ -31,7 +30,6 @@ namespace DevExpress.Utils.Menu
 	/// <summary>A menu item with a check mark.</summary>
 	public class DXMenuCheckItem : DXMenuItem
 	{
-		public DXMenuCheckItem() { }
 		public DXMenuCheckItem(string szCaption, bool bChecked, Image objImage = null, EventHandler objClick = null) : base(szCaption, objClick, objImage) { Checked = bChecked; }
 		public bool Checked { get; set; }
 		protected internal override ToolStripItem CreateToolStripItem()
@@ -45,7 +43,7 @@ namespace DevExpress.Utils.Menu
 	public class DXMenuItemCollection : List<DXMenuItem> { }
 
 	/// <summary>A popup menu (the base of the grids' menus), shown as a ContextMenuStrip of its visible items.</summary>
-	public class DXPopupMenu : DXMenuItem
+	public class DXPopupMenu
 	{
 		public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
 		public void Show(Control objControl, Point ptPosition)
@@ -70,7 +68,7 @@ namespace DevExpress.Utils.Drawing
 
 namespace DevExpress.XtraEditors.Controls
 {
-	public enum StringId { XtraMessageBoxOkButtonText, XtraMessageBoxCancelButtonText, XtraMessageBoxYesButtonText, XtraMessageBoxNoButtonText }
+	public enum StringId { XtraMessageBoxOkButtonText, XtraMessageBoxYesButtonText, XtraMessageBoxNoButtonText }
 
 	/// <summary>Texts of the editors; the program puts its own as Active.</summary>
 	public class Localizer

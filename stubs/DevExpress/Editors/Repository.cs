@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
@@ -13,14 +12,14 @@ namespace DevExpress.XtraEditors.Repository
 	/// <summary>The settings of an editor; grids and bars make their editors from it (CreateEditor) and show values with GetDisplayText.</summary>
 	public class RepositoryItem : Component, ISupportInitialize
 	{
-		public void BeginInit() { }
-		public void EndInit() { }
-		/// <summary>False for a value the editor's rules (e.g. its mask) refuse.</summary>
-		public virtual bool IsValid(object objValue) => true;
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		/// <summary>The editor that made this item as its own; it shows settings changed later.</summary>
 		internal BaseEdit m_objOwner;
 		bool m_bReadOnly;
+
+		public void BeginInit() { }
+		public void EndInit() { }
+		public string Name { get; set; }
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public bool ReadOnly { get => m_bReadOnly; set { m_bReadOnly = value; m_objOwner?.UpdateDisplay(); } }
 		public bool AutoHeight { get; set; } = true;
 		public string NullText { get; set; } = "";
@@ -31,21 +30,22 @@ namespace DevExpress.XtraEditors.Repository
 		public event EventHandler EditValueChanged;
 		public event ChangingEventHandler EditValueChanging;
 		public event CustomDisplayTextEventHandler CustomDisplayText;
-		public string Name { get; set; }
 		public event EventHandler Leave;
 		public event System.Windows.Forms.KeyPressEventHandler KeyPress;
+		internal void RaiseEditValueChanged(object objSender) => EditValueChanged?.Invoke(objSender, EventArgs.Empty);
+		internal void RaiseEditValueChanging(object objSender, ChangingEventArgs e) => EditValueChanging?.Invoke(objSender, e);
 		internal void RaiseLeave(object objSender, EventArgs e) => Leave?.Invoke(objSender, e);
 		internal void RaiseKeyPress(object objSender, System.Windows.Forms.KeyPressEventArgs e) => KeyPress?.Invoke(objSender, e);
 
-		internal void RaiseEditValueChanged(object objSender) => EditValueChanged?.Invoke(objSender, EventArgs.Empty);
-		internal void RaiseEditValueChanging(object objSender, ChangingEventArgs e) => EditValueChanging?.Invoke(objSender, e);
+		/// <summary>False for a value the editor's rules (e.g. its mask) refuse.</summary>
+		public virtual bool IsValid(object objValue) => true;
 
 		/// <summary>The text shown for a value.</summary>
 		public virtual string GetDisplayText(object objValue)
 		{
 			string szText = objValue == null || objValue is DBNull ? NullText : Convert.ToString(objValue);
 			if (CustomDisplayText == null) return szText;
-			CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(objValue, szText);
+			CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(szText);
 			CustomDisplayText(this, e);
 			return e.DisplayText;
 		}
@@ -72,10 +72,7 @@ namespace DevExpress.XtraEditors.Repository
 			Mask.UseMaskAsDisplayFormat && Mask.MaskType != MaskType.RegEx && objValue is IFormattable objF && !string.IsNullOrEmpty(Mask.EditMask)
 				? base.GetDisplayText(objF.ToString(Mask.EditMask, null)) : base.GetDisplayText(objValue);
 	}
-}
 
-namespace DevExpress.XtraEditors.Repository
-{
 	/// <summary>Settings of a ButtonEdit: its buttons and their events.</summary>
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
 	{

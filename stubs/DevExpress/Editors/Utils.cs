@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.Utils (appearance holders, image lists, tool tips) of the commercial DevExpress library,
+// Stand-in for DevExpress.Utils (appearance holders, image lists, enums) of the commercial DevExpress library,
 // written for ValdeFen from its callers; nothing is taken from the maker.
 using System;
 using System.Collections.Generic;
@@ -44,7 +44,6 @@ namespace DevExpress.Utils
 		public Color BorderColor { get; set; }
 		public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
 		public Font Font { get; set; }
-		public Image Image { get; set; }
 		public AppearanceOptions Options { get; } = new AppearanceOptions();
 		public TextOptions TextOptions { get; } = new TextOptions();
 	}
@@ -57,7 +56,6 @@ namespace DevExpress.Utils
 		public ImageCollection(IContainer container) { container?.Add(this); }
 		public ImageCollectionImages Images { get; } = new ImageCollectionImages();
 		public Size ImageSize { get; set; } = new Size(16, 16);
-		public void AddImage(Image objImage) => Images.Add(objImage);
 		public void AddImage(Image objImage, string szName) { Images.Add(objImage); Images.SetKeyName(Images.Count - 1, szName); }
 		/// <summary>The image of a Windows Forms ImageList or an ImageCollection, null for a missing one.</summary>
 		public static Image GetImage(object objList, int nIndex)
@@ -72,9 +70,8 @@ namespace DevExpress.Utils
 	/// <summary>The images of an ImageCollection, each may have a key name.</summary>
 	public class ImageCollectionImages : List<Image>
 	{
-		readonly Dictionary<int, string> m_dicKeys = new Dictionary<int, string>();
-		public void SetKeyName(int nIndex, string szName) => m_dicKeys[nIndex] = szName;
-		public Image this[string szName] => m_dicKeys.Where(p => p.Value == szName).Select(p => this[p.Key]).FirstOrDefault();
+		public Dictionary<int, string> Keys { get; } = new Dictionary<int, string>();
+		public void SetKeyName(int nIndex, string szName) => Keys[nIndex] = szName;
 	}
 
 	/// <summary>The images of an ImageCollection as stored in resources.</summary>

@@ -94,6 +94,12 @@ namespace DevExpress.XtraGrid
 		}
 	}
 
+	/// <summary>A view's customization settings: there AllowGroup is a plain flag.</summary>
+	public class CustomizationOptions : ViewOptions
+	{
+		public new bool AllowGroup { get; set; }
+	}
+
 	/// <summary>Settings of a view, column or tree: each caller sets the flags it needs; the owner reads some when it shows itself.</summary>
 	public class ViewOptions
 	{
@@ -193,7 +199,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		public ViewAppearances Appearance { get; } = new ViewAppearances();
 		public ViewOptions OptionsView { get; } = new ViewOptions();
 		public ViewOptions OptionsBehavior { get; } = new ViewOptions();
-		public ViewOptions OptionsCustomization { get; } = new ViewOptions();
+		public CustomizationOptions OptionsCustomization { get; } = new CustomizationOptions();
 		public ViewOptions OptionsMenu { get; } = new ViewOptions();
 		public ViewOptions OptionsFilter { get; } = new ViewOptions();
 		public ViewOptions OptionsSelection { get; } = new ViewOptions();

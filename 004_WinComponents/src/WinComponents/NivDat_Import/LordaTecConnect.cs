@@ -103,7 +103,7 @@ namespace ValdeFen.WinComponents.NivDat_Import
         /// Overwrite WndProc; Messages will be send to the Dll
         /// </summary>
         /// <param name="m">current Message</param>
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             m_objLordaTecExchang.SetWndProc(ref m);
             base.WndProc(ref m);

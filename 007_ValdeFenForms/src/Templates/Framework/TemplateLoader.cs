@@ -594,12 +594,12 @@ namespace ValdeFen.Templates
 
         ITemplateProject ITemplateMSDataSet.RootProject
         {
-            get { return (ITemplateProject)m_objMSDataSet.RootProject; }
+            get { return new TemplateProject(m_objMSDataSet.RootProject); }
         }
 
         ITemplateMP ITemplateMSDataSet.RootMP
         {
-            get { return (ITemplateMP)m_objMSDataSet.RootMP; }
+            get { return m_objMSDataSet.RootMP == null ? null : new TemplateMP(m_objMSDataSet.RootMP); }
         }
 
 

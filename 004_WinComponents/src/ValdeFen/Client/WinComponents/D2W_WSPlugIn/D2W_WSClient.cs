@@ -48,7 +48,7 @@ namespace ValdeFen.WinComponents.D2W_WSPlugIn
             this.edtStopTime.EditValue = DateTime.Parse(System.DateTime.Now.ToShortTimeString());
             this.edtStartTime.EditValue = DateTime.Parse(System.DateTime.Now.AddHours(-1).ToShortTimeString());
 
-            Project objActivePro = ValdeFenAPI.GlobalAPI.activeProject;
+            ValdeFen.ApplStructure.Project objActivePro = ValdeFenAPI.GlobalAPI.activeProject;
             if (objActivePro!=null)
             {
                 foreach (MeasurementPoint objMP in objActivePro.MP_List)

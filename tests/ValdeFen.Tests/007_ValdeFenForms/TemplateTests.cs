@@ -1,0 +1,88 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using ValdeFen.ApplStructure;
+using ValdeFen.Common;
+using ValdeFen.TemplateInAppDomain;
+using ValdeFen.Templates;
+using ValdeFen.Utilities;
+using Xunit;
+
+namespace ValdeFen.Tests.Templates
+{
+	public static class ScriptTarget { public static object MS; public static Guid WorkspaceID; }
+
+	public class TemplateTests
+	{
+		const string AddOnCode = @"using System; using System.IO; using ValdeFen.Templates;
+public class MyAddOn : MarshalByRefObject, ITemplateComponent {
+	public static ITemplateComponent CreateDataHandler() { return new MyAddOn(); }
+	public ITemplateHost Host { set { } }
+	public void InitializeComponent(ref TemplateData data) { }
+	public object GetUserControl() { return null; }
+	public string GetName() { return ""MyAddOn""; }
+	public MemoryStream GetComponentIcon() { return new MemoryStream(new byte[] { 1, 2, 3 }); }
+	public void Dispose() { }
+	public string GetTemplateID() { return ""3f2504e0-4f89-11d3-9a0c-0305e82c3301""; } }";
+
+		static string TempDir() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vf-" + Guid.NewGuid().ToString("N"))).FullName;
+
+		[Fact]
+		public void ScriptChangesTheValuesOfASeries()
+		{
+			ValdeFenAPI.GlobalAPI = new ValdeFenAPI();
+			MeasurementSeries objMS = new MeasurementSeries { Name = "H" };
+			MSDataSet objDataSet = new MSDataSet();
+			ITemplateMS objTemplateMS = new TemplateMS(objMS);
+			DataTable objTable = objTemplateMS.GetEmptyTable();
+			for (int i = 0; i < 3; i++)
+				objTable.Rows.Add(new DateTime(2020, 1, 1).AddHours(i), (double)i, i);
+			objTemplateMS.SetData(objDataSet.WorkSpace.ID, objTable);
+			ScriptTarget.MS = objMS;
+			ScriptTarget.WorkspaceID = objDataSet.WorkSpace.ID;
+
+			TemplateData objData = new TemplateData("d", 1, new TemplateHost(string.Empty), false);
+			new TemplateLoader("x", TempDir()).ExecuteCode("Doubler", @"using System; using System.Data; using ValdeFen.Templates; using ValdeFen.Tests.Templates;
+public class Doubler : ITemplateScript { public ITemplateHost Host { set { } }
+	public void Execute(ref TemplateData data) {
+		ITemplateMS ms = (ITemplateMS)data.Host.DecodeNode(ScriptTarget.MS);
+		DataTable t = ms.GetData(ScriptTarget.WorkspaceID, DateTime.MinValue, DateTime.MaxValue);
+		foreach (DataRow r in t.Rows) r[""Data""] = (double)r[""Data""] * 2;
+		ms.SetData(ScriptTarget.WorkspaceID, t); }
+	public string Print(TemplateData d) { return """"; } public string GetName() { return ""Doubler""; } }", ref objData);
+
+			Assert.Equal(new[] { 0.0, 2, 4 }, objMS.TotalData.AsEnumerable().Select(r => (double)r["Data"]));
+		}
+
+		[Fact]
+		public void ScriptWithACompileErrorRaisesItsSysMessage()
+		{
+			TemplateData objData = new TemplateData("d", 1, null, false);
+			ErrorException e = Assert.Throws<ErrorException>(() => new TemplateLoader("x", TempDir()).ExecuteCode("S", "class S { int = ; }", ref objData));
+			Assert.NotNull(e.SysMessage);
+		}
+
+		[Fact]
+		public void AddOnFromAFolderLoadsInItsOwnDomain()
+		{
+			string szDir = TempDir(), szFile = Path.Combine(szDir, "MyAddOn.cs");
+			File.WriteAllText(szFile, AddOnCode);
+			// as in the program, the add-on host runs in a process whose own folder holds Templates.dll
+			// (Mono bases a new domain on the process's first domain, which under the test host is elsewhere)
+			string szBin = AppDomain.CurrentDomain.BaseDirectory, szExe = Path.Combine(szBin, "AddOnCheck.exe");
+			var objResults = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters(
+				new[] { "System.dll", "System.Core.dll", Path.Combine(szBin, "ValdeFen.TemplateInAppDomain.dll") }, szExe) { GenerateExecutable = true },
+				@"using System; using System.Linq; class P { static void Main(string[] a) {
+					using (var h = new ValdeFen.TemplateInAppDomain.TemplateHostInAppDomain(System.IO.Path.GetDirectoryName(a[0]))) {
+						h.CreateDataHandler(a[0], false);
+						Console.Write(string.Join(""|"", h.GetName(), h.GetIdentifier(), System.IO.File.Exists(h.GetAssemblyName()),
+							AppDomain.CurrentDomain.GetAssemblies().Any(x => x.GetName().Name.StartsWith(""MyAddOn"")))); } } }");
+			Assert.Empty(objResults.Errors);
+			var objProcess = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + szExe + "\" \"" + szFile + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			string szOutput = objProcess.StandardOutput.ReadToEnd();
+			objProcess.WaitForExit();
+			Assert.Equal("MyAddOn|3f2504e0-4f89-11d3-9a0c-0305e82c3301|True|False", szOutput);
+		}
+	}
+}
