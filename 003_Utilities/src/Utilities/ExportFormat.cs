@@ -15,6 +15,7 @@ namespace ValdeFen.Utilities
 
         public string DateString { get; set; } = "dd.MM.yyyy";
         public string TimeString { get; set; } = "HH:mm:ss";
+        public string Separator { get; set; } = ";";
         public bool HideColHeader { get; set; }
         public bool SingleDateTimeColumn { get; set; }
         public Config.UnitType UnitType { get; set; } = Config.UnitType.MSDefault;
@@ -25,6 +26,7 @@ namespace ValdeFen.Utilities
         public void Initialize(XElement xConfig)
         {
             HideColHeader = (bool?)xConfig.Element("HideColHeader") ?? false;
+            Separator = (string)xConfig.Element("Separator")?.Attribute("Symbol") ?? Separator;
             SingleDateTimeColumn = (bool?)xConfig.Element("SingleDateTimeCol") ?? false;
             DateString = (string)xConfig.Element("DateParseString")?.Element("ParseString") ?? DateString;
             TimeString = (string)xConfig.Element("TimeParseString")?.Element("ParseString") ?? TimeString;

@@ -12,7 +12,6 @@ using ValdeFen.Utils.KeyObject;
 using ValdeFen.Utils.UndoAction;
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
-using ValdeFen.ApplStructure.SpcRuleRecall;
 using ValdeFen.WinComponents.BaseMenu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;

@@ -37,7 +37,7 @@ namespace ValdeFen.ApplStructure.DataInterface
 			{
 				DateTime objTime = m_objGetDate(xMV);
 				if (objTime >= objStart && objTime <= objStop)
-					objTable.Rows.Add(objTime, Config.ToMeasurementValue(xMV.Value), Convert.ToInt32(xMV.Attribute("LogId").Value));
+					objTable.Rows.Add(objTime, Config.ToMeasurementValue(xMV.Value, objMS.NoDataSymbol), Convert.ToInt32(xMV.Attribute("LogId").Value));
 			}
 			objMS.TotalData = objTable;
 			objMS.IsDataLoaded = true;

@@ -134,6 +134,11 @@ namespace ValdeFen.Common
             get { return m_nAccess; }
         }
 
+        public MsgLevel Level
+        {
+            get { return m_nLevel; }
+        }
+
         public string ErrorMessage
         {
             get { return m_szMessage; }

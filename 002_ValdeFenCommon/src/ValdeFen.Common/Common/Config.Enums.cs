@@ -9,7 +9,7 @@ namespace ValdeFen.Common
 
 		public enum AccumulationType
 		{
-			None, AC_TYPE_NONE, AC_TYPE_SUM, AC_TYPE_VOL, clMeanValue, Eddy, Integral
+			AC_TYPE_NONE, AC_TYPE_SUM, AC_TYPE_VOL, clMeanValue, None = AC_TYPE_NONE, Eddy = AC_TYPE_SUM, Integral = AC_TYPE_VOL
 		}
 
 		public enum AppConfigParameter
@@ -132,7 +132,7 @@ namespace ValdeFen.Common
 
 		public enum ImportFileType
 		{
-			ASCIImport, CSV, CSVRainData, MeasurementFile, NivusimUnknown, RainFile, StandardTXT
+			CSV, CSVRainData, ASCIImport = CSV, MeasurementFile = CSV, NivusimUnknown = CSV, RainFile = CSVRainData, StandardTXT = CSV
 		}
 
 		public enum ItemChangeStatus

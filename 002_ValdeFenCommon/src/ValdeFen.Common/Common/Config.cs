@@ -116,7 +116,10 @@ namespace ValdeFen.Common
 		/// <summary>parses a measurement value; the no-data symbol and "DoubleMax" give double.MaxValue</summary>
 		public static double ToMeasurementValue(string szValue, string szNoData = "")
 			=> szValue == szNoData || szValue == "DoubleMax" ? double.MaxValue : double.Parse(szValue, NumberStyles.Float, CultureInfo.InvariantCulture);
-		public static double ToDouble(string szValue) => ToMeasurementValue(szValue);
+		/// <summary>a number written invariantly or in the current culture; double.MaxValue for any other text</summary>
+		public static double ToDouble(string szValue)
+			=> szValue == "DoubleMax" || !(double.TryParse(szValue, NumberStyles.Float, CultureInfo.InvariantCulture, out double fValue)
+				|| double.TryParse(szValue, NumberStyles.Float, CultureInfo.CurrentCulture, out fValue)) ? double.MaxValue : fValue;
 		/// <summary>formats a measurement value, rounded to nDecimals if given</summary>
 		public static string ToMeasurementValueString(double fValue, int nDecimals = -1)
 			=> fValue == double.MaxValue ? "DoubleMax" : (nDecimals < 0 ? fValue : Math.Round(fValue, nDecimals)).ToString("R", CultureInfo.InvariantCulture);

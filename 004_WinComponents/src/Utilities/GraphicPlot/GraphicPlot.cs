@@ -6,29 +6,21 @@ using ZedGraph;
 using ValdeFen.Utilities;
 using ValdeFen.Common;
 using System.Xml.Linq;
-using ValdeFen.Utilities.DataBase;
 using System.Runtime.InteropServices;
 using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.Utils.KeyObject;
-using ValdeFen.Data;
 using ValdeFen.ApplStructure;
 using DevExpress.Utils;
-using ValdeFen.WinComponents.BaseMenu.TemplateDataTree;
-using ValdeFen.WinComponents.Statistics;
-using ValdeFen.WinComponents.BaseMenu.DataTree;
-using ValdeFen.Utilities.API_Interpolation;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using System.Collections;
 using ValdeFen.Utils;
-using ValdeFen.Utils.Plot;
 
 using DevExpress.XtraBars;
 
 using DevExpress.XtraEditors.Repository;
 using ValdeFen.Utils.UndoAction;
-using ValdeFen.WinComponents.StoreProjEval;
 
 namespace ValdeFen.WinComponents.Graphic
 {

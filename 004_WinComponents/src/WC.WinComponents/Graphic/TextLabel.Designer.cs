@@ -11,7 +11,6 @@ using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities;
 using ValdeFen.WinComponents.BaseMenu;
-using ValdeFen.WinComponents.DialogBoxes;
 using ZedGraph;
 using System.Xml.Linq;
 

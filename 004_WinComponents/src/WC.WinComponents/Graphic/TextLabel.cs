@@ -4,7 +4,6 @@ using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities;
 using ValdeFen.WinComponents.BaseMenu;
-using ValdeFen.WinComponents.DialogBoxes;
 using ZedGraph;
 using DevExpress.XtraEditors;
 

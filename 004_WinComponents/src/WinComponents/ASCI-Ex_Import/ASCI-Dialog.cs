@@ -14,7 +14,7 @@ using ValdeFen.Common;
 using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
 using ValdeFen.WinComponents.BaseMenu;
-using ValdeFen.WinComponents.BaseMenu.BaseComp.Menu;
+using ImportFileType = ValdeFen.Common.Config.ImportFileType;
 
 namespace ValdeFen.WinComponents.ASCI_Import_Export
 {
@@ -278,12 +278,12 @@ namespace ValdeFen.WinComponents.ASCI_Import_Export
 					//zuerst Semikolon
 					//bei Fehler wird Komma genommen
 					this.m_objImportSettings.Separator = ASCISeperators.Semicolon;
-					if (this.m_objDataImport == null) { this.m_objDataImport = new ImportData(BaseCompLookAndFeel.LookAndFeel.SkinName); }
+					if (this.m_objDataImport == null) { this.m_objDataImport = new ImportData(BaseComp.Menu.BaseCompLookAndFeel.LookAndFeel.SkinName); }
 					NextImportAction nAction = m_objDataImport.ParseCSVHeader(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMP, this.m_objImportSettings, this.m_nImportFileType);
 					if (nAction != NextImportAction.Okay)
 					{
 						this.m_objImportSettings.Separator = ASCISeperators.Comma;
-						if (this.m_objDataImport == null) { this.m_objDataImport = new ImportData(BaseCompLookAndFeel.LookAndFeel.SkinName); };
+						if (this.m_objDataImport == null) { this.m_objDataImport = new ImportData(BaseComp.Menu.BaseCompLookAndFeel.LookAndFeel.SkinName); };
 
 						nAction = m_objDataImport.ParseCSVHeader(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMP, this.m_objImportSettings, this.m_nImportFileType);
 					}

@@ -17,6 +17,8 @@ using ValdeFen.WinComponents;
 
 namespace ValdeFen.WinComponents.CreateItem
 {
+    using Project = ValdeFen.ApplStructure.Project;
+
     public class CreateProjectItem : CreateItem
     {
         public CreateProjectItem(object host)

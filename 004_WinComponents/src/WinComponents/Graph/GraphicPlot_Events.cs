@@ -8,7 +8,6 @@ using ZedGraph;
 using ValdeFen.Utilities;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
-using ValdeFen.UI.Controls;
 using static ValdeFen.Common.Config;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 

@@ -10,11 +10,9 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.ArrayStructure;
 using ValdeFen.Common;
 using ValdeFen.Utilities;
 using ValdeFen.Utils.KeyObject;
-using ValdeFen.WinComponents.Forms;
 using ZedGraph;
 
 namespace ValdeFen.WinComponents.Graphic

@@ -12,20 +12,15 @@ using ValdeFen.Common;
 using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
 using ValdeFen.Utils.KeyObject;
-using ValdeFen.Types;
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.WinComponents.BaseMenu;
-using ValdeFen.WinComponents.Graphic.WinProcs;
-using ValdeFen.WinComponents.Right;
-using ValdeFen.WinComponents.Wizards;
-using ValdeFen.Diagnostics;
 
 using DevExpress.XtraEditors;
 
 namespace ValdeFen.WinComponents.Graphic
 {
-    public partial class GraphicPlot : BaseWorkingComponent, ValdeFen.Utilities.IWorkingComponent
+    public partial class GraphicPlot : BaseWorkingComponent, IWorkingComponent
     {
         #region Handle Events
 
@@ -427,7 +422,7 @@ namespace ValdeFen.WinComponents.Graphic
         {
             try
             {
-                if (sender != null && sender.GetType().GetInterface("IWorkingComponent") != null && ((ValdeFen.Utilities.IWorkingComponent)sender).WorkspaceDataSet.IsReportGeneration)
+                if (sender != null && sender.GetType().GetInterface("IWorkingComponent") != null && ((IWorkingComponent)sender).WorkspaceDataSet.IsReportGeneration)
                 {
                     return;
                 }

@@ -27,7 +27,7 @@ namespace ValdeFen.WinComponents.Graphic
     /// It is the component used to display the graph in the measurement panel.
     /// The object can also be used to show other in and output.
     /// </summary>
-    public partial class GraphicPlot : BaseWorkingComponent, ValdeFen.Utilities.IWorkingComponent
+    public partial class GraphicPlot : BaseWorkingComponent, IWorkingComponent
     {
         #region Event Handlers
 

@@ -23,9 +23,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraReports.UI;
 using ValdeFen.Utilities.StandardCalculations;
 using System.Diagnostics;
-using ValdeFenUtilities;
 using DevExpress.XtraEditors;
-using ValdeFen.Utilities.XtraReports;
 
 namespace ValdeFen.WinComponents.Graphic
 {

@@ -11,7 +11,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ValdeFen.WinComponents.BaseMenu;
@@ -20,7 +19,6 @@ using ValdeFen.Common;
 using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents;
 using ValdeFen.WinComponents.ASCI_Import_Export;
-using ValdeFen.Calendar;
 
 namespace ValdeFen.WinComponents.CommonExport
 {

@@ -8,6 +8,8 @@ using ValdeFen.Common;
 
 namespace ValdeFen.WinComponents.CreateItem
 {
+    using Project = ValdeFen.ApplStructure.Project;
+
     /// <summary>
     /// 新建测点
     /// </summary>

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ValdeFen.ApplStructure;
+using ValdeFen.Common;
+using ValdeFen.Tests.ApplStructure;
+using ValdeFen.Utilities;
+using ValdeFen.Utilities.Geometries;
+using ValdeFen.Utilities.StandardCalculations;
+using Xunit;
+
+namespace ValdeFen.Tests.Utilities
+{
+	public class UtilitiesJobTests
+	{
+		/// <summary>Imports a Dorraren CSV file into a new measurement point, as the ASCII import does.</summary>
+		static MeasurementPoint Import(ValdeFenAPI objApi, params string[] szValues)
+		{
+			// the importer takes a file for data once six lines of the same shape follow its header
+			string[] szLines = new[] { "Dorraren_Debit;MP1", "Datum;Uhrzeit;Level [m];Flow [l/s];" }
+				.Concat(szValues.Select((v, i) => v == null ? "garbage line" : string.Format("01.02.2024;10:{0:00}:00;{1}", i, v))).ToArray();
+			Project objProject = new Project("Import", "");
+			objApi.CreateProjectRepository(objProject);
+			MeasurementPoint objMP = new MeasurementPoint { Name = "MP1" };
+			objApi.vCreateMPRepository(objProject, null, objMP);
+			objProject.SelectedMP = objMP;
+			objApi.selectedProject = objApi.activeProject = objProject;
+			string szFile = Path.Combine(objApi.AppSetting.AppDataPath, "in.csv");
+			File.WriteAllLines(szFile, szLines);
+			ImportSettings objSettings = new ImportSettings("t", Config.ASCISeperators.Semicolon, 0, 0, 0, 1) { SourceFile = szFile, NoData = "-9999" };
+			ImportData objImport = new ImportData("skin");
+			Assert.Equal(NextImportAction.START_IMPORT, objImport.ParseCSVHeader(objMP, objSettings, Config.ImportFileType.CSV));
+			ManualResetEvent objDone = new ManualResetEvent(false);
+			objApi.Event_ImportFinished += s => objDone.Set();
+			objImport.StartImport(null, objSettings);
+			Assert.True(objDone.WaitOne(20000));
+			return objMP;
+		}
+
+		[Fact]
+		public void CsvImportCreatesTheSeriesWithTheFilesValues()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			MeasurementPoint objMP = Import(objApi, "1,5;10,25", "-9999;11", "1;1", "1;1", "1;1", "1;1", null, "2,25;12");
+
+			Assert.Equal(new[] { "Level", "Flow" }, objMP.MS_List.Select(m => m.Name));
+			MeasurementSeries objLevel = objMP.MS_List[0];
+			DataTable objData = objLevel.GetData(Guid.Empty, objLevel.Start, objLevel.Stop, false);
+			Assert.Equal(new[] { 1.5, double.MaxValue, 1, 1, 1, 1, 2.25 }, objData.AsEnumerable().Select(r => r.Field<double>("Data")));
+			Assert.Equal(new DateTime(2024, 2, 1, 10, 7, 0), objLevel.Stop);
+		}
+
+		[Fact]
+		public void StatisticOfASeriesLeavesNoDataOutAndSumsByItsUnit()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			MeasurementPoint objMP = Import(objApi, "1;10", "-9999;20", "3;30", "5;40", "5;40", "5;40", "5;40");
+
+			MeasurementSeries objLevel = objMP.MS_List[0], objFlow = objMP.MS_List[1];
+			Statistic objStat = new Statistic(true, objLevel.Start, objLevel.Stop, objLevel, Guid.Empty, false);
+			Assert.Equal((1.0, 5.0, 4.0), (objStat.MinValue, objStat.MaxValue, Math.Round(objStat.Average, 9)));
+			Assert.True(double.IsNaN(objStat.Sum));   // a level is not summed
+
+			// a flow in l/s integrates over the period: each value counts for the span since the value before it
+			Statistic objPeriod = new Statistic(false, objFlow.Start.AddMinutes(1), objFlow.Start.AddMinutes(2), objFlow, Guid.Empty, true);
+			Assert.Equal(2, objPeriod.NumMeasurementValues);
+			Assert.Equal(30 * 60.0, objPeriod.Sum, 6);
+		}
+
+		[Fact]
+		public void ZrxExportAndExcelConvertorWriteTheValues()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			MeasurementSeries objLevel = Import(objApi, "1,5;10", "1,75;11", "2;1", "2;1", "2;1", "2;1", "2;1").MS_List[0];
+			string szZrx = Path.Combine(objApi.AppSetting.AppDataPath, "out.zrx");
+			ExportDataZrx objExport = new ExportDataZrx(new FileInfo(szZrx), new List<MeasurementSeries> { objLevel })
+			{ BeginExport = objLevel.Start, EndExport = objLevel.Stop, ProjectName = "P", MPName = "MP1" };
+			objExport.DoExport(null, null);
+			string[] szLines = File.ReadAllLines(szZrx);
+			Assert.Contains("20240201100000\t1.5", szLines);
+			Assert.Contains("20240201100100\t1.75", szLines);
+
+			DataTable objTable = new DataTable();
+			objTable.Columns.Add("Name");
+			objTable.Columns.Add("Value", typeof(double));
+			objTable.Rows.Add("x", 1.5);
+			string szXls = new ExcelConvertor().Convert(objTable, Path.Combine(objApi.AppSetting.AppDataPath, "t.xls"), null);
+			string szText = File.ReadAllText(szXls);
+			Assert.Contains("x", szText);
+			Assert.Contains("1.5", szText);
+		}
+
+		[Fact]
+		public void GeoManagerKeepsASavedGeometry()
+		{
+			TestApi.Create();
+			GeoManager objManager = new GeoManager();
+			GeoContainer objContainer = new GeoContainer(null) { baName = "Box" };
+			objManager.AddContainer(objContainer);
+			IStdProfiles objProfile = new G_UProfile_NF();
+			objProfile.Initialize(G_UProfile_NF.DefaultXMLConfig());
+			GeoConfig objConfig = new GeoConfig(objProfile.GetCurrentXMLConfig(), objContainer.ID) { Name = "U1" };
+			objManager.Geometries.Add(objConfig);
+			objManager.SaveGeoManager2DataSource();
+
+			GeoManager objRead = new GeoManager();
+			GeoConfig objBack = objRead.GetConfigByID(objConfig.ID);
+			Assert.Equal("U1", objBack.Name);
+			Assert.Equal("Box", objRead.GetContainerByID(objBack.ContainerID).Name);
+			IStdProfiles objReadProfile = new G_UProfile_NF();
+			objReadProfile.Initialize(objBack.XMLConfiguration);
+			Assert.Equal(objProfile.GetArea(0.5), objReadProfile.GetArea(0.5), 9);
+		}
+	}
+}
