@@ -1,0 +1,133 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using System.Xml.Linq;
+using ValdeFen.ApplStructure;
+using ValdeFen.Common;
+using ValdeFen.Tests.ApplStructure;
+using ValdeFen.Utilities.StandardCalculations;
+using Xunit;
+using static ValdeFen.Common.Config;
+
+namespace ValdeFen.Tests.Utilities
+{
+	public class CalculationTests
+	{
+		/// <summary>A geometry as the calculation screens get it: by type from BaseCalcMethod, with its default configuration.</summary>
+		static IStdProfiles Geometry(Geometries nType)
+		{
+			IStdProfiles objGeometry = BaseCalcMethod.GetGeometryClassObject(nType);
+			objGeometry.Initialize(objGeometry.GetDefaultXMLConfig());
+			return objGeometry;
+		}
+
+		static IStdCalculations Flow(IStdProfiles objGeometry, Geometries nType)
+		{
+			IStdCalculations objCalc = BaseCalcMethod.GetCalcClassObject(nType);
+			objCalc.Initialize(objGeometry);
+			return objCalc;
+		}
+
+		static void AreaAndRadius(IStdProfiles objGeometry, double fLevel, double fArea, double fPerimeter)
+		{
+			Assert.Equal(fArea, objGeometry.GetArea(fLevel), 4);
+			Assert.Equal(fArea / fPerimeter, objGeometry.GetHydraulicR(fLevel), 4);
+		}
+
+		[Fact]
+		public void GeometriesGiveAreaAndHydraulicRadiusOfALevel()
+		{
+			TestApi.Create();   // the egg profile reads its ATV table through the API
+			AreaAndRadius(Geometry(Geometries.G_Pipe_NF), 0.5, Math.PI / 8, Math.PI / 2);                  // DN 1000, half full
+			AreaAndRadius(Geometry(Geometries.G_RectChannel_NF), 0.5, 0.5, 2);                              // 1 m wide
+			AreaAndRadius(Geometry(Geometries.G_TrapezChannel_NF), 0.5, 0.5, 0.5 + Math.Sqrt(2));          // bottom 0.5 m, 45° walls
+			AreaAndRadius(Geometry(Geometries.G_VWeir_NF), 0.5, 0.04, 0.4 / Math.Cos(Math.PI / 4));        // 90° notch, vertex 0.3 m
+			AreaAndRadius(Geometry(Geometries.G_VenturiDIN15559_NF), 0.5, 0.2, 1.4);                        // throat 0.4 m
+
+			G_ATVProfile_NF objEgg = (G_ATVProfile_NF)Geometry(Geometries.G_ATVProfile_NF);
+			objEgg.Radius = 1;
+			AreaAndRadius(objEgg, 3, 4.59413, 7.929895);                                                     // egg 2:3, full
+
+			G_FreeProfile_NF objFree = (G_FreeProfile_NF)BaseCalcMethod.GetGeometryClassObject(Geometries.G_FreeProfile_NF);
+			objFree.AddWidth2Profile(0, 1, 0);
+			objFree.AddWidth2Profile(1, 3, 0);
+			AreaAndRadius(objFree, 0.5, 0.75, 1 + Math.Sqrt(2));
+		}
+
+		[Fact]
+		public void LevelAboveTheMaximumHeightCountsOutOfRange()
+		{
+			IStdProfiles objPipe = Geometry(Geometries.G_Pipe_NF);
+			objPipe.OutOfRange = 0;
+			Assert.Equal(Math.PI / 4, objPipe.GetArea(1.2), 9);
+			Assert.Equal(1, objPipe.OutOfRange);
+		}
+
+		[Fact]
+		public void FlowOfALevelAndVelocityAndOfAWeir()
+		{
+			Assert.Equal(Math.PI / 8 * 1.2, Flow(Geometry(Geometries.G_Pipe_NF), Geometries.G_Pipe_NF).Calculation(0.5, 1.2), 9);
+			Assert.Equal(0.5 * 0.8, Flow(Geometry(Geometries.G_RectChannel_NF), Geometries.G_RectChannel_NF).Calculation(0.5, 0.8), 9);
+			Assert.Equal(0.5 * 2, Flow(Geometry(Geometries.G_TrapezChannel_NF), Geometries.G_TrapezChannel_NF).Calculation(0.5, 2), 9);
+
+			// Poleni: Q = 2/3 mu b sqrt(2g) (h - w)^1.5
+			G_RectWeir_NF objWeir = (G_RectWeir_NF)Geometry(Geometries.G_RectWeir_Left_NF);
+			objWeir.OverflowCoeffcient = 0.6; objWeir.EdgeWidth = 2; objWeir.OverflowHeight = 0.5;
+			IStdCalculations objQ = Flow(objWeir, Geometries.G_RectWeir_Left_NF);
+			Assert.Equal(2.0 / 3 * 0.6 * 2 * Math.Sqrt(2 * 9.81) * Math.Pow(0.3, 1.5), objQ.Calculation(0.8, double.NaN), 9);
+			Assert.Equal(0, objQ.Calculation(0.4, double.NaN));
+		}
+
+		static MeasurementSeries Series(params double[] fValues)
+		{
+			DataTable objTable = MSUtilities.GetEmptyTable();
+			for (int i = 0; i < fValues.Length; i++)
+				objTable.Rows.Add(new DateTime(2020, 1, 1).AddMinutes(i), fValues[i], 0);
+			MeasurementSeries objMS = new MeasurementSeries();
+			objMS.SetData(Guid.Empty, objTable, false);
+			return objMS;
+		}
+
+		static double[] Values(MeasurementSeries objMS, Guid nWS)
+			=> objMS.GetDataNoLoad(nWS, DateTime.MinValue, DateTime.MaxValue).AsEnumerable().Select(r => r.Field<double>("Data")).ToArray();
+
+		static readonly TimeRange Range = new TimeRange(new DateTime(2020, 1, 1), new DateTime(2020, 1, 2));
+
+		[Fact]
+		public void SeriesCalculationGivesOneResultAValueAndKeepsNoData()
+		{
+			TestApi.Create();
+			IStdCalculations objQ = Flow(Geometry(Geometries.G_RectChannel_NF), Geometries.G_RectChannel_NF);
+			Guid nWS = Guid.NewGuid();
+			MeasurementSeries objResult = objQ.QCalculation(Range, new Hashtable
+				{ { MSIdentification.H, Series(0.1, double.MaxValue, 0.4) }, { MSIdentification.V, Series(2, 2, 2) } }, nWS);
+			Assert.Equal(new[] { 0.2, double.MaxValue, 0.8 }, Values(objResult, nWS).Select(f => Math.Round(f, 9)));
+		}
+
+		[Fact]
+		public void InBandAndReplaceCheckASeries()
+		{
+			TestApi.Create();
+			Guid nWS = Guid.NewGuid();
+			IStdCalculations objBand = BaseCalcMethod.GetCalcMethodClassObject(CalcMethods.M_InBand);
+			XElement xBand = objBand.GetDefaultXML();
+			AddXmlDoubleProperty(xBand, "DeltaMaxAbs", 1.0);
+			AddXmlDoubleProperty(xBand, "DeltaMinAbs", -1.0);
+			AddXmlDoubleProperty(xBand, "DeltaMaxRel", 10.0);
+			AddXmlDoubleProperty(xBand, "DeltaMinRel", -10.0);
+			objBand.Initialize(xBand);
+			// a jump of more than 1 from the last kept value is no data
+			MeasurementSeries objChecked = objBand.Calculation(Range, new Hashtable { { MSIdentification.maxminMS, Series(1, 1.5, 5, 2) } }, nWS);
+			Assert.Equal(new[] { 1, 1.5, double.MaxValue, 2 }, Values(objChecked, nWS));
+
+			IStdCalculations objReplace = BaseCalcMethod.GetCalcMethodClassObject(CalcMethods.M_Replace);
+			XElement xReplace = objReplace.GetDefaultXML();
+			AddXmlDoubleProperty(xReplace, "ReplaceWhat", -1.0);
+			AddXmlDoubleProperty(xReplace, "ReplaceWith", 0.0);
+			objReplace.Initialize(xReplace);
+			MeasurementSeries objReplaced = objReplace.Calculation(Range, new Hashtable { { MSIdentification.N, Series(3, -1, 4) } }, nWS);
+			Assert.Equal(new[] { 3.0, 0, 4 }, Values(objReplaced, nWS));
+		}
+	}
+}
