@@ -11,11 +11,7 @@ using ValdeFen.Common;
 using ValdeFen.Utilities;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.ApplStructure;
-using ValdeFen.WndTemplates;
-using ValdeFen.WndTemplates.Reporting;
 using ValdeFen.WinComponents.Units;
-using ValdeFen.WinComponents.Attributes;
-using ValdeFen.WinComponents.Calculation.Storage;
 
 namespace ValdeFen.WinComponents.Calculation
 {

@@ -118,7 +118,8 @@ namespace HostStandIns
 		static void MyDataNet(HttpListenerContext objContext, string szCommand, NameValueCollection cQuery)
 		{
 			string[] aszLogin = Encoding.UTF8.GetString(Convert.FromBase64String((objContext.Request.Headers["Authorization"] ?? "Basic ").Substring(6))).Split(new char[] { ':' }, 2);
-			if (!Users.Any(u => u[0] == aszLogin[0] && aszLogin.Length == 2 && u[1] == aszLogin[1]))
+			// the password as typed or as ValdeFen stores a D2W password (encrypted)
+			if (!Users.Any(u => u[0] == aszLogin[0] && aszLogin.Length == 2 && (u[1] == aszLogin[1] || D2W_Data.Encrypt(u[1]) == aszLogin[1])))
 			{
 				Answer(objContext, 401, "text/plain", "wrong user name or password");
 				return;

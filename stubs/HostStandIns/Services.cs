@@ -68,7 +68,7 @@ namespace HostStandIns
 				throw new Exception("erD2WLoginFailed");
 		}
 
-		static string Encrypt(string szText)
+		public static string Encrypt(string szText)
 		{
 			using (TripleDESCryptoServiceProvider objDES = new TripleDESCryptoServiceProvider())
 			{

@@ -7,7 +7,7 @@ namespace ZedGraph
 	public class PointPairBase
 	{
 		/// <summary>A coordinate that is not drawn.</summary>
-		internal const double Missing = double.MaxValue;
+		public const double Missing = double.MaxValue;
 		public double X, Y;
 		protected PointPairBase(double x, double y) { X = x; Y = y; }
 		internal bool IsInvalid => X == Missing || Y == Missing || double.IsNaN(X) || double.IsNaN(Y) || double.IsInfinity(X) || double.IsInfinity(Y);
@@ -46,10 +46,10 @@ namespace ZedGraph
 	public struct XDate
 	{
 		static readonly DateTime s_dtBase = new DateTime(1899, 12, 30);
-		readonly double m_fXLDate;
+		double m_fXLDate;
 		public XDate(double fXLDate) { m_fXLDate = fXLDate; }
 		public XDate(DateTime dt) { m_fXLDate = (dt - s_dtBase).TotalDays; }
-		public DateTime DateTime => XLDateToDateTime(m_fXLDate);
+		public DateTime DateTime { get => XLDateToDateTime(m_fXLDate); set => m_fXLDate = (value - s_dtBase).TotalDays; }
 		internal static DateTime XLDateToDateTime(double fXLDate) => s_dtBase.AddTicks((long)Math.Round(Math.Max(-693593, Math.Min(2958465.99999, fXLDate)) * TimeSpan.TicksPerDay / 1000.0) * 1000);
 		public static implicit operator double(XDate d) => d.m_fXLDate;
 		public static implicit operator DateTime(XDate d) => d.DateTime;

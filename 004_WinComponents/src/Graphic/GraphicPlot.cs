@@ -25,6 +25,8 @@ namespace ValdeFen.WinComponents.Graphic
 
     // ZedGraph
     using ZedGraph;
+    using BarItem = ZedGraph.BarItem;
+    using FillType = ZedGraph.FillType;
 
     #endregion
 

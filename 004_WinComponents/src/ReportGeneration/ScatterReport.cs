@@ -5,12 +5,10 @@ using System.Drawing;
 using System.Data;
 using DevExpress.XtraReports.UI;
 using ValdeFen.Utilities;
-using ValdeFen.Data.LordaTec;
 using ZedGraph;
 using System.Xml.Linq;
 using DevExpress.XtraPrinting;
 using ValdeFen.ApplStructure;
-using ValdeFen.SytevexException;
 using DevExpress.XtraEditors;
 
 
@@ -222,7 +220,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                                         if  (objAddOb.Defintion != null && objAddOb.Defintion.Attribute("LinkID") != null && objWCContainer != null)
                                         {
                                             short shTargetCurveID = (short)ValdeFen.Common.Config.GetInt32XMLProperty(objAddOb.Defintion, "LinkID");
-                                            System.Data.DataRow linkCurve = objMSDataSet.GetCurveSettingsByID(shTargetCurveID, objWCContainer.ID);
+                                            CurveSettings linkCurve = objMSDataSet.GetCurveSettingsByID(shTargetCurveID, objWCContainer.ID);
                                         }
 
                                         objLabel.PlaceTextLabel(objAddOb, null);

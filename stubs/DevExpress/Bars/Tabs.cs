@@ -33,9 +33,11 @@ namespace DevExpress.XtraTab
 	}
 
 	/// <summary>A tab control; a disabled page cannot be selected; a change of page raises SelectedPageChanged.</summary>
-	public class XtraTabControl : TabControl
+	public class XtraTabControl : TabControl, ISupportInitialize
 	{
 		public XtraTabControl() { TabPages = new XtraTabPageCollection(this); }
+		void ISupportInitialize.BeginInit() { }
+		void ISupportInitialize.EndInit() { }
 		public new XtraTabPageCollection TabPages { get; }
 		public new AppearanceObject Appearance { get; } = new AppearanceObject();
 		internal TabPageCollection ShownPages => base.TabPages;

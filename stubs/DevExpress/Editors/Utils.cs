@@ -72,6 +72,10 @@ namespace DevExpress.Utils
 	{
 		public Dictionary<int, string> Keys { get; } = new Dictionary<int, string>();
 		public void SetKeyName(int nIndex, string szName) => Keys[nIndex] = szName;
+		/// <summary>Adds an image and gives its index.</summary>
+		public new int Add(Image objImage) { base.Add(objImage); return Count - 1; }
+		/// <summary>The image of a key name, null for none.</summary>
+		public Image this[string szKey] => Keys.Where(k => k.Value == szKey).Select(k => this[k.Key]).FirstOrDefault();
 	}
 
 	/// <summary>The images of an ImageCollection as stored in resources.</summary>

@@ -509,6 +509,9 @@ namespace DevExpress.Data
 	public enum UnboundColumnType { Bound, Decimal, DateTime, String, Boolean, Object }
 	public enum ColumnSortOrder { Ascending, Descending }
 
+	/// <summary>The grids' data controller: its thread check is a switch here and checks nothing.</summary>
+	public static class CurrencyDataController { public static bool DisableThreadingProblemsDetection { get; set; } }
+
 	/// <summary>The type an unbound column holds.</summary>
 	static class UnboundTypes
 	{

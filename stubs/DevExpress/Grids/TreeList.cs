@@ -238,7 +238,13 @@ namespace DevExpress.XtraTreeList
 		public Rectangle ContentRect { get; }
 	}
 
-	public class CustomDrawNodeCellEventArgs : EventArgs
+	/// <summary>Base of the custom draw arguments: Handled suppresses the default drawing.</summary>
+	public class CustomDrawEventArgs : EventArgs
+	{
+		public bool Handled { get; set; }
+	}
+
+	public class CustomDrawNodeCellEventArgs : CustomDrawEventArgs
 	{
 		public CustomDrawNodeCellEventArgs(Graphics objGraphics, Rectangle rBounds, TreeListNode objNode, TreeListColumn objColumn, string szCellText)
 		{ Graphics = objGraphics; Bounds = rBounds; Node = objNode; Column = objColumn; CellText = szCellText; EditViewInfo = new CellViewInfo(rBounds); }
@@ -248,7 +254,6 @@ namespace DevExpress.XtraTreeList
 		public TreeListColumn Column { get; }
 		public string CellText { get; set; }
 		public CellViewInfo EditViewInfo { get; }
-		public bool Handled { get; set; }
 	}
 	public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
 

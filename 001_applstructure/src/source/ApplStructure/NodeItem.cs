@@ -18,5 +18,8 @@ namespace ValdeFen.ApplStructure
 		/// <summary>the measurement point the node belongs to</summary>
 		public object Parent { get; }
 		public string FileName { get; }
+		/// <summary>the series container a container node stands for</summary>
+		public Config.MeasurmentSeriesContainer Container => Type == Config.NodeType.WorkingContainer ? Config.MeasurmentSeriesContainer.WorkingCopy
+			: Type == Config.NodeType.FinalContainer ? Config.MeasurmentSeriesContainer.FinalContainer : Config.MeasurmentSeriesContainer.Raw;
 	}
 }

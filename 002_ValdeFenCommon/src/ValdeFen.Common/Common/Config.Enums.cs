@@ -151,11 +151,13 @@ namespace ValdeFen.Common
 
 		public enum MouseActions
 		{
-			None, ActionRule, ADDLINE, ADDTEXT, ARROW, cmdmaNormal, cmdmaSingleYAxisZoom, Cur, Current, FixXAxis,
-			GetCoordinatesX, GetCoordinatesXY, GetCoordinatesY, LineStart, LineStop, MARKPOINT, MOVE0LINE, MoveBorders,
-			MoveDataPoint, MOVEPOINT, MovePoint, MOVERULE, MoveRule, MOVESELECTION, MoveZeroReference, NoAction,
-			PlaceTextLabel, RangeSelection, SelectCurve, Selection, Selectmode, SelectTimeRange, SELECTXRANGE, SelStat,
-			SetMax, SetMin, SINGLEAXISZOOM, Undefined, Unknown, UseAsReference, UseSelectedRange, Zoom
+			None, ADDLINE, ADDTEXT, ARROW, cmdmaNormal, Cur, GetCoordinatesX, GetCoordinatesXY, GetCoordinatesY, LineStart,
+			LineStop, MARKPOINT, MOVE0LINE, MOVEPOINT, MOVERULE, MOVESELECTION, NoAction, PlaceTextLabel, RangeSelection,
+			SelectCurve, Selectmode, SELECTXRANGE, SetMax, SetMin, SINGLEAXISZOOM, Undefined, Unknown, UseAsReference,
+			UseSelectedRange, Zoom, MoveDataPoint = MOVEPOINT, MovePoint = MOVEPOINT, MoveZeroReference = MOVE0LINE,
+			cmdmaSingleYAxisZoom = SINGLEAXISZOOM, FixXAxis = SINGLEAXISZOOM, MoveRule = MOVERULE, ActionRule = MOVERULE,
+			Current = MOVERULE, Selection = MOVESELECTION, MoveBorders = MOVESELECTION, SelStat = MOVESELECTION,
+			SelectTimeRange = SELECTXRANGE
 		}
 
 		public enum MPAdditionalConfigurations
@@ -166,11 +168,13 @@ namespace ValdeFen.Common
 		public enum MSDataSetComponents
 		{
 			None, BarView, BW_HydraulicData_MeasuringPointConfig, BW_ReportConfig, CALC, CALCULATEVIEW, Calculation,
-			Calculator, clStatistic, Container, Geometry, Grafik, GRAPH, Graph, Graphic, GraphicComponents, GraphicObject,
-			GraphicPlot, Graphics, GraphPaneCtrl, GraphPlot, GRID, Grid, HydraulicCalc, HydraulicCalcTubeCR, Images,
-			LGeometryProps, LORDATECVIEW, MTabular, NumericViewer, PlotGraph, Report, ReportComponents, RepProps,
-			RuleGraph, SCATTER, Scatter, ScatterPlot, SCATTERVIEW, STATISTIC, Statistic, StatisticsCtrl, STATISTICSVIEW,
-			Statistik, Table, TableView, Template, TEXTFIELD, TextField, TimeBased, Trend, unDefine, Workspace, XYDiagram
+			Calculator, clStatistic, Container, Geometry, GraphicObject, GRID, Grid, HydraulicCalc, HydraulicCalcTubeCR, Images,
+			LGeometryProps, LORDATECVIEW, MTabular, NumericViewer, Report, ReportComponents, RepProps,
+			SCATTER, STATISTIC, Statistic, StatisticsCtrl, STATISTICSVIEW,
+			Statistik, Table, TableView, Template, TEXTFIELD, TextField, Trend, unDefine, Workspace,
+			Grafik = Trend, GRAPH = Trend, Graph = Trend, Graphic = Trend, GraphicComponents = Trend, GraphicPlot = Trend,
+			Graphics = Trend, GraphPlot = Trend, PlotGraph = Trend, RuleGraph = Trend, TimeBased = Trend,
+			Scatter = SCATTER, ScatterPlot = SCATTER, SCATTERVIEW = SCATTER, GraphPaneCtrl = SCATTER, XYDiagram = SCATTER
 		}
 
 		public enum MSDataType
@@ -223,8 +227,8 @@ namespace ValdeFen.Common
 
 		public enum ReportTimeRanges
 		{
-			Current, Full, Custom, Daily, Weekly, Monthly, All, AllData, DataSetSpan, Day, InDays, InMonths, InWeeks,
-			Month, Selection, Week, Workshift, Workspace
+			Current, Full, Custom, Daily, Weekly, Monthly, Workshift, Selection = Current, Workspace = Current, All = Full,
+			AllData = Full, DataSetSpan = Full, Day = Daily, InDays = Daily, Week = Weekly, InWeeks = Weekly, Month = Monthly, InMonths = Monthly
 		}
 
 		public enum ReportTypes
@@ -324,7 +328,7 @@ namespace ValdeFen.Common
 
 		public enum VisualizationType
 		{
-			Bar, BARGRAPH, BarGraph, Curve, CurveGraph, Grid, Line, line, LINEGRAPH, Point
+			Line, Bar, Grid, Point, line = Line, Curve = Line, CurveGraph = Line, LINEGRAPH = Line, BARGRAPH = Bar, BarGraph = Bar
 		}
 
 		public enum WCMenuAction
@@ -335,8 +339,9 @@ namespace ValdeFen.Common
 
 		public enum WSCurveType
 		{
-			ARROW, clMeasureLine, curve, DrawLine, eCsGraph, Graphic, KernelCurve, LABEL, Label, LabelText, Line, LINK,
-			Link, LinkRule, Measured, MS, MSCurves, REFSCATTER, SCATTER, Text, TEXTLABEL, ZeroReference
+			ARROW, eCsGraph, KernelCurve, Line, Link, LinkRule, MS, REFSCATTER, SCATTER, Text, ZeroReference,
+			curve = MS, MSCurves = MS, Measured = MS, clMeasureLine = MS, Graphic = MS, DrawLine = Line, LINK = Link,
+			LABEL = Text, Label = Text, LabelText = Text, TEXTLABEL = Text
 		}
 
 		#endregion

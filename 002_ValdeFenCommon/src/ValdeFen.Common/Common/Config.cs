@@ -180,5 +180,6 @@ namespace ValdeFen.Common
 		public static string GetStringXMLProperty(this XElement xElem, string szName) => Config.GetStringXMLProperty(xElem, szName);
 		public static string ToMeasurementValueString(this double fValue, int nDecimals = -1) => Config.ToMeasurementValueString(fValue, nDecimals);
 		public static double ToDouble(this string szValue) => Config.ToDouble(szValue);
+		public static double ToMeasurementValue(this string szValue, string szNoData) => Config.ToMeasurementValue(szValue, szNoData);
 	}
 }

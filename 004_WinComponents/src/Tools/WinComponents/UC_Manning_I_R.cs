@@ -16,7 +16,7 @@ namespace ValdeFen.WinComponents.Calculation
         private IHostControl m_objHost;
 
         protected SortedDictionary<string, Common.Config.Geometries> m_cGeometries;
-        protected SortedDictionary<Common.Config.StricklerProfiles, Common.Param> m_cStricklerProp;
+        protected SortedDictionary<Common.Config.StricklerProfiles, Common.BusinessRules.Param> m_cStricklerProp;
         private XElement m_xConfig;
         #endregion // Data
 

@@ -42,7 +42,7 @@ namespace ValdeFen.WinComponents.Graphic
                 if (objAO != null)
                 {
                     bIsCurveSettings = false;
-                    if (objAO.Type == "Label")
+                    if (objAO.Type == Config.WSCurveType.Label)
                         bIsLabel = true;
                 }
 
@@ -144,7 +144,7 @@ namespace ValdeFen.WinComponents.Graphic
         UndoAction NewUndoAction(UndoType nUndoType)
         {
             UndoAction objAction = new UndoAction(nUndoType);
-            IDContainer objIDC = new IDContainer();
+            UndoIDContainer objIDC = new UndoIDContainer();
             objIDC.WorkspaceID = m_objMSDataSet.WorkSpace.ID;
             objIDC.ContainerID = m_objMSDataSet.ActiveComponent.ContainerID;
             objIDC.WSCID = m_objMSDataSet.ActiveComponent.ComponentID;

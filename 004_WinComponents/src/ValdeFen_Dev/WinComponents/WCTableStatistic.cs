@@ -17,6 +17,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities;
+using ExportFormat = ValdeFen.Common.Config.ExportFormat;
 using ValdeFen.Common;
 using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents.Message;

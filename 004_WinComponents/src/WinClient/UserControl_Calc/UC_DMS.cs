@@ -7,9 +7,9 @@ using System.Globalization;
 using ValdeFen.WinComponents;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
-using ValdeFen.UI;
 using ValdeFen.WinComponents.Units;
 using ValdeFen.Utils.UndoAction;
+using ValdeFen.Common.BusinessRules;
 using System.Xml.Linq;
 
 namespace ValdeFen.WinComponents.Calculation

@@ -536,7 +536,6 @@ namespace ValdeFen.WinComponents
         #endregion
     }
 
-}
 
 
 
@@ -578,4 +577,5 @@ public class GermanEditorsLocalizer : DevExpress.XtraEditors.Controls.Localizer 
 
         return "";
     }
+}
 }

@@ -7,8 +7,6 @@ using DevExpress.XtraEditors;
 
 using ValdeFen.Common;
 using static ValdeFen.Common.Config;
-using ValdeFen.Common.MathTools;
-using ValdeFen.Common.Exceptions;
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Utilities;

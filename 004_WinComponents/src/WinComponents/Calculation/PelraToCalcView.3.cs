@@ -5,8 +5,6 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using ValdeFen.Utils;
 using ValdeFen.WinComponents.Units;
-using ValdeFen.WinComponents.Dialogs;
-using ValdeFen.WinComponents.Calculation.StdGeometry;
 using ValdeFen.Utilities.Geometries;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.Utilities;

@@ -1,4 +1,3 @@
-using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -6,14 +5,9 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTab;
 using static ValdeFen.Common.Config;
-using ValdeFen.Nrm.Calculation;
-using ValdeFen.Nrm.Geometries;
-using ValdeFen.Nrm.IndirectFlow;
-using ValdeFen.Nrm.Weirs;
 using ValdeFen.Templates;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.WinComponents.Graphic;
-using ValdeFen.WinComponents.Library;
 using ValdeFen.WinComponents.Units;
 using System.Data;
 using System.Collections;
@@ -22,17 +16,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.Database;
-using ValdeFen.Hydraulics.StandardCalculations.Densities;
-using ValdeFen.Hydraulics.StandardCalculations.Finite;
-using ValdeFen.Nrm;
-using ValdeFen.Hydraulics.StandardCalculations.KinematicViscosity;
 using ValdeFen.Utilities.Geometries;
-using ValdeFen.WinComponents.Library.ListServerFolderForm;
 using DevExpress.XtraGrid.Columns;
 using System.Data.Common;
 using DevExpress.XtraReports.UI;
-using ValdeFen.Reports.ExaminationCertification;
 using ValdeFen.Utilities;
 
 

@@ -11,7 +11,6 @@ using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Common;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.Utils;
-using ValdeFen.WinComponents.BaseMenu.BaseComp;
 using ValdeFen.WinComponents.Graphic;
 using ZedGraph;
 using LumenWorks.Framework.IO.Csv;
@@ -116,7 +115,7 @@ namespace ValdeFen.WinComponents.Calculation
 
         #region IClientControl
 
-        ValdeFen.Utilities.StandardCalculations.IStdProfiles ValdeFen.WinComponents.Calculation.IClientControl.Geometry
+        ValdeFen.Utilities.StandardCalculations.IStdProfiles IClientControl.Geometry
         {
             get
             {
@@ -124,7 +123,7 @@ namespace ValdeFen.WinComponents.Calculation
             }
         }
 
-        ValdeFen.Utilities.StandardCalculations.IStdCalculations ValdeFen.WinComponents.Calculation.IClientControl.Calculation
+        ValdeFen.Utilities.StandardCalculations.IStdCalculations IClientControl.Calculation
         {
             get
             {

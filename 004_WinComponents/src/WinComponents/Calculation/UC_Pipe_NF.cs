@@ -7,9 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
-using ValdeFen.Utilities.Config;
 using ValdeFen.Utilities.StandardCalculations;
-using ValdeFen.Utilities.UnitConversion;
 using ValdeFen.WinComponents.Units;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 

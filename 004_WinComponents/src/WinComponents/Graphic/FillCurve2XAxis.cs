@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using ZedGraph;
+using FillType = ZedGraph.FillType;
 using DevExpress.XtraBars.Docking;
 
 using System.Globalization;

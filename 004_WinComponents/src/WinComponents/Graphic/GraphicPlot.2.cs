@@ -279,7 +279,7 @@ namespace ValdeFen.WinComponents.Graphic
 						{
 							foreach (AddObject curAddObj in curComp.AdditionalObjects)
 							{
-								if (curAddObj.Type == Config.WSCurveType.Text.ToString())
+								if (curAddObj.Type == Config.WSCurveType.Text)
 								{
 									if (curAddObj.Defintion.Attribute("LinkID") != null)
 									{
@@ -322,7 +322,7 @@ namespace ValdeFen.WinComponents.Graphic
 
 									}
 								}
-								else if (curAddObj.Type == Config.WSCurveType.Line.ToString())
+								else if (curAddObj.Type == Config.WSCurveType.Line)
 								{
 									if (curAddObj.Defintion != null)
 									{

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using ValdeFen.Common;
 using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
+using ExportFormat = ValdeFen.Common.Config.ExportFormat;
 using ValdeFen.Utils.UndoAction;
 using ValdeFen.Utils.BGWorker;
 using ValdeFen.ApplStructure;

@@ -11,6 +11,7 @@ using System.Resources;
 using System.Xml.Linq;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utils.UndoAction;
+using ValdeFen.Common.BusinessRules;
 
 namespace ValdeFen.WinComponents.Calculation
 {

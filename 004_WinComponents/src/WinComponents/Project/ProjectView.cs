@@ -30,6 +30,7 @@ using DevExpress.XtraBars.Docking;
 namespace ValdeFen.WinComponents.Project
 {
     using Project = ValdeFen.ApplStructure.Project;
+    using Graphic = ValdeFen.Utilities.Graphic;
 
     public class ProjectView : DevExpress.XtraEditors.XtraUserControl
     {  
@@ -623,7 +624,7 @@ namespace ValdeFen.WinComponents.Project
                                     if (nType == NodeType.MeasurementPoint || nType == NodeType.DocumentContainer) {
                                         Message.Instructions msgInstructionMask = Message.Instructions.YES | Message.Instructions.NO;
                                         if (m_CheckInstruction(ResWinComponents.laStartImport, msgInstructionMask) == Message.Instructions.YES) {
-                                            ImportFileType iftype = BaseMenu.BaseComp.Menu.ShowFileDecissionDialog();
+                                            Config.ImportFileType iftype = BaseMenu.BaseComp.Menu.ShowFileDecissionDialog();
                                             BaseMenu.BaseComp.Menu.ShowDORRARENImportDialog(szFile, iftype);
                                         }
                                     }

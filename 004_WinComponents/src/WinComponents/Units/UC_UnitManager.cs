@@ -13,18 +13,15 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Data;
-using DevExpress.XtraVerticalGrid.Records;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraVerticalGrid.Events;
-using DevExpress.Data.ExpressionEditor;
 
 
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
-using ValdeFen.Diagram;
 
 using System.Windows.Forms.Design;
-using ValdeFen.Units;
+using ValdeFen.Utils;
 using ValdeFen.WinComponents.Message;
 using ValdeFen.Common;
 

@@ -10,6 +10,7 @@ using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using ValdeFen.WinComponents.Calculation;
 using ValdeFen.Utilities;
+using StandardCalculations = ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.Utils.BGWorker;
 using ZedGraph;
 
@@ -440,7 +441,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                     nPagesGenerated = objPage.Pages.Count;
                     //############################objGrid##############################
                 }
-                else if (XWorkingComponent.Attribute("Type").Value == Config.MSDataSetComponents.Statistic.ToString())
+                else if (XWorkingComponent.Attribute("Type").Value == Config.MSDataSetComponents.Statistik.ToString())
                 {
                     //#####################Statistics##############################
                     Boolean bUseDailyStatistics = false;
@@ -485,7 +486,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                     }
                     //#####################Statistics##############################
                 }
-                else if (XWorkingComponent.Attribute("Type").Value == Config.MSDataSetComponents.TextField.ToString())
+                else if (XWorkingComponent.Attribute("Type").Value == Config.MSDataSetComponents.TEXTFIELD.ToString())
                 {
                     //#####################TextField################################
                     if (XWorkingComponent.Attribute("CapID") != null)

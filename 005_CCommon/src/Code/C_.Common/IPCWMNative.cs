@@ -17,8 +17,15 @@ namespace LordaTec.Common
 	/// </summary>
 	public class IPCWMNative
 	{
-		[DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
-		public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+		[DllImport("user32.dll", EntryPoint = "FindWindow", CharSet = CharSet.Auto, SetLastError = true)]
+		static extern IntPtr FindWindowNative(string lpClassName, string lpWindowName);
+
+		/// <summary>The window of that class and title; none where the system has no user32 (as under Mono on Linux).</summary>
+		public static IntPtr FindWindow(string lpClassName, string lpWindowName)
+		{
+			try { return FindWindowNative(lpClassName, lpWindowName); }
+			catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException) { return IntPtr.Zero; }
+		}
 
 		[DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
 		public static extern IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);

@@ -16,6 +16,25 @@ namespace ValdeFen.Utilities.StandardCalculations
     {
         public Q_RectWeir_NF() : base(CalcMethods.RectWeir, new G_RectWeir_NF()) { }
 
+        /// <summary>
+        /// A weir with the crest at fHMax, the overflow width fWidth and the overflow coefficient fMu (storm water overflow)
+        /// </summary>
+        public Q_RectWeir_NF(double fHMax, double fWidth, double fMu) : this()
+        {
+            G_RectWeir_NF objWeir = (G_RectWeir_NF)m_IGeometry;
+            objWeir.OverflowHeight = fHMax;
+            objWeir.EdgeWidth = fWidth;
+            objWeir.OverflowCoeffcient = fMu;
+        }
+
+        /// <summary>
+        /// Flow rate over the weir at the level fHeight
+        /// </summary>
+        public double CalcFlowRate(double fHeight)
+        {
+            return Calculation(fHeight, double.NaN);
+        }
+
         protected override double Calculation(double fHeight, double fVelocity)
         {
             G_RectWeir_NF objWeir = (G_RectWeir_NF)m_IGeometry;

@@ -22,13 +22,9 @@ using DevExpress.XtraTreeList.Nodes;
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 
-using ValdeFen.Data;
 using ValdeFen.Common;
-using ValdeFen.Common.Locale;
 using ValdeFen.Utilities;
-using ValdeFen.Utilities.Converters;
 using ValdeFen.Utilities.Geometries;
-using ValdeFen.Utilities.Resources;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.WinComponents;
 using ValdeFen.WinComponents.BaseMenu;
@@ -37,8 +33,6 @@ using System.Resources;
 using System.Threading;
 using System.Globalization;
 using ValdeFen.WinComponents.CreateItem;
-using ValdeFen.ApplStructure.WinWidgets.Dialogs;
-using ValdeFen.ApplStructure.WinWidgets;
 
 
 namespace ValdeFen.WinComponents.Project
@@ -70,15 +64,9 @@ namespace ValdeFen.WinComponents.Project
 	using ValdeFen.WinComponents.BaseMenu;
 	using ValdeFen.WinComponents.CreateItem;
 	using ValdeFen.WinComponents.Calculation;
-	using ValdeFen.Data;
 	using ValdeFen.Common;
-	using ValdeFen.Common.Locale;
 	using ValdeFen.Utilities;
-	using ValdeFen.Utilities.Converters;
 	using ValdeFen.Utilities.Geometries;
-	using ValdeFen.ApplStructure.WinWidgets.Dialogs;
-	using ValdeFen.ApplStructure.WinWidgets;
-	using ValdeFen.Utilities.Resources;
 	using ValdeFen.Utilities.StandardCalculations;
 
 	using System.Resources;
@@ -234,7 +222,7 @@ namespace ValdeFen.WinComponents.Project
 				(Thread.CurrentThread.CurrentUICulture.IetfLanguageTag == "ru-RU"))
 			{
 				//switch to german localizer
-				DevExpress.XtraEditors.Controls.Localizer.Active = new GermanEditorsLocalizer();
+				DevExpress.XtraEditors.Controls.Localizer.Active = new GlobalConfig.GermanEditorsLocalizer();
 			}
 			if (BaseComp.Menu.GeometryManager == null)
 			{

@@ -11,20 +11,13 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraGrid.Views;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.BandedGrid;
 
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
-using ValdeFen.ApplStructure.Repository;
 
 using ValdeFen.Utils;
 using ValdeFen.Utilities;
-using ValdeFen.Utilities.CustomControls;
-using ValdeFen.Utilities.DataTables.NDatacontainer;
-using ValdeFen.Utilities.CustomEvents;
 using ValdeFen.Utilities.Geometries;
-using ValdeFen.Utilities.VerticalPlot;
-using ValdeFen.Utilities.CustomControls.Forms;
 using ValdeFen.Utilities.StandardCalculations;
 
 using BaseComp = ValdeFen.WinComponents.BaseMenu.BaseComp;

@@ -13,7 +13,6 @@ using ValdeFen.Utils;
 using ValdeFen.WinComponents.ReportGeneration;
 using WinComponents;
 using ResWinComponents=WinComponents.Resources.ResWinComponents;
-using ValdeFen.WinComponents.Graph;
 
 namespace ValdeFen.WinComponents.Calculation
 {

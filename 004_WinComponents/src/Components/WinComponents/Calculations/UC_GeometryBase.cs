@@ -11,10 +11,8 @@ using DevExpress.XtraEditors.Repository;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
 using ValdeFen.Utilities.StandardCalculations;
-using ValdeFen.WinComponents.Calculation.Editors;
 
 namespace ValdeFen.WinComponents.Calculation {
-    public delegate void Delegate_SelectedFlumeChanged( UC_GeometryBase uc );
 
     /// <summary>
     /// HostForm interface implementation

@@ -6,15 +6,10 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using ValdeFen.WinComponents.Units;
-using ValdeFen.SytevexProcess;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
-using ValdeFen.NValueObjects;
-using Utilities;
 using ZedGraph;
-using Utilities.Captions;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace ValdeFen.WinComponents.Calculation

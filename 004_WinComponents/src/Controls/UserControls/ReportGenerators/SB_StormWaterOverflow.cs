@@ -13,10 +13,8 @@ using DevExpress.XtraTreeList.Nodes;
 
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
-using ValdeFen.Common.File;
 using ValdeFen.Utilities;
 using ValdeFen.Utilities.StandardCalculations;
-using ValdeFen.WinComponents.BaseForms;
 using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.WinComponents.D2W_WSPlugIn;
 
@@ -994,6 +992,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             switch (nComponent)
             {
                 case Config.MSDataSetComponents.BW_ReportConfig:
+                case Config.MSDataSetComponents.None:
                     CopyRepConfProps(objPropCollection);
                     break;
                 case Config.MSDataSetComponents.BW_HydraulicData_MeasuringPointConfig:

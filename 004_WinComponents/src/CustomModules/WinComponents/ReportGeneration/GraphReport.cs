@@ -8,6 +8,7 @@ using DevExpress.XtraReports.UI;
 using System.Drawing;
 using ZedGraph;
 using ValdeFen.Common;
+using ValdeFen.ApplStructure;
 using DevExpress.Utils;
 
 namespace ValdeFen.WinComponents.ReportGeneration

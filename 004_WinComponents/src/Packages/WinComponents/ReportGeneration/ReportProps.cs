@@ -17,6 +17,7 @@ using MSDataSetComponents = ValdeFen.Common.Config.MSDataSetComponents;
 
 namespace ValdeFen.WinComponents.ReportGeneration
 {
+    using Graphic = ValdeFen.Utilities.Graphic;
     public class ReportProps : DevExpress.XtraEditors.XtraUserControl, IReportCompProps
     {
         #region Consts

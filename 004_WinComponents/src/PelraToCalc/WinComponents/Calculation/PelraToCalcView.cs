@@ -5,11 +5,9 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 
-using DevExpress.Data.Filtering;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.StyleFormatConditions;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using DevExpress.XtraPrinting;
@@ -20,7 +18,6 @@ using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents;
-using ValdeFen.WinComponents.ConfigNetDeviceDTRekord;
 using ValdeFen.Utilities;
 using ValdeFen.Utilities.StandardCalculations;
 

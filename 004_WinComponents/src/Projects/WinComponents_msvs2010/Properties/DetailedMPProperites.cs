@@ -22,6 +22,7 @@ using System.Xml.Linq;
 
 namespace ValdeFen.WinComponents.Properties
 {
+    using Graphic = ValdeFen.Utilities.Graphic;
     
     public partial class DetailedMPProperties : XtraUserControl
     {

@@ -13,6 +13,7 @@ using static ValdeFen.ApplStructure.ValdeFenAPI;
 
 namespace ValdeFen.WinComponents.ReportGeneration
 {
+	using Graphic = ValdeFen.Utilities.Graphic;
 	public partial class ImageReport : XRLayout
 	{
 		public ImageReport( Header objHeader, Footer objFooter, MeasurementPoint objMP, XElement xImageConfig )

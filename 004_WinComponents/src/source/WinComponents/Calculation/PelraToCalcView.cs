@@ -5,15 +5,12 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using ValdeFen.WinComponents.Calculation;
 using ValdeFen.WinComponents.Units;
-using ValdeFen.Charts.Controls;
 using DevExpress.XtraPrinting;
 using ValdeFen.Common;
 using ValdeFen.WinComponents;
 using Config = ValdeFen.Common.Config;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports;
-using DevExpress.XtraGrid.Blending;
-using ValdeFen.DataProvider;
 using System.Linq;
 using System.Xml.Linq;
 

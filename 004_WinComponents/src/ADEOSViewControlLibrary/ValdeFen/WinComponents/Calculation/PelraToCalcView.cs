@@ -20,7 +20,6 @@ using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.WinComponents.Units;
-using ValdeFen.WinComponents.CommonControls;
 
 namespace ValdeFen.WinComponents.Calculation
 {

@@ -14,6 +14,10 @@ using ValdeFen.WinComponents.Units;
 
 namespace ValdeFen.WinComponents.Calculation
 {
+    public delegate void Delegate_SelectedDiameterChanged(string szLastValue, string szCurrentValue);
+    public delegate void Delegate_RadiusValueChanged(string szLastValue, string szCurrentValue);
+    public delegate void Delegate_DiameterValueChanged(object sender, EventArgs e);
+
     /// <summary>
     /// 管径控件
     /// </summary>

@@ -15,7 +15,6 @@ using LumenWorks.Framework.IO.Csv;
 
 using ValdeFen.Common;
 using ValdeFen.Utilities.StandardCalculations;
-using ValdeFen.Utilities.OperatingSystem;
 
 using ValdeFen.WinComponents.Graphic;
 using ValdeFen.WinComponents.BaseMenu;

@@ -15,6 +15,7 @@ using ValdeFen.ApplStructure;
 using ValdeFen.Common;
 using ValdeFen.Utils;
 using ValdeFen.Utils.UndoAction;
+using ValdeFen.Common.BusinessRules;
 using ValdeFen.WinComponents;
 
 namespace ValdeFen.WinComponents.Calculation
