@@ -16,6 +16,7 @@ namespace ZedGraph
 		protected CurveItem(string szLabel, IPointList points) { Label = new Label(szLabel); Points = points ?? new PointPairList(); }
 		public abstract Color Color { get; set; }
 		public void AddPoint(double x, double y) => ((PointPairList)Points).Add(new PointPair(x, y));
+		public void AddPoint(PointPair point) => ((PointPairList)Points).Add(point);
 		public void RemovePoint(int nIndex) => ((PointPairList)Points).RemoveAt(nIndex);
 		public void Clear() => ((PointPairList)Points).Clear();
 		internal Axis GetXAxis(GraphPane pane) => IsX2Axis ? (Axis)pane.X2Axis : pane.XAxis;

@@ -185,6 +185,29 @@ namespace ZedGraph
 		}
 	}
 
+	public struct PointD
+	{
+		public double X, Y;
+		public PointD(double x, double y) { X = x; Y = y; }
+	}
+
+	/// <summary>A filled polygon of points in axis scale units.</summary>
+	public class PolyObj : GraphObj
+	{
+		public PointD[] Points;
+		public Fill Fill;
+		public Border Border = new Border();
+		public PolyObj(PointD[] points, Color borderColor, Color fillColor)
+			: base(new Location(0, 0, CoordType.AxisXYScale)) { Points = points; Border.Color = borderColor; Fill = new Fill(fillColor); }
+		protected override RectangleF DrawObj(Graphics g, GraphPane pane)
+		{
+			PointF[] pts = Array.ConvertAll(Points, p => pane.GeneralTransform(p.X, p.Y, Location.CoordinateFrame));
+			using (Brush b = new SolidBrush(Fill.Color)) g.FillPolygon(b, pts);
+			using (Pen p = Border.MakePen()) g.DrawPolygon(p, pts);
+			return RectangleF.Empty;
+		}
+	}
+
 	public class GraphObjList : List<GraphObj> { }
 
 	public class Legend

@@ -13,7 +13,7 @@ using System.Xml.Linq;
 namespace ValdeFen.ApplStructure
 {
     [Serializable]
-    public class Project : GlobalizedObject
+    public class Project : GlobalizedObject, ISerializable
     {
         #region private variables
 

@@ -562,12 +562,12 @@ namespace ValdeFen.WinComponents.Calculation
                               {
                                   Method = ClientControlBase.GetDisplayLabel(appcfg.Attribute(XMLNames.ConfigFlagType).Value),
                                   MethodName = appcfg.Attribute(XMLNames.ConfigFlagLabel).Value,
-                                  StartTime = DateTime.Parse(appcfg.Attribute(XMLNames.ConfigFlagStart).Value, DateTimeFormatInfo),
-                                  StopTime = DateTime.Parse(appcfg.Attribute(XMLNames.ConfigFlagStop).Value, DateTimeFormatInfo),
+                                  StartTime = DateTime.Parse(appcfg.Attribute(XMLNames.ConfigFlagStart).Value, Config.DateTimeFormatInfo),
+                                  StopTime = DateTime.Parse(appcfg.Attribute(XMLNames.ConfigFlagStop).Value, Config.DateTimeFormatInfo),
                                   IsChanged = false,
                                   IsRemoved = false
                               };
-                gcValMethods.DataSource = valList.LINQToDataTable();
+                gcValMethods.DataSource = MSUtilities.LINQToDataTable(valList);
                 if (m_xApplyConfigs.Elements("Method").Count() > 0)
                     m_vInitApplyConfig(0);
             }

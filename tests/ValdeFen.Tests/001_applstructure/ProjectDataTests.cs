@@ -115,3 +115,28 @@ namespace ValdeFen.Tests.ApplStructure
 		}
 	}
 }
+
+namespace ValdeFen.Tests.ApplStructure
+{
+	public class SerializationTests
+	{
+		[Fact]
+		public void ProjectTreeSerializesThroughItsOwnCode()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			Project objProject = new Project("P3", "d");
+			objApi.CreateProjectRepository(objProject);
+			MeasurementPoint objMP = new MeasurementPoint { Name = "MP1" };
+			objApi.vCreateMPRepository(objProject, null, objMP);
+			objApi.vCreateMSRepository(objProject, objMP, new MeasurementSeries { Name = "Level", Type = Config.MeasurmentSeriesContainer.Raw });
+
+			MemoryStream objStream = new MemoryStream();
+			new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(objStream, objProject);
+			objStream.Position = 0;
+			Project objCopy = (Project)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(objStream);
+			Assert.Equal(("P3", "d"), (objCopy.ProjectName, objCopy.ProjectDescription));
+			MeasurementSeries objMS = objCopy.MP_List.Single().MS_List.Single();
+			Assert.Equal(("Level", Config.MeasurmentSeriesContainer.Raw), (objMS.Name, objMS.Type));
+		}
+	}
+}

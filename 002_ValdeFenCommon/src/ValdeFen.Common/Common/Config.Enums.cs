@@ -333,8 +333,8 @@ namespace ValdeFen.Common
 
 		public enum WCMenuAction
 		{
-			Default, clPageUp, Copy, Reset, Save, SaveImage, SaveToClipboard, SaveToFile, taIntervalstatistikSpeichern,
-			UndoAllZooms, UndoLastZoom, ZoomIn, ZoomOut
+			Default, clPageUp, Copy, Save, taIntervalstatistikSpeichern, ZoomIn, ZoomOut, Reset = Default, SaveImage = Save,
+			SaveToClipboard = Copy, SaveToFile = Save, UndoAllZooms = ZoomOut, UndoLastZoom = ZoomIn
 		}
 
 		public enum WSCurveType

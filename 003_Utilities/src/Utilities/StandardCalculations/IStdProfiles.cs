@@ -49,6 +49,11 @@ namespace ValdeFen.Utilities.StandardCalculations
         /// </summary>
         List<ValidationErrors> ValidateParameter(ValidationParameter nParameter, double fValue);
 
+        /// <summary>
+        /// Keeps the level range (start, stop, increment) and velocity of a validation in the configuration.
+        /// </summary>
+        void SetValidationRange(double fHMin, double fHMax, double fIncrement, double fVelocity, bool bUseVelocity);
+
         IStdProfiles Copy();
         void Dispose();
 

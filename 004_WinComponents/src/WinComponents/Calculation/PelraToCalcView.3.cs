@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using ValdeFen.Utils;
 using ValdeFen.WinComponents.Units;
+using Delegate_UnitChanged = ValdeFen.WinComponents.Units.Delegate_UnitChanged;
 using ValdeFen.Utilities.Geometries;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.Utilities;

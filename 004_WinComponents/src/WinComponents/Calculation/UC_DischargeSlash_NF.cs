@@ -7,6 +7,7 @@ using DevExpress.XtraEditors;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.WinComponents.Units;
+using Delegate_UnitChanged = ValdeFen.WinComponents.Units.Delegate_UnitChanged;
 using ValdeFen.Common;
 using CalcControlNames = ValdeFen.Common.Config.CalcControlNames;
 using UnitCategories = ValdeFen.Common.Config.UnitCategories;

@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.WinComponents.Units;
+using Delegate_UnitChanged = ValdeFen.WinComponents.Units.Delegate_UnitChanged;
 using CalcControlNames = ValdeFen.Common.Config.CalcControlNames;
 using UnitCategories = ValdeFen.Common.Config.UnitCategories;
 

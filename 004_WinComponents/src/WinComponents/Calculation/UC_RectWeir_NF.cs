@@ -14,6 +14,7 @@ using static ValdeFen.Common.Config;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.Utils;
 using ValdeFen.WinComponents.Units;
+using Delegate_UnitChanged = ValdeFen.WinComponents.Units.Delegate_UnitChanged;
 
 using DevExpress.XtraEditors;
 

@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using ValdeFen.Utilities.StandardCalculations;
 using static ValdeFen.Common.Config;
 using ValdeFen.WinComponents.Units;
+using Delegate_UnitChanged = ValdeFen.WinComponents.Units.Delegate_UnitChanged;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 

@@ -8,6 +8,7 @@ using static ValdeFen.Common.Config;
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.WinComponents.Units;
+using Delegate_UnitChanged = ValdeFen.WinComponents.Units.Delegate_UnitChanged;
 
 namespace ValdeFen.WinComponents.Calculation
 {

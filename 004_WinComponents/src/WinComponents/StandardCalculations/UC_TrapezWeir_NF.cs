@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using ValdeFen.Utilities.StandardCalculations;
 using ValdeFen.WinComponents.Units;
+using Delegate_UnitChanged = ValdeFen.WinComponents.Units.Delegate_UnitChanged;
 using System.Xml.Linq;
 using ValdeFen.ApplStructure;
 

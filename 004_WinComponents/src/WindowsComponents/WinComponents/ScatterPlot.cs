@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ZedGraph;
+using MSIdentification = ValdeFen.Common.Config.MSIdentification;
 using DevExpress.XtraTreeList.Nodes;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
@@ -349,6 +350,11 @@ namespace ValdeFen.WinComponents.Graphic
                 default:
                     break;
             }
+        }
+
+        private string zedScatterGraph_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        {
+            return string.Format("{0}: {1} / {2}", curve.Label.Text, curve.Points[iPt].X, curve.Points[iPt].Y);
         }
 
         private void zedGraphControl1_MouseMove(object sender, MouseEventArgs e)
@@ -1447,19 +1453,19 @@ namespace ValdeFen.WinComponents.Graphic
             {
                 List<CurveItem> objToClear = new List<CurveItem>();
 
-                foreach (CurveItem objCurve in m_objZedGraph.GraphPane.CurveList)
+                foreach (CurveItem objC in m_objZedGraph.GraphPane.CurveList)
                 {
-                    CurveSettings objCS = objCurve.Tag as CurveSettings;
+                    CurveSettings objCS = objC.Tag as CurveSettings;
                     if (objCS != null && objCS.Type == Common.Config.WSCurveType.REFSCATTER)
                     {
-                        objToClear.Add(objCurve);
+                        objToClear.Add(objC);
                     }
 
                 }
 
-                foreach (CurveItem objCurve in objToClear)
+                foreach (CurveItem objC in objToClear)
                 {
-                    m_objZedGraph.GraphPane.CurveList.Remove(objCurve);
+                    m_objZedGraph.GraphPane.CurveList.Remove(objC);
 
                 }
 
@@ -1557,18 +1563,18 @@ namespace ValdeFen.WinComponents.Graphic
                 list.Add(objPoint);
             }
 
-            objCurve = objPane.AddCurve(StdCalType.ToString(), list, System.Drawing.Color.Red, ZedGraph.SymbolType.None);
+            objCurve = objPane.AddCurve(StdCalType.ToString(), list, System.Drawing.Color.Red, SymbolType.None);
             objPane.CurveList.Move(0, 1);
             objCurve.Tag = objCSX.Copy();
             ((CurveSettings)objCurve.Tag).FillColor = System.Drawing.Color.Red;
-            ((CurveSettings)objCurve.Tag).FillType = ZedGraph.FillType.None;
+            ((CurveSettings)objCurve.Tag).FillType = FillType.None;
             ((CurveSettings)objCurve.Tag).LineColor = System.Drawing.Color.Red;
             ((CurveSettings)objCurve.Tag).Marker = SymbolType.None;
             ((CurveSettings)objCurve.Tag).Name = string.Empty;
             ((CurveSettings)objCurve.Tag).Type = Common.Config.WSCurveType.REFSCATTER;
 
             objCurve.Symbol.Fill.Color = System.Drawing.Color.Red;
-            objCurve.Symbol.Fill.Type = ZedGraph.FillType.Solid;
+            objCurve.Symbol.Fill.Type = FillType.Solid;
             objCurve.IsSelectable = false;
             objCurve.Line.Width = 1;
             objCurve.YAxisIndex = 0;

@@ -23,6 +23,12 @@ namespace ValdeFen.ApplStructure
 			this.Initialize(xConfig);
 		}
 
+		public NUnit(string szUnitName)
+		{
+			m_cszName = new List<string> { szUnitName };
+			m_fFactor = 1;
+		}
+
 		public NUnit(string szUnitName, string szUnitDisplayName, NUnit objBaseUnit)
 		{
 			if (m_cszName != null)

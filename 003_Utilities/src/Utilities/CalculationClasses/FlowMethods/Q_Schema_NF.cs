@@ -37,7 +37,7 @@ namespace ValdeFen.Utilities.StandardCalculations
 
         //---------------------------------------------------------------------------
         /// xml methods: the configuration is the one of the geometry (NF_Schema)
-        private void Initialize(XElement XConfig)
+        public void Initialize(XElement XConfig)
         {
             if (XConfig.Element("Geometry") == null) EECalcNotConfigured();
             m_IGeometry.Initialize(XConfig);
@@ -45,7 +45,7 @@ namespace ValdeFen.Utilities.StandardCalculations
         }
 
         //---------------------------------------------------------------------------
-        private void Initialize(IStdProfiles objIProfile)
+        public void Initialize(IStdProfiles objIProfile)
         {
             if (objIProfile == null) EECalcNotConfigured();
             m_IGeometry = objIProfile;

@@ -195,6 +195,16 @@ namespace ValdeFen.Utilities.StandardCalculations
             return dtTable;
         }
 
+        public void SetValidationRange(double fHMin, double fHMax, double fIncrement, double fVelocity, bool bUseVelocity)
+        {
+            m_xSchema = m_xSchema ?? DefaultXMLSchema(m_nType);
+            AddXmlDoubleProperty(m_xSchema, "HMin", fHMin);
+            AddXmlDoubleProperty(m_xSchema, "HMax", fHMax);
+            AddXmlDoubleProperty(m_xSchema, "Increment", fIncrement);
+            AddXmlDoubleProperty(m_xSchema, "Velocity", fVelocity);
+            AddXmlBoolProperty(m_xSchema, "UseVelocity", bUseVelocity);
+        }
+
         public IStdProfiles Copy()
         {
             G_Schema_NF objCopy = (G_Schema_NF)MemberwiseClone();

@@ -9,6 +9,7 @@ using ValdeFen.ApplStructure ;
 using ValdeFen.Common;
 using ValdeFen.Utilities ;
 using ValdeFen.WinComponents.Units;
+using Delegate_UnitChanged = ValdeFen.WinComponents.Units.Delegate_UnitChanged;
 using ValdeFen.Utilities.StandardCalculations;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 #endregion

@@ -12,6 +12,7 @@ using ValdeFen.ApplStructure;
 using ValdeFen.Utils;
 using ValdeFen.Utils.UndoAction;
 using ValdeFen.Utilities;
+using StandardCalculations = ValdeFen.Utilities.StandardCalculations;
 
 namespace ValdeFen.WinComponents.Calculation
 {

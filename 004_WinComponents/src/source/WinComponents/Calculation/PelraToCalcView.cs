@@ -44,6 +44,7 @@ namespace ValdeFen.WinComponents.Calculation
 			/// the dialog is called from the GeoManager
 			/// </summary>
 			GeoManager,
+			PelraTo,
 		}
 
 		/// <summary>
@@ -52,6 +53,7 @@ namespace ValdeFen.WinComponents.Calculation
 		public enum CalcStates
 		{
 			NothingSelected = 0,
+			None = 0,
 			QFix,
 			hFix,
 			vFix,
@@ -93,7 +95,8 @@ namespace ValdeFen.WinComponents.Calculation
 			/// <summary>
 			/// The roughness value is changed.
 			/// </summary>
-			k
+			k,
+			Level
 		}
 
 		/// <summary>
@@ -146,7 +149,8 @@ namespace ValdeFen.WinComponents.Calculation
 			/// <summary>
 			/// Indicated that the calculation results shoul overwrite the selected y,V,Q values in MP.
 			/// </summary>
-			Overwrite
+			Overwrite,
+			None
 		}
 
 		#endregion
