@@ -17,9 +17,9 @@ namespace ValdeFen.Utils.UndoAction
 	public enum UndoType
 	{
 		AddCalculator, AddPoints, Auto_changed, ChagePointValue, ChangeLabel, ChangeLine, Change_Active_MS, Change_Connect_Points,
-		Change_Fix_Y_AxisStatus, Change_Line_Color, Change_Line_Width, Change_MSSeries_Dependency, Change_Marker_Type, Change_Show_Axis,
+		Change_Fix_Y_AxisStatus, Change_Line_Color, Change_Line_Width, Change_Marker_Type, Change_Show_Axis,
 		Change_Show_Title, Change_Time_Duration, Change_Time_Range_Start, Change_Time_Range_Stop, DamBreakType, DataChanged, DataImport,
-		DeleteVP, DeltaMaxAbs, DeltaMaxRel, DeltaMinAbs, DeltaMinRel, DeviationChanged, DrawLine, FillColor2XAxis, FillStatus2XAxis,
+		DeltaMaxAbs, DeltaMaxRel, DeltaMinAbs, DeltaMinRel, DeviationChanged, DrawLine, FillColor2XAxis, FillStatus2XAxis,
 		FixAxisStatus, FlipAxisStatus, Flume_type_changed, FormDataImported, GraphAddObject, GridStatus, HCC_AddPreview, HCC_ApplyMethod,
 		HCC_C_MFH_HV_ChangeFlumeType, HCC_C_MFH_HV_ChangeLevelSeries, HCC_C_MFH_HV_ChangeVelositySeries, HCC_C_MFH_HV_CrossSectionParameterChange,
 		HCC_C_MFH_HV_ParameterChange, HCC_C_MFH_H_ChangeFlumeType, HCC_C_MFH_H_ChangeWaterLevelSeries, HCC_C_MFH_H_CrossSectionParameterChange,
@@ -35,14 +35,16 @@ namespace ValdeFen.Utils.UndoAction
 		HCC_Q_MHV_CrossSectionParameterChange, HCC_Q_MHV_ParameterChange, HCC_Q_MH_ChangeFlumeType, HCC_Q_MH_ChangeLevelSeries,
 		HCC_Q_MH_CrossSectionParameterChange, HCC_Q_MH_ParameterChange, HCC_Q_ParameterChange, HCC_Q_TR_ChangeFlumeType, HCC_Q_TR_ChangeLevelSeries,
 		HCC_Q_TR_ChangeSeriesType, HCC_Q_TR_ParameterChange, HCC_Q_V_ChangeFlumeType, HCC_Q_V_ChangeVelositySeries, HCC_Q_V_CrossSectionParameterChange,
-		HCC_Q_V_ParameterChange, HCrit, HMin, H_crit_changed, H_crit_offset_changed, H_ref_changed, Hmax, If_Multiple_Data_Changed, If_Points_Deleted,
-		If_Points_Input, Label_Grid, LineColor, LineWidth, MAbout, MAboutGaps, MarkerType, MoveAxis2Back, MoveAxis2Font, MoveReferenceCurve,
+		HCC_Q_V_ParameterChange, HCrit, HMin, H_crit_changed, H_crit_offset_changed, H_ref_changed, Hmax,
+		Label_Grid, LineColor, LineWidth, MAbout, MAboutGaps, MarkerType, MoveAxis2Back, MoveAxis2Font, MoveReferenceCurve,
 		Move_Curve_Down_2_Position, Move_Curve_No_2_Position, NDamp, NStart, N_iterations_changed, PDADataConfiguration, PaneZoomAll, PeriodAlignment,
 		PlaceLabel, RemoveLabel, RemoveLine, RemoveMS, RemovePoints, ScaleChanged, ScatterTypeSelectedIndexChanged, Shift_Time_Range, ShowAxisHideAxis,
-		ShowAxisTitelHideAxisTitel, StatisticView, Ste_Data_4_MS, SurveyDataImported, Switch_Axis_Position, Switch_StatisticUI_Seperated,
+		ShowAxisTitelHideAxisTitel, StatisticView, SurveyDataImported, Switch_Axis_Position, Switch_StatisticUI_Seperated,
 		TableReplaceValues, TextChanged, Threshold, UC_Interpolation_MasterSeries, UC_Interpolation_UseMaster, UC_Interpolation_WorkingSeries,
 		V_ref_changed, WST_DURATION, WST_START, WST_STOP, WST_TN, WorkingSeries, XMax, XMaxStatus, XMin, XMinStatus, YMax, YMaxStatus, YMin,
-		YMinStatus, ZoomChanged, clSetIntervalIndex, clSetIntervalParameter, clSetIntervalStatus
+		YMinStatus, ZoomChanged, clSetIntervalIndex, clSetIntervalParameter, clSetIntervalStatus,
+		DeleteVP = ChagePointValue, If_Multiple_Data_Changed = TableReplaceValues, If_Points_Input = AddPoints, If_Points_Deleted = RemovePoints,
+		Ste_Data_4_MS = AddCalculator, Change_MSSeries_Dependency = PeriodAlignment
 	}
 
 	/// <summary>

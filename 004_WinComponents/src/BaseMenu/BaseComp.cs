@@ -13,9 +13,7 @@ using ValdeFen.Utils;
 using ValdeFen.Common;
 
 using ValdeFen.Utilities;
-using ValdeFen.WinComponents.Base;
 using ValdeFen.WinComponents.Calculation;
-using ValdeFen.WinComponents.Counter;
 using ValdeFen.WinComponents.Graphic;
 using ValdeFen.WinComponents.ASCI_Import_Export;
 using ValdeFen.WinComponents.ReportGeneration;
@@ -276,7 +274,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 				if(ValdeFen.WinComponents.Message.PopUpMessageComp.ShowDialog(ResWinComponents.laDeleteItem, ValdeFen.WinComponents.Message.Instructions.DELETE) ==
 					ValdeFen.WinComponents.Message.Instructions.DELETE)
 				{
-					ValdeFenAPI.GlobalAPI.vDeleteCA();
+					ValdeFenAPI.GlobalAPI.vDeleteCA(ValdeFenAPI.GlobalAPI.selectedProject.SelectedCA);
 				}
 			}
 			catch(ErrorException objE)
@@ -338,7 +336,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 							CloseMPWorkspace(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMS.RootMP, true);
 						}
 					}
-					ValdeFenAPI.GlobalAPI.vDeleteMS();
+					ValdeFenAPI.GlobalAPI.vDeleteMS(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMS);
 				}
 			}
 			catch(ErrorException objE)
@@ -559,7 +557,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 				string szUserLayout = objAPI.AppSetting.AppPath + Common.Config.LayoutSettingsPath;
 				if (!File.Exists(szUserLayout))
 				{
-					szUserLayout = objAPI.AppSetting.AppDataPath + Common.Config.DefaultLayoutSettingsPath;
+					szUserLayout = objAPI.AppSetting.AppPath + Common.Config.DefaultLayoutSettingsPath;
 					if (!File.Exists(szUserLayout))
 					{
 						return;

@@ -5,13 +5,8 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using LordaTec;
-using LordaTec.Devices;
-using LordaTec.Devices.FlowMeter;
-using LordaTec.Sync;
 using ValdeFen.Utilities;
 using ZedGraph;
 

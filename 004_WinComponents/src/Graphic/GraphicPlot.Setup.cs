@@ -149,7 +149,7 @@ namespace ValdeFen.WinComponents.Graphic
 
         private string XAxis_ScaleFormatEvent(GraphPane pane, Axis axis, double val, int index)
         {
-            return new XDate(val).DateTime.ToString("g");
+            return string.Format("{0:d}\n{0:t}", new XDate(val).DateTime);
         }
 
         private string zedGraphControl1_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)

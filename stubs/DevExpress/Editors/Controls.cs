@@ -60,6 +60,7 @@ namespace DevExpress.XtraEditors.Controls
 	/// <summary>An item of a RadioGroup.</summary>
 	public class RadioGroupItem
 	{
+		public RadioGroupItem() { }
 		public RadioGroupItem(object objValue, string szDescription, bool bEnabled = true) { Value = objValue; Description = szDescription; Enabled = bEnabled; }
 		public object Value { get; set; }
 		public string Description { get; set; }

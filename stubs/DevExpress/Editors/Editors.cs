@@ -92,7 +92,8 @@ namespace DevExpress.XtraEditors
 		{
 			ComboBox objCombo = (ComboBox)m_objBox;
 			SyncItems();
-			ComboBoxStyle eStyle = Properties.TextEditStyle == TextEditStyles.Standard && !Properties.ReadOnly ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			// a value that is no item (e.g. a folder path) is shown as text
+			ComboBoxStyle eStyle = Properties.TextEditStyle == TextEditStyles.Standard && !Properties.ReadOnly || SelectedIndex < 0 && EditValue != null ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
 			if (objCombo.DropDownStyle != eStyle) objCombo.DropDownStyle = eStyle;
 			objCombo.Enabled = !Properties.ReadOnly;
 			objCombo.SelectedIndex = SelectedIndex;
@@ -150,10 +151,11 @@ namespace DevExpress.XtraEditors
 		{
 			DateTimePicker objPicker = (DateTimePicker)m_objBox;
 			string szMask = Properties.Mask.EditMask;
+			object objValue = EditValue is TimeSpan tsValue ? DateTime.Today + tsValue : EditValue;   // a time of day
 			objPicker.Enabled = !Properties.ReadOnly;
-			objPicker.Format = EditValue is DateTime && string.IsNullOrEmpty(szMask) ? PickerFormat : DateTimePickerFormat.Custom;
-			objPicker.CustomFormat = EditValue is DateTime ? szMask : " ";
-			if (EditValue is DateTime dtValue) objPicker.Value = dtValue < objPicker.MinDate ? objPicker.MinDate : dtValue;
+			objPicker.Format = objValue is DateTime && string.IsNullOrEmpty(szMask) ? PickerFormat : DateTimePickerFormat.Custom;
+			objPicker.CustomFormat = objValue is DateTime ? szMask : " ";
+			if (objValue is DateTime dtValue) objPicker.Value = dtValue < objPicker.MinDate ? objPicker.MinDate : dtValue;
 		}
 	}
 
@@ -262,10 +264,19 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)m_objProperties;
 		public event EventHandler SelectedIndexChanged;
 		protected override void OnEditValueChanged() => SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+		int m_nIndex = -1;
+		/// <summary>The chosen item, kept by its position: items may share a Value (all null when made with RadioGroupItem(null, text)).</summary>
 		public int SelectedIndex
 		{
-			get => Properties.Items.FindIndex(i => Equals(i.Value, EditValue));
-			set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
+			get => m_nIndex >= 0 && m_nIndex < Properties.Items.Count && Equals(Properties.Items[m_nIndex].Value, EditValue) ? m_nIndex : Properties.Items.FindIndex(i => Equals(i.Value, EditValue));
+			set
+			{
+				object objValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
+				int nOld = SelectedIndex;
+				m_nIndex = value;
+				if (!Equals(objValue, EditValue)) { if (!SetEditValue(objValue)) m_nIndex = nOld; }
+				else if (value != nOld) { UpdateDisplay(); SelectedIndexChanged?.Invoke(this, EventArgs.Empty); }
+			}
 		}
 		void BuildButtons()
 		{
@@ -273,7 +284,8 @@ namespace DevExpress.XtraEditors
 			foreach (RadioGroupItem objItem in Properties.Items)
 			{
 				RadioButton objRadio = new RadioButton { Text = objItem.Description, Enabled = objItem.Enabled, AutoCheck = false };
-				objRadio.Click += (s, e) => { if (!Properties.ReadOnly && !SetEditValue(objItem.Value)) UpdateDisplay(); };
+				int nItem = Controls.Count;
+				objRadio.Click += (s, e) => { if (!Properties.ReadOnly) SelectedIndex = nItem; };
 				Controls.Add(objRadio);
 			}
 			LayoutButtons();

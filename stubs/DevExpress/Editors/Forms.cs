@@ -20,7 +20,11 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A user control of the program.</summary>
-	public class XtraUserControl : UserControl { }
+	public class XtraUserControl : UserControl
+	{
+		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+	}
 
 	/// <summary>A scrollable panel.</summary>
 	public class XtraScrollableControl : ScrollableControl

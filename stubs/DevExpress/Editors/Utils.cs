@@ -74,6 +74,8 @@ namespace DevExpress.Utils
 		public void SetKeyName(int nIndex, string szName) => Keys[nIndex] = szName;
 		/// <summary>Adds an image and gives its index.</summary>
 		public new int Add(Image objImage) { base.Add(objImage); return Count - 1; }
+		/// <summary>Adds an image under a key name and gives its index.</summary>
+		public int Add(Image objImage, string szKey) { SetKeyName(Add(objImage), szKey); return Count - 1; }
 		/// <summary>The image of a key name, null for none.</summary>
 		public Image this[string szKey] => Keys.Where(k => k.Value == szKey).Select(k => this[k.Key]).FirstOrDefault();
 	}

@@ -159,7 +159,7 @@ namespace DevExpress.XtraTreeList
 			TreeListNode objNode = (TreeListNode)e.Node;
 			GetStateImageEventArgs objState = new GetStateImageEventArgs(objNode);
 			GetStateImage?.Invoke(this, objState);
-			if (objState.NodeImageIndex != objNode.StateImageIndex) objNode.StateImageIndex = objState.NodeImageIndex;
+			if (objState.NodeImageIndex != objNode.StateImageIndex && objState.NodeImageIndex < (base.StateImageList?.Images.Count ?? 0)) objNode.StateImageIndex = objState.NodeImageIndex; // missing images are not drawn
 			CustomDrawNodeCellEventArgs objArgs = new CustomDrawNodeCellEventArgs(e.Graphics, e.Bounds, objNode, TextColumns.FirstOrDefault(), e.Node.Text);
 			if (!e.Bounds.IsEmpty) m_objCustomDraw?.Invoke(this, objArgs);
 			e.DrawDefault = !objArgs.Handled;

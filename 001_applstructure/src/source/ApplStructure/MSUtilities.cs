@@ -200,7 +200,7 @@ namespace ValdeFen.ApplStructure
                             break;
                         }
                     default:
-                        objRes = null;
+                        objRes = objNode.Tag;
                         break;
                 }
             }

@@ -52,11 +52,15 @@ namespace ValdeFen.Common
 
 		public enum CalcMethods
 		{
-			Default, _InterpolationFilter, DMS, Egg, Free_Profile_NF, FreeProfile, FreeProfile_Q, InBand, Interpolation,
-			M_DischargeSlashQ, M_DMS, M_FreeProfileQ, M_FreeProfilQ2, M_InBand, M_InshoreWatersQ, M_Interpolation,
-			M_ManningHV, M_ManningIR, M_RectWeir_LeftQ, M_RectWeir_RightQ, M_Replace, M_Scatter, M_VWeirQ, Manning_H_V,
-			Manning_HV, Manning_I_R, ManningHV, ManningIR, NONE, None, Q_FreeProfile, QInshoreWaters, RectChannel,
-			RectWeir, Replace, RoundPipe, Scatter, SCATTERREF, TrapezoidalChannel, TrapezoidalWeir, U_Profile, VWeir
+			Default, DMS, Egg, Free_Profile_NF, FreeProfile, FreeProfile_Q, InBand, Interpolation,
+			M_DischargeSlashQ, M_DMS, M_FreeProfileQ, M_FreeProfilQ2, M_InshoreWatersQ, M_RectWeir_LeftQ, M_RectWeir_RightQ,
+			M_VWeirQ, ManningHV, ManningIR, NONE, None, Q_FreeProfile,
+			QInshoreWaters, RectChannel, RectWeir, Replace, RoundPipe, Scatter, SCATTERREF, TrapezoidalChannel,
+			TrapezoidalWeir, U_Profile, VWeir,
+			// one method under the names of its class and of the calculation screen
+			M_InBand = InBand, M_Interpolation = Interpolation, _InterpolationFilter = Interpolation,
+			M_ManningHV = ManningHV, Manning_HV = ManningHV, Manning_H_V = ManningHV, M_ManningIR = ManningIR,
+			Manning_I_R = ManningIR, M_Replace = Replace, M_Scatter = Scatter
 		}
 
 		public enum CalculationMode
@@ -97,7 +101,7 @@ namespace ValdeFen.Common
 
 		public enum ExportFormat
 		{
-			clExportToCSV, clExportToExcel, Csv, CSVExcel, Excel, TNExcel
+			clExportToCSV, clExportToExcel, Csv = clExportToCSV, CSVExcel = clExportToCSV, Excel = clExportToExcel, TNExcel = clExportToExcel
 		}
 
 		public enum ExtStatisticParameters
@@ -108,26 +112,37 @@ namespace ValdeFen.Common
 
 		public enum Geometries
 		{
-			Default, _None, ATV2_2, ATV3_1, ATVProfile, CircularMeasurementTube, cn_DischargeSlash, cn_Egg2R, cn_Egg3R,
-			cn_Empty, cn_FreeProfileDin, cn_FreeProfileQ, cn_InshoreWaters, cn_KhafagiVenturi, cn_Pipe, cn_RectChannel,
-			cn_RectWeir, cn_RectWeirSide, cn_TrapezChannel, cn_TrapezRectChannel, cn_TrapezWeir, cn_UProfile,
-			cn_VenturiDIN, cn_VWeir, Csv_Channel, Csv_Pipe, DischargeSlash, Egg, FreeProfile, FreeProfile_NF,
-			FreeProfile_NonForm, FreeProfile_Q, FreeProfileQ, FreeProfileQ_NF, G_ATVProfile_NF, G_DischargeSlash,
-			G_DischargeSlash_NF, G_DischargeSlashQ, G_FreeProfile_NF, G_FreeProfileQ_NF, G_InshoreWaters_NF,
-			G_InshoreWatersQ, G_Pipe_NF, G_PipePartlyFilled_NF, G_RectChannel_NF, G_RectPartlyFilled_NF, G_RectWeir,
-			G_RectWeir_Left_NF, G_RectWeir_LeftQ, G_RectWeir_NF, G_RectWeir_Right_NF, G_RectWeir_RightQ,
-			G_TrapezChannel_NF, G_TrapezRectChannel_NF, G_TrapezWeir_NF, G_UProfile_NF, G_UserDefinedRectWeir_NF,
-			G_VenturiDIN15559_NF, G_VenturiKhafagi_NF, G_VWeir, G_VWeir_NF, G_VWeirQ, GT_Q_free_profile_table, Hq,
-			InshoreWaters, InshoreWaters_NF, InshoreWaters_NonForm, Khafagi_Venturi_NF, Makro_Pipe, Makro_TBrezWeir_NF,
-			Makro_VWeir, Makro_Weir, Makro_Weir_NF, NF_Schema, NONE, None, NotDefined, PartlyPipe, PartlyRectChannel,
-			PelraTo_FreeProfile_NF, PelraTo_FreeProfileQ_NF, PelraTo_Inshore_NF, PelraTo_RectWeir_NF,
-			PelraTo_RectWeir_NF_Thin, PelraTo_TrapezWeir_NF, PelraTo_VWeir_NF, Pipe, RectangularChannel, RectangularWeir,
-			RectChannel, RectPartlyFilled, RectWeirNoContraction, RectWeirWasteContraction, RoundPipe, Slash,
-			Slash_Discharge, Std_FreeProfile, Std_Pipe, Std_RectangleWeir, Std_RectChannel, Std_RectOpenChannel,
-			Std_RectTrapezChannel, Std_SharpEdged, Std_TrapezChannel, Std_TrapezWeir, Std_UProfile, Std_VenturiDIN15559,
-			Std_VenturiKhafagi, Std_VWeir, trapezchannel, TrapezoidalChannel, TrapezoidalWeir, TrapezRectChannel,
-			TrapezRectRegulated, TrapezWeir, U_Profile, UChannel, UProfile, User_Channel, User_Pipe, VenturiDIN,
-			VenturiKhafagi, VWeir, VWeirOrifice
+			Default, _None, ATV2_2, ATV3_1, ATVProfile, Csv_Channel, Csv_Pipe, DischargeSlash, Egg, FreeProfile,
+			FreeProfile_NF, FreeProfile_Q, FreeProfileQ, FreeProfileQ_NF, G_DischargeSlash, G_DischargeSlashQ,
+			G_InshoreWatersQ, G_RectWeir, G_RectWeir_Left_NF, G_RectWeir_LeftQ, G_RectWeir_Right_NF, G_RectWeir_RightQ,
+			G_VWeir, G_VWeirQ, GT_Q_free_profile_table, Hq, InshoreWaters, InshoreWaters_NF,
+			Makro_Pipe, NF_Schema, NONE, None, NotDefined, PartlyPipe, PartlyRectChannel, PelraTo_FreeProfile_NF,
+			PelraTo_FreeProfileQ_NF, PelraTo_Inshore_NF, PelraTo_RectWeir_NF, PelraTo_RectWeir_NF_Thin,
+			PelraTo_TrapezWeir_NF, PelraTo_VWeir_NF, Pipe, RectangularChannel, RectangularWeir, RectChannel,
+			RectPartlyFilled, RectWeirNoContraction, RectWeirWasteContraction, RoundPipe, Slash_Discharge, trapezchannel,
+			TrapezoidalChannel, TrapezoidalWeir, TrapezRectChannel, TrapezRectRegulated, TrapezWeir, U_Profile, UChannel,
+			UProfile, User_Channel, VenturiDIN, VenturiKhafagi, VWeir, VWeirOrifice,
+			// one geometry under its other names (geometry class, selection list, flow calculation)
+			cn_DischargeSlash = DischargeSlash, G_DischargeSlash_NF = DischargeSlash, Slash = DischargeSlash,
+			cn_Pipe = Pipe, G_Pipe_NF = Pipe, Std_Pipe = Pipe, G_PipePartlyFilled_NF = PartlyPipe,
+			G_RectPartlyFilled_NF = PartlyRectChannel, Std_RectChannel = PartlyRectChannel, cn_RectChannel = RectChannel,
+			G_RectChannel_NF = RectChannel, Std_RectOpenChannel = RectChannel, cn_RectWeir = RectWeirNoContraction,
+			G_RectWeir_NF = RectWeirNoContraction, Std_RectangleWeir = RectWeirNoContraction,
+			Makro_Weir_NF = RectWeirNoContraction, cn_RectWeirSide = RectWeirWasteContraction,
+			G_UserDefinedRectWeir_NF = RectWeirWasteContraction, Std_SharpEdged = RectWeirWasteContraction,
+			Makro_Weir = RectWeirWasteContraction, cn_TrapezChannel = trapezchannel, G_TrapezChannel_NF = trapezchannel,
+			Std_TrapezChannel = trapezchannel, cn_TrapezRectChannel = TrapezRectChannel,
+			G_TrapezRectChannel_NF = TrapezRectChannel, Std_RectTrapezChannel = TrapezRectChannel, cn_UProfile = UChannel,
+			G_UProfile_NF = UChannel, Std_UProfile = UChannel, cn_VenturiDIN = VenturiDIN,
+			G_VenturiDIN15559_NF = VenturiDIN, Std_VenturiDIN15559 = VenturiDIN, cn_KhafagiVenturi = VenturiKhafagi,
+			G_VenturiKhafagi_NF = VenturiKhafagi, Khafagi_Venturi_NF = VenturiKhafagi, Std_VenturiKhafagi = VenturiKhafagi, cn_VWeir = VWeirOrifice,
+			G_VWeir_NF = VWeirOrifice, Std_VWeir = VWeirOrifice, Makro_VWeir = VWeirOrifice, cn_Egg2R = ATV2_2,
+			cn_Egg3R = ATV3_1, G_ATVProfile_NF = ATVProfile, CircularMeasurementTube = ATVProfile,
+			cn_TrapezWeir = TrapezWeir, G_TrapezWeir_NF = TrapezWeir, Std_TrapezWeir = TrapezWeir,
+			Makro_TBrezWeir_NF = TrapezWeir, cn_FreeProfileDin = FreeProfile, G_FreeProfile_NF = FreeProfile,
+			Std_FreeProfile = FreeProfile, FreeProfile_NonForm = FreeProfile, cn_FreeProfileQ = FreeProfileQ,
+			G_FreeProfileQ_NF = FreeProfileQ, User_Pipe = FreeProfileQ, cn_InshoreWaters = InshoreWaters,
+			G_InshoreWaters_NF = InshoreWaters, InshoreWaters_NonForm = InshoreWaters, cn_Empty = None
 		}
 
 		public enum ImportFileType
@@ -145,19 +160,19 @@ namespace ValdeFen.Common
 		{
 			CalcSerie, Calculated, Calculation, CalcVirtual, clBatchContainer, clInSituContainer, clLNContainer, Depth,
 			FILE, Final, FinalContainer, Force, Layout, LimitCurve, Logger, LPP, MeasurementSeries, NotSaved, ntTML,
-			Numeric, Physical, Pressure, Raw, RawData, Report, SaveCopy, Secondary, SERIES, Series, Time, Timeserie,
-			TypeAll, UserDefinedSeries, VAC, Working, WorkingCopy
+			Numeric, Physical, Pressure, Raw, RawData, Report, Secondary, SERIES, Series, Time, Timeserie,
+			TypeAll, UserDefinedSeries, VAC, Working, WorkingCopy, SaveCopy = Working
 		}
 
 		public enum MouseActions
 		{
-			None, ADDLINE, ADDTEXT, ARROW, cmdmaNormal, Cur, GetCoordinatesX, GetCoordinatesXY, GetCoordinatesY, LineStart,
-			LineStop, MARKPOINT, MOVE0LINE, MOVEPOINT, MOVERULE, MOVESELECTION, NoAction, PlaceTextLabel, RangeSelection,
-			SelectCurve, Selectmode, SELECTXRANGE, SetMax, SetMin, SINGLEAXISZOOM, Undefined, Unknown, UseAsReference,
-			UseSelectedRange, Zoom, MoveDataPoint = MOVEPOINT, MovePoint = MOVEPOINT, MoveZeroReference = MOVE0LINE,
-			cmdmaSingleYAxisZoom = SINGLEAXISZOOM, FixXAxis = SINGLEAXISZOOM, MoveRule = MOVERULE, ActionRule = MOVERULE,
-			Current = MOVERULE, Selection = MOVESELECTION, MoveBorders = MOVESELECTION, SelStat = MOVESELECTION,
-			SelectTimeRange = SELECTXRANGE
+			None, ADDLINE, ADDTEXT, ARROW, cmdmaNormal, Cur, GetCoordinatesX, GetCoordinatesXY, GetCoordinatesY, MARKPOINT,
+			MOVE0LINE, MOVEPOINT, MOVERULE, MOVESELECTION, NoAction, SelectCurve, Selectmode, SELECTXRANGE, SetMax, SetMin,
+			SINGLEAXISZOOM, Undefined, Unknown, UseAsReference, UseSelectedRange, Zoom, MoveDataPoint = MOVEPOINT,
+			MovePoint = MOVEPOINT, MoveZeroReference = MOVE0LINE, cmdmaSingleYAxisZoom = SINGLEAXISZOOM, FixXAxis = SINGLEAXISZOOM,
+			MoveRule = MOVERULE, ActionRule = MOVERULE, Current = MOVERULE, Selection = MOVESELECTION, MoveBorders = MOVESELECTION,
+			SelStat = MOVESELECTION, SelectTimeRange = SELECTXRANGE, RangeSelection = SELECTXRANGE, LineStart = GetCoordinatesX,
+			LineStop = GetCoordinatesY, PlaceTextLabel = GetCoordinatesXY
 		}
 
 		public enum MPAdditionalConfigurations
@@ -167,11 +182,14 @@ namespace ValdeFen.Common
 
 		public enum MSDataSetComponents
 		{
-			None, BarView, BW_HydraulicData_MeasuringPointConfig, BW_ReportConfig, CALC, CALCULATEVIEW, Calculation,
-			Calculator, clStatistic, Container, Geometry, GraphicObject, GRID, Grid, HydraulicCalc, HydraulicCalcTubeCR, Images,
-			LGeometryProps, LORDATECVIEW, MTabular, NumericViewer, Report, ReportComponents, RepProps,
-			SCATTER, STATISTIC, Statistic, StatisticsCtrl, STATISTICSVIEW,
-			Statistik, Table, TableView, Template, TEXTFIELD, TextField, Trend, unDefine, Workspace,
+			None, BarView, BW_HydraulicData_MeasuringPointConfig, BW_ReportConfig,
+			Calculator, Container, Geometry, GraphicObject, HydraulicCalc, HydraulicCalcTubeCR, Images,
+			LGeometryProps, LORDATECVIEW, NumericViewer, Report, ReportComponents, RepProps,
+			SCATTER, Statistic,
+			Table, Template, TEXTFIELD, TextField, Trend, unDefine, Workspace,
+			TableView = Table, Grid = Table, GRID = Table, MTabular = Table, CALC = Calculator, CALCULATEVIEW = Calculator,
+			Calculation = Calculator, clStatistic = Statistic, STATISTIC = Statistic, Statistik = Statistic,
+			StatisticsCtrl = Statistic, STATISTICSVIEW = Statistic,
 			Grafik = Trend, GRAPH = Trend, Graph = Trend, Graphic = Trend, GraphicComponents = Trend, GraphicPlot = Trend,
 			Graphics = Trend, GraphPlot = Trend, PlotGraph = Trend, RuleGraph = Trend, TimeBased = Trend,
 			Scatter = SCATTER, ScatterPlot = SCATTER, SCATTERVIEW = SCATTER, GraphPaneCtrl = SCATTER, XYDiagram = SCATTER
@@ -184,7 +202,7 @@ namespace ValdeFen.Common
 
 		public enum MSIdentification
 		{
-			breakMS, Derived, H, Master, maxminMS, N, V, X, Y
+			breakMS, Derived, H, Master, maxminMS, N, V, X = H, Y = V
 		}
 
 		public enum NoDataReplace
@@ -197,10 +215,12 @@ namespace ValdeFen.Common
 			Unknown, Campaign, clBatchNode, clInSituNode, clLNNode, clMSNode, Container, DepthBasedContainer, Document,
 			DocumentContainer, FinalContainer, GeoManager, Geometry, GeometryConfig, GroupForce, GroupPressure,
 			GroupTimeseries, Image, ImageContainer, IntStatContainer, IntStatDayContainer, IntStatElement,
-			IntStatHourContainer, IntStatMonthContainer, IS, MeasurementPoint, MeasurementSeries, MeasurmentSeries, MP,
-			MS, nodeFileProfile, NodeItem, objCampaign, objFileLogView, objFileProfile, objMeasurementPoint,
-			objMeasurementSeries, objProject, onlineCorrView, onlineLPView, onlineProfile, onlineQuickView,
-			PhysicalBasedContainer, Project, RawContainer, reportTemplate, Root, TimeBasedContainer, WorkingContainer
+			IntStatHourContainer, IntStatMonthContainer, IS, MeasurementPoint, MeasurementSeries,
+			nodeFileProfile, NodeItem, objFileLogView, objFileProfile, onlineCorrView, onlineLPView, onlineProfile, onlineQuickView,
+			PhysicalBasedContainer, Project, RawContainer, reportTemplate, Root, TimeBasedContainer, WorkingContainer,
+			// one node type under the names of the project tree and of MSUtilities.DecodeNode
+			objProject = Project, objCampaign = Campaign, objMeasurementPoint = MeasurementPoint, MP = MeasurementPoint,
+			objMeasurementSeries = MeasurementSeries, MeasurmentSeries = MeasurementSeries, MS = MeasurementSeries
 		}
 
 		public enum ParseStringType
@@ -257,12 +277,13 @@ namespace ValdeFen.Common
 
 		public enum StatisticPeriods
 		{
-			Day, Hour, Month, DAY, HOUR, MONTH, clDay, clHour, clMonth, ToNoDurations
+			Day, Hour, Month, ToNoDurations, DAY = Day, HOUR = Hour, MONTH = Month, clDay = Day, clHour = Hour, clMonth = Month
 		}
 
 		public enum StatisticViews
 		{
-			clStatisticCardView, clStatisticGridView, Karte, SingleView, Tabelle, Table
+			clStatisticCardView, clStatisticGridView, Karte = clStatisticCardView, SingleView = clStatisticGridView,
+			Tabelle = clStatisticGridView, Table = clStatisticGridView
 		}
 
 		public enum StricklerProfiles
@@ -333,14 +354,14 @@ namespace ValdeFen.Common
 
 		public enum WCMenuAction
 		{
-			Default, clPageUp, Copy, Save, taIntervalstatistikSpeichern, ZoomIn, ZoomOut, Reset = Default, SaveImage = Save,
-			SaveToClipboard = Copy, SaveToFile = Save, UndoAllZooms = ZoomOut, UndoLastZoom = ZoomIn
+			Default, clPageUp, Copy, Save, ZoomIn, ZoomOut, Reset = Default, SaveImage = Save, SaveToClipboard = Copy,
+			SaveToFile = Save, UndoAllZooms = ZoomOut, UndoLastZoom = ZoomIn, taIntervalstatistikSpeichern = clPageUp
 		}
 
 		public enum WSCurveType
 		{
 			ARROW, eCsGraph, KernelCurve, Line, Link, LinkRule, MS, REFSCATTER, SCATTER, Text, ZeroReference,
-			curve = MS, MSCurves = MS, Measured = MS, clMeasureLine = MS, Graphic = MS, DrawLine = Line, LINK = Link,
+			curve = MS, MSCurves = MS, Measured = MS, clMeasureLine = MS, Graphic = MS, Series = MS, DrawLine = Line, LINK = Link,
 			LABEL = Text, Label = Text, LabelText = Text, TEXTLABEL = Text
 		}
 

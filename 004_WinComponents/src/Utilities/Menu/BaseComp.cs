@@ -6,15 +6,12 @@ using System.Data;
 using System.Collections;
 using ValdeFen.Common;
 using static ValdeFen.Common.Config;
-using ValdeFen.Common.Structures;
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Utils.UndoAction;
 using ValdeFen.Utilities;
 using ValdeFen.Utilities.Geometries;
-using ValdeFen.WinComponents.GraphObjects;
 using ValdeFen.WinComponents.MSPeriodAlignment;
-using ValdeFen.WinComponents.ScatterView;
 using ValdeFen.WinComponents.Calculation;
 using ValdeFen.WinComponents.WorkCompStatistic;
 using DevExpress.XtraBars;
@@ -478,7 +475,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                     IntervalStatisticView objData = CurrentDockPanel.Controls[0] as IntervalStatisticView;
                     if (objData != null)
                     {
-                        objData.ExportData(ExportFormat.TNExcel, DateTime.MinValue, DateTime.MaxValue);
+                        objData.ExportData(Config.ExportFormat.TNExcel, DateTime.MinValue, DateTime.MaxValue);
                         return;
                     }
                 }
@@ -486,7 +483,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                 if (m_objCurDataSet != null)
                 {
                     IWorkingComponent objData = m_objCurDataSet.ActiveComponent;
-                    objData.ExportData(ExportFormat.TNExcel, DateTime.MinValue, DateTime.MaxValue);
+                    objData.ExportData(Config.ExportFormat.TNExcel, DateTime.MinValue, DateTime.MaxValue);
                 }
             }
             catch { }
@@ -532,7 +529,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                     IntervalStatisticView objData = CurrentDockPanel.Controls[0] as IntervalStatisticView;
                     if (objData != null)
                     {
-                        objData.ExportData(ExportFormat.CSVExcel, DateTime.MinValue, DateTime.MaxValue);
+                        objData.ExportData(Config.ExportFormat.CSVExcel, DateTime.MinValue, DateTime.MaxValue);
                         return;
                     }
                 }
@@ -540,7 +537,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                 if (m_objCurDataSet != null)
                 {
                     IWorkingComponent objData = m_objCurDataSet.ActiveComponent;
-                    objData.ExportData(ExportFormat.CSVExcel, DateTime.MinValue, DateTime.MaxValue);
+                    objData.ExportData(Config.ExportFormat.CSVExcel, DateTime.MinValue, DateTime.MaxValue);
                 }
             }
             catch { }

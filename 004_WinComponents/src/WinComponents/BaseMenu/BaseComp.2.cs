@@ -7,7 +7,7 @@ using ValdeFen.ApplStructure;
 
 namespace ValdeFen.WinComponents.BaseMenu
 {
-	public partial class BaseComp : BaseWorkingComponent, Utilities.IWorkingComponent
+	public partial class BaseComp : BaseWorkingComponent, IWorkingComponent
 	{
         public void BaseComp_Close(object sender, FormClosingEventArgs e)
         {

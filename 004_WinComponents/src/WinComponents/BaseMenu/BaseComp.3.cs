@@ -13,7 +13,7 @@ using ValdeFen.Utilities;
 using ValdeFen.WinComponents.Properties;
 using ValdeFen.WinComponents.Graphic;
 
-using GlobalAPI = ValdeFen.ApplStructure.ValdeFenAPI.GlobalAPI;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
 using WSCurveType = ValdeFen.Common.Config.WSCurveType;
 using VisualizationType = ValdeFen.Common.Config.VisualizationType;
 using MSDataSetComponents = ValdeFen.Common.Config.MSDataSetComponents;

@@ -16,7 +16,7 @@ using ValdeFen.WinComponents.Graphic;
 
 namespace ValdeFen.WinComponents.BaseMenu
 {
-	public partial class BaseComp : BaseWorkingComponent, ValdeFen.Utilities.IWorkingComponent
+	public partial class BaseComp : BaseWorkingComponent, IWorkingComponent
 	{
 		#region event handling
 		#region tool bar for draw tools

@@ -11,7 +11,6 @@ using System.Collections;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.Skins;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraBars;
@@ -20,20 +19,13 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraPivotGrid;
 
-using Ionic.Utils.Zip;
 
 using LumenWorks.Framework.IO.Csv;
 
 using ValdeFen.Common;
 using ValdeFen.Utilities;
-using ValdeFen.Utilities.Report;
 using ValdeFen.ApplStructure;
-using ValdeFen.ValdeFenSecurity;
-using ValdeFen.WinComponents.MSSelection;
-using ValdeFen.WinComponents.DashBoard;
 using ValdeFen.WinComponents.Message;
 using ValdeFen.Utilities.Geometries;
 using System.IO.Compression;
@@ -95,59 +87,59 @@ namespace ValdeFen.WinComponents.BaseMenu
 
                     #region Campaign group
                     // Wenn Modul Kampagne nicht aktiviert ist --> funktionen ausblenden
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.Cmp).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.Cmp).ToString()))
                         rbblCampaign.Enabled = btnNewCA.Enabled = btnDeleteCA.Enabled = false;
 
                     #endregion
 
                     #region Fast Graphic group
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.MSWork).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.MSWork).ToString()))
                         btnNewScatterPanel.Enabled = btnEmptyScatter.Enabled = btnOpenSyncScatter.Enabled = false;
 
                     #endregion
                     #region Data Integration group
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.D2WBas).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.D2WBas).ToString()))
                     {
                         btnCommD2W.Enabled = false;
                         btnD2WBrowser.Enabled = false;
                         btnD2WConnect.Enabled = false;
                     }
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.Pco).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.Pco).ToString()))
                         btnPCOConnect.Enabled = false;
 
                     #endregion
 
                     #region Analysis group
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.PeriodAlignment).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.PeriodAlignment).ToString()))
                         btnPeriodAlignment.Enabled = false;
                     #endregion
                     #region Reports group
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.ReportBasic).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.ReportBasic).ToString()))
                     {
                         btnPelraToCalc.Enabled = false;
                         btnGeometryManager.Enabled = false;
                     }
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.ExternTools).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.ExternTools).ToString()))
                         btnEmptyReport.Enabled = false;
 
                     #endregion
                     #region AddOn group
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.AddOnMng).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.AddOnMng).ToString()))
                         rbpAddOns.Visible = false;
 
                     #endregion
                     #region Views (only visibility state)
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.ReportVisibility).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.ReportVisibility).ToString()))
                         cbViewDoc.Enabled = cbViewDoc.Checked = false;
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.ImageVisibility).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.ImageVisibility).ToString()))
                         cbViewImages.Enabled = cbViewImages.Checked = false;
 
                     #endregion
@@ -156,7 +148,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                 #region Settings for Page "rbpAddOns"
                 if ((szPage == "rbpAddOns") || (szPage == "All"))
                 {
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.AddOnMng).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.AddOnMng).ToString()))
                         btnInstallAddOn.Enabled = false;
                     if (!btnInstallAddOn.Enabled)
                         ClearAddOns(null, null);
@@ -165,19 +157,19 @@ namespace ValdeFen.WinComponents.BaseMenu
                 #region Settings for Page "rbpViews"
                 if ((szPage == "rbpViews") || (szPage == "All"))
                 {
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.MSWork).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.MSWork).ToString()))
                         btnNewScatterPanel.Enabled = btnOpenSyncScatter.Enabled = false;
                 }
                 #endregion
                 #region Settings for Page "rbpWorkspace"
                 if ((szPage == "rbpWorkspace") || (szPage == "All"))
                 {
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.WSEdit).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.WSEdit).ToString()))
                         cbMoveDataPoint.Enabled = false;
 
                     cbMoveDataPoint.Checked = false;
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.WSDraw).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.WSDraw).ToString()))
                         btnAddLabel.Enabled = rbmDrawing.Enabled = false;
                 }
                 #endregion
@@ -185,10 +177,10 @@ namespace ValdeFen.WinComponents.BaseMenu
 
                 if ((szPage == "pmGridControls") || (szPage == "All"))
                 {
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.AllowExcel).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.AllowExcel).ToString()))
                         btnExportToExcel.Enabled = false;
 
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.AllowCSVForGrids).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.AllowCSVForGrids).ToString()))
                         btnExportToCSV.Enabled = false;
                 }
 
@@ -196,14 +188,14 @@ namespace ValdeFen.WinComponents.BaseMenu
                 #region Settings for contextmenu "pmProject"
                 if ((szPage == "pmProject") || (szPage == "All"))
                 {
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.FileExplorer).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.FileExplorer).ToString()))
                         btnOpenFileBrowser.Enabled = false;
 
                 }
                 #endregion
                 #region Settings for Page "Fast"
                 if ((szPage == "Fast") || (szPage == "All"))
-                    if (!objCF.GetBitValue(((long)Config.ApplComponents.MSWork).ToString()))
+                    if (!objCF.GetBitValue((Config.ApplComponents.MSWork).ToString()))
                         btnOpenSyncScatter.Enabled = false;
                 #endregion
 
@@ -257,7 +249,7 @@ namespace ValdeFen.WinComponents.BaseMenu
         {
             try
             {
-                if (sender is Project)
+                if (sender is ApplStructure.Project)
                 {
                     vProjectSelected();
                 }
@@ -312,7 +304,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 
                     if (e.AllowCancel) btnToShow |= Instructions.CANCEL;
 
-                    if (ValdeFenAPI.GlobalAPI.AppSetting.ApplComponents.GetBitValue(((long)Config.ApplComponents.ChangelogComment).ToString()))
+                    if (ValdeFenAPI.GlobalAPI.AppSetting.ApplComponents.GetBitValue((Config.ApplComponents.ChangelogComment).ToString()))
                     {
                         if (PopUpMessageComp.ShowDialog(szLabelFormified, ResWinComponents.laComment, "", btnToShow, out szPopUpMsg) == Instructions.OK)
                         {

@@ -216,7 +216,7 @@ namespace ValdeFen.WinComponents.BaseMenu {
             try
             {
                 if (m_objCurDataSet != null && m_objCurDataSet.ActiveComponent != null)
-                    m_objCurDataSet.ActiveComponent.MenuAction(Config.WCMenuAction.SaveToFile);
+                    m_objCurDataSet.ActiveComponent.MenuAction(Config.WCMenuAction.SaveToClipboard);
             }
             catch { }
         }
@@ -229,7 +229,7 @@ namespace ValdeFen.WinComponents.BaseMenu {
             try
             {
                 if (m_objCurDataSet != null && m_objCurDataSet.ActiveComponent != null)
-                    m_objCurDataSet.ActiveComponent.MenuAction(Config.WCMenuAction.SaveToClipboard);
+                    m_objCurDataSet.ActiveComponent.MenuAction(Config.WCMenuAction.SaveToFile);
             }
             catch { }
         }

@@ -33,6 +33,25 @@ namespace ValdeFen.WinComponents
         }
 
         /// <summary>
+        /// Writes the data of a D2W device (first column the time, then one column a series) as a text file: szHeader when given,
+        /// the measurement point's name, the column captions, their units (from the device's properties), then one line a row
+        /// </summary>
+        public static string GenerateSYTEVEXScsv(DataTable data, DataTable properties, string szHeader, string fileName, string separator, string mpName)
+        {
+            using (StreamWriter sw = new StreamWriter(fileName, false, System.Text.Encoding.Default))
+            {
+                if (szHeader != string.Empty) sw.WriteLine(szHeader);
+                sw.WriteLine(mpName);
+                sw.WriteLine(string.Join(separator, data.Columns.Cast<DataColumn>().Select(col => Field(col.Caption, separator))));
+                sw.WriteLine(string.Join(separator, data.Columns.Cast<DataColumn>().Select(col => properties.Columns.Contains(col.ColumnName) ? System.Convert.ToString(properties.Rows[0][col.ColumnName]) : string.Empty)));
+
+                foreach (DataRow row in data.Rows)
+                    sw.WriteLine(string.Join(separator, row.ItemArray.Select(val => Field(System.Convert.ToString(val, CultureInfo.InvariantCulture), separator))));
+            }
+            return fileName;
+        }
+
+        /// <summary>
         /// The text in quotes when it holds the separator, a quote or a line break
         /// </summary>
         private static string Field(string szText, string szSeperator)

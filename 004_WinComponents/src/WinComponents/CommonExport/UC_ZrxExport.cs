@@ -49,7 +49,7 @@ namespace ValdeFen.WinComponents.CommonExport
                 m_bWorkOnUpdate = true;
 
                 edtFilename.Text = string.Format("{0}_{1}.zrx", ValdeFenAPI.GlobalAPI.selectedProject.ProjectName.Replace(" ", "_"), m_objRootMP.Name.Replace(" ", "_"));
-                edtDirectory.Text = string.Format(@"{0}\{1}\ZRX\{2}", ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath, ValdeFenAPI.GlobalAPI.activeProject.ProjectName, m_objRootMP.Name);
+                edtDirectory.Text = Path.Combine(ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath, ValdeFenAPI.GlobalAPI.activeProject.ProjectName, "ZRX", m_objRootMP.Name);
 
                 // Background Thread
                 m_objThreadExport = new BGWorkerClass(true, BGWorkerClass.TypeProgerssReport.pgPersent);
@@ -141,7 +141,7 @@ namespace ValdeFen.WinComponents.CommonExport
                 strFilename += ".zrx";
             }
 
-            FileInfo fInfo = new FileInfo(string.Format(@"{0}\{1}", edtDirectory.Text, strFilename));
+            FileInfo fInfo = new FileInfo(Path.Combine(edtDirectory.Text, strFilename));
             if (!Directory.Exists(edtDirectory.Text))
                 Directory.CreateDirectory(edtDirectory.Text);
 
@@ -149,16 +149,16 @@ namespace ValdeFen.WinComponents.CommonExport
             ext = fInfo.Extension;
             string strWoExt = fInfo.Name.Replace(fInfo.Extension, "");
 
-            fInfo = new FileInfo(string.Format(@"{0}\{1}_{2}{3}", edtDirectory.Text, strWoExt, DateTime.Now.ToString("yyyyMMdd"), ext));
+            fInfo = new FileInfo(Path.Combine(edtDirectory.Text, string.Format("{0}_{1}{2}", strWoExt, DateTime.Now.ToString("yyyyMMdd"), ext)));
             strWoExt = fInfo.Name.Replace(fInfo.Extension, "");
             while (File.Exists(fInfo.FullName))
             {
-                fInfo = new FileInfo(string.Format(@"{0}\{1}({2}){3}", edtDirectory.Text, strWoExt, iCount++, ext));
+                fInfo = new FileInfo(Path.Combine(edtDirectory.Text, string.Format("{0}({1}){2}", strWoExt, iCount++, ext)));
             }
 
             List<MeasurementSeries> MSS_List = new List<MeasurementSeries>();
             foreach (MeasurementSeries objMS in m_objRootMP.MS_List)
-                if (objMS.Type == MeasurmentSeriesContainer.Series) MSS_List.Add(objMS);
+                MSS_List.Add(objMS);
 
             new Utilities.ExportDataZrx(fInfo, MSS_List)
             {

@@ -171,6 +171,7 @@ namespace ValdeFen.Utilities.StandardCalculations
             switch (nMethod)
             {
                 case CalcMethods.M_DMS:
+                case CalcMethods.DMS:
                     return new M_DMS();
                 case CalcMethods.M_FreeProfileQ:
                     return new Q_FreeProfile();

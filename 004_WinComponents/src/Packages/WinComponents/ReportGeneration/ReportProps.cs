@@ -192,7 +192,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 
 
                     if (XConfig.Element("TimeRange").Element("RangeMode") != null)
-                        rgRange.SelectedIndex = (int)Enum.Parse(typeof(ReportTimeRanges), XConfig.Element("TimeRange").Element("RangeMode").Value);
+                        rgRange.SelectedIndex = (int)Enum.Parse(typeof(ReportTimeRanges), m_XReportProps.Element("TimeRange").Element("RangeMode").Value = XConfig.Element("TimeRange").Element("RangeMode").Value);
 
                     if (XConfig.Element("TimeRange").Element("Start") != null)
                         edtRepStartDate.EditValue = DateTime.Parse(XConfig.Element("TimeRange").Element("Start").Value, Config.DateTimeFormatInfo).Date;

@@ -383,7 +383,7 @@ namespace ValdeFen.WinComponents.CommonExport
             {
                 strFilename += ".txt";
             }
-            FileInfo fiSaveFile = new FileInfo(string.Format("{0}\\{1}", edtDirectory.Text, strFilename));
+            FileInfo fiSaveFile = new FileInfo(Path.Combine(edtDirectory.Text, strFilename));
 
             ExportFormat objExportFormat = new ExportFormat();
             objExportFormat.Initialize((XElement)m_cobjProfiles[ddFormat.SelectedItem.ToString()]);

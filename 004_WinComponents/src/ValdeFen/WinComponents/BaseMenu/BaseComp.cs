@@ -10,28 +10,15 @@ namespace ValdeFen.WinComponents.BaseMenu
     using DevExpress.XtraBars;
     using DevExpress.XtraBars.Docking;
     using DevExpress.XtraEditors;
-    using DevExpress.XtraPrinting.Control;
     using DevExpress.XtraReports.UI;
 
     using ValdeFen.ApplStructure;
     using ValdeFen.Common;
-    using ValdeFen.Common.Manager;
-    using ValdeFen.Common.Templates;
-    using ValdeFen.Common.Xml;
-    using ValdeFen.Graphics.Text;
     using ValdeFen.Utilities;
     using ValdeFen.WinComponents.Calculation;
-    using ValdeFen.WinComponents.DataEntry;
-    using ValdeFen.WinComponents.Export;
-    using ValdeFen.WinComponents.FileExplorer;
     using ValdeFen.WinComponents.Graphic;
-    using ValdeFen.WinComponents.HelpComponents;
-    using ValdeFen.WinComponents.License;
-    using ValdeFen.WinComponents.SytevexNetView;
     using ValdeFen.WinComponents.Table;
-    using ValdeFen.WinComponents.Treeview;
     using ValdeFen.WinComponents.WorkCompStatistic;
-    using ValdeFen.WinComponents.WorkspaceTreeView;
 
     using MSDataSetComponents = ValdeFen.Common.Config.MSDataSetComponents;
     using MouseActions = ValdeFen.Common.Config.MouseActions;

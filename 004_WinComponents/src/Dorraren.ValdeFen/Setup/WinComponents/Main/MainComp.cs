@@ -19,7 +19,6 @@ using ValdeFen.Utilities;
 using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using ValdeFen.WinComponents.Graphic;
-using ValdeFen.WinComponents.Template;
 using ZedGraph;
 using ValdeFenAPI = ValdeFen.ApplStructure.ValdeFenAPI;
 

@@ -9,17 +9,13 @@ using DevExpress.XtraBars;
 using ValdeFen.Common;
 using static ValdeFen.Common.Config;
 using ValdeFen.Utilities;
-using ValdeFen.DatabaseLayer;
 using ValdeFen.WinComponents;
-using ValdeFen.WinComponents.Forms;
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ZedGraph;
 using System.Resources;
 using ValdeFen.WinComponents.Table;
-using ValdeFen.WinComponents.Template;
 using ValdeFen.WinComponents.Graphic;
-using ValdeFen.Utilities.Reports;
 
 namespace ValdeFen.WinComponents.BaseMenu
 {
@@ -338,7 +334,7 @@ namespace ValdeFen.WinComponents.BaseMenu
             try
             {
                 this.Cursor = Cursors.Cross;
-                if (((WinComponentsDropDownItem)rbbeDuration.EditValue).Key !=
+                if (((WinComponentsDropDownItem)rbbeDuration.EditValue).Key is not
                     TNDurations.FullRange)
                 {
                     DateTime objStartTemp = this.CalculateNewStop(this.GetCurrentStart(), "INC");
@@ -376,7 +372,7 @@ namespace ValdeFen.WinComponents.BaseMenu
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                if (((WinComponentsDropDownItem)rbbeDuration.EditValue).Key !=
+                if (((WinComponentsDropDownItem)rbbeDuration.EditValue).Key is not
                     TNDurations.FullRange)
                 {
                     DateTime objStartTemp = this.CalculateNewStop(this.GetCurrentStart(), "DEC");
@@ -448,13 +444,13 @@ namespace ValdeFen.WinComponents.BaseMenu
                         rbbeStopDate.Enabled = false;
                         rbbeStopTime.Enabled = false;
                         m_bDurationActive = true;
-                        if (((WinComponentsDropDownItem)rbbeDuration.EditValue).Key == TNDurations.Custom)
+                        if (((WinComponentsDropDownItem)rbbeDuration.EditValue).Key is TNDurations.Custom)
                         {
                             rbbeStopDate.Enabled = true;
                             rbbeStopTime.Enabled = true;
                             m_bDurationActive = false;
                         }
-                        else if (((WinComponentsDropDownItem)rbbeDuration.EditValue).Key == TNDurations.FullRange)
+                        else if (((WinComponentsDropDownItem)rbbeDuration.EditValue).Key is TNDurations.FullRange)
                         {
                             rbbeStopDate.Enabled = true;
                             rbbeStopTime.Enabled = true;

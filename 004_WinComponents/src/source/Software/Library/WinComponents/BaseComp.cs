@@ -18,7 +18,6 @@ using DevExpress.XtraReports.UI;
 
 using ValdeFen.ApplStructure;
 using ValdeFen.Utilities;
-using ValdeFen.Utilities.Wizard;
 using ValdeFen.Utilities.Geometries;
 
 #endregion

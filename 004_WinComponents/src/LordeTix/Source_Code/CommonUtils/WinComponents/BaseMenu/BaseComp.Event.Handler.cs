@@ -426,11 +426,11 @@ namespace ValdeFen.WinComponents.BaseMenu
 
                 System.Xml.Linq.XElement objXMLConfigFile = objUndoAction.ToXMLConfig();
 
-                objXMLConfigFile.Element("LastConfig").Element("SelectedItem").Value = ((ValdeFen.ApplStructure.WSTemplate.WinComponentsDropDownItem)(e.OldValue)).Key.ToString();
+                objXMLConfigFile.Element("LastConfig").Element("SelectedItem").Value = ((WinComponentsDropDownItem)(e.OldValue)).Key.ToString();
                 objXMLConfigFile.Element("LastConfig").Element("Start").Value = StartFromWorksaceBar().ToString(ValdeFen.Common.Config.DateTimeFormatInfo);
                 objXMLConfigFile.Element("LastConfig").Element("Stop").Value = StopFromWorksaceBar().ToString(ValdeFen.Common.Config.DateTimeFormatInfo);
 
-                objXMLConfigFile.Element("CurrentConfig").Element("SelectedItem").Value = ((ValdeFen.ApplStructure.WSTemplate.WinComponentsDropDownItem)(e.NewValue)).Key.ToString();
+                objXMLConfigFile.Element("CurrentConfig").Element("SelectedItem").Value = ((WinComponentsDropDownItem)(e.NewValue)).Key.ToString();
 
                 ApplStructure.ValdeFenAPI.GlobalAPI.Notify_AddUndoAction(this, objUndoAction);
             }
