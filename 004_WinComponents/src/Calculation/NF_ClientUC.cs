@@ -203,6 +203,8 @@ namespace ValdeFen.WinComponents.Calculation
                 switch (nCategory)
                 {
                     case UnitCategories.Level:
+                    case UnitCategories.Length:
+                    case UnitCategories.length:
                         xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("m").CurrentConfigurationAsXML();
                         break;
                     case UnitCategories.NominalDiameter:
@@ -212,10 +214,15 @@ namespace ValdeFen.WinComponents.Calculation
                         xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("l/s").CurrentConfigurationAsXML();
                         break;
                     case UnitCategories.Tilt:
+                    case UnitCategories.Angle:
+                    case UnitCategories.angle:
                         xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("grad").CurrentConfigurationAsXML();
                         break;
                     case UnitCategories.RelativeMeasure:
                         xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("‰").CurrentConfigurationAsXML();
+                        break;
+                    case UnitCategories.Percent:
+                        xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("%").CurrentConfigurationAsXML();
                         break;
                     case UnitCategories.Temperature:
                         xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("°C").CurrentConfigurationAsXML();
@@ -230,6 +237,7 @@ namespace ValdeFen.WinComponents.Calculation
                         xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("mm2_s").CurrentConfigurationAsXML();
                         break;
                     default:
+                        xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("ND").CurrentConfigurationAsXML();
                         break;
                 }
                 xConfDefault.Elements("ParseName").Remove();

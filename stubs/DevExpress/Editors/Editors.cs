@@ -62,7 +62,9 @@ namespace DevExpress.XtraEditors
 		protected override Control CreateBox() => new ComboBox();
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemComboBox();
 		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)m_objProperties;
-		protected override void OnEditValueChanged() => Properties.RaiseSelectedIndexChanged(this, EventArgs.Empty);
+		int m_nLastIndex = -1;
+		/// <summary>SelectedIndexChanged follows the index: a value outside the items after one outside the items changes nothing.</summary>
+		protected override void OnEditValueChanged() { int n = m_nLastIndex; m_nLastIndex = SelectedIndex; if (n >= 0 || m_nLastIndex >= 0) Properties.RaiseSelectedIndexChanged(this, EventArgs.Empty); }
 		protected override bool ShowsButton(EditorButton objButton) => objButton.Kind != ButtonPredefines.Combo && objButton.Kind != ButtonPredefines.Down;
 		public event EventHandler SelectedIndexChanged { add => Properties.SelectedIndexChanged += value; remove => Properties.SelectedIndexChanged -= value; }
 		public event EventHandler SelectedValueChanged { add => Properties.SelectedValueChanged += value; remove => Properties.SelectedValueChanged -= value; }
@@ -145,6 +147,12 @@ namespace DevExpress.XtraEditors
 		protected override bool ShowsButton(EditorButton objButton) => objButton.Kind != ButtonPredefines.Combo && objButton.Kind != ButtonPredefines.Down;
 		protected override void TakeText(string szText) { }
 		public DateTime DateTime { get => EditValue is DateTime dtValue ? dtValue : DateTime.MinValue; set => EditValue = value; }
+		/// <summary>The value as shown, also while the editor is not on screen (then its picker has no text yet).</summary>
+		public override string Text
+		{
+			get => (EditValue is TimeSpan tsValue ? DateTime.Today + tsValue : EditValue) is DateTime dtValue ? dtValue.ToString(string.IsNullOrEmpty(Properties.Mask.EditMask) ? (PickerFormat == DateTimePickerFormat.Time ? "T" : "d") : Properties.Mask.EditMask) : string.Empty;
+			set => base.Text = value;
+		}
 		/// <summary>The format shown when no mask names one.</summary>
 		protected virtual DateTimePickerFormat PickerFormat => DateTimePickerFormat.Short;
 		protected override void ShowValue()

@@ -72,6 +72,7 @@ namespace DevExpress.XtraTreeList
 		{
 			TreeListNode objNode = new TreeListNode(this, m_nNextId++);
 			(objParent == null ? base.Nodes : objParent.TreeNodes).Add(objNode);
+			if (m_objFocused == null) FocusedNode = objNode;   // the first node of an empty tree takes the focus
 			return objNode;
 		}
 		public void ClearNodes() { base.Nodes.Clear(); m_nNextId = 0; TakeFocus(null); }

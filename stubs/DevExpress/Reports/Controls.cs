@@ -305,7 +305,8 @@ namespace DevExpress.XtraReports.UI
 		public string EvenStyleName { get; set; }
 		public XRControlCollection Rows { get { return Controls; } }
 		public void BeginInit() { }
-		public void EndInit() { }
+		/// <summary>Grows the table to the rows added in code (rows without a Weight keep their own height).</summary>
+		public void EndInit() { HeightF = Math.Max(HeightF, Rows.OfType<XRTableRow>().Where(r => double.IsNaN(r.Weight)).Sum(r => r.HeightF)); }
 
 		internal override float Render(RenderContext c, float fX, float fY)
 		{

@@ -159,9 +159,12 @@ namespace ValdeFen.Common
 		public enum MeasurmentSeriesContainer
 		{
 			CalcSerie, Calculated, Calculation, CalcVirtual, clBatchContainer, clInSituContainer, clLNContainer, Depth,
-			FILE, Final, FinalContainer, Force, Layout, LimitCurve, Logger, LPP, MeasurementSeries, NotSaved, ntTML,
-			Numeric, Physical, Pressure, Raw, RawData, Report, Secondary, SERIES, Series, Time, Timeserie,
-			TypeAll, UserDefinedSeries, VAC, Working, WorkingCopy, SaveCopy = Working
+			FILE, FinalContainer, Force, Layout, LimitCurve, Logger, LPP, MeasurementSeries, NotSaved, ntTML,
+			Numeric, Physical, Pressure, Raw, Report, SERIES, Time, Timeserie,
+			TypeAll, VAC, WorkingCopy,
+			// the raw, working and final containers of a measurement point under their other names
+			RawData = Raw, Working = WorkingCopy, Series = WorkingCopy, UserDefinedSeries = WorkingCopy, SaveCopy = WorkingCopy,
+			Final = FinalContainer, Secondary = FinalContainer
 		}
 
 		public enum MouseActions
@@ -212,7 +215,7 @@ namespace ValdeFen.Common
 
 		public enum NodeType
 		{
-			Unknown, Campaign, clBatchNode, clInSituNode, clLNNode, clMSNode, Container, DepthBasedContainer, Document,
+			Unknown, Campaign, clBatchNode, clInSituNode, clLNNode, Container, DepthBasedContainer, Document,
 			DocumentContainer, FinalContainer, GeoManager, Geometry, GeometryConfig, GroupForce, GroupPressure,
 			GroupTimeseries, Image, ImageContainer, IntStatContainer, IntStatDayContainer, IntStatElement,
 			IntStatHourContainer, IntStatMonthContainer, IS, MeasurementPoint, MeasurementSeries,
@@ -220,7 +223,8 @@ namespace ValdeFen.Common
 			PhysicalBasedContainer, Project, RawContainer, reportTemplate, Root, TimeBasedContainer, WorkingContainer,
 			// one node type under the names of the project tree and of MSUtilities.DecodeNode
 			objProject = Project, objCampaign = Campaign, objMeasurementPoint = MeasurementPoint, MP = MeasurementPoint,
-			objMeasurementSeries = MeasurementSeries, MeasurmentSeries = MeasurementSeries, MS = MeasurementSeries
+			objMeasurementSeries = MeasurementSeries, MeasurmentSeries = MeasurementSeries, MS = MeasurementSeries,
+			clMSNode = MeasurementSeries
 		}
 
 		public enum ParseStringType

@@ -1477,7 +1477,7 @@ namespace ValdeFen.Utilities
 				objUndoSeriesLink.Attribute("Stop").Value = objUndoStop.ToString(Config.DateTimeFormatInfo);
 
 				string szUndoFileName = string.Format("{0}_{1}_Undo.xml", objUndoAction.ID.ToString(), curSet.LinkedMS.ID.ToString());
-				szUndoFileName = string.Format("{0}\\{1}", ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory, szUndoFileName);
+				szUndoFileName = System.IO.Path.Combine(ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory, szUndoFileName);
 				objUndoSeriesLink.Attribute("DataLink").Value = szUndoFileName;
 
 				UndoAction.CreateTempDataObject(objUndoDataTable, szUndoFileName, curSet.LinkedMS.ID);
@@ -1500,7 +1500,7 @@ namespace ValdeFen.Utilities
 				DataTable objRedoDataTable = objMS.GetData(WorkSpace.ID, objMS.Start, objMS.Stop, true);
 				szUndoFileName = string.Empty;
 				szUndoFileName = string.Format("{0}_{1}_Redo.xml", objUndoAction.ID.ToString(), curSet.LinkedMS.ID.ToString());
-				szUndoFileName = string.Format("{0}\\{1}", ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory, szUndoFileName);
+				szUndoFileName = System.IO.Path.Combine(ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory, szUndoFileName);
 				objRedoSeriesLink.Attribute("DataLink").Value = szUndoFileName;
 
 				UndoAction.CreateTempDataObject(objRedoDataTable, szUndoFileName, objMS.ID);

@@ -2153,7 +2153,7 @@ namespace ValdeFen.WinComponents.WorkCompStatistic
         /// <summary>
         /// the default name of this component
         /// </summary>
-        string IWorkingComponent.DefaultName
+        public override string DefaultName
         {
             get { return string.Format("{0}-({1})({2})", m_objMSDataSet.WorkSpace.Name, m_objMSDataSet.GetWCContainer(m_nContainerID).Name, ResWinComponents.laStatisticName); }
         }

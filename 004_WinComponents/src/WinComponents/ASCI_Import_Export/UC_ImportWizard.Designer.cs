@@ -182,6 +182,11 @@ namespace ValdeFen.WinComponents.ASCI_Import_Export
 			// 
 			resources.ApplyResources(this.spDateColumn, "spDateColumn");
 			this.spDateColumn.Name = "spDateColumn";
+			this.spDateColumn.Properties.MaxValue = new decimal(new int[] {
+            20,
+            0,
+            0,
+            0});
 			this.spDateColumn.EditValueChanged += new System.EventHandler(this.Layout_Changed);
 			// 
 			// laTimeColumn
@@ -193,6 +198,11 @@ namespace ValdeFen.WinComponents.ASCI_Import_Export
 			// 
 			resources.ApplyResources(this.spTimeColumn, "spTimeColumn");
 			this.spTimeColumn.Name = "spTimeColumn";
+			this.spTimeColumn.Properties.MaxValue = new decimal(new int[] {
+            20,
+            0,
+            0,
+            0});
 			this.spTimeColumn.EditValueChanged += new System.EventHandler(this.Layout_Changed);
 			// 
 			// laDataLine
@@ -204,6 +214,11 @@ namespace ValdeFen.WinComponents.ASCI_Import_Export
 			// 
 			resources.ApplyResources(this.spDataLine, "spDataLine");
 			this.spDataLine.Name = "spDataLine";
+			this.spDataLine.Properties.MaxValue = new decimal(new int[] {
+            99,
+            0,
+            0,
+            0});
 			this.spDataLine.EditValueChanged += new System.EventHandler(this.Layout_Changed);
 			// 
 			// laReplaceValue

@@ -186,7 +186,8 @@ namespace ValdeFen.WinComponents.ASCI_Import_Export
 			if (aszLines.Length > 0)
 			{
 				char[] acSeparator = s_aszSeparators[rgSeparator.SelectedIndex].ToCharArray();
-				while (objPreview.Columns.Count < aszLines.Max(l => l.Split(acSeparator).Length))
+				int nColumns = aszLines.Max(l => l.Split(acSeparator).Length);
+				while (objPreview.Columns.Count < nColumns)
 					objPreview.Columns.Add(objPreview.Columns.Count.ToString());
 				foreach (string szLine in aszLines)
 					objPreview.Rows.Add(szLine.Split(acSeparator));

@@ -116,33 +116,34 @@ namespace ValdeFen.WinComponents.BaseMenu
             // laSeries / ddSeries
             // 
             this.laSeries.Location = new System.Drawing.Point(10, 13);
+            this.laSeries.AutoSize = true;
             this.laSeries.Text = ResWinComponents.laMSSelection;
-            this.ddSeries.Location = new System.Drawing.Point(130, 10);
+            this.ddSeries.Location = new System.Drawing.Point(180, 10);
             this.ddSeries.Size = new System.Drawing.Size(220, 20);
             // 
             // laTime / edtDate / edtTime
             // 
             this.laTime.Location = new System.Drawing.Point(10, 41);
             this.laTime.Text = ResPropLabels.laDateTime;
-            this.edtDate.Location = new System.Drawing.Point(130, 38);
+            this.edtDate.Location = new System.Drawing.Point(180, 38);
             this.edtDate.Size = new System.Drawing.Size(110, 20);
-            this.edtTime.Location = new System.Drawing.Point(250, 38);
+            this.edtTime.Location = new System.Drawing.Point(300, 38);
             this.edtTime.Size = new System.Drawing.Size(100, 20);
             // 
             // laValue / edtValue
             // 
             this.laValue.Location = new System.Drawing.Point(10, 69);
             this.laValue.Text = ResPropLabels.laVariableValue;
-            this.edtValue.Location = new System.Drawing.Point(130, 66);
+            this.edtValue.Location = new System.Drawing.Point(180, 66);
             this.edtValue.Size = new System.Drawing.Size(220, 20);
             // 
             // btnOK / btnCancel
             // 
-            this.btnOK.Location = new System.Drawing.Point(170, 100);
+            this.btnOK.Location = new System.Drawing.Point(220, 100);
             this.btnOK.Size = new System.Drawing.Size(85, 25);
             this.btnOK.Text = ResWinComponents.btnOK;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
-            this.btnCancel.Location = new System.Drawing.Point(265, 100);
+            this.btnCancel.Location = new System.Drawing.Point(315, 100);
             this.btnCancel.Size = new System.Drawing.Size(85, 25);
             this.btnCancel.Text = ResWinComponents.btnCancel;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
@@ -152,7 +153,7 @@ namespace ValdeFen.WinComponents.BaseMenu
             this.Controls.AddRange(new System.Windows.Forms.Control[] { this.laSeries, this.ddSeries, this.laTime, this.edtDate, this.edtTime,
                 this.laValue, this.edtValue, this.btnOK, this.btnCancel });
             this.Name = "AddNewDataValue";
-            this.Size = new System.Drawing.Size(360, 135);
+            this.Size = new System.Drawing.Size(410, 135);
             this.ResumeLayout(false);
         }
 

@@ -213,12 +213,19 @@ namespace ValdeFen.WinComponents.BaseMenu
 		/// <summary>Shows a create dialog, made by objCreate for its host form, in the middle of the screen.</summary>
 		private void m_vShowCreateDialog(string szTitle, Func<XtraForm, Control> objCreate)
 		{
-			XtraForm objForm = new XtraForm { Text = szTitle, Icon = GetApplicationIcon(), StartPosition = FormStartPosition.CenterScreen };
-			Control objView = objCreate(objForm);
-			objForm.ClientSize = objView.Size;
-			objForm.Controls.Add(objView);
-			objForm.ShowDialog();
-			objForm.Dispose();
+			try
+			{
+				XtraForm objForm = new XtraForm { Text = szTitle, Icon = GetApplicationIcon(), StartPosition = FormStartPosition.CenterScreen };
+				Control objView = objCreate(objForm);
+				objForm.ClientSize = objView.Size;
+				objForm.Controls.Add(objView);
+				objForm.ShowDialog();
+				objForm.Dispose();
+			}
+			catch (Exception objE)
+			{
+				ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(MsgLevel.Fatal, MsgCategory.General, MsgAccess.All, objE.Message));
+			}
 		}
 
 		#endregion

@@ -21,7 +21,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 		/// <param name="objDestinationProject">destination project</param>
 		/// <param name="objRootMP">destination MP</param>
 		/// <returns>the copied MS, or null if no copy was needed</returns>
-        public static MeasurementSeries CheckRootProject(MeasurementSeries objRootMS, Project objDestinationProject, MeasurementPoint objRootMP)
+        public static MeasurementSeries CheckRootProject(MeasurementSeries objRootMS, ApplStructure.Project objDestinationProject, MeasurementPoint objRootMP)
 		{
             MeasurementSeries newMS = null;
             if (objDestinationProject != null && objDestinationProject != objRootMS.RootProject)

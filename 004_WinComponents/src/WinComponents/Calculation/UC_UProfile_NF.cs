@@ -45,10 +45,10 @@ namespace ValdeFen.WinComponents.Calculation
 			((IStdCalculations)m_QMethod).Initialize(m_objGeometry);
 			m_IStdCalculations = m_QMethod;
 
-			uC_Roughness.Type = UC_ConstValue.ConfigTypes.Roughness;
-			uC_Roughness.LoadDropDown();
 			UnitInitialization();
 			RefreshParameters();
+			uC_Roughness.Type = UC_ConstValue.ConfigTypes.Roughness;
+			uC_Roughness.LoadDropDown();
 			uC_Roughness.Event_ConfigValueChanged += new Delegate_ConfigValueChanged(edtRoughness_EditValueChanged);
 
 			this.pictureBox1.Image = ((IStdProfiles)m_objGeometry).GeometryImage;

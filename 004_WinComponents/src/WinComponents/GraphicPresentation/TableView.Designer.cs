@@ -1304,7 +1304,7 @@ namespace ValdeFen.WinComponents.Table
             }
         }
 
-        string IWorkingComponent.DefaultName
+        public override string DefaultName
         {
             get
             {

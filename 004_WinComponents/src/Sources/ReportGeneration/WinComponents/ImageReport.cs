@@ -43,8 +43,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 				FileInfo fiFile			= null;
 				if( xeImageConfig.Attribute( "FullPath" ) == null )
 				{
-					fiFile				= new FileInfo( string.Format( "{0}\\{1}",
-						diImages.FullName,
+					fiFile				= new FileInfo( Path.Combine( diImages.FullName,
 						xeImageConfig.Attribute( "Name" ).Value ) );
 				}
 				else

@@ -76,7 +76,7 @@ namespace ValdeFen.WinComponents.CommonExport
 		{
 			if(Thread.CurrentThread.CurrentUICulture.IetfLanguageTag == "de-DE" || Thread.CurrentThread.CurrentUICulture.IetfLanguageTag == "fr-FR" || Thread.CurrentThread.CurrentUICulture.IetfLanguageTag == "ru-RU")
 			{
-				DevExpress.XtraEditors.Controls.Localizer.Active = new ValdeFen.WinComponents.GermanEditorsLocalizer();
+				DevExpress.XtraEditors.Controls.Localizer.Active = new ValdeFen.WinComponents.GlobalConfig.GermanEditorsLocalizer();
 			}
 
 			if(ValdeFenAPI.GlobalAPI.AppSetting.DateParseStrings != null && ValdeFenAPI.GlobalAPI.AppSetting.DateParseStrings.Count > 0)

@@ -1,0 +1,191 @@
+using System;
+using System.Data;
+using DevExpress.XtraEditors;
+using ValdeFen.ApplStructure;
+using ValdeFen.Common;
+using static ValdeFen.Common.Config;
+using ValdeFen.Utilities;
+
+namespace ValdeFen.WinComponents.Calculation
+{
+    /// <summary>
+    /// The calculator of a workspace: a formula over the series of its container ("Name = Level * 2 + Flow", the series
+    /// named as in the list of variables) gives a calculated series, which joins the container
+    /// </summary>
+    public class CalcView : BaseWorkingComponent, IWorkingComponent
+    {
+        #region members
+
+        private Guid m_nComponentID;
+        private XtraForm m_objHost;
+        private MSDataSet m_objMSDataSet;
+        private Guid m_nContainerID;
+
+        private LabelControl laVariables;
+        private TextEdit edtFormula;
+        private SimpleButton btnCalculate;
+        private DevExpress.XtraGrid.GridControl gcResult;
+        private DevExpress.XtraGrid.Views.Grid.GridView gvResult;
+
+        #endregion
+
+        #region construction
+
+        /// <summary>
+        /// The calculator of the given data set and container; without a data set a new one, without a container a new one
+        /// </summary>
+        public CalcView(object host, object objMSDataSet, Guid nContainerID, Guid nCompID)
+        {
+            m_objHost = host as XtraForm;
+            m_objMSDataSet = objMSDataSet as MSDataSet ?? new MSDataSet();
+            m_nComponentID = objMSDataSet != null && m_objMSDataSet.WorkSpace.IsReload && nCompID != Guid.Empty ? nCompID : Guid.NewGuid();
+
+            InitializeComponent();
+
+            m_nContainerID = m_objMSDataSet.GetWCContainer(nContainerID) != null ? nContainerID : m_objMSDataSet.WorkSpace.AddNewLinkContainer().ID;
+            m_objMSDataSet.AddComponentToContainer(this, m_objMSDataSet.RootMP, m_nContainerID, m_objHost != null ? m_objHost.Text : string.Empty);
+            m_objMSDataSet.Event_MSItemsChanged += new Delegate_MSItemsChanged(m_Handle_MSItemsChanged);
+            m_Handle_MSItemsChanged(this, null);
+        }
+
+        #endregion
+
+        #region private
+
+        /// <summary>
+        /// Lists the series of the container as variables of the formula
+        /// </summary>
+        private void m_Handle_MSItemsChanged(object sender, MSItemsChanged_EventArgs e)
+        {
+            laVariables.Text = string.Empty;
+            foreach (CurveSettings objCS in m_objMSDataSet.GetWCContainer(m_nContainerID).Curves)
+                laVariables.Text += objCS.ShortName + "  ";
+        }
+
+        /// <summary>
+        /// Evaluates the formula on the common time line of the series and adds the result as a new series
+        /// </summary>
+        private void btnCalculate_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string[] aszFormula = edtFormula.Text.Split('=');
+                DataTable objTable = new DataTable();
+                objTable.Columns.Add("Time", typeof(DateTime));
+                DataSet objSeries = m_objMSDataSet.GetDataSetOfAllMsSeries(true);
+                foreach (CurveSettings objCS in m_objMSDataSet.GetWCContainer(m_objMSDataSet.ActiveContainer).Curves)
+                    objTable.Columns.Add(objCS.ShortName, typeof(double));
+                for (int nRow = 0; nRow < objSeries.Tables[0].Rows.Count; nRow++)
+                {
+                    DataRow objRow = objTable.Rows.Add(objSeries.Tables[0].Rows[nRow]["Time"]);
+                    for (int nCol = 0; nCol < objSeries.Tables.Count; nCol++)
+                        objRow[nCol + 1] = objSeries.Tables[nCol].Rows[nRow]["Data"];
+                }
+                objTable.Columns.Add(aszFormula[0].Trim(), typeof(double), aszFormula[1]);
+
+                DataTable objData = MSUtilities.GetEmptyTable();
+                foreach (DataRow objRow in objTable.Rows)
+                    objData.Rows.Add(objRow["Time"], objRow[aszFormula[0].Trim()], Config.TempChangedValue);
+
+                MeasurementSeries objMS = new MeasurementSeries();
+                objMS.Name = aszFormula[0].Trim();
+                objMS.Parent = m_objMSDataSet.RootMP;
+                objMS.Type = MeasurmentSeriesContainer.CalcVirtual;
+                objMS.Start = objMS.SelectedStart = m_objMSDataSet.SelectedStart;
+                objMS.Stop = objMS.SelectedStop = m_objMSDataSet.SelectedStop;
+                objMS.Unit = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByDisplayName("ND");
+                objMS.CalculationFormula = edtFormula.Text;
+                objMS.SetData(m_objMSDataSet.WorkSpace.ID, objData, false);
+                objMS.ID = m_objMSDataSet.TempMSID--;
+                m_objMSDataSet.AddSeries(objMS, true, m_nContainerID);
+
+                gcResult.DataSource = objTable;
+            }
+            catch (Exception ex)
+            {
+                ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(MsgLevel.Restriction, MsgCategory.General, MsgAccess.Customer, ResMessages.erCalculatorUpdate, ex));
+            }
+        }
+
+        #endregion
+
+        #region IWorkingComponent
+
+        public MSDataSet MSDataSet
+        {
+            get { return m_objMSDataSet; }
+        }
+
+        MSDataSet IWorkingComponent.WorkspaceDataSet
+        {
+            get { return m_objMSDataSet; }
+        }
+
+        public override Guid ComponentID
+        {
+            get { return m_nComponentID; }
+        }
+
+        public override Guid ContainerID
+        {
+            get { return m_nContainerID; }
+        }
+
+        public override MSDataSetComponents Type
+        {
+            get { return MSDataSetComponents.Calculator; }
+        }
+
+        public override string DefaultName
+        {
+            get { return string.Format("{0}-({1})({2})", m_objMSDataSet.WorkSpace.Name, m_objMSDataSet.GetWCContainer(m_nContainerID).Name, ResWinComponents.cmSyncCalc); }
+        }
+
+        public override void SetTag(object tag)
+        {
+            m_objHost.Tag = tag;
+        }
+
+        #endregion
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.laVariables = new LabelControl();
+            this.edtFormula = new TextEdit();
+            this.btnCalculate = new SimpleButton();
+            this.gcResult = new DevExpress.XtraGrid.GridControl();
+            this.gvResult = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.SuspendLayout();
+            // 
+            // laVariables / edtFormula / btnCalculate
+            // 
+            this.laVariables.Location = new System.Drawing.Point(10, 10);
+            this.laVariables.Size = new System.Drawing.Size(470, 18);
+            this.edtFormula.Location = new System.Drawing.Point(10, 32);
+            this.edtFormula.Size = new System.Drawing.Size(370, 20);
+            this.btnCalculate.Location = new System.Drawing.Point(390, 30);
+            this.btnCalculate.Size = new System.Drawing.Size(90, 25);
+            this.btnCalculate.Text = ResWinComponents.btnCalcApply;
+            this.btnCalculate.Click += new System.EventHandler(this.btnCalculate_Click);
+            // 
+            // gcResult
+            // 
+            this.gcResult.Location = new System.Drawing.Point(10, 62);
+            this.gcResult.Size = new System.Drawing.Size(470, 228);
+            this.gcResult.MainView = this.gvResult;
+            this.gvResult.GridControl = this.gcResult;
+            this.gvResult.OptionsBehavior.Editable = false;
+            // 
+            // CalcView
+            // 
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.laVariables, this.edtFormula, this.btnCalculate, this.gcResult });
+            this.Name = "CalcView";
+            this.Size = new System.Drawing.Size(490, 300);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
