@@ -64,10 +64,10 @@ namespace ValdeFen.Tests.Utilities
 			Assert.Equal((1.0, 5.0, 4.0), (objStat.MinValue, objStat.MaxValue, Math.Round(objStat.Average, 9)));
 			Assert.True(double.IsNaN(objStat.Sum));   // a level is not summed
 
-			// a flow in l/s integrates over the period: each value counts for the span since the value before it
+			// a flow integrates over the period in its base unit (m³/s): each value counts for the span since the value before it
 			Statistic objPeriod = new Statistic(false, objFlow.Start.AddMinutes(1), objFlow.Start.AddMinutes(2), objFlow, Guid.Empty, true);
 			Assert.Equal(2, objPeriod.NumMeasurementValues);
-			Assert.Equal(30 * 60.0, objPeriod.Sum, 6);
+			Assert.Equal(0.030 * 60, objPeriod.Sum, 9);   // 30 l/s over a minute: 1.8 m³
 		}
 
 		[Fact]
