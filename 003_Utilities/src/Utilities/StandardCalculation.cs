@@ -5,7 +5,7 @@ namespace ValdeFen.Utilities
 {
     /// <summary>
     /// Hydraulic formulas shared by the geometries and the calculation screens
-    /// (Manning-Strickler with the coefficient kSt, continuity, Reynolds, Froude).
+    /// (Manning-Strickler with the absolute roughness, continuity, Reynolds, Froude).
     /// </summary>
     public static class StandardCalculation
     {
@@ -29,11 +29,11 @@ namespace ValdeFen.Utilities
         }
 
         /// <summary>
-        /// Manning-Strickler velocity v = kSt * R^(2/3) * I^(1/2) at a level.
+        /// Manning-Strickler velocity v = kSt * R^(2/3) * I^(1/2) at a level, kSt from the absolute roughness.
         /// </summary>
         public static double GetVelocity(double fHeight, double fDecline, double fRoughness, IStdProfiles objProfile)
         {
-            return fRoughness * Math.Pow(objProfile.GetHydraulicR(fHeight), 2.0 / 3.0) * Math.Sqrt(fDecline);
+            return G_Schema_NF.CalcManningValue(fRoughness) * Math.Pow(objProfile.GetHydraulicR(fHeight), 2.0 / 3.0) * Math.Sqrt(fDecline);
         }
 
         public static double GetFlowrate(double fVelocity, double fArea)
@@ -55,11 +55,11 @@ namespace ValdeFen.Utilities
         }
 
         /// <summary>
-        /// Coefficient kSt at which the flow rate runs at a level and slope.
+        /// Absolute roughness at which the flow rate runs at a level and slope (kSt = 26 / ks^(1/6)).
         /// </summary>
         public static double GetRoughnessQ(double fHeight, double fDecline, double fFlowRate, IStdProfiles objProfile)
         {
-            return fFlowRate / GetFlowrate(fHeight, fDecline, 1, objProfile);
+            return Math.Pow(26.0 * GetFlowrate(fHeight, fDecline, 1, objProfile) / G_Schema_NF.CalcManningValue(1) / fFlowRate, 6);
         }
 
         /// <summary>

@@ -84,7 +84,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             m_XConfig.Element("ContainerID").Value = m_nContainerID.ToString();
 
             if (m_bForceUpdate)
-                ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.TEXTFIELD, m_XConfig);
+                ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.TextField, m_XConfig);
         }
 
         private void edtRepCompCaption_EditValueChanged(object sender, EventArgs e)
@@ -93,7 +93,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             m_XConfig.Element("ContainerID").Value = m_nContainerID.ToString();
 
             if (m_bForceUpdate)
-                ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.TEXTFIELD, m_XConfig);
+                ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.TextField, m_XConfig);
         }
 
         private void edtTFContent_EditValueChanged(object sender, EventArgs e)
@@ -102,7 +102,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             m_XConfig.Element("ContainerID").Value = m_nContainerID.ToString();
 
             if (m_bForceUpdate)
-                ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.TEXTFIELD, m_XConfig);
+                ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.TextField, m_XConfig);
         }
 
         private void CreateDefaultConfig()

@@ -185,7 +185,7 @@ namespace DevExpress.XtraReports.UI
 		{
 			List<Tuple<float, float>> lstDone = new List<Tuple<float, float>>();
 			float fBottom = 0;
-			foreach (XRControl objChild in Controls.Where(o => o.Visible).OrderBy(o => o.m_fTop))
+			foreach (XRControl objChild in Controls.Where(o => o.Visible).OrderBy(o => o.m_fTop).ThenBy(o => o.m_fHeight))
 			{
 				float fShift = lstDone.Where(t => t.Item1 <= objChild.m_fTop).Select(t => t.Item2 - t.Item1).Concat(new float[] { 0 }).Max();
 				float fTop = objChild.m_fTop + fShift;

@@ -52,15 +52,11 @@ namespace ValdeFen.Common
 
 		public enum CalcMethods
 		{
-			Default, DMS, Egg, Free_Profile_NF, FreeProfile, FreeProfile_Q, InBand, Interpolation,
-			M_DischargeSlashQ, M_DMS, M_FreeProfileQ, M_FreeProfilQ2, M_InshoreWatersQ, M_RectWeir_LeftQ, M_RectWeir_RightQ,
-			M_VWeirQ, ManningHV, ManningIR, NONE, None, Q_FreeProfile,
-			QInshoreWaters, RectChannel, RectWeir, Replace, RoundPipe, Scatter, SCATTERREF, TrapezoidalChannel,
-			TrapezoidalWeir, U_Profile, VWeir,
-			// one method under the names of its class and of the calculation screen
-			M_InBand = InBand, M_Interpolation = Interpolation, _InterpolationFilter = Interpolation,
-			M_ManningHV = ManningHV, Manning_HV = ManningHV, Manning_H_V = ManningHV, M_ManningIR = ManningIR,
-			Manning_I_R = ManningIR, M_Replace = Replace, M_Scatter = Scatter
+			Default, _InterpolationFilter, DMS, Egg, Free_Profile_NF, FreeProfile, FreeProfile_Q, InBand, Interpolation,
+			M_DischargeSlashQ, M_DMS, M_FreeProfileQ, M_FreeProfilQ2, M_InBand, M_InshoreWatersQ, M_Interpolation,
+			M_ManningHV, M_ManningIR, M_RectWeir_LeftQ, M_RectWeir_RightQ, M_Replace, M_Scatter, M_VWeirQ, Manning_H_V,
+			Manning_HV, Manning_I_R, ManningHV, ManningIR, NONE, None, Q_FreeProfile, QInshoreWaters, RectChannel,
+			RectWeir, Replace, RoundPipe, Scatter, SCATTERREF, TrapezoidalChannel, TrapezoidalWeir, U_Profile, VWeir
 		}
 
 		public enum CalculationMode
@@ -185,11 +181,13 @@ namespace ValdeFen.Common
 
 		public enum MSDataSetComponents
 		{
-			None, BarView, BW_HydraulicData_MeasuringPointConfig, BW_ReportConfig,
+			None, BarView, BW_HydraulicData_MeasuringPointConfig,
 			Calculator, Container, Geometry, GraphicObject, HydraulicCalc, HydraulicCalcTubeCR, Images,
-			LGeometryProps, LORDATECVIEW, NumericViewer, Report, ReportComponents, RepProps,
+			LORDATECVIEW,
 			SCATTER, Statistic,
-			Table, Template, TEXTFIELD, TextField, Trend, unDefine, Workspace,
+			Table, Template, TextField, Trend, Workspace,
+			Report = None, BW_ReportConfig = None, RepProps = Workspace, LGeometryProps = Geometry, TEXTFIELD = TextField,
+			unDefine = BW_HydraulicData_MeasuringPointConfig, NumericViewer = Statistic, ReportComponents = Trend,
 			TableView = Table, Grid = Table, GRID = Table, MTabular = Table, CALC = Calculator, CALCULATEVIEW = Calculator,
 			Calculation = Calculator, clStatistic = Statistic, STATISTIC = Statistic, Statistik = Statistic,
 			StatisticsCtrl = Statistic, STATISTICSVIEW = Statistic,
@@ -205,7 +203,7 @@ namespace ValdeFen.Common
 
 		public enum MSIdentification
 		{
-			breakMS, Derived, H, Master, maxminMS, N, V, X = H, Y = V
+			breakMS, H, maxminMS, N, V, X = H, Y = V, Derived = breakMS, Master = N
 		}
 
 		public enum NoDataReplace
@@ -235,8 +233,8 @@ namespace ValdeFen.Common
 		public enum PelraToResultColNames
 		{
 			Area, area, CaptionH, CaptionK, CaptionQ, CaptionV, ErrorText, flowrate, flowWidth, Froude, froude, H,
-			HasFixed, HydraulicR, hydraulicR, ID, Level, level, Perimeter, perimeter, Q, Re, Reynolds, reynolds, UnitH,
-			UnitK, UnitQ, UnitV, V, velocity, Width
+			HasFixed, HydraulicR, hydraulicR, ID, level, Perimeter, perimeter, Q, Reynolds, reynolds, UnitH,
+			UnitK, UnitQ, UnitV, V, velocity, Width, Level = H, Re = Reynolds
 		}
 
 		public enum QuickFileFormats

@@ -60,7 +60,7 @@ namespace ValdeFen.Utilities.StandardCalculations
 
         public static XElement DefaultXMLConfig()
         {
-            XElement xResult = DefaultBaseXMLConfig(Config.CalcMethods._InterpolationFilter);
+            XElement xResult = DefaultBaseXMLConfig(Config.CalcMethods.Interpolation);
             Config.AddXmlBoolProperty(xResult, "UseMasterSeries", false);
             Config.AddXmlStringProperty(xResult, "MasterSeriesID", "");
 

@@ -73,7 +73,7 @@ namespace ValdeFen.Utilities.StandardCalculations
         //---------------------------------------------------------------------------
         public static XElement DefaultXMLConfig()
         {
-            XElement xItemBase = BaseCalcMethod.DefaultBaseXMLConfig(CalcMethods.Manning_HV);
+            XElement xItemBase = BaseCalcMethod.DefaultBaseXMLConfig(CalcMethods.ManningHV);
             Config.AddXmlDoubleProperty(xItemBase, "RefLevel", 0.0d);
             Config.AddXmlDoubleProperty(xItemBase, "RefVelocity", 0.0d);
             Config.AddXmlDoubleProperty(xItemBase, "CriticalHeight", 0.065);
@@ -87,7 +87,7 @@ namespace ValdeFen.Utilities.StandardCalculations
         //---------------------------------------------------------------------------
         public XElement GetCoefficients(XElement XConfig) 
         {
-            if (XConfig.Attribute("Type") == null || XConfig.Attribute("Type").Value != CalcMethods.Manning_HV.ToString()) EEIncorrectXMLConfig();
+            if (XConfig.Attribute("Type") == null || XConfig.Attribute("Type").Value != CalcMethods.ManningHV.ToString()) EEIncorrectXMLConfig();
             if (m_bAutomatic)
             {
                 Config.AddXmlDoubleProperty(XConfig, "RefLevel", (m_fHTeilAvg / (double)m_nAvgCnt));

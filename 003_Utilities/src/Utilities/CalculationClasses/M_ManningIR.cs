@@ -89,7 +89,7 @@ namespace ValdeFen.Utilities.StandardCalculations
 
         XElement IStdCalculations.GetDefaultXML()
         {
-            return DefaultBaseXMLConfig(CalcMethods.Manning_I_R);
+            return DefaultBaseXMLConfig(CalcMethods.ManningIR);
         }
 
         #endregion

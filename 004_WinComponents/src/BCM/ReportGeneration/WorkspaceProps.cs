@@ -162,7 +162,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 
             if ( m_bForceUpdate == true )
             {
-                ( m_objHost as IRepCallProp ).UpdateCompPropConfig( m_nMSDataSetID, Common.Config.MSDataSetComponents.Workspace, m_XReportProps );
+                ( m_objHost as IRepCallProp ).UpdateCompPropConfig( m_nMSDataSetID, Common.Config.MSDataSetComponents.RepProps, m_XReportProps );
             }
         }
 
@@ -173,7 +173,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 
             if ( m_bForceUpdate == true )
             {
-                ( m_objHost as IRepCallProp ).UpdateCompPropConfig( m_nMSDataSetID, Common.Config.MSDataSetComponents.Workspace, m_XReportProps );
+                ( m_objHost as IRepCallProp ).UpdateCompPropConfig( m_nMSDataSetID, Common.Config.MSDataSetComponents.RepProps, m_XReportProps );
             }
         }
 
@@ -183,7 +183,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 
             if ( m_bForceUpdate == true )
             {
-                ( m_objHost as IRepCallProp ).UpdateCompPropConfig( m_nMSDataSetID, Common.Config.MSDataSetComponents.Workspace, m_XReportProps );
+                ( m_objHost as IRepCallProp ).UpdateCompPropConfig( m_nMSDataSetID, Common.Config.MSDataSetComponents.RepProps, m_XReportProps );
             }
         }
 

@@ -92,7 +92,7 @@ namespace ValdeFen.WinComponents.Calculation
         /// <param name="xCfg">Xml strucure with input items.</param>
         void IClientControl.ConfigureUserControl(XElement xCfg)
         {
-            if (xCfg.Attribute("Type").Value != ValdeFen.Common.Config.CalcMethods.Manning_I_R.ToString())
+            if (xCfg.Attribute("Type").Value != ValdeFen.Common.Config.CalcMethods.ManningIR.ToString())
                 throw new Exception(Common.ResMessages.erCfgElem);
 
             m_xConfig = xCfg;

@@ -193,7 +193,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             //强制报表程序更新报表数据
             if (this.m_bForceUpdate)
             {
-                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(Guid.Empty, MSDataSetComponents.BW_HydraulicData_MeasuringPointConfig, new XElement(this.m_XReportProps));
+                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(Guid.Empty, MSDataSetComponents.unDefine, new XElement(this.m_XReportProps));
             }
         }
 

@@ -102,7 +102,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
       m_XConfig.Element("UseCaption").Value = this.cbUseCaption.Checked.ToString();
       m_XConfig.Element("ContainerID").Value = m_nContainerID.ToString();
       if (m_bForceUpdate == true)
-        ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.Statistik, (XElement)m_XConfig);
+        ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.NumericViewer, (XElement)m_XConfig);
     }
 
     /// <summary>
@@ -115,7 +115,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
       m_XConfig.Element("Caption").Value = this.edtRepCompCaption.Text;
       m_XConfig.Element("ContainerID").Value = m_nContainerID.ToString();
       if (m_bForceUpdate == true)
-        ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.Statistik, (XElement)m_XConfig);
+        ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.NumericViewer, (XElement)m_XConfig);
     }
 
     /// <summary>
@@ -316,7 +316,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
         m_XConfig.Element("ExStatDailyInterval").Value = this.edtBeginDay.EditValue.ToString();
         m_XConfig.Element("ContainerID").Value = m_nContainerID.ToString();
         if (m_bForceUpdate == true)
-          ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.Statistik, (XElement)m_XConfig);
+          ((IRepCallProp)m_objHost).UpdateCompPropConfig(m_nMSDataSetID, MSDataSetComponents.NumericViewer, (XElement)m_XConfig);
       }
       catch
       {

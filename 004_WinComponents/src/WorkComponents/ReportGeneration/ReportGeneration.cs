@@ -441,7 +441,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                     nPagesGenerated = objPage.Pages.Count;
                     //############################objGrid##############################
                 }
-                else if (XWorkingComponent.Attribute("Type").Value == Config.MSDataSetComponents.Statistik.ToString())
+                else if (XWorkingComponent.Attribute("Type").Value == Config.MSDataSetComponents.Statistic.ToString())
                 {
                     //#####################Statistics##############################
                     Boolean bUseDailyStatistics = false;
@@ -486,7 +486,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                     }
                     //#####################Statistics##############################
                 }
-                else if (XWorkingComponent.Attribute("Type").Value == Config.MSDataSetComponents.TEXTFIELD.ToString())
+                else if (XWorkingComponent.Attribute("Type").Value == Config.MSDataSetComponents.TextField.ToString())
                 {
                     //#####################TextField################################
                     if (XWorkingComponent.Attribute("CapID") != null)

@@ -176,16 +176,22 @@ namespace ValdeFen.Utilities.StandardCalculations
                 case CalcMethods.M_FreeProfileQ:
                     return new Q_FreeProfile();
                 case CalcMethods.M_InBand:
+                case CalcMethods.InBand:
                     return new M_InBand();
                 case CalcMethods.M_Interpolation:
+                case CalcMethods.Interpolation:
                     return new M_Interpolation();
                 case CalcMethods.M_ManningIR:
+                case CalcMethods.ManningIR:
                     return new M_ManningIR();
                 case CalcMethods.M_ManningHV:
+                case CalcMethods.ManningHV:
                     return new M_ManningHV();
                 case CalcMethods.M_Replace:
+                case CalcMethods.Replace:
                     return new M_Replace();
                 case CalcMethods.M_Scatter:
+                case CalcMethods.Scatter:
                     return new M_Scatter();
                 case CalcMethods.M_DischargeSlashQ:
                 case CalcMethods.M_FreeProfilQ2:

@@ -15,6 +15,9 @@ namespace ValdeFen.WinComponents.Calculation
 			Size = new Size(400, 300);
 			CreateGraph();
 			GraphPane objPane = objZedGraph.GraphPane;
+			objPane.YAxisList.Add(new YAxis());
+			SetDefaultYAxis(objPane.YAxis, true, true);
+			SetDefaultXAxis(objPane.XAxis, true, true);
 			objPane.YAxis.Title.Text = "h / HMax [%]";
 			objPane.XAxis.Title.Text = ResWinComponents.laFroudeReynolds;
 			objPane.CurveList.Add(new BarItem(ResWinComponents.laFroude, new PointPairList { new PointPair(1, cfFroude[0][0]) }, Color.SteelBlue));

@@ -441,16 +441,10 @@ namespace ValdeFen.WinComponents.Calculation
         this.m_objResultTable.Rows.Clear();
         this.m_objResultTable.Columns.Clear();
       }
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.HasFixed.ToString(), typeof(int));
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.CaptionH.ToString(), typeof(string));
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.UnitH.ToString(), typeof(string));
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.CaptionV.ToString(), typeof(string));
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.UnitV.ToString(), typeof(string));
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.CaptionQ.ToString(), typeof(string));
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.UnitQ.ToString(), typeof(string));
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.CaptionK.ToString(), typeof(string));
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.UnitK.ToString(), typeof(string));
-      this.m_objResultTable.Columns.Add(PelraToResultColNames.ErrorText.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.ID.ToString(), typeof(int));
+      foreach (PelraToResultColNames nCol in new[] { PelraToResultColNames.H, PelraToResultColNames.V, PelraToResultColNames.Q, PelraToResultColNames.Area,
+        PelraToResultColNames.Width, PelraToResultColNames.Perimeter, PelraToResultColNames.HydraulicR, PelraToResultColNames.Reynolds, PelraToResultColNames.Froude })
+      { this.m_objResultTable.Columns.Add(nCol.ToString(), typeof(string)); }
     }
     #endregion
     #region Checkbox-Value Dependency

@@ -992,7 +992,6 @@ namespace ValdeFen.WinComponents.ReportGeneration
             switch (nComponent)
             {
                 case Config.MSDataSetComponents.BW_ReportConfig:
-                case Config.MSDataSetComponents.None:
                     CopyRepConfProps(objPropCollection);
                     break;
                 case Config.MSDataSetComponents.BW_HydraulicData_MeasuringPointConfig:

@@ -26,6 +26,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             m_objHost = objHost;
             m_objMSDataSet = objMSDataSet;
             m_XImages = new XElement(XImages);
+            Size = new System.Drawing.Size(340, 300);
             Controls.Add(edtComment);
             Controls.Add(lbImages);
             foreach (string szImage in objMSDataSet.RootMP.Images)

@@ -2549,7 +2549,6 @@ namespace ValdeFen.WinComponents.ReportGeneration
 			switch(nComponent)
 			{
 				case MSDataSetComponents.Report:
-				case MSDataSetComponents.None:
 					this.CopyRepConfProps(objPropCollection);
 					break;
 				case MSDataSetComponents.Workspace:
@@ -2668,7 +2667,6 @@ namespace ValdeFen.WinComponents.ReportGeneration
 					}
 					break;
 				case MSDataSetComponents.Geometry:
-				case MSDataSetComponents.LGeometryProps:
 					CopyGeometryProps(objPropCollection);
 					break;
 				case MSDataSetComponents.Images:

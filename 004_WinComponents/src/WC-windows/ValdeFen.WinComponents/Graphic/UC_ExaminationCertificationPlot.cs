@@ -18,6 +18,9 @@ namespace ValdeFen.WinComponents.Graphic
 			Dock = DockStyle.Fill;
 			CreateGraph();
 			GraphPane objPane = objZedGraph.GraphPane;
+			objPane.YAxisList.Add(new YAxis());
+			SetDefaultYAxis(objPane.YAxis, true, true);
+			SetDefaultXAxis(objPane.XAxis, true, true);
 			objPane.Title.Text = nType == UC_ECDataEntry.TableType.AfterCal ? ResWinComponents.laExaminationCertificationGraphAfter : ResWinComponents.laExaminationCertificationGraphBefore;
 			objPane.XAxis.Title.Text = string.Format("{0} [% Qmax]", ResWinComponents.cnQtarget);
 			objPane.YAxis.Title.Text = "Δ [% Qmax]";
@@ -38,6 +41,14 @@ namespace ValdeFen.WinComponents.Graphic
 			objPane.AddCurve("-", new double[] { 0, fXMax }, new double[] { -fErrorThreshold * 100, -fErrorThreshold * 100 }, Color.Red).Symbol.Type = SymbolType.None;
 			objZedGraph.AxisChange();
 			objZedGraph.Invalidate();
+		}
+
+		/// <summary>
+		/// Frees the curves; the control itself goes with its parent panel
+		/// </summary>
+		public new void Dispose()
+		{
+			objZedGraph.GraphPane.CurveList.Clear();
 		}
 	}
 }

@@ -167,7 +167,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             this.m_XConfig.Element("FlipGraph").Value = this.cbRotateGraph.Checked.ToString();
             this.m_XConfig.Element("ContainerID").Value = m_nContainerID.ToString();
             if (m_bForceUpdate)
-                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(m_nMSDataSet, MSDataSetComponents.Graph, m_XConfig);
+                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(m_nMSDataSet, MSDataSetComponents.ReportComponents, m_XConfig);
         }
 
         private void cbUseCaption_CheckStateChanged(object sender, EventArgs e)
@@ -175,7 +175,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             this.m_XConfig.Element("UseCaption").Value = this.cbUseCaption.Checked.ToString();
             this.m_XConfig.Element("ContainerID").Value = m_nContainerID.ToString();
             if (m_bForceUpdate)
-                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(m_nMSDataSet, MSDataSetComponents.Graph, m_XConfig);
+                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(m_nMSDataSet, MSDataSetComponents.ReportComponents, m_XConfig);
         }
 
         private void edtRepCompCaption_EditValueChanged(object sender, EventArgs e)
@@ -183,7 +183,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             this.m_XConfig.Element("Caption").Value = this.edtRepCompCaption.Text;
             this.m_XConfig.Element("ContainerID").Value = m_nContainerID.ToString();
             if (m_bForceUpdate)
-                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(m_nMSDataSet, MSDataSetComponents.Graph, m_XConfig);
+                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(m_nMSDataSet, MSDataSetComponents.ReportComponents, m_XConfig);
         }
 
         private void CreateDefaultConfig()
@@ -213,7 +213,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                     break;
             }
             if (m_bForceUpdate)
-                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(m_nMSDataSet, MSDataSetComponents.Graph, m_XConfig);
+                ((IRepCallProp)this.m_objHost).UpdateCompPropConfig(m_nMSDataSet, MSDataSetComponents.ReportComponents, m_XConfig);
         }
 
         void IReportCompProps.Dispose()

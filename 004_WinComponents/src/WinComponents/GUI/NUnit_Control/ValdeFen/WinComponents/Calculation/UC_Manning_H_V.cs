@@ -330,7 +330,7 @@ namespace ValdeFen.WinComponents.Calculation
         void IClientControl.ConfigureUserControl(XElement xCfg)
         {
             //Gets the configuration for the ManningHV control
-            if (xCfg.Attribute("Type").Value == Config.CalcMethods.Manning_H_V.ToString())
+            if (xCfg.Attribute("Type").Value == Config.CalcMethods.ManningHV.ToString())
             {
                 //Save the xml
                 m_xConfig = xCfg;
