@@ -2,13 +2,15 @@ using System;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
 using ValdeFen.ApplStructure;
+using ValdeFen.WinComponents.BaseMenu;
 
 namespace ValdeFen
 {
 	/// <summary>
-	/// The start of ValdeFen: sets up the API and its settings, then runs the main form.
+	/// The start of ValdeFen: sets up the API and its settings, the main form with the ribbon of BaseComp, then runs it.
 	/// </summary>
 	public static class Program
 	{
@@ -22,12 +24,14 @@ namespace ValdeFen
 		}
 
 		/// <summary>
-		/// Everything the start does before Application.Run: the API, the settings, the culture and the host form.
+		/// Everything the start does before Application.Run: the API, the settings (asking for the data folder when none is set),
+		/// the culture, the host form with its dock manager, BaseComp's ribbon and status bar on it, and the user's add-ons.
 		/// </summary>
 		public static RibbonForm CreateHost()
 		{
 			ValdeFenAPI.GlobalAPI = new ValdeFenAPI();
-			ValdeFenAPI.GlobalAPI.ReadAppSettings();
+			if (!ValdeFenAPI.GlobalAPI.ReadAppSettings())
+				BaseComp.SetAppDataPath();
 			ValdeFenAPI.GlobalAPI.ReadUserSettings();
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo(ValdeFenAPI.GlobalAPI.UserSettings.UserLanguage);
 			DevExpress.Skins.SkinManager.EnableFormSkins();
@@ -35,6 +39,13 @@ namespace ValdeFen
 			RibbonForm objForm = new RibbonForm();
 			objForm.IsMdiContainer = true;
 			objForm.Text = "ValdeFen";
+			objForm.Bounds = Screen.PrimaryScreen.WorkingArea;
+			BaseComp objBaseComp = new BaseComp(objForm, new DockManager());
+			objForm.Ribbon = objBaseComp.RibbonControl;
+			objForm.StatusBar = objBaseComp.RibbonStatusBar;
+			BaseComp.Menu = objBaseComp;
+			objForm.Load += objBaseComp.BaseComp_Load;
+			objBaseComp.LoadUserAddOns();
 			return objForm;
 		}
 	}

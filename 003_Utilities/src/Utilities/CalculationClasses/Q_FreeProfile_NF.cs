@@ -30,7 +30,7 @@ namespace ValdeFen.Utilities.StandardCalculations
         {
             //Defines the right calculation on initialisation
             if (XConfig.Element("Geometry") == null) EECalcNotConfigured();
-            m_IGeometry = GetGeometryClassObject(GetGeometryType(XConfig.Element("Geometry").Attribute("Type").Value));
+            m_IGeometry = GetGeometryClassObject(GetGeometryType(XConfig.Attribute("Type").Value));
             if (m_IGeometry == null) EECalcNotConfigured();
             m_IGeometry.Initialize(XConfig);
             m_bConfigured = true;

@@ -36,7 +36,7 @@ namespace ValdeFen.Utilities.StandardCalculations
             }
             
             // Create geometry class 
-            this.m_IGeometry = BaseCalcMethod.GetGeometryClassObject(BaseCalcMethod.GetGeometryType(XConfig.Element("Geometry").Attribute("Type").Value));
+            this.m_IGeometry = BaseCalcMethod.GetGeometryClassObject(BaseCalcMethod.GetGeometryType(XConfig.Attribute("Type").Value));
             // Raise Exception if we can't create the Geometry Class
             if (this.m_IGeometry == null)
             {

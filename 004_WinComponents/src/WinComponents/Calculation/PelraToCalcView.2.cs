@@ -355,9 +355,9 @@ namespace ValdeFen.WinComponents.Calculation
 				case Geometries.ATV2_2					: 	tcGeometry.SelectedTabPageIndex = 3; ddGeoEgg.SelectedIndex = 1; return true;
 				case Geometries.ATV3_1					: 	tcGeometry.SelectedTabPageIndex = 3; ddGeoEgg.SelectedIndex = 0; return true;
 				
-				case Geometries.FreeProfile				:	tcGeometry.SelectedTabPageIndex = 7; ddGeoFreeProfile.SelectedIndex = 0; return true;
-				case Geometries.FreeProfileQ			:	tcGeometry.SelectedTabPageIndex = 7; ddGeoFreeProfile.SelectedIndex = 1; return true;
-				case Geometries.InshoreWaters			:	tcGeometry.SelectedTabPageIndex = 7; ddGeoFreeProfile.SelectedIndex = 2; return true;
+				case Geometries.FreeProfile				:	tcGeometry.SelectedTabPageIndex = 6; ddGeoFreeProfile.SelectedIndex = 0; return true;
+				case Geometries.FreeProfileQ			:	tcGeometry.SelectedTabPageIndex = 6; ddGeoFreeProfile.SelectedIndex = 1; return true;
+				case Geometries.InshoreWaters			:	tcGeometry.SelectedTabPageIndex = 6; ddGeoFreeProfile.SelectedIndex = 2; return true;
 
 				case Geometries.Pipe					:	tcGeometry.SelectedTabPageIndex = 2; return true;
 

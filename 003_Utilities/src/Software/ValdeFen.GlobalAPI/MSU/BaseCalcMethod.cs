@@ -90,7 +90,11 @@ namespace ValdeFen.Utilities.StandardCalculations
                     return new G_RectChannel_NF();
                 case Geometries.G_RectWeir_Left_NF:
                 case Geometries.G_RectWeir_Right_NF:
+                case Geometries.G_RectWeir_NF:
+                case Geometries.G_UserDefinedRectWeir_NF:
                     return new G_RectWeir_NF();
+                case Geometries.G_InshoreWaters_NF:
+                    return new G_InshoreWaters_NF();
                 case Geometries.G_TrapezChannel_NF:
                     return new G_TrapezChannel_NF();
                 case Geometries.G_TrapezRectChannel_NF:
