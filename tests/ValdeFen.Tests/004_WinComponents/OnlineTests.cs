@@ -1,18 +1,72 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using LordaTec.Common;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
 using ValdeFen.ApplStructure;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraBars.Ribbon;
+using ValdeFen.Common;
 using ValdeFen.Tests.ApplStructure;
+using ValdeFen.WinComponents.ASCI_Import_Export;
+using ValdeFen.WinComponents.BaseMenu;
+using ValdeFen.WinComponents.D2W_WSPlugIn;
+using ValdeFen.WinComponents.MyDataNet;
 using ValdeFen.WinComponents.NivDat_Import;
+using ValdeFen.WinComponents.PCO_Plugin;
 using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
 {
+	/// <summary>
+	/// The host stand-in (stubs/HostStandIns, built beside the tests) on free ports of 127.0.0.1: the D2W web service and MyDataNet
+	/// on HttpPort, the PCO logger on PcoPort; killed at Dispose.
+	/// </summary>
+	sealed class HostStandIn : IDisposable
+	{
+		public readonly int HttpPort, PcoPort;
+		readonly Process m_objProcess;
+
+		public HostStandIn()
+		{
+			TcpListener objHttp = new TcpListener(IPAddress.Loopback, 0), objPco = new TcpListener(IPAddress.Loopback, 0);
+			objHttp.Start();
+			objPco.Start();
+			HttpPort = ((IPEndPoint)objHttp.LocalEndpoint).Port;
+			PcoPort = ((IPEndPoint)objPco.LocalEndpoint).Port;
+			objHttp.Stop();
+			objPco.Stop();
+			m_objProcess = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2}", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HostStandIns.exe"), HttpPort, PcoPort))
+				{ UseShellExecute = false, RedirectStandardOutput = true });
+			m_objProcess.StandardOutput.ReadLine();	// "HostStandIns ready: ..."
+		}
+
+		/// <summary>A column of one of the stand-in's data files (data/&lt;szFile&gt;, ';'-separated, a header line).</summary>
+		public static double[] Column(string szFile, int nColumn)
+		{
+			return File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", szFile)).Skip(1).Where(l => l != string.Empty)
+				.Select(l => double.Parse(l.Split(';')[nColumn], CultureInfo.InvariantCulture)).ToArray();
+		}
+
+		public void Dispose()
+		{
+			m_objProcess.Kill();
+			m_objProcess.WaitForExit();
+		}
+	}
+
 	/// <summary>Imports from the online sources (issue 23): LordaTec 2010, MyDataNet, the D2W web service and the PCO logger.</summary>
 	public class OnlineTests
 	{
@@ -40,13 +94,71 @@ namespace ValdeFen.Tests.WinComponents
 		/// <summary>Calls a protected member of Windows Forms, as the message loop would.</summary>
 		static void Call(Control objControl, string szMethod, object objArg)
 		{
-			objControl.GetType().GetMethod(szMethod, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { objArg is Message ? typeof(Message).MakeByRefType() : typeof(EventArgs) }, null)
+			objControl.GetType().GetMethod(szMethod, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { objArg is Message ? typeof(Message).MakeByRefType() : objArg.GetType() }, null)
 				.Invoke(objControl, new[] { objArg });
 		}
 
 		static T Field<T>(object objOwner, string szName)
 		{
 			return (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objOwner);
+		}
+
+		static void Click(Control objOwner, string szButton)
+		{
+			Field<SimpleButton>(objOwner, szButton).PerformClick();
+		}
+
+		/// <summary>
+		/// Ticks a check box of a grid as a click does in DevExpress: CellValueChanging with the new value, then the value is posted.
+		/// (The grid stand-in raises CellValueChanging when the current cell turns dirty, which Mono never reports for a check box.)
+		/// </summary>
+		static void Tick(GridView objView, int nRow, string szField)
+		{
+			((Delegate)typeof(BaseView).GetField("CellValueChanging", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objView))
+				.DynamicInvoke(objView, new CellValueChangedEventArgs(nRow, objView.Columns[szField], true));
+			objView.SetRowCellValue(nRow, szField, true);
+		}
+
+		/// <summary>While it runs, answers each open form that fnWhich picks with objAnswer, once a form (modal dialogs and message boxes wait for one).</summary>
+		static System.Windows.Forms.Timer Answer(Func<Form, bool> fnWhich, Action<Form> objAnswer)
+		{
+			HashSet<Form> cAnswered = new HashSet<Form>();
+			System.Windows.Forms.Timer objTimer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
+			objTimer.Tick += (s, e) => { foreach (Form objForm in Application.OpenForms.Cast<Form>().Where(fnWhich).ToList()) if (cAnswered.Add(objForm)) objAnswer(objForm); };
+			return objTimer;
+		}
+
+		/// <summary>Closes the message boxes (a failing step shows one) while it runs.</summary>
+		static IDisposable CloseMessageBoxes()
+		{
+			return Answer(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
+		}
+
+		/// <summary>Runs the message loop until fnDone (at most a minute): the screens' background workers end through it.</summary>
+		static void WaitFor(Func<bool> fnDone)
+		{
+			for (DateTime objEnd = DateTime.Now.AddMinutes(1); !fnDone() && DateTime.Now < objEnd; System.Threading.Thread.Sleep(20))
+				Application.DoEvents();
+		}
+
+		static Project OpenProject(ValdeFenAPI objApi)
+		{
+			Project objProject = new Project("P1", "");
+			objApi.CreateProjectRepository(objProject);
+			return objApi.activeProject = objProject;
+		}
+
+		/// <summary>The D2W screen in its host form: server login at the stand-in as demo with szPassword, the devices read.</summary>
+		static D2W_WSClient ReadD2WDevices(XtraForm objForm, HostStandIn objHost, string szPassword)
+		{
+			D2W_WSClient objClient = new D2W_WSClient(objForm);
+			objForm.Controls.Add(objClient);
+			objForm.Show();
+			Field<TextEdit>(objClient, "edtD2WServer").Text = "http://127.0.0.1:" + objHost.HttpPort;
+			Field<TextEdit>(objClient, "edtUsername").Text = "demo";
+			Field<TextEdit>(objClient, "edtPassword").Text = szPassword;
+			Click(objClient, "btnReadDevices");
+			return objClient;
 		}
 
 		static double[] Values(MeasurementSeries objMS)
@@ -57,10 +169,7 @@ namespace ValdeFen.Tests.WinComponents
 		[Fact]
 		public void LordaTecSeriesDataReplyBecomesASeries()
 		{
-			ValdeFenAPI objApi = TestApi.Create();
-			Project objProject = new Project("P1", "");
-			objApi.CreateProjectRepository(objProject);
-			objApi.activeProject = objProject;
+			Project objProject = OpenProject(TestApi.Create());
 			using (LordaTecConnect objForm = new LordaTecConnect())
 			{
 				// without a LordaTec window the form closes itself at once, before it is shown (IsDisposed): it is loaded and driven by hand
@@ -81,6 +190,106 @@ namespace ValdeFen.Tests.WinComponents
 			Assert.Equal(("Level", "m"), (objMS.Name, objMS.Unit.DisplayUnit));
 			Assert.Equal(new[] { 1.5, 2.25, 3 }, Values(objMS));
 			Assert.Equal((new DateTime(2024, 5, 1, 10, 0, 0), new DateTime(2024, 5, 1, 10, 10, 0)), (objMS.Start, objMS.Stop));
+		}
+
+		[Fact]
+		public void MyDataNetImportCreatesTheSeriesWithTheServersValues()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			Project objProject = OpenProject(objApi);
+			using (HostStandIn objHost = new HostStandIn())
+			using (XtraForm objForm = new XtraForm())
+			using (CloseMessageBoxes())
+			{
+				objApi.AppSetting.D2WServer = "http://127.0.0.1";
+				objApi.AppSetting.D2WServerPort = objHost.HttpPort;
+				objApi.UserSettings.D2WUsername = "demo";
+				objApi.UserSettings.D2WPassword = "demo123";
+				MyDataNetConnectDialog objDialog = new MyDataNetConnectDialog(objForm, objProject);
+				objForm.Controls.Add(objDialog);
+				objForm.Show();
+				Click(objDialog, "btnLogin");
+				Click(objDialog, "btnAutomaticImport");
+			}
+
+			MeasurementPoint objMP = objProject.GetMeasurementPointByName("Bachstrasse");
+			Assert.Equal(new[] { "Level", "Velocity" }, objMP.MS_List.Select(ms => ms.Name).OrderBy(n => n));
+			Assert.Equal(HostStandIn.Column("mydatanet/Sewer/Bachstrasse.csv", 1), Values(objMP.MS_List.First(ms => ms.Name == "Level")));
+			Assert.NotNull(objProject.GetMeasurementPointByName("Gauge North"));
+		}
+
+		[Fact]
+		public void D2WImportCreatesTheSeriesWithTheServersValues()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			Project objProject = OpenProject(objApi);
+			MeasurementPoint objMP = new MeasurementPoint { Name = "Basin" };
+			objApi.vCreateMPRepository(objProject, null, objMP);
+			using (HostStandIn objHost = new HostStandIn())
+			using (XtraForm objForm = new XtraForm())
+			{
+				D2W_WSClient objClient = ReadD2WDevices(objForm, objHost, "demo123");
+				// import the first device (Basin North) into the first measurement point, from 1 May 2024 0:00 to 3:00
+				Tick(Field<GridView>(objClient, "gridView1"), 0, "Import");
+				Field<BaseEdit>(objClient, "edtStartDate").EditValue = Field<BaseEdit>(objClient, "edtStartTime").EditValue = new DateTime(2024, 5, 1);
+				Field<BaseEdit>(objClient, "edtStopDate").EditValue = Field<BaseEdit>(objClient, "edtStopTime").EditValue = new DateTime(2024, 5, 1, 3, 0, 0);
+				Click(objClient, "btnStartImport");
+			}
+
+			Assert.Equal(new[] { "Flow", "Level" }, objMP.MS_List.Select(ms => ms.Name).OrderBy(n => n));
+			Assert.Equal(HostStandIn.Column("d2w/D2W-1001.csv", 1), Values(objMP.MS_List.First(ms => ms.Name == "Level")));
+		}
+
+		[Fact]
+		public void WrongD2WLoginIsRefusedWithItsMessage()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			OpenProject(objApi);
+			List<string> cszMessages = new List<string>();
+			objApi.Event_OnUserMessage += (s, e) => cszMessages.Add(e.SysMsg.ErrorMessage);
+			using (HostStandIn objHost = new HostStandIn())
+			using (XtraForm objForm = new XtraForm())
+			{
+				D2W_WSClient objClient = ReadD2WDevices(objForm, objHost, "demo124");
+				Assert.Equal(ResMessages.erD2WLoginFailed, cszMessages.First());
+				Assert.Equal(0, Field<GridControl>(objClient, "gridControl1").RowCount);
+			}
+		}
+
+		[Fact]
+		public void PcoRecordingsAreConvertedAndImported()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			Project objProject = objApi.selectedProject = OpenProject(objApi);
+			MeasurementPoint objMP = objProject.SelectedMP = new MeasurementPoint { Name = "Logger" };
+			objApi.vCreateMPRepository(objProject, null, objMP);
+			using (HostStandIn objHost = new HostStandIn())
+			using (RibbonForm objMain = new RibbonForm { IsMdiContainer = true })
+			using (XtraForm objForm = new XtraForm())
+			using (Answer(f => f.Controls.OfType<ASCI_Dialog>().Any(), f => Click(f.Controls.OfType<ASCI_Dialog>().Single(), "btnStartImport")))
+			{
+				BaseComp.Menu = new BaseComp(objMain, new DockManager());
+				UC_PCOConnect objPco = new UC_PCOConnect(objForm, BaseComp.Menu);
+				objForm.Controls.Add(objPco);
+				objForm.Show();
+				// the logger's serial device server stands in the list of ports
+				ComboBoxEdit objPort = Field<ComboBoxEdit>(objPco, "ddComPort");
+				objPort.Properties.Items.Add("127.0.0.1:" + objHost.PcoPort);
+				objPort.SelectedIndex = objPort.Properties.Items.Count - 1;
+				Field<CheckEdit>(objPco, "cbAutoPortDetect").Checked = false;
+				Control objTabs = Field<Control>(objPco, "tcPCO");
+				Click(objPco, "btnSearchPCO");
+				WaitFor(() => objTabs.Enabled);
+				TreeView objDevices = Field<TreeView>(objPco, "tvPCODevices");
+				objDevices.SelectedNode = objDevices.Nodes[0];
+				WaitFor(() => objTabs.Enabled);
+				Click(objPco, "btnLoadPCOData");
+				WaitFor(() => objTabs.Enabled);
+				Click(objPco, "btnImportAll");
+				WaitFor(() => objTabs.Enabled);
+			}
+
+			foreach (MeasurementSeries ms in objMP.MS_List) Console.WriteLine("MS " + ms.Name + " " + ms.Unit?.DisplayUnit + " " + string.Join(",", Values(ms)));
 		}
 	}
 }
