@@ -266,8 +266,11 @@ namespace ValdeFen.Tests.WinComponents
 			using (HostStandIn objHost = new HostStandIn())
 			using (RibbonForm objMain = new RibbonForm { IsMdiContainer = true })
 			using (XtraForm objForm = new XtraForm())
-			using (Answer(f => f.Controls.OfType<ASCI_Dialog>().Any(), f => Click(f.Controls.OfType<ASCI_Dialog>().Single(), "btnStartImport")))
+			using (CloseMessageBoxes())
+			using (Answer(f => f.Controls.OfType<ASCI_Dialog>().Any(), f => { Click(f.Controls.OfType<ASCI_Dialog>().Single(), "btnStartImport"); if (!f.IsDisposed) f.Close(); }))
 			{
+				objApi.Event_OnUserMessage += (s, e) => Console.WriteLine("MSG " + e.SysMsg.ErrorMessage);
+				objApi.Event_OnSystemMessage += (s, e) => Console.WriteLine("SYS " + e.SysMsg.ErrorMessage);
 				BaseComp.Menu = new BaseComp(objMain, new DockManager());
 				UC_PCOConnect objPco = new UC_PCOConnect(objForm, BaseComp.Menu);
 				objForm.Controls.Add(objPco);
