@@ -36,10 +36,10 @@ namespace PCO_DataConvertLib
 			if (DestFile.Exists && !OverrideDest)
 				return false;
 			string[] aszLines = File.ReadAllLines(SourceFile.FullName);
-			using (StreamWriter oWriter = new StreamWriter(DestFile.FullName, false, Encoding.Default))
+			using (StreamWriter oWriter = new StreamWriter(DestFile.FullName, false, new UTF8Encoding(false)))
 			{
 				oWriter.WriteLine("Dorraren_Debit;{0}", Config.Name);
-				oWriter.WriteLine("Datum;Zeit;{0}", aszLines[3].Substring(aszLines[3].IndexOf(';') + 1));
+				oWriter.WriteLine("Datum;Zeit;{0};", aszLines[3].Substring(aszLines[3].IndexOf(';') + 1));
 				for (int i = 4; i < aszLines.Length; i++)
 					oWriter.WriteLine("{0};{1}", Config.Start.AddSeconds(Config.Interval * (i - 4)).ToString("dd.MM.yyyy;HH:mm:ss", CultureInfo.InvariantCulture), aszLines[i].Replace('.', ','));
 			}

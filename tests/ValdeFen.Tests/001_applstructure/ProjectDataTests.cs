@@ -11,11 +11,14 @@ namespace ValdeFen.Tests.ApplStructure
 	/// <summary>A ValdeFenAPI as the start sets it up, on a program folder and a data folder of its own.</summary>
 	public static class TestApi
 	{
+		/// <summary>The folder of the tests' build: the program's assemblies and settings files.</summary>
+		public static readonly string BinFolder = Path.GetDirectoryName(typeof(TestApi).Assembly.Location);
+
 		public static ValdeFenAPI Create()
 		{
 			string szRoot = Path.Combine(Path.GetTempPath(), "vf-" + Guid.NewGuid().ToString("N"));
 			foreach (string szSub in new[] { "Settings", "Templates" })
-				FileSystem.copyDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, szSub), Path.Combine(szRoot, "App", szSub));
+				FileSystem.copyDirectory(Path.Combine(ValdeFen.Tests.ApplStructure.TestApi.BinFolder, szSub), Path.Combine(szRoot, "App", szSub));
 			ValdeFenAPI objApi = ValdeFenAPI.GlobalAPI = new ValdeFenAPI();
 			objApi.AppSetting.AppPath = Path.Combine(szRoot, "App");
 			objApi.ReadAppSettings();

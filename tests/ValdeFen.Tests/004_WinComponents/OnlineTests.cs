@@ -10,14 +10,14 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
-using LordaTec.Common;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using LordaTec.Common;
 using ValdeFen.ApplStructure;
-using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Ribbon;
 using ValdeFen.Common;
 using ValdeFen.Tests.ApplStructure;
 using ValdeFen.WinComponents.ASCI_Import_Export;
@@ -48,15 +48,15 @@ namespace ValdeFen.Tests.WinComponents
 			PcoPort = ((IPEndPoint)objPco.LocalEndpoint).Port;
 			objHttp.Stop();
 			objPco.Stop();
-			m_objProcess = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2}", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HostStandIns.exe"), HttpPort, PcoPort))
+			m_objProcess = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2}", Path.Combine(TestApi.BinFolder, "HostStandIns.exe"), HttpPort, PcoPort))
 				{ UseShellExecute = false, RedirectStandardOutput = true });
 			m_objProcess.StandardOutput.ReadLine();	// "HostStandIns ready: ..."
 		}
 
-		/// <summary>A column of one of the stand-in's data files (data/&lt;szFile&gt;, ';'-separated, a header line).</summary>
-		public static double[] Column(string szFile, int nColumn)
+		/// <summary>A column of one of the stand-in's data files (data/&lt;szFile&gt;, ';'-separated, below its header lines).</summary>
+		public static double[] Column(string szFile, int nColumn, int nHeaderLines = 1)
 		{
-			return File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", szFile)).Skip(1).Where(l => l != string.Empty)
+			return File.ReadAllLines(Path.Combine(TestApi.BinFolder, "data", szFile)).Skip(nHeaderLines).Where(l => l != string.Empty)
 				.Select(l => double.Parse(l.Split(';')[nColumn], CultureInfo.InvariantCulture)).ToArray();
 		}
 
@@ -119,12 +119,25 @@ namespace ValdeFen.Tests.WinComponents
 			objView.SetRowCellValue(nRow, szField, true);
 		}
 
-		/// <summary>While it runs, answers each open form that fnWhich picks with objAnswer, once a form (modal dialogs and message boxes wait for one).</summary>
+		/// <summary>
+		/// While it runs, answers each open form that fnWhich picks with objAnswer, once a form (modal dialogs and message boxes wait
+		/// for one); a form still open half a minute after its answer is closed, so that a failing step cannot hang the test.
+		/// </summary>
 		static System.Windows.Forms.Timer Answer(Func<Form, bool> fnWhich, Action<Form> objAnswer)
 		{
-			HashSet<Form> cAnswered = new HashSet<Form>();
+			Dictionary<Form, DateTime> cAnswered = new Dictionary<Form, DateTime>();
 			System.Windows.Forms.Timer objTimer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
-			objTimer.Tick += (s, e) => { foreach (Form objForm in Application.OpenForms.Cast<Form>().Where(fnWhich).ToList()) if (cAnswered.Add(objForm)) objAnswer(objForm); };
+			objTimer.Tick += (s, e) =>
+			{
+				foreach (Form objForm in Application.OpenForms.Cast<Form>().Where(fnWhich).ToList())
+					if (!cAnswered.ContainsKey(objForm))
+					{
+						cAnswered[objForm] = DateTime.Now;
+						objAnswer(objForm);
+					}
+					else if (cAnswered[objForm] < DateTime.Now.AddSeconds(-30))
+						objForm.Close();
+			};
 			return objTimer;
 		}
 
@@ -257,7 +270,7 @@ namespace ValdeFen.Tests.WinComponents
 		}
 
 		[Fact]
-		public void PcoRecordingsAreConvertedAndImported()
+		public void PcoRecordingIsConvertedAndImported()
 		{
 			ValdeFenAPI objApi = TestApi.Create();
 			Project objProject = objApi.selectedProject = OpenProject(objApi);
@@ -267,10 +280,8 @@ namespace ValdeFen.Tests.WinComponents
 			using (RibbonForm objMain = new RibbonForm { IsMdiContainer = true })
 			using (XtraForm objForm = new XtraForm())
 			using (CloseMessageBoxes())
-			using (Answer(f => f.Controls.OfType<ASCI_Dialog>().Any(), f => { Click(f.Controls.OfType<ASCI_Dialog>().Single(), "btnStartImport"); if (!f.IsDisposed) f.Close(); }))
+			using (Answer(f => f.Controls.OfType<ASCI_Dialog>().Any(), f => Click(f.Controls.OfType<ASCI_Dialog>().Single(), "btnStartImport")))
 			{
-				objApi.Event_OnUserMessage += (s, e) => Console.WriteLine("MSG " + e.SysMsg.ErrorMessage);
-				objApi.Event_OnSystemMessage += (s, e) => Console.WriteLine("SYS " + e.SysMsg.ErrorMessage);
 				BaseComp.Menu = new BaseComp(objMain, new DockManager());
 				UC_PCOConnect objPco = new UC_PCOConnect(objForm, BaseComp.Menu);
 				objForm.Controls.Add(objPco);
@@ -288,11 +299,12 @@ namespace ValdeFen.Tests.WinComponents
 				WaitFor(() => objTabs.Enabled);
 				Click(objPco, "btnLoadPCOData");
 				WaitFor(() => objTabs.Enabled);
-				Click(objPco, "btnImportAll");
+				// import the first recording (its row is the focused one)
+				Click(objPco, "btnImportSelected");
 				WaitFor(() => objTabs.Enabled);
 			}
 
-			foreach (MeasurementSeries ms in objMP.MS_List) Console.WriteLine("MS " + ms.Name + " " + ms.Unit?.DisplayUnit + " " + string.Join(",", Values(ms)));
+			Assert.Equal(HostStandIn.Column("pco/rec1.csv", 0, 2), Values(objMP.MS_List.Single(ms => ms.Name.Trim() == "Level")));
 		}
 	}
 }

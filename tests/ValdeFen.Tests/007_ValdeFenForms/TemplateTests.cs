@@ -70,7 +70,7 @@ public class Doubler : ITemplateScript { public ITemplateHost Host { set { } }
 			File.WriteAllText(szFile, AddOnCode);
 			// as in the program, the add-on host runs in a process whose own folder holds Templates.dll
 			// (Mono bases a new domain on the process's first domain, which under the test host is elsewhere)
-			string szBin = AppDomain.CurrentDomain.BaseDirectory, szExe = Path.Combine(szBin, "AddOnCheck.exe");
+			string szBin = ValdeFen.Tests.ApplStructure.TestApi.BinFolder, szExe = Path.Combine(szBin, "AddOnCheck.exe");
 			var objResults = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters(
 				new[] { "System.dll", "System.Core.dll", Path.Combine(szBin, "ValdeFen.TemplateInAppDomain.dll") }, szExe) { GenerateExecutable = true },
 				@"using System; using System.Linq; class P { static void Main(string[] a) {

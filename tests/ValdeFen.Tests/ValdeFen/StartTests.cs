@@ -31,7 +31,7 @@ class D { [STAThread] static void Main() {
 		public void FirstStartAsksForTheDataFolderWritesItAndOpensTheRibbon()
 		{
 			string szRoot = Path.Combine(Path.GetTempPath(), "vf-" + Guid.NewGuid().ToString("N")), szApp = Path.Combine(szRoot, "App");
-			global::ValdeFen.Common.FileSystem.copyDirectory(AppDomain.CurrentDomain.BaseDirectory, szApp);
+			global::ValdeFen.Common.FileSystem.copyDirectory(ValdeFen.Tests.ApplStructure.TestApi.BinFolder, szApp);
 			Directory.CreateDirectory(Path.Combine(szRoot, "Home"));
 			string szExe = Path.Combine(szApp, "StartCheck.exe");
 			CompilerResults objResults = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(new[] { "System.dll", "System.Core.dll",
