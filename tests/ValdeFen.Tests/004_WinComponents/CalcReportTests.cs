@@ -1,0 +1,228 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting.Preview;
+using DevExpress.XtraReports.UI;
+using ValdeFen.ApplStructure;
+using ValdeFen.Common;
+using ValdeFen.Tests.ApplStructure;
+using ValdeFen.Utilities;
+using ValdeFen.Utilities.StandardCalculations;
+using ValdeFen.WinComponents;
+using ValdeFen.WinComponents.BaseMenu;
+using ValdeFen.WinComponents.Calculation;
+using ValdeFen.WinComponents.ReportGeneration;
+using ValdeFen.WinComponents.Units;
+using Xunit;
+
+namespace ValdeFen.Tests.WinComponents
+{
+	/// <summary>The calculation screens (issue 17) and the reports (issue 20).</summary>
+	[Collection("GlobalAPI")]
+	public class CalcReportTests
+	{
+		/// <summary>The workspace's graph window as far as the hydraulic calculation asks it: its container.</summary>
+		class GraphWindow : BaseWorkingComponent, IWorkingComponent
+		{
+			public Guid C;
+			public override Guid ContainerID => C;
+			public override Guid ComponentID => C;
+			public MSDataSet WorkspaceDataSet => null;
+		}
+
+		static object Get(object o, string n)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(n, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (f != null)
+					return f.GetValue(o);
+			}
+			throw new MissingMemberException(n);
+		}
+
+		static object Call(object o, string n, params object[] a)
+		{
+			return o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == n && m.GetParameters().Length == a.Length).Invoke(o, a);
+		}
+
+		/// <summary>Closes any form left modal half a minute on, so that a failing step cannot hang the test.</summary>
+		static Timer Guard()
+		{
+			DateTime objStart = DateTime.Now;
+			Timer objTimer = new Timer { Interval = 500, Enabled = true };
+			objTimer.Tick += (s, e) => { if (DateTime.Now > objStart.AddSeconds(30)) foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
+			return objTimer;
+		}
+
+		static MeasurementPoint m_objMP;
+
+		/// <summary>The API with a project P1/C1/MP1 open and BaseComp as the start makes it.</summary>
+		static ValdeFenAPI Setup()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			objApi.AppSetting.UpdateApplicationComponents(Config.ValdeFenVersion.Professional);
+			BaseComp.Menu = new BaseComp(new DevExpress.XtraBars.Ribbon.RibbonForm { IsMdiContainer = true }, new DevExpress.XtraBars.Docking.DockManager());
+			Project objProject = new Project("P1", "test");
+			objApi.CreateProjectRepository(objProject);
+			Campaign objCA = new Campaign { Name = "C1" };
+			objApi.vCreateCARepository(objProject, objCA);
+			m_objMP = new MeasurementPoint { Name = "MP1" };
+			objApi.vCreateMPRepository(objProject, objCA, m_objMP);
+			objApi.activeProject = objProject;
+			return objApi;
+		}
+
+		/// <summary>A series of 15-minute values from 2010-01-01 in the measurement point.</summary>
+		static MeasurementSeries Series(string szName, string szUnit, int nCount, Func<int, double> fnValue)
+		{
+			ValdeFenAPI objApi = ValdeFenAPI.GlobalAPI;
+			MeasurementSeries objMS = new MeasurementSeries { Name = szName, Type = Config.MeasurmentSeriesContainer.Raw, Unit = objApi.AppSetting.ValdeFenUnits.GetUnitByDisplayName(szUnit) };
+			objApi.vCreateMSRepository(objApi.activeProject, m_objMP, objMS);
+			DataTable objTable = MSUtilities.GetEmptyTable();
+			for (int i = 0; i < nCount; i++)
+				objTable.Rows.Add(new DateTime(2010, 1, 1).AddMinutes(15 * i), fnValue(i), Config.IsOrgValue);
+			objMS.ImportAcitve = true;
+			objMS.SetData(Guid.Empty, objTable, false);
+			objMS.Start = new DateTime(2010, 1, 1);
+			objMS.Stop = new DateTime(2010, 1, 1).AddMinutes(15 * (nCount - 1));
+			objMS.DataChanged = true;
+			objMS.vSave(Guid.Empty);
+			objMS.ImportAcitve = false;
+			m_objMP.Start = objMS.Start;
+			m_objMP.Stop = objMS.Stop;
+			return objMS;
+		}
+
+		/// <summary>A workspace of the series in one container, its graph window active.</summary>
+		static MSDataSet Workspace(params MeasurementSeries[] cMS)
+		{
+			MSDataSet objDS = new MSDataSet { RootMP = m_objMP, SelectedStart = cMS[0].Start, SelectedStop = cMS[0].Stop };
+			Guid nCon = Guid.NewGuid();
+			objDS.WorkSpace.AddNewLinkContainer(nCon);
+			objDS.ActiveContainer = nCon;
+			foreach (MeasurementSeries objMS in cMS)
+				objDS.AddSeries(objMS, false, nCon);
+			return objDS;
+		}
+
+		[Fact]
+		public void PelraToGivesTheFlowOfARectangularChannelAndRejectsALevelAboveHMax()
+		{
+			Setup();
+			using (XtraForm objForm = new XtraForm())
+			{
+				PelraToCalcView objView = new PelraToCalcView(objForm, PelraToCalcView.CallComponents.BaseMenu, null, null);
+				objForm.Controls.Add(objView);
+				objForm.Show();
+				((DevExpress.XtraTab.XtraTabControl)Get(objView, "tcGeometry")).SelectedTabPageIndex = 1;
+				((ComboBoxEdit)Get(objView, "ddGeoOpenChannel")).SelectedIndex = 0;
+				IClientControl objUC = (IClientControl)((Hashtable)Get(objView, "m_cobjUCGeo"))[Get(objView, "m_nActiveGeometry")];
+				G_RectChannel_NF objGeo = (G_RectChannel_NF)objUC.Geometry;
+				((CheckEdit)Get(objView, "cbUseVelocity")).Checked = true;
+				((UC_NUnit)Get(objView, "UC_Velocity")).BaseValue = 0.8;
+				((UC_NUnit)Get(objView, "UC_Level")).BaseValue = 0.3;
+				Assert.Equal(objGeo.ChannelWidth * 0.3 * 0.8, ((UC_NUnit)Get(objView, "UC_Quantity")).BaseValue, 6);
+				Assert.Equal(string.Empty, ((LabelControl)Get(objView, "laMessage")).Text);
+
+				((UC_NUnit)Get(objView, "UC_Level")).BaseValue = objGeo.HMax + 1;
+				Assert.NotEqual(string.Empty, ((LabelControl)Get(objView, "laMessage")).Text);
+				Assert.True(double.IsNaN(((UC_NUnit)Get(objView, "UC_Quantity")).BaseValue));
+			}
+		}
+
+		[Fact]
+		public void HydraulicCalculationTakesTheJumpOutOfTheBand()
+		{
+			Setup();
+			G_RectChannel_NF objGeo = new G_RectChannel_NF();
+			objGeo.Initialize(G_RectChannel_NF.DefaultXMLConfig());
+			objGeo.ChannelWidth = 1;
+			objGeo.ChannelHeight = 1;
+			m_objMP.GeometryConfig = ((IStdProfiles)objGeo).GetCurrentXMLConfig();
+			MeasurementSeries objLevel = Series("Level", "m", 96, i => i == 40 ? 2.5 : 0.3);
+			MSDataSet objDS = Workspace(objLevel, Series("Velocity", "m/s", 96, i => 0.5));
+			using (XtraForm objForm = new XtraForm())
+			{
+				HydraulicCalcView objView = new HydraulicCalcView(null, objDS);
+				objDS.ActiveComponent = new GraphWindow { C = objDS.ActiveContainer };
+				objForm.Controls.Add(objView);
+				objForm.Show();
+				ComboBoxEdit ddMethod = (ComboBoxEdit)Get(objView, "ddValidationMethod");
+				ddMethod.SelectedItem = ((System.Collections.Generic.SortedDictionary<string, Config.CalcMethods>)Get(objView, "m_cValidationMethods")).First(k => k.Value == Config.CalcMethods.InBand).Key;
+				Application.DoEvents();
+				foreach (string szName in new[] { "Level", "Velocity" })
+				{
+					ComboBoxEdit dd = (ComboBoxEdit)Get(objView, "dd" + szName);
+					dd.EditValue = dd.Properties.Items.Cast<object>().First(o => o.ToString().Contains(szName));
+				}
+				object objUC = Get(objView, "m_ucValidationControl");
+				ComboBoxEdit ddSeries = (ComboBoxEdit)Get(objUC, "ddWorkingSeries");
+				ddSeries.EditValue = ddSeries.Properties.Items.Cast<object>().First(o => o.ToString().Contains("Level"));
+				Call(objView, "m_vCalcPreview");
+
+				MeasurementSeries objResult = (MeasurementSeries)Get(objView, "m_ValidationSeries");
+				DataTable objData = objResult.GetDataNoLoad(objDS.WorkSpace.ID, objLevel.Start, objLevel.Stop);
+				// the jump to 2.5 m leaves the band of the default deltas (1 m): only that value is taken out
+				Assert.Equal(95, objData.AsEnumerable().Count(r => r.Field<double>("Data") == 0.3));
+				Assert.DoesNotContain(objData.AsEnumerable(), r => r.Field<double>("Data") == 2.5);
+			}
+		}
+
+		[Fact]
+		public void StormWaterOverflowReportComputesTheOverflow()
+		{
+			Setup();
+			// backwater 05:00-10:00 at 0.6 m without overflow; backwater 25:00-32:30 with an overflow 26:15-30:00 at 0.85 m
+			Func<int, double> fnLevel = i => (i >= 20 && i < 40) ? 0.6 : (i >= 105 && i < 120) ? 0.85 : (i >= 100 && i < 130) ? 0.6 : 0.2;
+			MeasurementSeries objLevel = Series("Level", "m", 192, fnLevel);
+			MeasurementSeries objFlow = Series("Flow", "l/s", 192, i => fnLevel(i) > 0.7 ? 30 : 5);
+			MSDataSet objDS = Workspace(objLevel, objFlow);
+			using (Timer objGuard = Guard())
+			using (XtraForm objForm = new XtraForm())
+			{
+				SB_StormWaterOverflow objSB = new SB_StormWaterOverflow(null, objDS, null);
+				objForm.Controls.Add(objSB);
+				objForm.Show();
+				ComboBoxEdit ddPond = (ComboBoxEdit)Get(objSB, "ddPond");
+				Call(objSB, "ddPond_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(ddPond.Properties.Buttons[1]));
+				XElement xPond = new XElement(objSB.Configuration.Elements("Pond").Last());
+				foreach (var a in new[] { Tuple.Create("Type", "CO"), Tuple.Create("H_ID", objLevel.ID.ToString()), Tuple.Create("Q_ID", objFlow.ID.ToString()), Tuple.Create("HThresh", "0.5"),
+					Tuple.Create("THyst", "600"), Tuple.Create("HMax", "0.7"), Tuple.Create("IsConfigured", "true") })
+					xPond.Attribute(a.Item1).Value = a.Item2;
+				((IRepCallProp)objSB).UpdateCompPropConfig(Guid.Empty, Config.MSDataSetComponents.BW_HydraulicData_MeasuringPointConfig, xPond);
+				Call(objSB, "btnGenReport_Click", null, EventArgs.Empty);
+				Application.DoEvents();
+
+				Form objPreview = Application.OpenForms.Cast<Form>().Last(f => f.Controls.OfType<DocumentViewer>().Any());
+				DataTable objTable = (DataTable)((XtraReport)objPreview.Controls.OfType<DocumentViewer>().First().DocumentSource).DataSource;
+				objPreview.Close();
+				DataRow objOverflow = objTable.AsEnumerable().Single(r => r["OFStartTime"].ToString() != string.Empty);
+				Assert.Equal("02:15", objOverflow["OFStartTime"]);
+				Assert.Equal("455.00", objOverflow["OFSumValue"]);
+			}
+		}
+
+		static XElement Band(string szName)
+		{
+			return new XElement(szName, new XElement("Left"), new XElement("Center"), new XElement("Right"));
+		}
+
+		[Fact]
+		public void StatisticReportShowsTheAverage()
+		{
+			Setup();
+			MeasurementSeries objLevel = Series("Level", "m", 4, i => i + 1);
+			MSDataSet objDS = Workspace(objLevel);
+			StatisticReport objReport = new StatisticReport(new XElement("WorkingComponent", new XAttribute("CapID", "1")), objDS, new Header(Band("Header")), new Footer(Band("Footer")), false, TimeSpan.Zero, "");
+			StatisticTable objTable = (StatisticTable)((Band)Get(objReport, "Detail")).Controls.OfType<XRSubreport>().Single().ReportSource;
+			DataTable objValues = (DataTable)objTable.DataSource;
+			Assert.Equal("2.500 [m]", objValues.AsEnumerable().Single(r => r.Field<string>("Name") == "Average").Field<string>("Value"));
+		}
+	}
+}
