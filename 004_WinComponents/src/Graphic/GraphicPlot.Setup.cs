@@ -46,7 +46,7 @@ namespace ValdeFen.WinComponents.Graphic
             if (objPane == null || objCS.LinkedMS == null)
                 return null;
 
-            if (objCS.LineColor.IsEmpty)
+            if (objCS.LineColor.ToArgb() == 0)
                 objCS.LineColor = Color.FromName(GlobalAPI.UserSettings.LineColors[(objPane.CurveList.Count % GlobalAPI.UserSettings.LineColors.Count + 1).ToString()].ToString());
 
             PointPairList objPoints = new PointPairList();
