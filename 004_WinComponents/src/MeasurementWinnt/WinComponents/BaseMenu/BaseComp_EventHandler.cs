@@ -579,7 +579,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                             }
                             else
                             {
-                                foreach (XElement objDataPoint in objUndoAction.LastConfig.Element("DataPoints").Elements("DataPoint"))
+                                foreach (XElement objDataPoint in objUndoAction.CurrentConfig.Element("DataPoints").Elements("DataPoint"))
                                 {                                
                                     MeasurementSeries objMS 
                                         = m_objCurDataSet.GetMSByMSID(Convert.ToInt16(objDataPoint.Attribute("MSID").Value));
@@ -633,7 +633,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                             }
                             else
                             {
-                                foreach (XElement objDataPoint in objUndoAction.CurrentConfig.Element("DataPoints").Elements("DataPoint"))
+                                foreach (XElement objDataPoint in objUndoAction.LastConfig.Element("DataPoints").Elements("DataPoint"))
                                 {                                    
                                     MeasurementSeries objMS
                                         = m_objCurDataSet.GetMSByMSID(Convert.ToInt16(objDataPoint.Attribute("MSID").Value));
