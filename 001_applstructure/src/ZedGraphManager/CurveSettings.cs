@@ -409,7 +409,7 @@ namespace ValdeFen.ApplStructure
             xRet.Attribute("Name").Value = this.m_szName;
             xRet.Attribute("ID").Value = this.m_nID.ToString();
             xRet.Attribute("LinkID").Value = this.LinkedMS.ID.ToString();
-            xRet.Attribute("Type").Value = this.m_nType.ToString();
+            xRet.Attribute("Type").Value = this.IsSeries ? "Series" : this.m_nType.ToString();   // the name the readers compare
             xRet.Attribute("Color").Value = this.m_LineColor.Name;
             xRet.Attribute("Marker").Value = this.m_Marker.ToString();
             xRet.Attribute("Width").Value = this.m_Width.ToString();

@@ -276,7 +276,7 @@ namespace DevExpress.XtraBars
 		protected internal override void SyncLink(ToolStripItem objStripItem)
 		{
 			base.SyncLink(objStripItem);
-			if (objStripItem is ToolStripControlHost objHost) ((BaseEdit)objHost.Control).EditValue = m_objEditValue;
+			if (objStripItem is ToolStripControlHost objHost) ((BaseEdit)objHost.Control).ShowEditValue(m_objEditValue);
 		}
 	}
 

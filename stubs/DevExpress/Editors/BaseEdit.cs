@@ -48,6 +48,8 @@ namespace DevExpress.XtraEditors
 			OnEditValueChanged();
 			return true;
 		}
+		/// <summary>Shows a value set from outside (a bar item's value), without the events of a user's change.</summary>
+		internal void ShowEditValue(object objValue) { m_objEditValue = objValue; UpdateDisplay(); }
 		/// <summary>Raises the editor's own events that follow a value change.</summary>
 		protected virtual void OnEditValueChanged() { }
 

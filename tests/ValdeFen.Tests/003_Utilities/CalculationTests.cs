@@ -129,5 +129,24 @@ namespace ValdeFen.Tests.Utilities
 			MeasurementSeries objReplaced = objReplace.Calculation(Range, new Hashtable { { MSIdentification.N, Series(3, -1, 4) } }, nWS);
 			Assert.Equal(new[] { 3.0, 0, 4 }, Values(objReplaced, nWS));
 		}
+
+		[Fact]
+		public void ScatterFitOfFirstOrderGivesTheLineOfLinearData()
+		{
+			TestApi.Create();
+			IStdCalculations objScatter = BaseCalcMethod.GetCalcMethodClassObject(CalcMethods.M_Scatter);
+			XElement xScatter = objScatter.GetDefaultXML();
+			xScatter.SetAttributeValue("SubType", "FirstO");
+			AddXmlDateTimeProperty(xScatter, "Start", Range.Start);
+			AddXmlDateTimeProperty(xScatter, "Stop", Range.Stop);
+			objScatter.Initialize(xScatter, null);
+			double[] fLevels = Enumerable.Range(1, 12).Select(i => 0.1 * i).ToArray();
+			MeasurementSeries objH = Series(fLevels), objV = Series(fLevels.Select(f => 2 * f + 1).ToArray());
+			objH.Start = objV.Start = Range.Start;
+			objH.Stop = objV.Stop = Range.Stop;
+			objScatter.Calculation(Range, new Hashtable { { MSIdentification.H, objH }, { MSIdentification.V, objV } }, Guid.NewGuid());
+			((M_Scatter)objScatter).GetRegCoefficients(xScatter);
+			Assert.Equal((2.0, 1.0), (Math.Round(GetDoubleXMLProperty(xScatter, "a"), 9), Math.Round(GetDoubleXMLProperty(xScatter, "b"), 9)));
+		}
 	}
 }

@@ -123,7 +123,7 @@ namespace ValdeFen.Tests.WinComponents
 		/// While it runs, answers each open form that fnWhich picks with objAnswer, once a form (modal dialogs and message boxes wait
 		/// for one); a form still open half a minute after its answer is closed, so that a failing step cannot hang the test.
 		/// </summary>
-		static System.Windows.Forms.Timer Answer(Func<Form, bool> fnWhich, Action<Form> objAnswer)
+		internal static System.Windows.Forms.Timer Answer(Func<Form, bool> fnWhich, Action<Form> objAnswer)
 		{
 			Dictionary<Form, DateTime> cAnswered = new Dictionary<Form, DateTime>();
 			System.Windows.Forms.Timer objTimer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
@@ -142,7 +142,7 @@ namespace ValdeFen.Tests.WinComponents
 		}
 
 		/// <summary>Closes the message boxes (a failing step shows one) while it runs.</summary>
-		static IDisposable CloseMessageBoxes()
+		internal static IDisposable CloseMessageBoxes()
 		{
 			return Answer(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
 		}

@@ -29,32 +29,10 @@ namespace ValdeFen.Tests.WinComponents
 			return (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(objOwner);
 		}
 
-		/// <summary>
-		/// While it runs, answers each open form that fnWhich picks with objAnswer, once; a form still open half a minute after its
-		/// answer is closed, so that a failing step cannot hang the test.
-		/// </summary>
-		static System.Windows.Forms.Timer Answer(Func<Form, bool> fnWhich, Action<Form> objAnswer)
-		{
-			Dictionary<Form, DateTime> cAnswered = new Dictionary<Form, DateTime>();
-			System.Windows.Forms.Timer objTimer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
-			objTimer.Tick += (s, e) =>
-			{
-				foreach (Form objForm in Application.OpenForms.Cast<Form>().Where(fnWhich).ToList())
-					if (!cAnswered.ContainsKey(objForm))
-					{
-						cAnswered[objForm] = DateTime.Now;
-						objAnswer(objForm);
-					}
-					else if (cAnswered[objForm] < DateTime.Now.AddSeconds(-30))
-						objForm.Close();
-			};
-			return objTimer;
-		}
-
 		/// <summary>Closes the message boxes and, half a minute after it opened, any other form but objHost.</summary>
 		static IDisposable Guard(Form objHost)
 		{
-			return Answer(f => f != objHost, f => { if (f.GetType().Name == "MessageBoxForm") f.Close(); });
+			return OnlineTests.Answer(f => f != objHost, f => { if (f.GetType().Name == "MessageBoxForm") f.Close(); });
 		}
 
 		/// <summary>A project P1 with a measurement point MP1, selected and active.</summary>
@@ -165,7 +143,7 @@ namespace ValdeFen.Tests.WinComponents
 			using (RibbonForm objMain = new RibbonForm { IsMdiContainer = true })
 			using (XtraForm objForm = new XtraForm())
 			using (Guard(objForm))
-			using (Answer(f => f == objForm, f => Field<SimpleButton>(f.Controls.OfType<ASCI_Dialog>().Single(), "btnStartImport").PerformClick()))
+			using (OnlineTests.Answer(f => f == objForm, f => Field<SimpleButton>(f.Controls.OfType<ASCI_Dialog>().Single(), "btnStartImport").PerformClick()))
 			{
 				BaseComp.Menu = new BaseComp(objMain, new DockManager());
 				objForm.Controls.Add(new ASCI_Dialog(objForm, szFile, Config.ImportFileType.NivusimUnknown));

@@ -1,11 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using ValdeFen.ApplStructure;
 using ValdeFen.Tests.ApplStructure;
 using ValdeFen.WinComponents.BaseMenu;
+using ValdeFen.WinComponents.CreateItem;
 using ValdeFen.WinComponents.Graphic;
 using ValdeFen.WinComponents.Table;
 using ValdeFen.WinComponents.WorkCompStatistic;
@@ -13,21 +19,111 @@ using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>The main ribbon's workspace items, through BaseComp's handlers on a host form as the start joins them.</summary>
+	/// <summary>The main ribbon's jobs (project, series, workspace windows, redo), through BaseComp's handlers on a host form as the start joins them.</summary>
 	[Collection("GlobalAPI")]
 	public class RibbonTests
 	{
-		[Fact]
-		public void RibbonOpensGraphTableAndStatisticsWindows()
+		/// <summary>The host form with BaseComp's ribbon, shown, as the start (Program.CreateHost) joins them.</summary>
+		static RibbonForm Host()
 		{
-			TestApi.Create();
 			RibbonForm objForm = new RibbonForm { IsMdiContainer = true };
 			BaseComp objBaseComp = new BaseComp(objForm, new DockManager());
 			objForm.Ribbon = objBaseComp.RibbonControl;
 			BaseComp.Menu = objBaseComp;
+			objForm.Load += objBaseComp.BaseComp_Load;
 			objForm.Show();
+			return objForm;
+		}
+
+		static void Click(string szHandler)
+		{
+			typeof(BaseComp).GetMethod(szHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(BaseComp.Menu, new object[] { null, null });
+		}
+
+		/// <summary>
+		/// While it runs, answers each dialog but objHost once with objAnswer (after the timer's tick, so that the dialog's own
+		/// message boxes get answered too) and closes message boxes; a dialog still open half a minute later is closed.
+		/// </summary>
+		static IDisposable Answer(Form objHost, Action<Form> objAnswer)
+		{
+			Dictionary<Form, DateTime> cAnswered = new Dictionary<Form, DateTime>();
+			Timer objTimer = new Timer { Interval = 200, Enabled = true };
+			objTimer.Tick += (s, e) =>
+			{
+				foreach (Form objForm in Application.OpenForms.Cast<Form>().Where(f => f != objHost).ToList())
+					if (objForm.GetType().Name == "MessageBoxForm" || cAnswered.ContainsKey(objForm) && cAnswered[objForm] < DateTime.Now.AddSeconds(-30))
+						objForm.Close();
+					else if (!cAnswered.ContainsKey(objForm))
+					{
+						cAnswered[objForm] = DateTime.Now;
+						objForm.BeginInvoke(objAnswer, objForm);
+					}
+			};
+			return objTimer;
+		}
+
+		[Fact]
+		public void RibbonCreatesClosesAndOpensAProjectAndCreatesASeries()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			string szFile = Path.Combine(objApi.AppSetting.AppDataPath, "P1", "P1.niv");
+			using (RibbonForm objForm = Host())
+			using (Answer(objForm, f =>
+			{
+				CreateItem objDialog = f.Controls.OfType<CreateItem>().SingleOrDefault();
+				if (objDialog is CreateMSItem)
+					ViewTests.Field<ComboBoxEdit>(objDialog, "ddUnit").EditValue = "m";
+				if (objDialog != null)
+					objDialog.edtName.Text = objDialog is CreateProjectItem ? "P1" : "Level";
+				else // the file dialog of open project
+					f.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = szFile;
+				(objDialog?.btnCreate ?? f.Controls.OfType<Button>().First(b => b.Text == "Open")).PerformClick();
+			}))
+			{
+				Click("btnNewProject_ItemClick");
+				Assert.True(File.Exists(szFile));
+				Project objProject = objApi.ProjectList.Single();
+				Assert.Equal(("P1", objProject, objProject), (objProject.ProjectName, objApi.activeProject, objApi.selectedProject));
+
+				objApi.vCreateMPRepository(objProject, null, objProject.SelectedMP = new MeasurementPoint { Name = "MP1" });
+				Click("btnNewMS_ItemClick");
+				Click("btnCloseProject_ItemClick");
+				Assert.Empty(objApi.ProjectList);
+
+				// the project is read again from its file in the background
+				Click("btnLoadProject_ItemClick");
+				for (DateTime objEnd = DateTime.Now.AddSeconds(30); objApi.ProjectList.Count == 0 && DateTime.Now < objEnd; System.Threading.Thread.Sleep(20))
+					Application.DoEvents();
+				MeasurementSeries objMS = objApi.ProjectList.Single().MP_List.Single(mp => mp.Name == "MP1").MS_List.Single();
+				Assert.Equal(("Level", "m"), (objMS.Name, objMS.Unit.DisplayUnit));
+				Assert.Equal("P1", objApi.activeProject.ProjectName);
+			}
+		}
+
+		[Fact]
+		public void RibbonRedoesAnUndoneTableEdit()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			MeasurementSeries objMS = ViewTests.CreateSeries(objApi, out MeasurementPoint objMP);
+			using (XtraForm objForm = new XtraForm())
+			{
+				TableView objTable = ViewTests.ShowTable(objForm, objMS, objMP);
+				GridView objView = ViewTests.Field<GridView>(objTable, "gvMSData");
+				objView.SetRowCellValue(2, objView.Columns[1], "7.25");
+				ViewTests.Undo(objApi);
+				Assert.Equal(2, ViewTests.Value(objMS, objTable.MSDataSet, 2));
+				Click("btnRedo_ItemClick");
+				Assert.Equal(7.25, ViewTests.Value(objMS, objTable.MSDataSet, 2));
+			}
+		}
+
+		[Fact]
+		public void RibbonOpensGraphTableAndStatisticsWindows()
+		{
+			TestApi.Create();
+			RibbonForm objForm = Host();
 			foreach (string szHandler in new[] { "btnEmptyGraph_ItemClick", "btnEmptyTable_ItemClick", "btnEmptyStatistic_ItemClick" })
-				typeof(BaseComp).GetMethod(szHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objBaseComp, new object[] { null, null });
+				Click(szHandler);
 			Application.DoEvents();
 
 			Control[] aViews = objForm.MdiChildren.Select(f => f.Controls.Cast<Control>().FirstOrDefault(c => c is GraphicPlot || c is TableView || c is StatisticView)).ToArray();

@@ -27,13 +27,13 @@ namespace ValdeFen.Tests.WinComponents
 	{
 		static readonly double[] s_adValues = { 1, 1.5, 2, 1.5, 3, 4 };
 
-		static T Field<T>(object objOwner, string szName)
+		internal static T Field<T>(object objOwner, string szName)
 		{
 			return (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objOwner);
 		}
 
 		/// <summary>Clicks the main menu's Undo once the undo list holds an action.</summary>
-		static void Undo(ValdeFenAPI objApi)
+		internal static void Undo(ValdeFenAPI objApi)
 		{
 			for (DateTime objEnd = DateTime.Now.AddSeconds(30); objApi.ValdeFenUndoThread.GetUndoActionByIndex(objApi.ValdeFenUndoThread.CurrentUndoKey) == null && DateTime.Now < objEnd; System.Threading.Thread.Sleep(20))
 				Application.DoEvents();
@@ -41,7 +41,7 @@ namespace ValdeFen.Tests.WinComponents
 		}
 
 		/// <summary>A working series with 10-minute values from 1.5.2024 10:00, in a measurement point of an open project.</summary>
-		static MeasurementSeries CreateSeries(ValdeFenAPI objApi, out MeasurementPoint objMP)
+		internal static MeasurementSeries CreateSeries(ValdeFenAPI objApi, out MeasurementPoint objMP)
 		{
 			objApi.AppSetting.UpdateApplicationComponents(Config.ValdeFenVersion.Professional);
 			BaseComp.Menu = new BaseComp(new RibbonForm { IsMdiContainer = true }, new DockManager());
@@ -66,7 +66,7 @@ namespace ValdeFen.Tests.WinComponents
 		}
 
 		/// <summary>A table view in objForm showing objMS, as the program joins it.</summary>
-		static TableView ShowTable(XtraForm objForm, MeasurementSeries objMS, MeasurementPoint objMP)
+		internal static TableView ShowTable(XtraForm objForm, MeasurementSeries objMS, MeasurementPoint objMP)
 		{
 			TableView objTable = new TableView(objForm, null, Guid.Empty, Guid.Empty);
 			MSDataSet objDS = objTable.MSDataSet;
@@ -84,12 +84,12 @@ namespace ValdeFen.Tests.WinComponents
 			return objTable;
 		}
 
-		static double[] Column(GridControl objGrid, int nColumn)
+		internal static double[] Column(GridControl objGrid, int nColumn)
 		{
 			return ((DataTable)objGrid.DataSource).AsEnumerable().Select(r => Convert.ToDouble(r[nColumn])).ToArray();
 		}
 
-		static double Value(MeasurementSeries objMS, MSDataSet objDS, int nIndex)
+		internal static double Value(MeasurementSeries objMS, MSDataSet objDS, int nIndex)
 		{
 			objMS.GetValueByDateTimeStamp(new DateTime(2024, 5, 1, 10, 0, 0).AddMinutes(10 * nIndex), objDS.WorkSpace.ID, out double dValue);
 			return dValue;

@@ -274,7 +274,7 @@ namespace ValdeFen.ApplStructure.DataInterface
             xWorkSpace.Add(new XElement("CurveSettings",
                                         new XAttribute("ID", objCS.LinkID),
                                         new XAttribute("Name", objCS.Name),
-                                        new XAttribute("Type", objCS.Type.ToString()),
+                                        new XAttribute("Type", objCS.IsSeries ? "Series" : objCS.Type.ToString()),
                                         new XAttribute("Color", objCS.LineColor.Name),
                                         new XAttribute("Marker", objCS.Marker.ToString()),
                                         new XAttribute("Width", objCS.Width.ToString()),

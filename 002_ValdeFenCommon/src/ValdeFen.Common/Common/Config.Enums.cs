@@ -155,11 +155,12 @@ namespace ValdeFen.Common
 		public enum MeasurmentSeriesContainer
 		{
 			CalcSerie, Calculated, Calculation, CalcVirtual, clBatchContainer, clInSituContainer, clLNContainer, Depth,
-			FILE, FinalContainer, Force, Layout, LimitCurve, Logger, LPP, MeasurementSeries, NotSaved, ntTML,
+			FILE, FinalContainer, Force, Layout, LimitCurve, Logger, NotSaved, ntTML,
 			Numeric, Physical, Pressure, Raw, Report, SERIES, Time, Timeserie,
 			TypeAll, VAC, WorkingCopy,
 			// the raw, working and final containers of a measurement point under their other names
 			RawData = Raw, Working = WorkingCopy, Series = WorkingCopy, UserDefinedSeries = WorkingCopy, SaveCopy = WorkingCopy,
+			MeasurementSeries = Raw, LPP = WorkingCopy,
 			Final = FinalContainer, Secondary = FinalContainer
 		}
 

@@ -24,9 +24,13 @@ namespace ValdeFen.WinComponents
 
                 foreach (DataRow row in oDataTable.Rows)
                 {
-                    sw.WriteLine(string.Join(szSeperator, row.ItemArray.Select(val => val is double
-                        ? ((double)val).ToString(CultureInfo.InvariantCulture).Replace('.', m_chNumberDecimalSeperator)
-                        : Field(System.Convert.ToString(val), szSeperator))));
+                    sw.WriteLine(string.Join(szSeperator, row.ItemArray.Select(val =>
+                    {
+                        // numbers, also those the grid shows as text, with the chosen decimal mark (as ExcelConvertor does)
+                        double dValue = val is double ? (double)val : val is string ? ValdeFen.Common.Config.ToDouble((string)val) : double.MaxValue;
+                        return dValue != double.MaxValue ? dValue.ToString(CultureInfo.InvariantCulture).Replace('.', m_chNumberDecimalSeperator)
+                            : Field(System.Convert.ToString(val), szSeperator);
+                    })));
                 }
             }
             return fileName;

@@ -120,7 +120,7 @@ namespace ValdeFen.WinComponents.CreateItem
                 GlobalAPI.CreateProjectRepository(p);
                 MessageBox.Show(edtName.Text + " " + ResMessages.inCreatSucess, ResWinComponents.dpProjekt, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 string projectpath = GlobalAPI.GetProjectPath(p.ProjectName, false);
-                string projectFile = projectpath + "\\" + p.ProjectName + ".niv";
+                string projectFile = projectpath + "/" + p.ProjectName + ".niv";
                 BaseComp.Menu.AddToMostRecentProjects(projectFile);
                 GlobalAPI.Notify_ActiveProjectChanged(p);
                 GlobalAPI.Notify_ProjectStructureChanged(null, null);

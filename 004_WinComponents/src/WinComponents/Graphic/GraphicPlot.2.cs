@@ -571,8 +571,8 @@ namespace ValdeFen.WinComponents.Graphic
 					fYLocation = curPane.YAxisList[0].Scale.Min + 0.15 * Math.Abs(curPane.YAxisList[0].Scale.Max - curPane.YAxisList[0].Scale.Min);
 				}
 
-				PointF objLoc = curPane.GeneralTransform(m_fXRulePosition, fYLocation, CoordType.AxisXY2Scale);
-				curPane.Legend.Location.CoordinateFrame = CoordType.AxisXY2Scale;
+				PointF objLoc = curPane.GeneralTransform(m_fXRulePosition, fYLocation, CoordType.AxisXYScale);
+				curPane.Legend.Location.CoordinateFrame = CoordType.AxisXYScale;
 				PointF legendPos = new PointF(objLoc.X, objLoc.Y);
 				if (objLoc.X + 150 > curPane.Chart.Rect.Right)
 				{
@@ -593,7 +593,7 @@ namespace ValdeFen.WinComponents.Graphic
 
 
 
-				curTextObj.Location.CoordinateFrame = CoordType.AxisXY2Scale;
+				curTextObj.Location.CoordinateFrame = CoordType.AxisXYScale;
 
 				PointF txtLoc = new PointF(objLoc.X, objLoc.Y - 20f);
 				if (objLoc.X + 150 > curPane.Chart.Rect.Right)
