@@ -47,6 +47,7 @@ class D { [STAThread] static void Main() {
 
 			Assert.Equal(4, szResult.Length);
 			Assert.Equal(Path.Combine(szRoot, "Home"), szResult[0]);
+			Assert.True(Directory.Exists(Path.Combine(szResult[0], "~Temp")));   // the temporary folder inside it
 			Assert.Contains("<AppDataPath>" + szResult[0] + "</AppDataPath>", File.ReadAllText(Path.Combine(szApp, "Settings", "AppSettings.xml")));
 			Assert.Equal(new[] { "Easy", "True", "True" }, new[] { szResult[1], szResult[2], szResult[3] });
 		}

@@ -1410,7 +1410,7 @@ namespace ValdeFen.WinComponents.GlobalConfig {
 			DialogResult dlgResult = objFolderDialog.ShowDialog(this);
 			if (dlgResult == DialogResult.OK) {
 				ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath = objFolderDialog.SelectedPath;
-				ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory = String.Format("{0}\\{1}",
+				ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory = String.Format("{0}/{1}",
 					ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath, "~Temp");
 				if (!Directory.Exists(ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory))
 					Directory.CreateDirectory(ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory);

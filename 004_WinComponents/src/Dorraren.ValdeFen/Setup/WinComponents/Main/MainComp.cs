@@ -72,7 +72,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                 }
 
                 //set application temporary directory
-                ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory = string.Format(@"{0}\{1}", ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath, @"~Temp");
+                ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory = string.Format(@"{0}/{1}", ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath, @"~Temp");
 
                 // Check if the temporary directory exists
                 if (!Directory.Exists(ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory))
