@@ -41,8 +41,16 @@ namespace DevExpress.XtraTab
 		public new XtraTabPageCollection TabPages { get; }
 		public new AppearanceObject Appearance { get; } = new AppearanceObject();
 		internal TabPageCollection ShownPages => base.TabPages;
-		public XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set => SelectedTab = value; }
-		public int SelectedTabPageIndex { get => TabPages.IndexOf(SelectedTabPage); set => SelectedTab = TabPages[value]; }
+		public XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set => Select(value); }
+		public int SelectedTabPageIndex { get => TabPages.IndexOf(SelectedTabPage); set => Select(TabPages[value]); }
+
+		/// <summary>Selects a page; before the control has its window the base control tells no change, so it is told here.</summary>
+		void Select(XtraTabPage objPage)
+		{
+			bool bTell = !IsHandleCreated && objPage != SelectedTab;
+			SelectedTab = objPage;
+			if (bTell) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
+		}
 		public event TabPageChangedEventHandler SelectedPageChanged;
 
 		/// <summary>Shows or hides a page's tab, at its place among the visible pages.</summary>

@@ -174,7 +174,7 @@ namespace DevExpress.XtraEditors
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTimeEdit();
 		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)m_objProperties;
 		protected override DateTimePickerFormat PickerFormat => DateTimePickerFormat.Time;
-		public DateTime Time { get => DateTime; set => DateTime = value; }
+		public DateTime Time { get => EditValue is TimeSpan tsValue ? DateTime.MinValue + tsValue : DateTime; set => DateTime = value; }   // a time of day too
 	}
 
 	/// <summary>A multi-line text editor.</summary>

@@ -28,7 +28,7 @@ namespace ValdeFen.Tests.WinComponents
 		static readonly double[] s_adLevel = { 1, 1.5, 2, 1.5, 3, 4 };
 
 		/// <summary>A graph of objMS in objForm, joined as a series dropped onto it, and its window turned active.</summary>
-		static GraphicPlot ShowGraph(XtraForm objForm, MeasurementSeries objMS, MeasurementPoint objMP)
+		internal static GraphicPlot ShowGraph(XtraForm objForm, MeasurementSeries objMS, MeasurementPoint objMP)
 		{
 			GraphicPlot objGraph = new GraphicPlot(objForm, null, Guid.Empty, true, Guid.Empty, Config.Scaling.Linear);
 			objForm.Controls.Add(objGraph);

@@ -24,7 +24,7 @@ namespace ValdeFen.Tests.WinComponents
 	public class RibbonTests
 	{
 		/// <summary>The host form with BaseComp's ribbon, shown, as the start (Program.CreateHost) joins them.</summary>
-		static RibbonForm Host()
+		internal static RibbonForm Host()
 		{
 			RibbonForm objForm = new RibbonForm { IsMdiContainer = true };
 			BaseComp objBaseComp = new BaseComp(objForm, new DockManager());
@@ -35,7 +35,7 @@ namespace ValdeFen.Tests.WinComponents
 			return objForm;
 		}
 
-		static void Click(string szHandler)
+		internal static void Click(string szHandler)
 		{
 			typeof(BaseComp).GetMethod(szHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(BaseComp.Menu, new object[] { null, null });
 		}
@@ -44,7 +44,7 @@ namespace ValdeFen.Tests.WinComponents
 		/// While it runs, answers each dialog but objHost once with objAnswer (after the timer's tick, so that the dialog's own
 		/// message boxes get answered too) and closes message boxes; a dialog still open half a minute later is closed.
 		/// </summary>
-		static IDisposable Answer(Form objHost, Action<Form> objAnswer)
+		internal static IDisposable Answer(Form objHost, Action<Form> objAnswer)
 		{
 			Dictionary<Form, DateTime> cAnswered = new Dictionary<Form, DateTime>();
 			Timer objTimer = new Timer { Interval = 200, Enabled = true };
