@@ -281,10 +281,12 @@ namespace DevExpress.XtraGrid.Views.Base
 			objColumn != null && nRowHandle >= 0 && nRowHandle < RowCount && objColumn.m_objCol.DataGridView == m_objGrid ? m_objGrid.Rows[nRowHandle].Cells[objColumn.m_objCol.Index] : null;
 		internal PropertyDescriptor Field(string szName) => m_objGrid?.Fields?.Find(szName, false);
 
+		bool m_bSyncing;
 		/// <summary>Puts the columns into the grid (ordered by VisibleIndex) and applies the options.</summary>
 		internal void Sync()
 		{
 			if (!Shown) return;
+			m_bSyncing = true;   // adding a column rebinds the rows before their cells are there: the unbound values follow at the end
 			m_objGrid.Columns.Clear();
 			foreach (GridColumn objColumn in Columns.OrderBy(c => c.m_nVisibleIndex < 0 ? int.MaxValue : c.m_nVisibleIndex))
 			{
@@ -294,6 +296,7 @@ namespace DevExpress.XtraGrid.Views.Base
 				objCol.SortMode = OptionsCustomization.AllowSort ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
 				m_objGrid.Columns.Add(objCol);
 			}
+			m_bSyncing = false;
 			m_objGrid.RowHeadersVisible = OptionsView.ShowIndicator;
 			if (RowHeight > 0) m_objGrid.RowTemplate.Height = RowHeight;
 			if (ColumnPanelRowHeight > 0) m_objGrid.ColumnHeadersHeight = ColumnPanelRowHeight;
@@ -306,7 +309,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		/// <summary>Asks CustomUnboundColumnData for the values of columns without a field in the source.</summary>
 		internal void FillUnbound()
 		{
-			if (!Shown || CustomUnboundColumnData == null) return;
+			if (!Shown || m_bSyncing || CustomUnboundColumnData == null) return;
 			m_bFilling = true;
 			foreach (GridColumn objColumn in Columns.Where(c => c.UnboundType != DevExpress.Data.UnboundColumnType.Bound && Field(c.FieldName) == null && c.m_objCol.DataGridView == m_objGrid))
 				for (int nRow = 0; nRow < m_objGrid.Rows.Count; nRow++)

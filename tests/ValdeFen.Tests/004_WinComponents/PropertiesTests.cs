@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -30,7 +31,12 @@ namespace ValdeFen.Tests.WinComponents
 	{
 		static List<Control> Controls(Control objParent) => objParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c))).ToList();
 		static T Field<T>(object objOwner, string szName) => (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(objOwner);
-		static string[] Names(GridControl objGrid) => ((DataTable)objGrid.DataSource).AsEnumerable().Select(r => Path.GetFileName((string)r["Name"])).ToArray();
+		/// <summary>The file names the grid shows.</summary>
+		static string[] Names(GridControl objGrid)
+		{
+			GridView objView = (GridView)objGrid.MainView;
+			return Enumerable.Range(0, objView.RowCount).Select(i => Path.GetFileName((string)objView.GetRowCellValue(i, objView.Columns["Name"]))).ToArray();
+		}
 
 		/// <summary>A file szName in the data folder (a small picture for .png).</summary>
 		static string NewFile(ValdeFenAPI objApi, string szName)
