@@ -61,6 +61,17 @@ namespace DevExpress.XtraGrid
 			if (CurrentCell is DataGridViewCheckBoxCell) CommitEdit(DataGridViewDataErrorContexts.Commit);
 		}
 
+		/// <summary>A click on a check box takes its new value at once (the base control leaves it in its editor).</summary>
+		protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+		{
+			base.OnCellContentClick(e);
+			if (CurrentCell is DataGridViewCheckBoxCell objCell && IsCurrentCellInEditMode && !Equals(objCell.EditedFormattedValue, objCell.FormattedValue))
+			{
+				NotifyCurrentCellDirty(true);
+				EndEdit();
+			}
+		}
+
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
 			base.OnMouseUp(e);
