@@ -57,7 +57,7 @@ namespace ValdeFen.Tests.WinComponents
 				Field<SimpleButton>(objExport, "btnOK").PerformClick();
 				f.Close();
 			}))
-				typeof(BaseComp).GetMethod("btnExportData_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(BaseComp.Menu, new object[] { null, null });
+				RibbonTests.Click("btnExportData_ItemClick");
 
 			Assert.Equal("Tab", (string)objApi.ReadExportProfiles().Elements("ExportConfig").Single().Attribute("ProfileName"));
 			string[] aszLines = File.ReadAllLines(Path.Combine(objApi.AppSetting.AppDataPath, "out.txt"));

@@ -45,8 +45,7 @@ namespace ValdeFen.Tests.WinComponents
 			return objGraph;
 		}
 
-		static IEnumerable<Control> All(Control objControl) => objControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-		static void Menu(string szHandler) => typeof(BaseComp).GetMethod(szHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(BaseComp.Menu, new object[] { null, null });
+		internal static IEnumerable<Control> All(Control objControl) => objControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 		static void Mouse(Control objControl, string szHandler, float fX, float fY) =>
 			typeof(Control).GetMethod(szHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)fX, (int)fY, 0) });
 
@@ -67,7 +66,7 @@ namespace ValdeFen.Tests.WinComponents
 				Assert.InRange(objDS.DisplayStart, s_dtStart.AddMinutes(11), s_dtStart.AddMinutes(14));
 				Assert.InRange(objDS.DisplayStop, s_dtStart.AddMinutes(36), s_dtStart.AddMinutes(39));
 				Assert.Equal(new[] { objDS.DisplayStart, objDS.DisplayStop }, new[] { DateTime.FromOADate(objPane.XAxis.Scale.Min), DateTime.FromOADate(objPane.XAxis.Scale.Max) });
-				Menu("btnUndoLastZoom_ItemClick");
+				RibbonTests.Click("btnUndoLastZoom_ItemClick");
 				Assert.Equal(new[] { objMS.Start, objMS.Stop }, new[] { objDS.DisplayStart, objDS.DisplayStop });
 				Assert.Equal(new[] { objMS.Start, objMS.Stop }, new[] { DateTime.FromOADate(objPane.XAxis.Scale.Min), DateTime.FromOADate(objPane.XAxis.Scale.Max) });
 			}
@@ -80,7 +79,7 @@ namespace ValdeFen.Tests.WinComponents
 			using (XtraForm objForm = new XtraForm { Size = new Size(800, 600) })
 			{
 				GraphPane objPane = ShowGraph(objForm, objMS, objMP).zedGraphControl1.GraphPane;
-				Menu("btnActivateRule_ItemClick");
+				RibbonTests.Click("btnActivateRule_ItemClick");
 				TextObj objBox = objPane.GraphObjList.OfType<TextObj>().Single();
 				Assert.True(objPane.Chart.Rect.Contains(objPane.GeneralTransform(objBox.Location.X, objBox.Location.Y, objBox.Location.CoordinateFrame)));
 			}
@@ -107,7 +106,7 @@ namespace ValdeFen.Tests.WinComponents
 			}))
 			{
 				GraphicPlot objGraph = ShowGraph(objForm, objMS, objMP);
-				Menu("btnSaveGraphFile_ItemClick");
+				RibbonTests.Click("btnSaveGraphFile_ItemClick");
 				// the graph as shown: the control less its scroll bar
 				ZedGraphControl objZed = objGraph.zedGraphControl1;
 				using (Image objImage = Image.FromFile(szPng))
@@ -136,7 +135,7 @@ namespace ValdeFen.Tests.WinComponents
 				GraphicPlot objGraph = ShowGraph(objForm, objLevel, objMP);
 				objGraph.MSDataSet.AddSeries(objFlow, true, ((IWorkingComponent)objGraph).ContainerID);
 				// the ribbon's scatter button opens the axis choice (level on X, flow on Y); its button makes the scatter window
-				Menu("btnOpenSyncScatter_ItemClick");
+				RibbonTests.Click("btnOpenSyncScatter_ItemClick");
 				ScatterSelection objSelection = ViewTests.Field<DockManager>(BaseComp.Menu, "m_objDockManger").Panels.Cast<DockPanel>().SelectMany(All).OfType<ScatterSelection>().Single();
 				ViewTests.Field<SimpleButton>(objSelection, "btnCreateScatter").PerformClick();
 				ScatterPlot objScatter = ViewTests.Field<Form>(BaseComp.Menu, "m_objHostForm").MdiChildren.SelectMany(All).OfType<ScatterPlot>().Single();

@@ -26,6 +26,7 @@ using ValdeFen.WinComponents.D2W_WSPlugIn;
 using ValdeFen.WinComponents.MyDataNet;
 using ValdeFen.WinComponents.NivDat_Import;
 using ValdeFen.WinComponents.PCO_Plugin;
+using static ValdeFen.Tests.WinComponents.ViewTests;
 using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
@@ -96,11 +97,6 @@ namespace ValdeFen.Tests.WinComponents
 		{
 			objControl.GetType().GetMethod(szMethod, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { objArg is Message ? typeof(Message).MakeByRefType() : objArg.GetType() }, null)
 				.Invoke(objControl, new[] { objArg });
-		}
-
-		static T Field<T>(object objOwner, string szName)
-		{
-			return (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objOwner);
 		}
 
 		static void Click(Control objOwner, string szButton)

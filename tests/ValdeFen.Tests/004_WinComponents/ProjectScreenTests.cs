@@ -16,6 +16,7 @@ using ValdeFen.WinComponents.CreateItem;
 using ValdeFen.WinComponents.BaseMenu;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
+using static ValdeFen.Tests.WinComponents.ViewTests;
 using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
@@ -24,11 +25,6 @@ namespace ValdeFen.Tests.WinComponents
 	[Collection("GlobalAPI")]
 	public class ProjectScreenTests
 	{
-		static T Field<T>(object objOwner, string szName)
-		{
-			return (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(objOwner);
-		}
-
 		/// <summary>Closes the message boxes and, half a minute after it opened, any other form but objHost.</summary>
 		static IDisposable Guard(Form objHost)
 		{

@@ -23,6 +23,7 @@ using ValdeFen.WinComponents.Message;
 using ValdeFen.WinComponents.Project;
 using ValdeFen.WinComponents.Table;
 using ValdeFen.WinComponents.Units;
+using static ValdeFen.Tests.WinComponents.ViewTests;
 using Xunit;
 using GlobalConfig = ValdeFen.WinComponents.GlobalConfig.GlobalConfig;
 
@@ -35,15 +36,13 @@ namespace ValdeFen.Tests.WinComponents
 		static IEnumerable<T> All<T>(IEnumerable<T> colItems, Func<T, IEnumerable<T>> fnChildren) => colItems.SelectMany(i => new[] { i }.Concat(All(fnChildren(i), fnChildren)));
 		static List<TreeListNode> Nodes(TreeList objTree) => All(objTree.Nodes.Cast<TreeListNode>(), n => n.Nodes.Cast<TreeListNode>()).ToList();
 		static TreeListNode Node(TreeList objTree, string szName) => Nodes(objTree).First(n => n.GetDisplayText("Name") == szName);
-		static List<Control> Controls(Control objParent) => All(objParent.Controls.Cast<Control>(), c => c.Controls.Cast<Control>()).ToList();
-		static T Field<T>(object objOwner, string szName) => (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(objOwner);
 		static void Invoke(object objOwner, string szMethod, params object[] aobjArgs) => objOwner.GetType().GetMethod(szMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objOwner, aobjArgs);
 		/// <summary>Clicks a ribbon item as a click on its link does.</summary>
 		static void Click(BarItem objItem) => Invoke(objItem, "OnClick");
 
 		/// <summary>Answers each dialog that holds a T; closes the message boxes.</summary>
-		static IDisposable Answer<T>(Action<T> objAnswer) where T : Control => OnlineTests.Answer(f => f.GetType().Name == "MessageBoxForm" || Controls(f).OfType<T>().Any(),
-			f => { T objDialog = Controls(f).OfType<T>().FirstOrDefault(); if (objDialog == null) f.Close(); else objAnswer(objDialog); });
+		static IDisposable Answer<T>(Action<T> objAnswer) where T : Control => OnlineTests.Answer(f => f.GetType().Name == "MessageBoxForm" || GraphToolTests.All(f).OfType<T>().Any(),
+			f => { T objDialog = GraphToolTests.All(f).OfType<T>().FirstOrDefault(); if (objDialog == null) f.Close(); else objAnswer(objDialog); });
 
 		/// <summary>Drops the node objWhat on objOn through the tree's own drop handler; the copy/move question is answered by szButton.</summary>
 		static void Drop(ProjectView objView, TreeList objTree, TreeListNode objWhat, TreeListNode objOn, string szButton)
@@ -139,7 +138,7 @@ namespace ValdeFen.Tests.WinComponents
 					Click(BaseComp.Menu.btnCreateGeoFolder);
 				Assert.True(new GeoManager().ContainerExists("G1"));
 				objTree.FocusedNode = Node(objTree, "G1");
-				using (OnlineTests.Answer(f => f.GetType().Name == "MessageBoxForm", f => { Button objYes = Controls(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes"); if (objYes != null) objYes.PerformClick(); else f.Close(); }))
+				using (OnlineTests.Answer(f => f.GetType().Name == "MessageBoxForm", f => { Button objYes = GraphToolTests.All(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes"); if (objYes != null) objYes.PerformClick(); else f.Close(); }))
 					Click(BaseComp.Menu.btnRemoveGeoFolder);
 				Assert.False(BaseComp.Menu.GeometryManager.ContainerExists("G1"));
 				Assert.False(new GeoManager().ContainerExists("G1"));
@@ -158,7 +157,7 @@ namespace ValdeFen.Tests.WinComponents
 				objForm.Controls.Add(objConfig);
 				objForm.Show();
 				Field<XtraTabControl>(objConfig, "tcSettings").SelectedTabPage = Field<XtraTabPage>(objConfig, "tcUnitManager");
-				UC_UnitManager objManager = Controls(objConfig).OfType<UC_UnitManager>().Single();
+				UC_UnitManager objManager = GraphToolTests.All(objConfig).OfType<UC_UnitManager>().Single();
 				Field<ListBoxControl>(objManager, "lbCategory").SelectedItem = "Length";
 				using (Answer<PopUpMessageComp>(p => { Field<TextEdit>(p, "edtUserEntry").Text = "hm"; Field<SimpleButton>(p, "btnLeft").PerformClick(); }))
 					Field<SimpleButton>(objManager, "btnAddUnit").PerformClick();
@@ -180,7 +179,7 @@ namespace ValdeFen.Tests.WinComponents
 				objApi.Notify_Message(this, new SysMessage(MsgLevel.Warning, MsgCategory.WRITE, MsgAccess.USER, "w1"));
 				objApi.Notify_Message(this, new SysMessage(MsgLevel.Error, MsgCategory.WRITE, MsgAccess.USER, "e1"));
 				objApi.Notify_Message(this, new SysMessage(MsgLevel.Info, MsgCategory.WRITE, MsgAccess.Error, "i1"));
-				Assert.Equal(new[] { "Info:i1", "Error:e1", "Warning:w1" }, Controls(objMain).OfType<MessageView>().Select(v => v.Tag + ":" +
+				Assert.Equal(new[] { "Info:i1", "Error:e1", "Warning:w1" }, GraphToolTests.All(objMain).OfType<MessageView>().Select(v => v.Tag + ":" +
 					string.Join(",", ((DataTable)Field<GridControl>(v, "gcMessages").DataSource).AsEnumerable().Select(r => r["Message"]))));
 			}
 		}

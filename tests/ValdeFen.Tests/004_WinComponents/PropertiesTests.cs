@@ -21,6 +21,7 @@ using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.WinComponents.Message;
 using ValdeFen.WinComponents.Project;
 using ValdeFen.WinComponents.Properties;
+using static ValdeFen.Tests.WinComponents.ViewTests;
 using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
@@ -30,7 +31,6 @@ namespace ValdeFen.Tests.WinComponents
 	public class PropertiesTests
 	{
 		static List<Control> Controls(Control objParent) => objParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c))).ToList();
-		static T Field<T>(object objOwner, string szName) => (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(objOwner);
 		/// <summary>The file names the grid shows.</summary>
 		static string[] Names(GridControl objGrid)
 		{

@@ -22,11 +22,6 @@ namespace ValdeFen.Tests.WinComponents
 	[Collection("GlobalAPI")]
 	public class TableToolTests
 	{
-		static void Ribbon(string szHandler)
-		{
-			typeof(BaseComp).GetMethod(szHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(BaseComp.Menu, new object[] { null, null });
-		}
-
 		/// <summary>Answers the modal dialog that holds a T (sets its text box, clicks OK); closes message boxes.</summary>
 		static IDisposable Answer<T>(string szEdit, string szText, string szButton = "btnOK") where T : Control
 		{
@@ -69,7 +64,7 @@ namespace ValdeFen.Tests.WinComponents
 				typeof(StatisticView).GetMethod("btnCalculateInterval_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objStat, new object[] { null, null });
 				Assert.Single(((DataTable)ViewTests.Field<GridControl>(objStat, "gcStaInterval").DataSource).Rows);
 				using (Answer<ValdeFen.WinComponents.Message.ExportSaveAs>(null, null, "btnSaveToProject"))
-					Ribbon("btnSaveIntervalStatistic_ItemClick");
+					RibbonTests.Click("btnSaveIntervalStatistic_ItemClick");
 				IntervalStatistic objIS = objMP.IStatistic.Single();
 				Assert.Equal("Statistic.nis", objIS.FileName);
 
@@ -96,7 +91,7 @@ namespace ValdeFen.Tests.WinComponents
 				// the main menu knows the window's data set as when it opened the window (InitWorkingComponent)
 				objApi.Notify_AddMSDataSet2BaseCollection(this, objTable.MSDataSet);
 				using (Answer<MSPeriodAlignment>("edtPeriod", "20"))
-					Ribbon("btnPeriodAlignment_ItemClick");
+					RibbonTests.Click("btnPeriodAlignment_ItemClick");
 				// 20-minute means at 10:20 and 10:40 of the values after the full periods' starts
 				Assert.Equal(new double[] { 1.75, 2.25 }, ViewTests.Column(objGrid, 1));
 				Assert.Equal(new DateTime(2024, 5, 1, 10, 40, 0), ((DataTable)objGrid.DataSource).Rows[1][0]);
@@ -136,7 +131,7 @@ namespace ValdeFen.Tests.WinComponents
 				GridControl objGrid = ViewTests.Field<GridControl>(objTable, "gcMSData");
 				// the first row focused: the value goes a minute after it, 10:01
 				using (Answer<AddNewDataValue>("edtValue", "5"))
-					Ribbon("btnAddDataPoint_ItemClick");
+					RibbonTests.Click("btnAddDataPoint_ItemClick");
 				objMS.GetValueByDateTimeStamp(new DateTime(2024, 5, 1, 10, 1, 0), objTable.MSDataSet.WorkSpace.ID, out double dValue);
 				Assert.Equal(5, dValue);
 				Assert.Equal(new double[] { 1, 5, 1.5, 2, 1.5, 3, 4 }, ViewTests.Column(objGrid, 1));

@@ -29,7 +29,7 @@ namespace ValdeFen.Tests.WinComponents
 
 		internal static T Field<T>(object objOwner, string szName)
 		{
-			return (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objOwner);
+			return (T)objOwner.GetType().GetField(szName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(objOwner);
 		}
 
 		/// <summary>Clicks the main menu's Undo once the undo list holds an action.</summary>
@@ -37,7 +37,7 @@ namespace ValdeFen.Tests.WinComponents
 		{
 			for (DateTime objEnd = DateTime.Now.AddSeconds(30); objApi.ValdeFenUndoThread.GetUndoActionByIndex(objApi.ValdeFenUndoThread.CurrentUndoKey) == null && DateTime.Now < objEnd; System.Threading.Thread.Sleep(20))
 				Application.DoEvents();
-			typeof(BaseComp).GetMethod("btnUndo_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(BaseComp.Menu, new object[] { null, null });
+			RibbonTests.Click("btnUndo_ItemClick");
 		}
 
 		/// <summary>A working series with 10-minute values from 1.5.2024 10:00, in a measurement point of an open project.</summary>

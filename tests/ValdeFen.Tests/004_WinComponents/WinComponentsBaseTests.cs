@@ -68,7 +68,7 @@ namespace ValdeFen.Tests.WinComponents
 			{
 				ViewTests.ShowTable(objForm, objMS, objMP);
 				foreach (string szHandler in new[] { "btnExportToCSV_ItemClick", "btnExportToExcel_ItemClick" })
-					typeof(BaseComp).GetMethod(szHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(BaseComp.Menu, new object[] { null, null });
+					RibbonTests.Click(szHandler);
 			}
 			Assert.Equal(new[] { "1", "1,5", "2", "1,5", "3", "4" }, File.ReadAllLines(szCsv).Skip(1).Select(l => l.Split(';')[1]));
 			Assert.Equal("Level.xls", objMP.Documents.Single());

@@ -25,13 +25,12 @@ namespace ValdeFen.Tests.WinComponents
 	[Collection("GlobalAPI")]
 	public class WorkspaceTests
 	{
-		static IEnumerable<Control> All(Control objControl) => objControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
 		/// <summary>The editor of the ribbon's item objItem, as the user types into it.</summary>
 		static BaseEdit Editor(Form objHost, string szItem)
 		{
 			RepositoryItem objEdit = ViewTests.Field<BarEditItem>(BaseComp.Menu, szItem).Edit;
-			return All(objHost).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripControlHost>()).Select(h => h.Control).OfType<BaseEdit>().First(c => c.Properties == objEdit);
+			return GraphToolTests.All(objHost).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripControlHost>()).Select(h => h.Control).OfType<BaseEdit>().First(c => c.Properties == objEdit);
 		}
 
 		/// <summary>Answers the change log question with a comment, the reload dialog with 10:10-10:30, the MP properties by loading the first workspace.</summary>
