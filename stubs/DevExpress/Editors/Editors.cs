@@ -146,11 +146,13 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)m_objProperties;
 		protected override bool ShowsButton(EditorButton objButton) => objButton.Kind != ButtonPredefines.Combo && objButton.Kind != ButtonPredefines.Down;
 		protected override void TakeText(string szText) { }
-		public DateTime DateTime { get => EditValue is DateTime dtValue ? dtValue : DateTime.MinValue; set => EditValue = value; }
+		public DateTime DateTime { get => ShownValue is DateTime dtValue ? dtValue : DateTime.MinValue; set => EditValue = value; }
+		/// <summary>The value, a time of day (TimeSpan) as today's time.</summary>
+		object ShownValue => EditValue is TimeSpan tsValue ? DateTime.Today + tsValue : EditValue;
 		/// <summary>The value as shown, also while the editor is not on screen (then its picker has no text yet).</summary>
 		public override string Text
 		{
-			get => (EditValue is TimeSpan tsValue ? DateTime.Today + tsValue : EditValue) is DateTime dtValue ? dtValue.ToString(string.IsNullOrEmpty(Properties.Mask.EditMask) ? (PickerFormat == DateTimePickerFormat.Time ? "T" : "d") : Properties.Mask.EditMask) : string.Empty;
+			get => ShownValue is DateTime dtValue ? dtValue.ToString(string.IsNullOrEmpty(Properties.Mask.EditMask) ? (PickerFormat == DateTimePickerFormat.Time ? "T" : "d") : Properties.Mask.EditMask) : string.Empty;
 			set => base.Text = value;
 		}
 		/// <summary>The format shown when no mask names one.</summary>
@@ -159,7 +161,7 @@ namespace DevExpress.XtraEditors
 		{
 			DateTimePicker objPicker = (DateTimePicker)m_objBox;
 			string szMask = Properties.Mask.EditMask;
-			object objValue = EditValue is TimeSpan tsValue ? DateTime.Today + tsValue : EditValue;   // a time of day
+			object objValue = ShownValue;
 			objPicker.Enabled = !Properties.ReadOnly;
 			objPicker.Format = objValue is DateTime && string.IsNullOrEmpty(szMask) ? PickerFormat : DateTimePickerFormat.Custom;
 			objPicker.CustomFormat = objValue is DateTime ? szMask : " ";
@@ -174,7 +176,7 @@ namespace DevExpress.XtraEditors
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTimeEdit();
 		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)m_objProperties;
 		protected override DateTimePickerFormat PickerFormat => DateTimePickerFormat.Time;
-		public DateTime Time { get => EditValue is TimeSpan tsValue ? DateTime.MinValue + tsValue : DateTime; set => DateTime = value; }   // a time of day too
+		public DateTime Time { get => DateTime; set => DateTime = value; }
 	}
 
 	/// <summary>A multi-line text editor.</summary>
