@@ -50,7 +50,7 @@ namespace ZedGraph
 		public XDate(double fXLDate) { m_fXLDate = fXLDate; }
 		public XDate(DateTime dt) { m_fXLDate = (dt - s_dtBase).TotalDays; }
 		public DateTime DateTime { get => XLDateToDateTime(m_fXLDate); set => m_fXLDate = (value - s_dtBase).TotalDays; }
-		internal static DateTime XLDateToDateTime(double fXLDate) => s_dtBase.AddTicks((long)Math.Round(Math.Max(-693593, Math.Min(2958465.99999, fXLDate)) * TimeSpan.TicksPerDay / 1000.0) * 1000);
+		internal static DateTime XLDateToDateTime(double fXLDate) => s_dtBase.AddTicks((long)Math.Round(Math.Max(-693593, Math.Min(2958465.99999, fXLDate)) * TimeSpan.TicksPerDay / TimeSpan.TicksPerMillisecond) * TimeSpan.TicksPerMillisecond);
 		public static implicit operator double(XDate d) => d.m_fXLDate;
 		public static implicit operator DateTime(XDate d) => d.DateTime;
 		public static implicit operator XDate(DateTime dt) => new XDate(dt);

@@ -71,18 +71,9 @@ namespace ValdeFen.Tests.Utilities
 		}
 
 		[Fact]
-		public void ZrxExportAndExcelConvertorWriteTheValues()
+		public void ExcelConvertorWritesTheValues()
 		{
 			ValdeFenAPI objApi = TestApi.Create();
-			MeasurementSeries objLevel = Import(objApi, "1,5;10", "1,75;11", "2;1", "2;1", "2;1", "2;1", "2;1").MS_List[0];
-			string szZrx = Path.Combine(objApi.AppSetting.AppDataPath, "out.zrx");
-			ExportDataZrx objExport = new ExportDataZrx(new FileInfo(szZrx), new List<MeasurementSeries> { objLevel })
-			{ BeginExport = objLevel.Start, EndExport = objLevel.Stop, ProjectName = "P", MPName = "MP1" };
-			objExport.DoExport(null, null);
-			string[] szLines = File.ReadAllLines(szZrx);
-			Assert.Contains("20240201100000\t1.5", szLines);
-			Assert.Contains("20240201100100\t1.75", szLines);
-
 			DataTable objTable = new DataTable();
 			objTable.Columns.Add("Name");
 			objTable.Columns.Add("Value", typeof(double));

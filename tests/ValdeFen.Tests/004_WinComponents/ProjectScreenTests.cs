@@ -156,7 +156,7 @@ namespace ValdeFen.Tests.WinComponents
 		{
 			ValdeFenAPI objApi = TestApi.Create();
 			Project objProject = Open(objApi);
-			MeasurementSeries objMS = new MeasurementSeries { Name = "Level", Type = Config.MeasurmentSeriesContainer.Raw, Unit = objApi.AppSetting.ValdeFenUnits.GetUnitByDisplayName("m") };
+			MeasurementSeries objMS = new MeasurementSeries { Name = "Level", Type = Config.MeasurmentSeriesContainer.Series, Unit = objApi.AppSetting.ValdeFenUnits.GetUnitByDisplayName("m") };
 			objApi.vCreateMSRepository(objProject, objProject.SelectedMP, objMS);
 			DataTable objTable = MSUtilities.GetEmptyTable();
 			for (int i = 0; i < 3; i++)

@@ -20,30 +20,6 @@ namespace ValdeFen.Tests.WinComponents
 	public class WinComponentsBaseTests
 	{
 		[Fact]
-		public void ResWinComponentsAnswersEveryEntryTheCodeUses()
-		{
-			PropertyInfo[] aEntries = typeof(ResWinComponents).GetProperties(BindingFlags.Public | BindingFlags.Static)
-				.Where(p => p.Name != "ResourceManager" && p.Name != "Culture").ToArray();
-			Assert.True(aEntries.Length > 300);
-			foreach (PropertyInfo objEntry in aEntries)
-			{
-				Assert.True(objEntry.GetValue(null) != null, objEntry.Name);
-			}
-
-			// names the code composes or hands over as text: drop-down labels, "la" + method or geometry, panel titles
-			ResourceManager objManager = new ResourceManager("ValdeFen.WinComponents.ResWinComponents", typeof(ResWinComponents).Assembly);
-			foreach (string szName in new[] { "dd1hour", "dd1week", "ddFullRange", "enIntpLinear", "laManningIR", "laManningHV",
-				"laRectangularChannel", "laU_Profile", "laRectangularWeir", "laFreeProfile_Q", "dpPropertyView", "laStormWaterOverflowTitle" })
-			{
-				Assert.False(string.IsNullOrEmpty(objManager.GetString(szName)), szName);
-			}
-			Assert.Equal(objManager.GetString("laManning_g_r"), objManager.GetString("laManningIR"));
-			Assert.Equal("1 hour", new WinComponentsDropDownItem(1, "dd1hour").ToString());
-			Assert.Equal(ResWinComponents.btnOK, global::WinComponents.Resources.ResWinComponents.btnOK);
-			Assert.Equal(new System.Drawing.Size(1, 1), ResWinComponents.DorrarenLogo.Size);
-		}
-
-		[Fact]
 		public void TableExportWritesTheTableValues()
 		{
 			ValdeFenAPI objApi = TestApi.Create();

@@ -158,7 +158,7 @@ namespace ValdeFen.WinComponents.CommonExport
 
             List<MeasurementSeries> MSS_List = new List<MeasurementSeries>();
             foreach (MeasurementSeries objMS in m_objRootMP.MS_List)
-                MSS_List.Add(objMS);
+                if (objMS.Type == MeasurmentSeriesContainer.Series) MSS_List.Add(objMS);
 
             new Utilities.ExportDataZrx(fInfo, MSS_List)
             {

@@ -5,6 +5,9 @@ using ValdeFen.Utilities;
 
 namespace ValdeFen.Templates
 {
+  public delegate void Delegate_TI_MSItemsChanged(object sender, MSItemsChanged_EventArgs e);
+  public delegate void Delegate_TI_ComponentsChanged(object sender);
+  public delegate void Delegate_TI_MSDataValueChanged(object sender, ChangedDataValues objChangedValue); 
   ///<summary>
   /// Interface description for ITemplateMSDataSet.
   /// Bildet den ITemplateMSDataSet der sich im Hosts befindet ab.
