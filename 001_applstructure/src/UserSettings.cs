@@ -32,9 +32,22 @@ namespace ValdeFen.ApplStructure
 
 		private Dictionary<Flags, bool> m_cbFlags = new Dictionary<Flags, bool>();
 
-		public static string getFlagTag(Flags nFlag) => FlagTags[nFlag];
-		public bool getFlagValue(Flags nFlag) => m_cbFlags.ContainsKey(nFlag) && m_cbFlags[nFlag];
-		public void setFlagValue(Flags nFlag, bool bValue) => m_cbFlags[nFlag] = bValue;
+		public static string getFlagTag(Flags nFlag)
+		{
+			return FlagTags[nFlag];
+		}
+
+		public bool getFlagValue(Flags nFlag)
+		{
+			if (!m_cbFlags.ContainsKey(nFlag))
+				return false;
+			return m_cbFlags[nFlag];
+		}
+
+		public void setFlagValue(Flags nFlag, bool bValue)
+		{
+			m_cbFlags[nFlag] = bValue;
+		}
 
 		public void Dispose()
 		{

@@ -149,6 +149,10 @@ namespace ValdeFen.Tests.WinComponents
 			Assert.Empty(cszMessages);
 			Assert.Equal(new[] { "Level", "Flow" }, objMP.MS_List.Select(ms => ms.Name));
 			Assert.Equal(new[] { 1.5, 1.75, 2, 2, 2, 2, 2.5 }, Values(objMP.MS_List[0]));
+			// the project as the program reads it when it is opened again
+			MeasurementPoint objRead = objApi.ReadProject(objMP.RootProject.ProjectPath).MP_List.Single();
+			Assert.Equal(new[] { "Level", "Flow" }, objRead.MS_List.Select(ms => ms.Name));
+			Assert.Equal(new[] { 1.5, 1.75, 2, 2, 2, 2, 2.5 }, Values(objRead.MS_List[0]));
 		}
 
 		[Fact]

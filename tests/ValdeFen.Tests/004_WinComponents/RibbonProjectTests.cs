@@ -94,7 +94,7 @@ namespace ValdeFen.Tests.WinComponents
 				{
 					objView.SetRowCellValue(2, objView.Columns[1], "7.25");
 					Click("btnSave_ItemClick");
-					Assert.Equal(2, objMP.MS_List.Count);
+					Assert.Single(objMP.MS_List);
 					Click("btnExportProject_ItemClick");
 					Assert.True(File.Exists(szZip));
 
@@ -106,9 +106,9 @@ namespace ValdeFen.Tests.WinComponents
 					WaitFor(() => objApi.ProjectList.Count > 0);
 				}
 			}
-			// the stored series was saved as a changed copy; both came back from the archive
+			// the edited series was saved under its name (no changed copy) and came back from the archive
 			double[] adRead = objApi.ProjectList.Single().MP_List.Single().MS_List.Select(ms => ms.GetData(Guid.Empty, DateTime.MinValue, DateTime.MaxValue, false).Rows[2].Field<double>("Data")).ToArray();
-			Assert.Equal(new[] { 2, 7.25 }, adRead);
+			Assert.Equal(new[] { 7.25 }, adRead);
 		}
 
 		[Fact]

@@ -13,6 +13,7 @@ using ValdeFen.Tests.ApplStructure;
 using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.WinComponents.CreateItem;
 using ValdeFen.WinComponents.Graphic;
+using ValdeFen.WinComponents.Message;
 using ValdeFen.WinComponents.Table;
 using ValdeFen.WinComponents.WorkCompStatistic;
 using Xunit;
@@ -115,6 +116,22 @@ namespace ValdeFen.Tests.WinComponents
 				Click("btnRedo_ItemClick");
 				Assert.Equal(7.25, ViewTests.Value(objMS, objTable.MSDataSet, 2));
 			}
+		}
+
+		[Fact]
+		public void RibbonSaveOfAnUnchangedSeriesAsksNothing()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			MeasurementSeries objMS = ViewTests.CreateSeries(objApi, out MeasurementPoint objMP);
+			int nAsked = 0;
+			using (RibbonForm objHost = Host())
+			// the change-log comment and "copy as changed series" questions
+			using (Answer(objHost, f => { if (f.Controls.OfType<PopUpMessageComp>().Any()) { nAsked++; f.Close(); } }))
+			{
+				ViewTests.ShowTable(new XtraForm { MdiParent = objHost }, objMS, objMP);
+				Click("btnSave_ItemClick");
+			}
+			Assert.Equal(0, nAsked);
 		}
 
 		[Fact]

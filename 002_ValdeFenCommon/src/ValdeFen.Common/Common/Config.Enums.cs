@@ -146,21 +146,25 @@ namespace ValdeFen.Common
 			CSV, CSVRainData, ASCIImport = CSV, MeasurementFile = CSV, NivusimUnknown = CSV, RainFile = CSVRainData, StandardTXT = CSV
 		}
 
+		[System.Flags]
 		public enum ItemChangeStatus
 		{
-			acceptRemoving, AlreadyStored, ConfigHasChanged, DataChanged, FinalStored, IsNew, noChanged, NotChanged,
-			ToBeSaved, Unchanged
+			// the callers OR the statuses together and test them with &: "no change" is 0, each other status a bit
+			Unchanged = 0, noChanged = Unchanged, NotChanged = Unchanged, acceptRemoving = 1, AlreadyStored = 2,
+			ConfigHasChanged = 4, DataChanged = 8, FinalStored = 16, IsNew = 32, ToBeSaved = 64
 		}
 
 		public enum MeasurmentSeriesContainer
 		{
 			CalcSerie, Calculated, Calculation, CalcVirtual, clBatchContainer, clInSituContainer, clLNContainer, Depth,
-			FILE, FinalContainer, Force, Layout, LimitCurve, Logger, NotSaved, ntTML,
-			Numeric, Physical, Pressure, Raw, Report, SERIES, Time, Timeserie,
-			TypeAll, VAC, WorkingCopy,
+			FinalContainer, Force, Layout, LimitCurve, Logger, NotSaved,
+			Physical, Pressure, Raw, Report, SERIES, Time, Timeserie,
+			WorkingCopy,
 			// the raw, working and final containers of a measurement point under their other names
 			RawData = Raw, Working = WorkingCopy, Series = WorkingCopy, UserDefinedSeries = WorkingCopy, SaveCopy = WorkingCopy,
 			MeasurementSeries = Raw, LPP = WorkingCopy,
+			// the importers' (ASCII, import assistant, D2W, LordaTec, MyDataNet) names for the raw container
+			FILE = Raw, Numeric = Raw, ntTML = Raw, VAC = Raw, TypeAll = Raw,
 			Final = FinalContainer, Secondary = FinalContainer
 		}
 

@@ -87,27 +87,76 @@ namespace ValdeFen.Common
 
 		#region XML properties (attributes of the element)
 
-		public static void AddXmlStringProperty(XElement xElem, string szName, string szValue) => xElem.SetAttributeValue(szName, szValue);
-		public static void AddXmlBoolProperty(XElement xElem, string szName, bool bValue) => xElem.SetAttributeValue(szName, bValue);
+		public static void AddXmlStringProperty(XElement xElem, string szName, string szValue)
+		{
+			xElem.SetAttributeValue(szName, szValue);
+		}
+
+		public static void AddXmlBoolProperty(XElement xElem, string szName, bool bValue)
+		{
+			xElem.SetAttributeValue(szName, bValue);
+		}
+
 		public static void AddXmlDateTimeProperty(XElement xElem, string szName, DateTime objValue)
-			=> xElem.SetAttributeValue(szName, objValue.ToString(DateTimeFormat, DateTimeFormatInfo));
+		{
+			xElem.SetAttributeValue(szName, objValue.ToString(DateTimeFormat, DateTimeFormatInfo));
+		}
+
 		/// <summary>a double is written culture-invariant, a string as it is</summary>
 		public static void AddXmlDoubleProperty(XElement xElem, string szName, object objValue)
-			=> xElem.SetAttributeValue(szName, objValue is double ? ToMeasurementValueString((double)objValue) : objValue);
+		{
+			if (objValue is double)
+				xElem.SetAttributeValue(szName, ToMeasurementValueString((double)objValue));
+			else
+				xElem.SetAttributeValue(szName, objValue);
+		}
 
 		/// <summary>value of the attribute, empty if it is missing</summary>
-		public static string GetStringXMLProperty(XElement xElem, string szName) => (string)xElem.Attribute(szName) ?? string.Empty;
-		public static bool GetBoolXMLProperty(XElement xElem, string szName) => bool.TryParse(GetStringXMLProperty(xElem, szName), out bool b) && b;
+		public static string GetStringXMLProperty(XElement xElem, string szName)
+		{
+			return (string)xElem.Attribute(szName) ?? string.Empty;
+		}
+
+		public static bool GetBoolXMLProperty(XElement xElem, string szName)
+		{
+			bool bValue;
+			return bool.TryParse(GetStringXMLProperty(xElem, szName), out bValue) && bValue;
+		}
+
 		/// <summary>-1 if the attribute is missing or empty</summary>
-		public static int GetInt32XMLProperty(XElement xElem, string szName) => int.TryParse(GetStringXMLProperty(xElem, szName), out int n) ? n : -1;
+		public static int GetInt32XMLProperty(XElement xElem, string szName)
+		{
+			int nValue;
+			if (int.TryParse(GetStringXMLProperty(xElem, szName), out nValue))
+				return nValue;
+			return -1;
+		}
+
 		/// <summary>double.MaxValue (no data) if the attribute is missing or empty</summary>
-		public static double GetDoubleXMLProperty(XElement xElem, string szName) => ToMeasurementValue(GetStringXMLProperty(xElem, szName));
-		public static DateTime GetDateTimeXMLProperty(XElement xElem, string szName) => DateTime.Parse(GetStringXMLProperty(xElem, szName), DateTimeFormatInfo);
-		public static Color GetColorXMLProperty(XElement xElem, string szName) => Color.FromName(GetStringXMLProperty(xElem, szName));
+		public static double GetDoubleXMLProperty(XElement xElem, string szName)
+		{
+			return ToMeasurementValue(GetStringXMLProperty(xElem, szName));
+		}
+
+		public static DateTime GetDateTimeXMLProperty(XElement xElem, string szName)
+		{
+			return DateTime.Parse(GetStringXMLProperty(xElem, szName), DateTimeFormatInfo);
+		}
+
+		public static Color GetColorXMLProperty(XElement xElem, string szName)
+		{
+			return Color.FromName(GetStringXMLProperty(xElem, szName));
+		}
+
 		public static WSCurveType GetSeriesTypeXMLProperty(XElement xElem, string szName)
-			=> (WSCurveType)Enum.Parse(typeof(WSCurveType), GetStringXMLProperty(xElem, szName));
+		{
+			return (WSCurveType)Enum.Parse(typeof(WSCurveType), GetStringXMLProperty(xElem, szName));
+		}
+
 		public static MSDataSetComponents GetWSCTypeXMLProperty(XElement xElem, string szName)
-			=> (MSDataSetComponents)Enum.Parse(typeof(MSDataSetComponents), GetStringXMLProperty(xElem, szName));
+		{
+			return (MSDataSetComponents)Enum.Parse(typeof(MSDataSetComponents), GetStringXMLProperty(xElem, szName));
+		}
 
 		#endregion
 
@@ -115,42 +164,92 @@ namespace ValdeFen.Common
 
 		/// <summary>parses a measurement value; the no-data symbol and "DoubleMax" give double.MaxValue</summary>
 		public static double ToMeasurementValue(string szValue, string szNoData = "")
-			=> szValue == szNoData || szValue == "DoubleMax" ? double.MaxValue : double.Parse(szValue, NumberStyles.Float, CultureInfo.InvariantCulture);
+		{
+			if (szValue == szNoData || szValue == "DoubleMax")
+				return double.MaxValue;
+			return double.Parse(szValue, NumberStyles.Float, CultureInfo.InvariantCulture);
+		}
+
 		/// <summary>a number written invariantly or in the current culture; double.MaxValue for any other text</summary>
 		public static double ToDouble(string szValue)
-			=> szValue == "DoubleMax" || !(double.TryParse(szValue, NumberStyles.Float, CultureInfo.InvariantCulture, out double fValue)
-				|| double.TryParse(szValue, NumberStyles.Float, CultureInfo.CurrentCulture, out fValue)) ? double.MaxValue : fValue;
+		{
+			double fValue;
+			if (szValue == "DoubleMax")
+				return double.MaxValue;
+			if (double.TryParse(szValue, NumberStyles.Float, CultureInfo.InvariantCulture, out fValue))
+				return fValue;
+			if (double.TryParse(szValue, NumberStyles.Float, CultureInfo.CurrentCulture, out fValue))
+				return fValue;
+			return double.MaxValue;
+		}
+
 		/// <summary>formats a measurement value, rounded to nDecimals if given</summary>
 		public static string ToMeasurementValueString(double fValue, int nDecimals = -1)
-			=> fValue == double.MaxValue ? "DoubleMax" : (nDecimals < 0 ? fValue : Math.Round(fValue, nDecimals)).ToString("R", CultureInfo.InvariantCulture);
+		{
+			if (fValue == double.MaxValue)
+				return "DoubleMax";
+			if (nDecimals >= 0)
+				fValue = Math.Round(fValue, nDecimals);
+			return fValue.ToString("R", CultureInfo.InvariantCulture);
+		}
+
 		/// <summary>format string with nDecimals decimal places</summary>
-		public static string IDP(int nDecimals) => "F" + nDecimals;
-		public static string GetNumEditMask() => "0.######";
+		public static string IDP(int nDecimals)
+		{
+			return "F" + nDecimals;
+		}
+
+		public static string GetNumEditMask()
+		{
+			return "0.######";
+		}
+
 		/// <summary>duration as hours:minutes:seconds, hours beyond 24</summary>
-		public static string GetLongTimeSpanString(TimeSpan objSpan) => string.Format("{0}:{1:mm\\:ss}", (int)objSpan.TotalHours, objSpan);
-		public static string szGetFormatedText(string szText) => szText.Replace("\r\n", "\n").Replace("\n", "\r\n");
+		public static string GetLongTimeSpanString(TimeSpan objSpan)
+		{
+			return string.Format("{0}:{1:mm\\:ss}", (int)objSpan.TotalHours, objSpan);
+		}
+
+		public static string szGetFormatedText(string szText)
+		{
+			return szText.Replace("\r\n", "\n").Replace("\n", "\r\n");
+		}
 
 		#endregion
 
 		#region application
 
-		public static DataHostingSystems GetDataHostingSystem() => DataHostingSystems.Xml;
+		public static DataHostingSystems GetDataHostingSystem()
+		{
+			return DataHostingSystems.Xml;
+		}
 
 		/// <summary>the culture name if it exists, else the default culture</summary>
 		public static string VerifyCulture(string szCulture)
 		{
-			try { return CultureInfo.GetCultureInfo(szCulture).Name; }
-			catch (CultureNotFoundException) { return DefaultCulture; }
+			try
+			{
+				return CultureInfo.GetCultureInfo(szCulture).Name;
+			}
+			catch (CultureNotFoundException)
+			{
+				return DefaultCulture;
+			}
 		}
 
 		/// <summary>a limit from the app settings (element named as the parameter), else the default limit</summary>
 		public static object GetAppPara(AppConfigParameter nParameter, string szAppPath)
 		{
 			XElement xPara = XElement.Load(szAppPath + AppSettingsPath).Element(nParameter.ToString());
-			return xPara != null ? long.Parse(xPara.Value) : 10000000L;
+			if (xPara != null)
+				return long.Parse(xPara.Value);
+			return 10000000L;
 		}
 
-		public static string GetDefaultD2WUnits(DefaultColumns nColumn) => string.Empty;
+		public static string GetDefaultD2WUnits(DefaultColumns nColumn)
+		{
+			return string.Empty;
+		}
 
 		/// <summary>empty measurement data table: Time, Data, LogId</summary>
 		public static DataTable GetEmptyMSDataTable()
@@ -164,9 +263,18 @@ namespace ValdeFen.Common
 
 		/// <summary>rows of a measurement data table as MV elements (Date, LogId, value)</summary>
 		public static XElement ConvertDataTable2XMLstructure(DataTable objTable)
-			=> new XElement("Values", objTable.Rows.Cast<DataRow>().Select(r => new XElement("MV",
-				new XAttribute("Date", ((DateTime)r["Time"]).ToString(DateTimeFormat, DateTimeFormatInfo)),
-				new XAttribute("LogId", r["LogId"]), ToMeasurementValueString(Convert.ToDouble(r["Data"])))));
+		{
+			XElement xValues = new XElement("Values");
+			foreach (DataRow objRow in objTable.Rows)
+			{
+				XElement xValue = new XElement("MV");
+				xValue.Add(new XAttribute("Date", ((DateTime)objRow["Time"]).ToString(DateTimeFormat, DateTimeFormatInfo)));
+				xValue.Add(new XAttribute("LogId", objRow["LogId"]));
+				xValue.Add(ToMeasurementValueString(Convert.ToDouble(objRow["Data"])));
+				xValues.Add(xValue);
+			}
+			return xValues;
+		}
 
 		#endregion
 	}
@@ -176,10 +284,29 @@ namespace ValdeFen.Common
 	/// </summary>
 	public static class ConfigExtensions
 	{
-		public static void AddXmlDoubleProperty(this XElement xElem, string szName, object objValue) => Config.AddXmlDoubleProperty(xElem, szName, objValue);
-		public static string GetStringXMLProperty(this XElement xElem, string szName) => Config.GetStringXMLProperty(xElem, szName);
-		public static string ToMeasurementValueString(this double fValue, int nDecimals = -1) => Config.ToMeasurementValueString(fValue, nDecimals);
-		public static double ToDouble(this string szValue) => Config.ToDouble(szValue);
-		public static double ToMeasurementValue(this string szValue, string szNoData) => Config.ToMeasurementValue(szValue, szNoData);
+		public static void AddXmlDoubleProperty(this XElement xElem, string szName, object objValue)
+		{
+			Config.AddXmlDoubleProperty(xElem, szName, objValue);
+		}
+
+		public static string GetStringXMLProperty(this XElement xElem, string szName)
+		{
+			return Config.GetStringXMLProperty(xElem, szName);
+		}
+
+		public static string ToMeasurementValueString(this double fValue, int nDecimals = -1)
+		{
+			return Config.ToMeasurementValueString(fValue, nDecimals);
+		}
+
+		public static double ToDouble(this string szValue)
+		{
+			return Config.ToDouble(szValue);
+		}
+
+		public static double ToMeasurementValue(this string szValue, string szNoData)
+		{
+			return Config.ToMeasurementValue(szValue, szNoData);
+		}
 	}
 }
