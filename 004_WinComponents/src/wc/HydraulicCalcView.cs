@@ -942,6 +942,12 @@ namespace ValdeFen.WinComponents.Calculation
             MeasurementSeries pVelocity = m_objMSDataSet.GetMeasurementSeriesByColumnName(ddVelocity.Text);
             switch (m_SelectedValidationMethod)
             {
+                case CalcMethods.Replace:
+                    objCalculations = new M_Replace();
+                    MeasurementSeries pToBeReplMS = m_objMSDataSet.GetMSByMSID((Int16)GetInt32XMLProperty(xCfg, XMLNames.ConfigFlagWorkingSeriesID));
+                    if (pToBeReplMS != null)
+                        hshMS.Add(MSIdentification.N, pToBeReplMS);
+                    break;
                 case CalcMethods.ManningIR:
                     if (!CheckGeoTypForMethod()) throw new Exception(ResMessages.erWrongGeometry4Method);
                     objCalculations = new M_ManningIR();

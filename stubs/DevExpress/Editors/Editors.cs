@@ -74,7 +74,8 @@ namespace DevExpress.XtraEditors
 			get => Properties.Items.IndexOf(EditValue);
 			set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null;
 		}
-		public object SelectedItem { get => SelectedIndex >= 0 ? EditValue : null; set => EditValue = value; }
+		/// <summary>A text that is no item selects the item showing it (the caption of an entry).</summary>
+		public object SelectedItem { get => SelectedIndex >= 0 ? EditValue : null; set => EditValue = value is string szText && !Properties.Items.Contains(value) ? Properties.Items.FirstOrDefault(o => Properties.GetDisplayText(o) == szText) ?? value : value; }
 
 		void TakeItem(object objItem) { if (!SetEditValue(objItem)) UpdateDisplay(); }
 		/// <summary>Typed text picks the item it names, else it is the value.</summary>

@@ -130,6 +130,12 @@ namespace ValdeFen.Tests.WinComponents
 				Assert.Equal(objGeo.ChannelWidth * 0.3 * 0.8, ((UC_NUnit)Get(objView, "UC_Quantity")).BaseValue, 6);
 				Assert.Equal(string.Empty, ((LabelControl)Get(objView, "laMessage")).Text);
 
+				// without a velocity, Manning-Strickler from the roughness shown: Q = A * 26 / ks^(1/6) * R^(2/3) * I^(1/2)
+				((CheckEdit)Get(objView, "cbUseVelocity")).Checked = false;
+				((UC_NUnit)Get(objView, "UC_Level")).BaseValue = 0.4;
+				Assert.True(objGeo.AbsRoughness > 0);
+				Assert.Equal(objUC.Geometry.GetArea(0.4) * 26 / Math.Pow(objGeo.AbsRoughness, 1 / 6.0) * Math.Pow(objUC.Geometry.GetHydraulicR(0.4), 2 / 3.0) * Math.Sqrt(objGeo.Decline), ((UC_NUnit)Get(objView, "UC_Quantity")).BaseValue, 6);
+
 				((UC_NUnit)Get(objView, "UC_Level")).BaseValue = objGeo.HMax + 1;
 				Assert.NotEqual(string.Empty, ((LabelControl)Get(objView, "laMessage")).Text);
 				Assert.True(double.IsNaN(((UC_NUnit)Get(objView, "UC_Quantity")).BaseValue));
@@ -137,7 +143,7 @@ namespace ValdeFen.Tests.WinComponents
 		}
 
 		[Fact]
-		public void HydraulicCalculationTakesTheJumpOutOfTheBand()
+		public void HydraulicCalculationTakesTheJumpOutOfTheBandAndReplacesIt()
 		{
 			Setup();
 			G_RectChannel_NF objGeo = new G_RectChannel_NF();
@@ -171,6 +177,18 @@ namespace ValdeFen.Tests.WinComponents
 				// the jump to 2.5 m leaves the band of the default deltas (1 m): only that value is taken out
 				Assert.Equal(95, objData.AsEnumerable().Count(r => r.Field<double>("Data") == 0.3));
 				Assert.DoesNotContain(objData.AsEnumerable(), r => r.Field<double>("Data") == 2.5);
+
+				// Replace: the preview series has the 2.5 m of the level replaced by 1 m
+				ddMethod.SelectedItem = ((System.Collections.Generic.SortedDictionary<string, Config.CalcMethods>)Get(objView, "m_cValidationMethods")).First(k => k.Value == Config.CalcMethods.Replace).Key;
+				Application.DoEvents();
+				objUC = Get(objView, "m_ucValidationControl");
+				ddSeries = (ComboBoxEdit)Get(objUC, "ddWorkingSeries");
+				ddSeries.EditValue = ddSeries.Properties.Items.Cast<object>().First(o => o.ToString().Contains("Level"));
+				((TextEdit)Get(objUC, "edtReplaceWhat")).Text = "2.5";
+				((TextEdit)Get(objUC, "edtReplaceWith")).Text = "1";
+				Call(objView, "m_vCalcPreview");
+				objData = ((MeasurementSeries)Get(objView, "m_ValidationSeries")).GetDataNoLoad(objDS.WorkSpace.ID, objLevel.Start, objLevel.Stop);
+				Assert.Equal(new[] { 1.0 }, objData.AsEnumerable().Select(r => r.Field<double>("Data")).Where(f => f != 0.3));
 			}
 		}
 

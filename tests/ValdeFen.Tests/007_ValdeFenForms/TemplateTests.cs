@@ -56,6 +56,31 @@ public class Doubler : ITemplateScript { public ITemplateHost Host { set { } }
 		}
 
 		[Fact]
+		public void HostCalculatesAFormulaTwoSeriesAndATrapezChannelFlow()
+		{
+			ValdeFen.Tests.ApplStructure.TestApi.Create();
+			ITemplateHost objHost = new TemplateHost(string.Empty);
+			ITemplateMSDataSet objDS = objHost.CreateNewMSDataSet();
+			ITemplateMS[] aobjMS = new ITemplateMS[2];
+			for (int n = 0; n < 2; n++)
+			{
+				MeasurementSeries objMS = new MeasurementSeries { Name = "S" + n, Start = new DateTime(2020, 1, 1), Stop = new DateTime(2020, 1, 1, 2, 0, 0) };
+				aobjMS[n] = objHost.DecodeNode(objMS);
+				DataTable objTable = aobjMS[n].GetEmptyTable();
+				for (int i = 0; i < 3; i++)
+					objTable.Rows.Add(new DateTime(2020, 1, 1).AddHours(i), (n + 1) * (i + 1.0), Config.IsOrgValue);
+				aobjMS[n].SetData(((TemplateHost)objHost).MSDataSet.WorkSpace.ID, objTable);
+			}
+			Assert.Equal("14", objHost.DoCalculation("2 * (3 + 4)"));
+			ITemplateMS objSum = objHost.StandardCalculation(aobjMS[0], aobjMS[1], "+");
+			Assert.Equal(new[] { 3.0, 6, 9 }, objSum.GetData(((TemplateHost)objHost).MSDataSet.WorkSpace.ID, objSum.Start, objSum.Stop).AsEnumerable().Select(r => (double)r["Data"]));
+			// levels 1, 2, 3 cm in a 1 m wide channel with vertical walls: Q = A * 26 / ks^(1/6) * R^(2/3) * I^(1/2)
+			ITemplateMS objQ = objHost.CalculateTrapezChannel(aobjMS[0], 0.01, 1, 0, 0.0015, 0.001, 1);
+			double fQ = objQ.GetData(((TemplateHost)objHost).MSDataSet.WorkSpace.ID, objQ.Start, objQ.Stop).AsEnumerable().Select(r => (double)r["Data"]).First();
+			Assert.Equal(0.01 * 26 / Math.Pow(0.0015, 1 / 6.0) * Math.Pow(0.01 / 1.02, 2 / 3.0) * Math.Sqrt(0.001), fQ, 9);
+		}
+
+		[Fact]
 		public void ScriptWithACompileErrorRaisesItsSysMessage()
 		{
 			TemplateData objData = new TemplateData("d", 1, null, false);

@@ -36,8 +36,8 @@ namespace ValdeFen.WinComponents.Calculation
 			btnAdd.Click += (s, e) => ShowTupleDialog(double.NaN, double.NaN, double.NaN, -1);
 			btnChange.Click += btnChange_Click;
 			btnDelete.Click += btnDelete_Click;
-			Controls.AddRange(new Control[] { gcData, btnAdd, btnChange, btnDelete });
 			Size = new Size(525, 210);
+			Controls.AddRange(new Control[] { gcData, btnAdd, btnChange, btnDelete });
 			Dock = DockStyle.Fill;
 			FlowrateUnit = "l/s";
 			LevelUnit = "m";

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -9,6 +10,7 @@ using ValdeFen.Common;
 using ValdeFen.ApplStructure;
 using static ValdeFen.ApplStructure.ValdeFenAPI;
 using ValdeFen.Utilities;
+using ValdeFen.Utilities.StandardCalculations;
 using ZedGraph;
 
 namespace ValdeFen.Templates
@@ -128,9 +130,12 @@ namespace ValdeFen.Templates
             get { return m_szName; }
         }
 
+        /// <summary>
+        /// Evaluates a formula with the expression evaluation the calculator uses (a data column expression).
+        /// </summary>
         string ITemplateHost.DoCalculation(string szFormular)
         {
-            throw new NotSupportedException(szFormular);
+            return Convert.ToString(new DataTable().Compute(szFormular, null), CultureInfo.InvariantCulture);
         }
 
         void ITemplateHost.Close()
@@ -248,10 +253,22 @@ namespace ValdeFen.Templates
             GlobalAPI.Notify_DataSetPropertiesUpdate(this);
         }
 
+        /// <summary>
+        /// Flow series of a trapezoidal channel (the trapezoid channel's geometry and flow method, Manning-Strickler)
+        /// from a level series scaled to metres; angle of the side walls from the vertical in degrees.
+        /// </summary>
         ITemplateMS ITemplateHost.CalculateTrapezChannel(ITemplateMS objVarHeight, double fVarHeightScaling, double fChannelHeight,
                                                          double fAngle, double fRoughness, double fGradient, double fFloorWidth)
         {
-            throw new NotSupportedException("CalculateTrapezChannel");
+            G_TrapezChannel_NF objGeometry = new G_TrapezChannel_NF { BottomWidth = fFloorWidth, ChannelHeight = fChannelHeight, AbsRoughness = fRoughness, Decline = fGradient };
+            objGeometry.Angle = fAngle;
+            Q_TrapezChannel_NF objQMethod = new Q_TrapezChannel_NF();
+            objQMethod.Initialize(objGeometry);
+            MeasurementSeries objLevel = ((TemplateMS)objVarHeight).RootMS;
+            DataTable objData = MSUtilities.GetEmptyTable();
+            foreach (DataRow objRow in objLevel.GetDataNoLoad(m_objMSDataSet.WorkSpace.ID, objLevel.Start, objLevel.Stop).Rows)
+                objData.Rows.Add(objRow["Time"], ((IStdCalculations)objQMethod).Calculation((double)objRow["Data"] * fVarHeightScaling, double.NaN), Config.TempChangedValue);
+            return NewSeries(objLevel, "Q_" + objLevel.Name, GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("m3_s"), objData);
         }
 
         void ITemplateHost.SaveMS()
@@ -259,9 +276,38 @@ namespace ValdeFen.Templates
             GlobalAPI.Notify_SaveMS(this, m_objMSDataSet, false);
         }
 
+        /// <summary>
+        /// A op B on the time line of A, B interpolated on it as for the calculator (op: +, -, * or /).
+        /// </summary>
         ITemplateMS ITemplateHost.StandardCalculation(ITemplateMS objSourceA, ITemplateMS objSourceB, string szOperation)
         {
-            throw new NotSupportedException(szOperation);
+            MeasurementSeries objA = ((TemplateMS)objSourceA).RootMS, objB = ((TemplateMS)objSourceB).RootMS;
+            DataTable objTable = objA.GetDataNoLoad(m_objMSDataSet.WorkSpace.ID, objA.Start, objA.Stop);
+            DataTable objBData = objB.GetInterpolatedData(MSUtilities.GetTimeLine(objTable, new TimeRange(objA.Start, objA.Stop)), m_objMSDataSet.WorkSpace.ID, true);
+            objTable.Columns.Add("B", typeof(double));
+            for (int i = 0; i < objTable.Rows.Count; i++)
+                objTable.Rows[i]["B"] = objBData.Rows[i]["Data"];
+            objTable.Columns.Add("Result", typeof(double), "Data " + szOperation + " B");
+            DataTable objData = MSUtilities.GetEmptyTable();
+            foreach (DataRow objRow in objTable.Rows)
+                objData.Rows.Add(objRow["Time"], objRow["Result"], Config.TempChangedValue);
+            return NewSeries(objA, objA.Name + szOperation + objB.Name, objA.Unit, objData);
+        }
+
+        /// <summary>
+        /// A calculated series of the values, in the measurement point and time range of its source.
+        /// </summary>
+        private ITemplateMS NewSeries(MeasurementSeries objSource, string szName, NUnit objUnit, DataTable objData)
+        {
+            MeasurementSeries objMS = new MeasurementSeries();
+            objMS.Name = szName;
+            objMS.Parent = objSource.Parent;
+            objMS.Type = Config.MeasurmentSeriesContainer.CalcVirtual;
+            objMS.Start = objMS.SelectedStart = objSource.Start;
+            objMS.Stop = objMS.SelectedStop = objSource.Stop;
+            objMS.Unit = objUnit;
+            objMS.SetData(m_objMSDataSet.WorkSpace.ID, objData, false);
+            return new TemplateMS(objMS);
         }
 
         public void vNotifySelectedItemChanged(object sender, object item)

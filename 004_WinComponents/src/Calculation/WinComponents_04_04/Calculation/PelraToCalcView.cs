@@ -442,9 +442,25 @@ namespace ValdeFen.WinComponents.Calculation
         this.m_objResultTable.Columns.Clear();
       }
       this.m_objResultTable.Columns.Add(PelraToResultColNames.ID.ToString(), typeof(int));
-      foreach (PelraToResultColNames nCol in new[] { PelraToResultColNames.H, PelraToResultColNames.V, PelraToResultColNames.Q, PelraToResultColNames.Area,
-        PelraToResultColNames.Width, PelraToResultColNames.Perimeter, PelraToResultColNames.HydraulicR, PelraToResultColNames.Reynolds, PelraToResultColNames.Froude })
-      { this.m_objResultTable.Columns.Add(nCol.ToString(), typeof(string)); }
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.H.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.V.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.Q.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.Area.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.Width.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.Perimeter.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.HydraulicR.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.Reynolds.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.Froude.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.HasFixed.ToString(), typeof(int));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.CaptionH.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.UnitH.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.CaptionV.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.UnitV.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.CaptionQ.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.UnitQ.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.CaptionK.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.UnitK.ToString(), typeof(string));
+      this.m_objResultTable.Columns.Add(PelraToResultColNames.ErrorText.ToString(), typeof(string));
     }
     #endregion
     #region Checkbox-Value Dependency

@@ -207,6 +207,8 @@ namespace ValdeFen.WinComponents.Calculation
 					if ( BaseComp.Menu.bciShowNFCalcFroude.Checked )
 						gvCalcResult.Columns[c].VisibleIndex = iViewIndex++;
 				}
+				if (c > 9)
+					gvCalcResult.Columns[c].Visible = false;
 			}
 			gcCalcResult.Invalidate();
 
