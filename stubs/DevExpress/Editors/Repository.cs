@@ -166,7 +166,7 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
 		string m_szCaption = "";
-		public string Caption { get => m_szCaption; set { m_szCaption = value; m_objOwner?.UpdateDisplay(); } }
+		public string Caption { get => m_szCaption; set { m_szCaption = value ?? ""; m_objOwner?.UpdateDisplay(); } }
 		public CheckStyles CheckStyle { get; set; }
 		public override string GetDisplayText(object objValue) => objValue is bool bValue ? (bValue ? "Checked" : "Unchecked") : base.GetDisplayText(objValue);
 		protected override BaseEdit CreateEditorCore() => new CheckEdit();

@@ -17,7 +17,7 @@ namespace ValdeFen.Tests.ApplStructure
 		public static ValdeFenAPI Create()
 		{
 			string szRoot = Path.Combine(Path.GetTempPath(), "vf-" + Guid.NewGuid().ToString("N"));
-			foreach (string szSub in new[] { "Settings", "Templates" })
+			foreach (string szSub in new[] { "Settings", "Templates", "Cache" })
 				FileSystem.copyDirectory(Path.Combine(ValdeFen.Tests.ApplStructure.TestApi.BinFolder, szSub), Path.Combine(szRoot, "App", szSub));
 			ValdeFenAPI objApi = ValdeFenAPI.GlobalAPI = new ValdeFenAPI();
 			objApi.AppSetting.AppPath = Path.Combine(szRoot, "App");

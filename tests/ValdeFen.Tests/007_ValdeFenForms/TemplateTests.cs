@@ -22,7 +22,7 @@ public class MyAddOn : MarshalByRefObject, ITemplateComponent {
 	public void InitializeComponent(ref TemplateData data) { }
 	public object GetUserControl() { return null; }
 	public string GetName() { return ""MyAddOn""; }
-	public MemoryStream GetComponentIcon() { return new MemoryStream(new byte[] { 1, 2, 3 }); }
+	public MemoryStream GetComponentIcon() { return new MemoryStream(Convert.FromBase64String(""iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=="")); }
 	public void Dispose() { }
 	public string GetTemplateID() { return ""3f2504e0-4f89-11d3-9a0c-0305e82c3301""; } }";
 
@@ -64,7 +64,7 @@ public class Doubler : ITemplateScript { public ITemplateHost Host { set { } }
 		}
 
 		[Fact]
-		public void AddOnFromAFolderLoadsInItsOwnDomain()
+		public void AddOnFromAFolderLoadsInItsOwnDomainAndInstallsThroughTheGlobalConfiguration()
 		{
 			string szDir = TempDir(), szFile = Path.Combine(szDir, "MyAddOn.cs");
 			File.WriteAllText(szFile, AddOnCode);
@@ -72,17 +72,29 @@ public class Doubler : ITemplateScript { public ITemplateHost Host { set { } }
 			// (Mono bases a new domain on the process's first domain, which under the test host is elsewhere)
 			string szBin = ValdeFen.Tests.ApplStructure.TestApi.BinFolder, szExe = Path.Combine(szBin, "AddOnCheck.exe");
 			var objResults = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters(
-				new[] { "System.dll", "System.Core.dll", Path.Combine(szBin, "ValdeFen.TemplateInAppDomain.dll") }, szExe) { GenerateExecutable = true },
-				@"using System; using System.Linq; class P { static void Main(string[] a) {
+				new[] { "System.dll", "System.Core.dll", "System.Data.dll", "System.Xml.dll", "System.Windows.Forms.dll" }.Concat(new[] { "ValdeFen.TemplateInAppDomain", "ValdeFen.Tests",
+					"ValdeFen.ApplStructure", "ValdeFen.Common", "ValdeFen.Utilities", "ValdeFen.WinComponents", "DevExpress" }.Select(n => Path.Combine(szBin, n + ".dll"))).ToArray(), szExe) { GenerateExecutable = true },
+				@"using System; using System.Linq; using System.Reflection; class P { static void Main(string[] a) {
 					using (var h = new ValdeFen.TemplateInAppDomain.TemplateHostInAppDomain(System.IO.Path.GetDirectoryName(a[0]))) {
 						h.CreateDataHandler(a[0], false);
 						Console.Write(string.Join(""|"", h.GetName(), h.GetIdentifier(), System.IO.File.Exists(h.GetAssemblyName()),
-							AppDomain.CurrentDomain.GetAssemblies().Any(x => x.GetName().Name.StartsWith(""MyAddOn"")))); } } }");
+							AppDomain.CurrentDomain.GetAssemblies().Any(x => x.GetName().Name.StartsWith(""MyAddOn"")))); }
+					// the global configuration's own install: checked in the program's cache folder, copied below its add-ons
+					var objApi = ValdeFen.Tests.ApplStructure.TestApi.Create();
+					ValdeFen.WinComponents.BaseMenu.BaseComp.Menu = new ValdeFen.WinComponents.BaseMenu.BaseComp(new DevExpress.XtraBars.Ribbon.RibbonForm { IsMdiContainer = true }, new DevExpress.XtraBars.Docking.DockManager());
+					var c = new ValdeFen.WinComponents.GlobalConfig.GlobalConfig(new DevExpress.XtraEditors.XtraForm(), (short)1);
+					Action<string> Install = f => { ((System.Windows.Forms.Control)c.GetType().GetField(""edtAddOnFile"", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c)).Text = f;
+						c.GetType().GetMethod(""btnInstall_Click"", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { null, EventArgs.Empty }); };
+					System.IO.File.WriteAllText(a[0] + "".broken.cs"", ""class Broken {"");
+					Install(a[0] + "".broken.cs"");   // its compile error comes back from the add-on's domain as the ErrorException the install catches
+					Install(a[0]);
+					System.Data.DataRow r = objApi.LoadAddOns().Rows.Cast<System.Data.DataRow>().Single();
+					Console.Write(""|"" + r[""colName""] + ""|"" + System.IO.File.Exists(r[""colAssembly""].ToString())); } }");
 			Assert.Empty(objResults.Errors);
 			var objProcess = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + szExe + "\" \"" + szFile + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
 			string szOutput = objProcess.StandardOutput.ReadToEnd();
 			objProcess.WaitForExit();
-			Assert.Equal("MyAddOn|3f2504e0-4f89-11d3-9a0c-0305e82c3301|True|False", szOutput);
+			Assert.Equal("MyAddOn|3f2504e0-4f89-11d3-9a0c-0305e82c3301|True|False|MyAddOn|True", szOutput);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace ValdeFen.Common
 {
@@ -14,6 +15,21 @@ namespace ValdeFen.Common
             : base(objSysMessage.ErrorMessage)
         {
             m_objSysMessage = objSysMessage;
+        }
+
+        /// <summary>
+        /// Rebuilds the exception with its SysMessage when it comes back from another AppDomain (an add-on's).
+        /// </summary>
+        protected ErrorException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            m_objSysMessage = (SysMessage)info.GetValue("SysMessage", typeof(SysMessage));
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("SysMessage", m_objSysMessage);
         }
 
         public SysMessage SysMessage

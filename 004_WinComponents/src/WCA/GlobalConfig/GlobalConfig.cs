@@ -2205,7 +2205,7 @@ namespace ValdeFen.WinComponents.GlobalConfig {
 							byte[] abBuffer = m_objDorrarenVersion.GetValdeFenUpdater();
 							if (abBuffer == null ||abBuffer.Length == 0)
 								return;
-							string szProcPath   = string.Format("{0}\\{1}", 
+							string szProcPath   = string.Format("{0}/{1}", 
 								ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory, "ValdeFenUpdater.exe");
 							Utilities.CommonMethods.WriteByteArrayToFile(abBuffer, szProcPath);
 
@@ -2251,7 +2251,7 @@ namespace ValdeFen.WinComponents.GlobalConfig {
 		private void WorkerProcess_DoWork(object sender, DoWorkEventArgs e) {
 			try {
 				if (m_nNumDownloadPackets > 0) {
-					string szFilename = string.Format("{0}\\{1}", 
+					string szFilename = string.Format("{0}/{1}", 
 						ValdeFenAPI.GlobalAPI.AppSetting.TempDirectory, "AutoUpdate.msi");
 
 					FileStream objStream = new FileStream(szFilename, FileMode.Create, FileAccess.ReadWrite);
