@@ -171,7 +171,8 @@ namespace DevExpress.XtraBars.Docking
 					m_objFloatForm = new Form { FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, Text = Text, Size = m_objFloatSize };
 					m_objFloatForm.StartPosition = m_objFloatLocation.IsEmpty ? FormStartPosition.WindowsDefaultLocation : FormStartPosition.Manual;
 					m_objFloatForm.Location = m_objFloatLocation;
-					m_objFloatForm.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Close(); } };
+					// the panel closes after the close click is handled (its handlers may dispose the tool window)
+					m_objFloatForm.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; BeginInvoke(new Action(Close)); } };
 				}
 				base.Dock = DockStyle.Fill;
 				m_objFloatForm.Controls.Add(this);

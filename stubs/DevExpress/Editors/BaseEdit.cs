@@ -18,6 +18,8 @@ namespace DevExpress.XtraEditors
 		object m_objEditValue;
 		/// <summary>True while the editor writes its own display, so that the display's events are not taken as input.</summary>
 		protected bool m_bUpdating;
+		/// <summary>Set while the editor edits a cell in place: ends the edit, committing (true) or dropping the value.</summary>
+		internal Action<bool> m_objEndInPlace;
 
 		public BaseEdit() { m_objProperties = CreateRepositoryItem(); m_objProperties.m_objOwner = this; }
 		protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
@@ -82,6 +84,16 @@ namespace DevExpress.XtraEditors
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (Controls.Count > 0) Controls[0].Focus(); }
 		protected override void OnLeave(EventArgs e) { base.OnLeave(e); m_objProperties.RaiseLeave(this, e); }
 		protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); m_objProperties.RaiseKeyPress(this, e); }
+
+		/// <summary>In place, Enter commits and Escape drops the edit, and the host takes the focus back.</summary>
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			if (m_objEndInPlace == null || (keyData != Keys.Enter && keyData != Keys.Escape)) return base.ProcessDialogKey(keyData);
+			Control objHost = Parent;
+			m_objEndInPlace(keyData == Keys.Enter);
+			objHost.Focus();
+			return true;
+		}
 	}
 
 	/// <summary>A one-line text editor around a TextBox.</summary>
@@ -117,7 +129,16 @@ namespace DevExpress.XtraEditors
 			objBox.ReadOnly = objProps.ReadOnly || objProps.TextEditStyle != TextEditStyles.Standard;
 			if (objProps.PasswordChar != '\0') objBox.PasswordChar = objProps.PasswordChar;
 			string szText = m_objBox.Focused && EditValue is string szValue ? szValue : objProps.GetDisplayText(EditValue);
-			if (m_objBox.Text != szText) m_objBox.Text = szText;
+			if (m_objBox.Text != szText && !(m_objBox.Focused && StandsFor(m_objBox.Text, EditValue))) m_objBox.Text = szText;
+		}
+
+		/// <summary>True when the text being typed stands for the number (an unfinished one, as "0." or "-", for its digits so far):
+		/// the user's text and caret then stay.</summary>
+		static bool StandsFor(string szText, object objValue)
+		{
+			if (!(objValue is double || objValue is float || objValue is decimal || objValue is int || objValue is long)) return false;
+			double fValue = Convert.ToDouble(objValue);
+			return (double.TryParse(szText, out double fText) || double.TryParse(szText + "0", out fText)) && Math.Abs(fText - fValue) <= 1e-9 * Math.Max(1, Math.Abs(fValue));
 		}
 	}
 }

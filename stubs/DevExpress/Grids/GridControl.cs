@@ -61,13 +61,15 @@ namespace DevExpress.XtraGrid
 			if (CurrentCell is DataGridViewCheckBoxCell) CommitEdit(DataGridViewDataErrorContexts.Commit);
 		}
 
-		/// <summary>A click on a check box takes its new value at once (the base control leaves it in its editor).</summary>
+		/// <summary>A click on a check box takes its new value at once (the base control leaves it in its editor and, under Mono,
+		/// tells no dirty state): CellValueChanging with the new value, then the value is posted (CellValueChanged).</summary>
 		protected override void OnCellContentClick(DataGridViewCellEventArgs e)
 		{
 			base.OnCellContentClick(e);
 			if (CurrentCell is DataGridViewCheckBoxCell objCell && IsCurrentCellInEditMode && !Equals(objCell.EditedFormattedValue, objCell.FormattedValue))
 			{
 				NotifyCurrentCellDirty(true);
+				m_objMainView?.CellChanging(objCell);
 				EndEdit();
 			}
 		}
@@ -90,6 +92,30 @@ namespace DevExpress.XtraGrid
 			else if (!string.IsNullOrEmpty(objCol.DisplayFormat.FormatString)) e.Value = objCol.DisplayFormat.Format(e.Value);
 			else return;
 			e.FormattingApplied = true;
+		}
+
+		/// <summary>A card view draws each record as a card of its fields' names and values, side by side, instead of the table.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (!(m_objMainView is Views.Card.CardView objCards)) { base.OnPaint(e); return; }
+			e.Graphics.Clear(BackgroundColor);
+			List<DataGridViewColumn> colFields = Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+			int nLine = Font.Height + 4, nWidth = objCards.CardWidth > 0 ? objCards.CardWidth : 200, nX = 8, nY = 8;
+			int nCaption = colFields.Select(c => TextRenderer.MeasureText(c.HeaderText, Font).Width).DefaultIfEmpty(0).Max() + 8;
+			foreach (DataGridViewRow objRow in Rows)
+			{
+				Rectangle rCard = new Rectangle(nX, nY, nWidth, nLine * colFields.Count + 4);
+				e.Graphics.FillRectangle(SystemBrushes.Window, rCard);
+				e.Graphics.DrawRectangle(SystemPens.ControlDark, rCard);
+				for (int i = 0; i < colFields.Count; i++)
+				{
+					Rectangle rLine = new Rectangle(nX + 4, nY + 2 + i * nLine, nWidth - 8, nLine);
+					TextRenderer.DrawText(e.Graphics, colFields[i].HeaderText, Font, rLine, SystemColors.GrayText, TextFormatFlags.VerticalCenter);
+					TextRenderer.DrawText(e.Graphics, Convert.ToString(objRow.Cells[colFields[i].Index].FormattedValue), Font,
+						new Rectangle(rLine.X + nCaption, rLine.Y, rLine.Width - nCaption, nLine), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+				}
+				if ((nX += nWidth + 8) + nWidth > ClientSize.Width) { nX = 8; nY += rCard.Height + 8; }
+			}
 		}
 
 		/// <summary>Image values are drawn, fitted into the cell.</summary>
@@ -433,7 +459,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Card
 {
-	/// <summary>The card view of a GridControl; shown here as rows like the grid view.</summary>
+	/// <summary>The card view of a GridControl: the grid draws each record as a card (GridControl.OnPaint).</summary>
 	public class CardView : BaseView
 	{
 		public int CardWidth { get; set; }
@@ -547,12 +573,15 @@ namespace DevExpress.XtraEditors
 			objEdit.EditValue = objValue;
 			objHost.Controls.Add(objEdit);
 			objEdit.Focus();
-			objEdit.Leave += (s, e) =>
+			// the edit ends once: committed on Leave and Enter, dropped on Escape
+			objEdit.m_objEndInPlace = bCommit =>
 			{
+				objEdit.m_objEndInPlace = null;
 				objHost.Controls.Remove(objEdit);
-				objCommit(objEdit.EditValue);
+				if (bCommit) objCommit(objEdit.EditValue);
 				objHost.BeginInvoke(new Action(objEdit.Dispose));
 			};
+			objEdit.Leave += (s, e) => objEdit.m_objEndInPlace?.Invoke(true);
 		}
 	}
 }

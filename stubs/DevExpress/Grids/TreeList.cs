@@ -27,6 +27,8 @@ namespace DevExpress.XtraTreeList
 		TreeListNode m_objFocused;
 		object m_objSelectImages, m_objStateImages;
 		CustomDrawNodeCellEventHandler m_objCustomDraw;
+		TreeNode m_objDragNode;
+		Rectangle m_rDragBox;
 
 		public TreeList() { Columns = new TreeListColumnCollection(this); HideSelection = false; }
 
@@ -146,8 +148,23 @@ namespace DevExpress.XtraTreeList
 			CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(CheckColumn, (TreeListNode)e.Node, !e.Node.Checked));
 		}
 
+		/// <summary>A left press on a node arms a drag (Mono's TreeView raises no ItemDrag): it starts once the held mouse leaves the drag size around the press.</summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			m_objDragNode = e.Button == MouseButtons.Left ? GetNodeAt(e.Location) : null;
+			m_rDragBox = new Rectangle(e.X - SystemInformation.DragSize.Width / 2, e.Y - SystemInformation.DragSize.Height / 2, SystemInformation.DragSize.Width, SystemInformation.DragSize.Height);
+			base.OnMouseDown(e);
+		}
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			if (m_objDragNode != null && e.Button == MouseButtons.Left && !m_rDragBox.Contains(e.Location)) OnItemDrag(new ItemDragEventArgs(e.Button, m_objDragNode));
+		}
+		protected override void OnMouseUp(MouseEventArgs e) { m_objDragNode = null; base.OnMouseUp(e); }
+
 		protected override void OnItemDrag(ItemDragEventArgs e)
 		{
+			m_objDragNode = null;
 			base.OnItemDrag(e);
 			if (!OptionsBehavior.DragNodes) return;
 			AllowDrop = true;

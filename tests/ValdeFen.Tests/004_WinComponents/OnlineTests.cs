@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -14,8 +15,6 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Grid;
 using LordaTec.Common;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
@@ -104,15 +103,13 @@ namespace ValdeFen.Tests.WinComponents
 			Field<SimpleButton>(objOwner, szButton).PerformClick();
 		}
 
-		/// <summary>
-		/// Ticks a check box of a grid as a click does in DevExpress: CellValueChanging with the new value, then the value is posted.
-		/// (The grid stand-in raises CellValueChanging when the current cell turns dirty, which Mono never reports for a check box.)
-		/// </summary>
-		static void Tick(GridView objView, int nRow, string szField)
+		/// <summary>Clicks the check box of a grid cell: the left button's press and release, as the message loop hands them to the grid.</summary>
+		static void Tick(GridControl objGrid, int nRow, string szField)
 		{
-			((Delegate)typeof(BaseView).GetField("CellValueChanging", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objView))
-				.DynamicInvoke(objView, new CellValueChangedEventArgs(nRow, objView.Columns[szField], true));
-			objView.SetRowCellValue(nRow, szField, true);
+			Rectangle rCell = objGrid.GetCellDisplayRectangle(objGrid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == szField).Index, nRow, false);
+			IntPtr nAt = (IntPtr)((rCell.Y + rCell.Height / 2) << 16 | (rCell.X + rCell.Width / 2));
+			Call(objGrid, "WndProc", Message.Create(objGrid.Handle, 0x201, (IntPtr)1, nAt));	// WM_LBUTTONDOWN
+			Call(objGrid, "WndProc", Message.Create(objGrid.Handle, 0x202, IntPtr.Zero, nAt));	// WM_LBUTTONUP
 		}
 
 		/// <summary>
@@ -239,7 +236,7 @@ namespace ValdeFen.Tests.WinComponents
 			{
 				D2W_WSClient objClient = ReadD2WDevices(objForm, objHost, "demo123");
 				// import the first device (Basin North) into the first measurement point, from 1 May 2024 0:00 to 3:00
-				Tick(Field<GridView>(objClient, "gridView1"), 0, "Import");
+				Tick(Field<GridControl>(objClient, "gridControl1"), 0, "Import");
 				Field<BaseEdit>(objClient, "edtStartDate").EditValue = Field<BaseEdit>(objClient, "edtStartTime").EditValue = new DateTime(2024, 5, 1);
 				Field<BaseEdit>(objClient, "edtStopDate").EditValue = Field<BaseEdit>(objClient, "edtStopTime").EditValue = new DateTime(2024, 5, 1, 3, 0, 0);
 				Click(objClient, "btnStartImport");

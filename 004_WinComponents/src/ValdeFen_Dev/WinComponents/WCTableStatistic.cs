@@ -687,6 +687,7 @@ namespace ValdeFen.WinComponents.WorkCompStatistic
                 gcStatistic.MainView = cvStatistic;
             if ((string)BaseComp.Menu.btnSwitchStatisticView.Tag == StatisticViews.clStatisticGridView.ToString())
                 gcStatistic.MainView = gvStatistic;
+            BaseComp.Menu.btnSwitchStatisticView.Caption = gcStatistic.MainView == cvStatistic ? ResWinComponents.laCard2Table : ResWinComponents.laTable2Card;
 
             // assign table to grid and initialize the view
             gcStatistic.DataSource = ReplaceStatisticLabels(m_objResultTable);
