@@ -53,7 +53,8 @@ namespace DevExpress.XtraBars.Ribbon
 			Controls.Add(m_objBar);
 			m_objBar.Items.Add(m_objAppButton);
 			m_objAppButton.DropDownOpening += (s, e) => m_objAppMenu?.Fill();
-			m_objTabs.SelectedPageChanged += (s, e) => SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+			m_objTabs.SelectedPageChanged += (s, e) => { FitHeight(); SelectedPageChanged?.Invoke(this, EventArgs.Empty); };
+			m_objTabs.SizeChanged += (s, e) => FitHeight();
 			Pages.m_objAdded = AddPage;
 			PageCategories.m_objAdded = objCategory =>
 			{
@@ -96,6 +97,17 @@ namespace DevExpress.XtraBars.Ribbon
 			objPage.Rebuild();
 		}
 
+		/// <summary>Makes the ribbon as high as the rows of the selected page's links need (a page's links wrap at its width).</summary>
+		internal void FitHeight()
+		{
+			RibbonPage objPage = SelectedPage;
+			if (m_bInit || objPage == null || objPage.m_objStrip.Items.Count == 0) return;
+			objPage.m_objStrip.PerformLayout();
+			int nBottom = objPage.m_objStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Bounds.Bottom).DefaultIfEmpty(0).Max();
+			int nHeight = Height - objPage.ClientSize.Height + nBottom + 4;
+			if (nHeight != Height) Height = nHeight;
+		}
+
 		/// <summary>Shows the quick access and page header links after the application button.</summary>
 		void RebuildBar()
 		{
@@ -130,7 +142,7 @@ namespace DevExpress.XtraBars.Ribbon
 	public class RibbonPage : XtraTabPage
 	{
 		internal RibbonControl m_objRibbon;
-		readonly ToolStrip m_objStrip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+		internal readonly ToolStrip m_objStrip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
 
 		public RibbonPage()
 		{
@@ -151,6 +163,7 @@ namespace DevExpress.XtraBars.Ribbon
 				objGroup.ItemLinks.Fill(m_objStrip.Items, false, m_objStrip.Items.Count);
 				m_objStrip.Items.Add(new ToolStripSeparator());
 			}
+			if (m_objRibbon.SelectedPage == this) m_objRibbon.FitHeight();
 		}
 	}
 
