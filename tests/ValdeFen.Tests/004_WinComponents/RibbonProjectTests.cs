@@ -130,11 +130,16 @@ namespace ValdeFen.Tests.WinComponents
 				Assert.Equal(objP1, objApi.activeProject);
 				Assert.Equal("P1", ViewTests.Field<DevExpress.XtraBars.BarStaticItem>(BaseComp.Menu, "lblActiveProject2").Caption);
 
-				Click("btnCloseProject_ItemClick");
-				Assert.Equal("P2", objApi.ProjectList.Single().ProjectName);
-				Control objLabel = ViewTests.Field<Control>(BaseComp.Menu, "pcAppMenuFileLabels").Controls.Cast<Control>().Single(c => c.Text == "P1");
-				typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(objLabel, new object[] { EventArgs.Empty });
-				WaitFor(() => objApi.ProjectList.Count == 2);
+				// closed, P1 opens from the recent list, a second time too (when the list's value is P1 already)
+				for (int nOpen = 0; nOpen < 2; nOpen++)
+				{
+					objApi.selectedProject = objApi.ProjectList.Single(p => p.ProjectName == "P1");
+					Click("btnCloseProject_ItemClick");
+					Assert.Equal("P2", objApi.ProjectList.Single().ProjectName);
+					Control objLabel = ViewTests.Field<Control>(BaseComp.Menu, "pcAppMenuFileLabels").Controls.Cast<Control>().Single(c => c.Text == "P1");
+					typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(objLabel, new object[] { EventArgs.Empty });
+					WaitFor(() => objApi.ProjectList.Count == 2 && !ViewTests.Field<System.ComponentModel.BackgroundWorker>(BaseComp.Menu, "backgroundWorker1").IsBusy);
+				}
 				Assert.Equal("P1", objApi.ProjectList[1].ProjectName);
 				Assert.Equal(objP1.ProjectPath, objApi.ProjectList[1].ProjectPath);
 			}

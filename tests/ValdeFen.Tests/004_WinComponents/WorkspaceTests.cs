@@ -113,24 +113,27 @@ namespace ValdeFen.Tests.WinComponents
 		[Fact]
 		public void WorkspaceIsSavedAtCloseAndRestored()
 		{
-			ValdeFenAPI objApi = TestApi.Create();
-			MeasurementSeries objMS = ViewTests.CreateSeries(objApi, out MeasurementPoint objMP);
-			using (RibbonForm objHost = RibbonTests.Host())
+			MSDataSet objDS = ShowTable(out MeasurementSeries objMS, out RibbonForm objHost, out GridControl objGrid);
+			ValdeFenAPI objApi = ValdeFenAPI.GlobalAPI;
+			MeasurementPoint objMP = objDS.RootMP;
+			using (objHost)
 			using (Answer(objHost))
 			{
-				XtraForm objForm = new XtraForm { MdiParent = objHost };
-				GraphToolTests.ShowGraph(objForm, objMS, objMP);
-				// as the series dropped onto the graph does
-				((WorkspaceComponent)objForm.Tag).HostMP = objMP;
+				// as the series dropped onto the table does; then the graph of the same series
+				objGrid.FindForm().Tag = objDS.ActiveWorkspaceComponent;
+				objDS.ActiveWorkspaceComponent.HostMP = objMP;
+				RibbonTests.Click("btnOpenSyncGraph_ItemClick");
 				objApi.selectedProject.SelectedMP = objMP;
 				RibbonTests.Click("btnCloseWorkspace_ItemClick");
 				Assert.Empty(objHost.MdiChildren);
 				Assert.Single(objApi.ReadWorkspaces(objMP));
 
 				RibbonTests.Click("btnRestoreWorkspace_ItemClick");
-				GraphicPlot objGraph = objHost.MdiChildren.Single().Controls.OfType<GraphicPlot>().Single();
-				CurveItem objCurve = objGraph.zedGraphControl1.MasterPane.PaneList.SelectMany(p => p.CurveList).Single();
+				GraphicPlot objGraph = objHost.MdiChildren.SelectMany(f => f.Controls.OfType<GraphicPlot>()).Single();
+				CurveItem objCurve = objGraph.zedGraphControl1.MasterPane.PaneList.SelectMany(p => p.CurveList).First();
 				Assert.Equal(new[] { 1, 1.5, 2, 1.5, 3, 4 }, Enumerable.Range(0, objCurve.Points.Count).Select(i => objCurve.Points[i].Y));
+				TableView objTable = objHost.MdiChildren.SelectMany(f => f.Controls.OfType<TableView>()).Single();
+				Assert.Equal(new[] { 1, 1.5, 2, 1.5, 3, 4 }, ViewTests.Column(ViewTests.Field<GridControl>(objTable, "gcMSData"), 1));
 			}
 		}
 

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList.Nodes;
 using ValdeFen.ApplStructure;
 using ValdeFen.Common;
 using static ValdeFen.Common.Config;
@@ -60,6 +62,58 @@ namespace ValdeFen.WinComponents.Calculation
             laVariables.Text = string.Empty;
             foreach (CurveSettings objCS in m_objMSDataSet.GetWCContainer(m_nContainerID).Curves)
                 laVariables.Text += objCS.ShortName + "  ";
+        }
+
+        /// <summary>
+        /// A series dragged over the calculator is taken as a copy
+        /// </summary>
+        private void CalcView_DragEnter(object sender, DragEventArgs e)
+        {
+            e.Effect = DragDropEffects.Copy;
+            if (m_objMSDataSet.ActiveComponent.ComponentID != m_nComponentID)
+                this.Parent.Focus();
+        }
+
+        /// <summary>
+        /// A series dropped from the project tree joins the container of the calculator, as in the table and the graph
+        /// </summary>
+        private void CalcView_DragDrop(object sender, DragEventArgs e)
+        {
+            try
+            {
+                object objReference;
+                TreeListNode objNode = (TreeListNode)e.Data.GetData(typeof(TreeListNode));
+                if (objNode != null && MSUtilities.DecodeNode(objNode, out objReference) == NodeType.MeasurementSeries)
+                {
+                    MeasurementSeries objMS = objReference as MeasurementSeries;
+                    MeasurementSeries objDSMS = BaseMenu.MS2Working.CheckRootProject(objMS, m_objMSDataSet.RootProject, m_objMSDataSet.RootMP);
+                    if (objDSMS != null)
+                    {
+                        objMS = objDSMS;
+                        ValdeFenAPI.GlobalAPI.Notify_ProjectStructureChanged(this, "");
+                    }
+
+                    objDSMS = BaseMenu.MS2Working.CheckRootMP(objMS, m_objMSDataSet.RootProject, m_objMSDataSet.RootMP);
+                    if (objDSMS != null)
+                    {
+                        objMS = objDSMS;
+                        ValdeFenAPI.GlobalAPI.Notify_ProjectStructureChanged(this, "");
+                    }
+
+                    m_objMSDataSet.AddComponentToList(MSDataSetComponents.Calculator, this, (MeasurementPoint)objMS.Parent, m_objHost != null ? m_objHost.Text : string.Empty);
+                    m_objMSDataSet.AddSeries(objMS, true, m_nContainerID);
+                    ((WorkspaceComponent)m_objHost.Tag).HostMP = m_objMSDataSet.RootMP;
+                }
+            }
+            catch (ErrorException ex)
+            {
+                ValdeFenAPI.GlobalAPI.Notify_Message(this, ex.SysMessage);
+            }
+            catch (Exception ex)
+            {
+                ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(MsgLevel.Restriction, MsgCategory.Undefined, MsgAccess.Developer, ResMessages.Undefined, ex));
+            }
+            e.Effect = DragDropEffects.None;
         }
 
         /// <summary>
@@ -180,8 +234,11 @@ namespace ValdeFen.WinComponents.Calculation
             // 
             // CalcView
             // 
+            this.AllowDrop = true;
             this.Controls.AddRange(new System.Windows.Forms.Control[] { this.laVariables, this.edtFormula, this.btnCalculate, this.gcResult });
             this.Name = "CalcView";
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.CalcView_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.CalcView_DragEnter);
             this.Size = new System.Drawing.Size(490, 300);
             this.ResumeLayout(false);
         }

@@ -511,7 +511,7 @@ namespace ValdeFen.WinComponents.BaseMenu
         /// <param name="e">Event Argumente</param>
         private void btnMSReport_ItemClick(object sender, ItemClickEventArgs e)
         {
-
+            StartReportWizard(String.Empty);
         }
         
         /// <summary>

@@ -24,7 +24,10 @@ namespace ValdeFen.WinComponents.BaseMenu
 		#region Project jobs
 
 		/// <summary>Creates a new project through the create dialog.</summary>
-		private void btnNewProject_ItemClick(object sender, ItemClickEventArgs e) => m_vShowCreateDialog(ResWinComponents.dpProjekt, objForm => new CreateItem.CreateProjectItem(objForm));
+		private void btnNewProject_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			m_vShowCreateDialog(ResWinComponents.dpProjekt, objForm => new CreateItem.CreateProjectItem(objForm));
+		}
 
 		/// <summary>Opens a project file (*.niv) chosen by the user.</summary>
 		private void btnLoadProject_ItemClick(object sender, ItemClickEventArgs e)
@@ -32,11 +35,14 @@ namespace ValdeFen.WinComponents.BaseMenu
 			openFileDialog1.InitialDirectory = ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath;
 			openFileDialog1.Filter = "ValdeFen project (*.niv)|*.niv";
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
-				ddRecentProjects.EditValue = openFileDialog1.FileName;
+				m_vOpenProject(openFileDialog1.FileName);
 		}
 
 		/// <summary>Closes the selected project.</summary>
-		private void btnCloseProject_ItemClick(object sender, ItemClickEventArgs e) => m_vCloseProject(ValdeFenAPI.GlobalAPI.selectedProject);
+		private void btnCloseProject_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			m_vCloseProject(ValdeFenAPI.GlobalAPI.selectedProject);
+		}
 
 		/// <summary>Deletes the selected project after asking.</summary>
 		private void btnDeleteProject_ItemClick(object sender, ItemClickEventArgs e)
@@ -75,7 +81,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 				string szName;
 				using (ZipArchive objZip = ZipFile.OpenRead(openFileDialog1.FileName)) szName = objZip.Entries[0].FullName.Split('/', '\\')[0];
 				ZipFile.ExtractToDirectory(openFileDialog1.FileName, ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath);
-				ddRecentProjects.EditValue = Path.Combine(ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath, szName, szName + ".niv");
+				m_vOpenProject(Path.Combine(ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath, szName, szName + ".niv"));
 			}
 			catch (Exception objE)
 			{
@@ -84,10 +90,28 @@ namespace ValdeFen.WinComponents.BaseMenu
 		}
 
 		/// <summary>Makes the selected project the active one.</summary>
-		private void btnChangeActiveProject_ItemClick(object sender, ItemClickEventArgs e) => ValdeFenAPI.GlobalAPI.Notify_ActiveProjectChanged(ValdeFenAPI.GlobalAPI.selectedProject);
+		private void btnChangeActiveProject_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			ValdeFenAPI.GlobalAPI.Notify_ActiveProjectChanged(ValdeFenAPI.GlobalAPI.selectedProject);
+		}
 
 		/// <summary>Shows the folder of the selected project in the file browser of the system.</summary>
-		private void btnOpenFileBrowser_ItemClick(object sender, ItemClickEventArgs e) => Process.Start(ValdeFenAPI.GlobalAPI.GetProjectPath(ValdeFenAPI.GlobalAPI.selectedProject.ProjectName, false));
+		private void btnOpenFileBrowser_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			Process.Start(ValdeFenAPI.GlobalAPI.GetProjectPath(ValdeFenAPI.GlobalAPI.selectedProject.ProjectName, false));
+		}
+
+		/// <summary>
+		/// Opens a project file through the recent project list's handler, also when the list shows that file already (then the
+		/// list's change event stays silent).
+		/// </summary>
+		private void m_vOpenProject(object objProjectFile)
+		{
+			ddRecentProjects.EditValueChanged -= ddRecentProjects_EditValueChanged;
+			ddRecentProjects.EditValue = objProjectFile;
+			ddRecentProjects.EditValueChanged += ddRecentProjects_EditValueChanged;
+			ddRecentProjects_EditValueChanged(ddRecentProjects, EventArgs.Empty);
+		}
 
 		/// <summary>Closes the open workspaces of a project's measurement points, then the project.</summary>
 		private void m_vCloseProject(Project objProject)
@@ -105,7 +129,10 @@ namespace ValdeFen.WinComponents.BaseMenu
 		}
 
 		/// <summary>Loads the project (e.Argument: path of its file) in the background.</summary>
-		private void LoadProjekt_DoWork(object sender, DoWorkEventArgs e) => e.Result = ValdeFenAPI.GlobalAPI.ReadProject((string)e.Argument);
+		private void LoadProjekt_DoWork(object sender, DoWorkEventArgs e)
+		{
+			e.Result = ValdeFenAPI.GlobalAPI.ReadProject((string)e.Argument);
+		}
 
 		/// <summary>Announces the loaded project, or the error of loading it.</summary>
 		private void LoadProjekt_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -123,32 +150,56 @@ namespace ValdeFen.WinComponents.BaseMenu
 		}
 
 		/// <summary>Shows the progress of the background work.</summary>
-		private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e) => ValdeFenAPI.GlobalAPI.Notify_RunningBarText(this, e.ProgressPercentage + " %");
+		private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+		{
+			ValdeFenAPI.GlobalAPI.Notify_RunningBarText(this, e.ProgressPercentage + " %");
+		}
 
 		/// <summary>Opens the project of a label of the recent project list.</summary>
-		private void OnOpenRecentProject_ItemClicked(object sender, EventArgs e) => ddRecentProjects.EditValue = ((Control)sender).Tag;
+		private void OnOpenRecentProject_ItemClicked(object sender, EventArgs e)
+		{
+			m_vOpenProject(((Control)sender).Tag);
+		}
 
 		/// <summary>Puts a project file on the recent project list.</summary>
-		public void AddToMostRecentProjects(string szProjectFile) => m_RecentProjects.Add(szProjectFile);
+		public void AddToMostRecentProjects(string szProjectFile)
+		{
+			m_RecentProjects.Add(szProjectFile);
+		}
 
 		/// <summary>Stores the recent project list in the user settings.</summary>
-		private void SaveMostRecentFiles(MRUArrayList objRecent) => ValdeFenAPI.GlobalAPI.WriteRecentUserProjects(objRecent);
+		private void SaveMostRecentFiles(MRUArrayList objRecent)
+		{
+			ValdeFenAPI.GlobalAPI.WriteRecentUserProjects(objRecent);
+		}
 
 		/// <summary>An opened project goes on the recent project list.</summary>
-		private void vProjectOpened(object sender) => AddToMostRecentProjects(((Project)sender).ProjectPath);
+		private void vProjectOpened(object sender)
+		{
+			AddToMostRecentProjects(((Project)sender).ProjectPath);
+		}
 
 		/// <summary>Shows the name of the active project in the status bar.</summary>
-		private void ChangeActiveProject(object sender) => lblActiveProject2.Caption = (sender as Project)?.ProjectName;
+		private void ChangeActiveProject(object sender)
+		{
+			lblActiveProject2.Caption = (sender as Project)?.ProjectName;
+		}
 
 		/// <summary>After a change of the project structure the status bar shows the active project anew.</summary>
-		private void GlobalAPI_Event_ProjectStructureChanged(object sender, string szTest) => ChangeActiveProject(ValdeFenAPI.GlobalAPI.activeProject);
+		private void GlobalAPI_Event_ProjectStructureChanged(object sender, string szTest)
+		{
+			ChangeActiveProject(ValdeFenAPI.GlobalAPI.activeProject);
+		}
 
 		#endregion
 
 		#region Measurement point, series and workspace jobs
 
 		/// <summary>Creates a new measurement point through the create dialog.</summary>
-		private void btnNewMP_ItemClick(object sender, ItemClickEventArgs e) => m_vShowCreateDialog(ResWinComponents.dpMP, objForm => new CreateItem.CreateMPItem(objForm));
+		private void btnNewMP_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			m_vShowCreateDialog(ResWinComponents.dpMP, objForm => new CreateItem.CreateMPItem(objForm));
+		}
 
 		/// <summary>Deletes the selected measurement point after asking; its workspace closes first.</summary>
 		private void btnDeleteMP_ItemClick(object sender, ItemClickEventArgs e)
@@ -183,19 +234,31 @@ namespace ValdeFen.WinComponents.BaseMenu
 		}
 
 		/// <summary>Saves the changed series of the current workspace.</summary>
-		private void btnSave_ItemClick(object sender, ItemClickEventArgs e) => ValdeFenAPI.GlobalAPI.Notify_SaveMS(this, m_objCurDataSet, true);
+		private void btnSave_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			ValdeFenAPI.GlobalAPI.Notify_SaveMS(this, m_objCurDataSet, true);
+		}
 
 		/// <summary>Lets the user choose a stored workspace of the selected measurement point (workspace page of its properties) and opens it.</summary>
-		private void btnRestoreWorkspace_ItemClick(object sender, ItemClickEventArgs e) => ShowDetailedMPProperties(6);
+		private void btnRestoreWorkspace_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			ShowDetailedMPProperties(6);
+		}
 
 		/// <summary>Closes the workspace of the selected measurement point.</summary>
-		private void btnCloseWorkspace_ItemClick(object sender, ItemClickEventArgs e) => CloseMPWorkspace(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMP, true);
+		private void btnCloseWorkspace_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			CloseMPWorkspace(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMP, true);
+		}
 
 		/// <summary>Opens the windows of a stored workspace, each on the workspace's data set.</summary>
 		public void LoadWorkSpace(Workspace objWS)
 		{
 			MSDataSet objDS = new MSDataSet(objWS);
 			foreach (WCContainer objContainer in objWS.LinkContainer)
+			{
+				// a window builds from the series of the data set's active container: the one it shows
+				objDS.ActiveContainer = objContainer.ID;
 				foreach (WorkspaceComponent objWSC in objContainer.Components.ToArray())
 					switch (objWSC.Type)
 					{
@@ -205,10 +268,14 @@ namespace ValdeFen.WinComponents.BaseMenu
 						case Config.MSDataSetComponents.Scatter: CreateNewScatterView(objWSC.Name, objDS, objWSC.XAxisID, objWSC.YAxisID, objWSC, objContainer.ID, objWSC.ID); break;
 						case Config.MSDataSetComponents.Calculator: CreateNewCalcView(objWSC.Name, objDS, objWSC, objContainer.ID, objWSC.ID); break;
 					}
+			}
 		}
 
 		/// <summary>Before a data set closes its changed series are saved (asking the user); false when that failed or was cancelled.</summary>
-		private bool m_bPrepareMSDataSetClose(MSDataSet objDS, bool bAllowCancel) => objDS == null || objDS.IsDisposed || ValdeFenAPI.GlobalAPI.Notify_SaveMS(this, objDS, bAllowCancel);
+		private bool m_bPrepareMSDataSetClose(MSDataSet objDS, bool bAllowCancel)
+		{
+			return objDS == null || objDS.IsDisposed || ValdeFenAPI.GlobalAPI.Notify_SaveMS(this, objDS, bAllowCancel);
+		}
 
 		/// <summary>Shows a create dialog, made by objCreate for its host form, in the middle of the screen.</summary>
 		private void m_vShowCreateDialog(string szTitle, Func<XtraForm, Control> objCreate)
@@ -232,36 +299,128 @@ namespace ValdeFen.WinComponents.BaseMenu
 
 		#region Project tree views and context menu
 
-		private void cbViewRaw_ItemClick(object sender, ItemClickEventArgs e) => ValdeFenAPI.GlobalAPI.WriteUserFlag(UserSettings.Flags.ViewRaw, ((BarCheckItem)e.Item).Checked);
-		private void cbViewWorking_ItemClick(object sender, ItemClickEventArgs e) => ValdeFenAPI.GlobalAPI.WriteUserFlag(UserSettings.Flags.ViewWorking, ((BarCheckItem)e.Item).Checked);
-		private void cbViewFinal_ItemClick(object sender, ItemClickEventArgs e) => ValdeFenAPI.GlobalAPI.WriteUserFlag(UserSettings.Flags.ViewFinal, ((BarCheckItem)e.Item).Checked);
-		private void cbViewDoc_ItemClick(object sender, ItemClickEventArgs e) => ValdeFenAPI.GlobalAPI.WriteUserFlag(UserSettings.Flags.ViewDoc, ((BarCheckItem)e.Item).Checked);
+		private void cbViewRaw_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			ValdeFenAPI.GlobalAPI.WriteUserFlag(UserSettings.Flags.ViewRaw, ((BarCheckItem)e.Item).Checked);
+		}
+
+		private void cbViewWorking_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			ValdeFenAPI.GlobalAPI.WriteUserFlag(UserSettings.Flags.ViewWorking, ((BarCheckItem)e.Item).Checked);
+		}
+
+		private void cbViewFinal_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			ValdeFenAPI.GlobalAPI.WriteUserFlag(UserSettings.Flags.ViewFinal, ((BarCheckItem)e.Item).Checked);
+		}
+
+		private void cbViewDoc_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			ValdeFenAPI.GlobalAPI.WriteUserFlag(UserSettings.Flags.ViewDoc, ((BarCheckItem)e.Item).Checked);
+		}
 
 		/// <summary>Before the project context menu opens, its items follow the edition's components.</summary>
-		private void pmProject_Popup(object sender, EventArgs e) => InitApplicationComponents("pmProject");
+		private void pmProject_Popup(object sender, EventArgs e)
+		{
+			InitApplicationComponents("pmProject");
+		}
 
 		#endregion
 
 		#region Buttons that fit the selected item and the active window
 
-		private void vShowCAButtons(bool bShow) => btnDeleteCA.Enabled = bShow;
-		private void vShowMPButtons(bool bShow) => btnDeleteMP.Enabled = btnMPDetails.Enabled = btnRestoreWorkspace.Enabled = btnCloseWorkspace.Enabled = btnNewMS.Enabled = bShow;
-		private void vShowMSButtons(bool bShow) => btnDeleteMS.Enabled = btnFinalize.Enabled = bShow;
-		private void vShowCurveButtons(bool bShow) => rbmCurveOptions.Enabled = bShow;
-		private void vShowScatterCurveButtons(bool bShow) => rbmCurveOptions.Enabled = bShow;
-		private void vShowAreaButtons(bool bShow) => btnFillCurveToXAxis.Enabled = bShow;
-		private void vShowLabelButtons(bool bShow) => btnAddLabel.Enabled = btnDrawLine.Enabled = btnDrawRect.Enabled = bShow;
-		private void vShowStatistic(bool bShow) => btnSwitchStatisticView.Enabled = btnSaveIntervalStatistic.Enabled = bShow;
-		private void vShowNavigationButtons(bool bShow) => rbbeStartDate.Enabled = rbbeStartTime.Enabled = rbbeStopDate.Enabled = rbbeStopTime.Enabled = rbbeDuration.Enabled = btnReload.Enabled = bShow;
-		private void vShowDataSetButtons(bool bShow) => rbbeActiveMS.Enabled = btnDeleteActiveMS.Enabled = bShow;
+		private void vShowCAButtons(bool bShow)
+		{
+			btnDeleteCA.Enabled = bShow;
+		}
 
-		private void vProjectSelected() { vShowCAButtons(false); vShowMPButtons(false); vShowMSButtons(false); btnChangeActiveProject.Enabled = true; }
-		private void vCASelected() { vShowCAButtons(true); vShowMPButtons(false); vShowMSButtons(false); }
-		private void vMPSelected() { vShowMPButtons(true); vShowMSButtons(false); btnImportCSV.Enabled = btnGlobalImport.Enabled = btnExportData.Enabled = true; }
-		private void vMSSelected() { vMPSelected(); vShowMSButtons(true); }
-		private void vMPExtendedSelected(NodeItem objNode) => vMPSelected();
-		private void vISSelected() => btnRemoveIS.Enabled = true;
-		private void vGeoConfigSelected() => btnGeoConfigProperties.Enabled = true;
+		private void vShowMPButtons(bool bShow)
+		{
+			btnDeleteMP.Enabled = btnMPDetails.Enabled = btnRestoreWorkspace.Enabled = btnCloseWorkspace.Enabled = btnNewMS.Enabled = bShow;
+		}
+
+		private void vShowMSButtons(bool bShow)
+		{
+			btnDeleteMS.Enabled = btnFinalize.Enabled = bShow;
+		}
+
+		private void vShowCurveButtons(bool bShow)
+		{
+			rbmCurveOptions.Enabled = bShow;
+		}
+
+		private void vShowScatterCurveButtons(bool bShow)
+		{
+			rbmCurveOptions.Enabled = bShow;
+		}
+
+		private void vShowAreaButtons(bool bShow)
+		{
+			btnFillCurveToXAxis.Enabled = bShow;
+		}
+
+		private void vShowLabelButtons(bool bShow)
+		{
+			btnAddLabel.Enabled = btnDrawLine.Enabled = btnDrawRect.Enabled = bShow;
+		}
+
+		private void vShowStatistic(bool bShow)
+		{
+			btnSwitchStatisticView.Enabled = btnSaveIntervalStatistic.Enabled = bShow;
+		}
+
+		private void vShowNavigationButtons(bool bShow)
+		{
+			rbbeStartDate.Enabled = rbbeStartTime.Enabled = rbbeStopDate.Enabled = rbbeStopTime.Enabled = rbbeDuration.Enabled = btnReload.Enabled = bShow;
+		}
+
+		private void vShowDataSetButtons(bool bShow)
+		{
+			rbbeActiveMS.Enabled = btnDeleteActiveMS.Enabled = bShow;
+		}
+
+		private void vProjectSelected()
+		{
+			vShowCAButtons(false);
+			vShowMPButtons(false);
+			vShowMSButtons(false);
+			btnChangeActiveProject.Enabled = true;
+		}
+
+		private void vCASelected()
+		{
+			vShowCAButtons(true);
+			vShowMPButtons(false);
+			vShowMSButtons(false);
+		}
+
+		private void vMPSelected()
+		{
+			vShowMPButtons(true);
+			vShowMSButtons(false);
+			btnImportCSV.Enabled = btnGlobalImport.Enabled = btnExportData.Enabled = true;
+		}
+
+		private void vMSSelected()
+		{
+			vMPSelected();
+			vShowMSButtons(true);
+		}
+
+		private void vMPExtendedSelected(NodeItem objNode)
+		{
+			vMPSelected();
+		}
+
+		private void vISSelected()
+		{
+			btnRemoveIS.Enabled = true;
+		}
+
+		private void vGeoConfigSelected()
+		{
+			btnGeoConfigProperties.Enabled = true;
+		}
 
 		#endregion
 	}
