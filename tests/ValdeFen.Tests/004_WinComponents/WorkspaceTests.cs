@@ -130,7 +130,7 @@ namespace ValdeFen.Tests.WinComponents
 
 				RibbonTests.Click("btnRestoreWorkspace_ItemClick");
 				GraphicPlot objGraph = objHost.MdiChildren.SelectMany(f => f.Controls.OfType<GraphicPlot>()).Single();
-				CurveItem objCurve = objGraph.zedGraphControl1.MasterPane.PaneList.SelectMany(p => p.CurveList).First();
+				CurveItem objCurve = objGraph.zedGraphControl1.MasterPane.PaneList.SelectMany(p => p.CurveList).Single();
 				Assert.Equal(new[] { 1, 1.5, 2, 1.5, 3, 4 }, Enumerable.Range(0, objCurve.Points.Count).Select(i => objCurve.Points[i].Y));
 				TableView objTable = objHost.MdiChildren.SelectMany(f => f.Controls.OfType<TableView>()).Single();
 				Assert.Equal(new[] { 1, 1.5, 2, 1.5, 3, 4 }, ViewTests.Column(ViewTests.Field<GridControl>(objTable, "gcMSData"), 1));
