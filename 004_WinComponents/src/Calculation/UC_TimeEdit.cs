@@ -50,7 +50,7 @@ namespace ValdeFen.WinComponents.Calculation
             this.m_objHost = objHost;
             gpTimePoint.Text = szLabel;
             ddDate.EditValue = objTime.Date;
-            ddTime.EditValue = TimeSpan.Parse(objTime.ToLongTimeString());
+            ddTime.EditValue = new TimeSpan(objTime.Hour, objTime.Minute, objTime.Second);
             if (m_IsDisposed)
             {
                 ValdeFen.ApplStructure.ValdeFenAPI.GlobalAPI.Event_UICultureChanged += new ValdeFen.ApplStructure.Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
@@ -156,7 +156,7 @@ namespace ValdeFen.WinComponents.Calculation
             set
             {
                 ddDate.EditValue = value.Date;
-                ddTime.EditValue = TimeSpan.Parse(value.ToLongTimeString());
+                ddTime.EditValue = new TimeSpan(value.Hour, value.Minute, value.Second);
             }
         }
 

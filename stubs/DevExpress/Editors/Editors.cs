@@ -78,9 +78,12 @@ namespace DevExpress.XtraEditors
 		public object SelectedItem { get => SelectedIndex >= 0 ? EditValue : null; set => EditValue = value is string szText && !Properties.Items.Contains(value) ? Properties.Items.FirstOrDefault(o => Properties.GetDisplayText(o) == szText) ?? value : value; }
 
 		void TakeItem(object objItem) { if (!SetEditValue(objItem)) UpdateDisplay(); }
-		/// <summary>Typed text picks the item it names, else it is the value.</summary>
+		/// <summary>Typed text picks the item it names, else it is the value. The text of an item picked in the list is left to
+		/// SelectedIndexChanged, which follows it: taken here, its display change would end the combo's text box under the pick.</summary>
 		protected override void TakeText(string szText)
 		{
+			ComboBox objCombo = (ComboBox)m_objBox;
+			if (objCombo.SelectedIndex >= 0 && objCombo.GetItemText(objCombo.SelectedItem) == szText) return;
 			object objItem = Properties.Items.FirstOrDefault(o => Properties.GetDisplayText(o) == szText);
 			TakeItem(objItem ?? (Properties.TextEditStyle == TextEditStyles.Standard ? szText : EditValue));
 		}

@@ -573,11 +573,11 @@ namespace DevExpress.XtraEditors
 			objEdit.EditValue = objValue;
 			objHost.Controls.Add(objEdit);
 			objEdit.Focus();
-			// the edit ends once: committed on Leave and Enter, dropped on Escape
+			// the edit ends once: committed on Leave and Enter, dropped on Escape; the editor leaves the host (Dispose) after
+			// the focus has moved on: Mono gives the focus to the clicked control only while the form holds the focused editor
 			objEdit.m_objEndInPlace = bCommit =>
 			{
 				objEdit.m_objEndInPlace = null;
-				objHost.Controls.Remove(objEdit);
 				if (bCommit) objCommit(objEdit.EditValue);
 				objHost.BeginInvoke(new Action(objEdit.Dispose));
 			};

@@ -33,7 +33,7 @@ namespace DevExpress.XtraTreeList
 		public TreeList() { Columns = new TreeListColumnCollection(this); HideSelection = false; }
 
 		public TreeListColumnCollection Columns { get; }
-		public new TreeListNodes Nodes => new TreeListNodes(base.Nodes);
+		public new TreeListNodes Nodes => new TreeListNodes(base.Nodes, this);
 		internal TreeNodeCollection TreeViewNodes => base.Nodes;
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 		public ViewOptions OptionsView { get; } = new ViewOptions();
@@ -390,11 +390,13 @@ namespace DevExpress.XtraTreeList.Nodes
 	public class TreeListNodes : IEnumerable
 	{
 		readonly TreeNodeCollection m_colNodes;
-		internal TreeListNodes(TreeNodeCollection colNodes) { m_colNodes = colNodes; }
+		readonly TreeList m_objTree;
+		internal TreeListNodes(TreeNodeCollection colNodes, TreeList objTree = null) { m_colNodes = colNodes; m_objTree = objTree; }
 		public int Count => m_colNodes.Count;
 		public TreeListNode this[int nIndex] => (TreeListNode)m_colNodes[nIndex];
 		public TreeListNode FirstNode => Count > 0 ? this[0] : null;
-		public void Clear() => m_colNodes.Clear();
+		/// <summary>Clearing the tree's own nodes is ClearNodes: the Ids of the next nodes start at 0 again.</summary>
+		public void Clear() { if (m_objTree != null) m_objTree.ClearNodes(); else m_colNodes.Clear(); }
 		public void Remove(TreeListNode objNode) => m_colNodes.Remove(objNode);
 		public IEnumerator GetEnumerator() => m_colNodes.GetEnumerator();
 	}

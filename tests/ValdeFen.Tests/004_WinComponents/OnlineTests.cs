@@ -203,10 +203,14 @@ namespace ValdeFen.Tests.WinComponents
 		{
 			ValdeFenAPI objApi = TestApi.Create();
 			Project objProject = OpenProject(objApi);
+			CultureInfo objCulture = CultureInfo.CurrentCulture;
 			using (HostStandIn objHost = new HostStandIn())
 			using (XtraForm objForm = new XtraForm())
 			using (CloseMessageBoxes())
+			try
 			{
+				// English as the global configuration sets it: a 12-hour clock
+				CultureInfo.CurrentCulture = new CultureInfo("en-US");
 				objApi.AppSetting.D2WServer = "http://127.0.0.1";
 				objApi.AppSetting.D2WServerPort = objHost.HttpPort;
 				objApi.UserSettings.D2WUsername = "demo";
@@ -215,7 +219,13 @@ namespace ValdeFen.Tests.WinComponents
 				objForm.Controls.Add(objDialog);
 				objForm.Show();
 				Click(objDialog, "btnLogin");
+				// read again: the import finds its focused point among the new nodes
+				Click(objDialog, "btnReadDevices");
 				Click(objDialog, "btnAutomaticImport");
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = objCulture;
 			}
 
 			MeasurementPoint objMP = objProject.GetMeasurementPointByName("Bachstrasse");
