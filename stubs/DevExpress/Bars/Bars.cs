@@ -324,7 +324,7 @@ namespace DevExpress.XtraBars
 	/// <summary>A context menu of links, shown at a screen point.</summary>
 	public class PopupMenu : Component, ISupportInitialize
 	{
-		internal readonly ContextMenuStrip m_objMenu = new ContextMenuStrip();
+		internal readonly PopupStrip m_objMenu = new PopupStrip();
 		public PopupMenu(IContainer objContainer) { objContainer?.Add(this); }
 		public string Name { get; set; }
 		public RibbonControl Ribbon { get; set; }
@@ -348,11 +348,18 @@ namespace DevExpress.XtraBars
 			m_objMenu.Show(ptScreen);
 		}
 		public void ShowPopup(BarManager objManager, Point ptScreen) => ShowPopup(ptScreen);
-		public void HidePopup() => m_objMenu.Close();
+		public void HidePopup() => m_objMenu.Dismiss();
 
 		void ISupportInitialize.BeginInit() { }
 		void ISupportInitialize.EndInit() { }
 		protected override void Dispose(bool bDisposing) { if (bDisposing) m_objMenu.Dispose(); base.Dispose(bDisposing); }
+	}
+
+	/// <summary>The menu of a PopupMenu. Dismiss closes it as the Escape key does, which also ends its hold on the keyboard
+	/// (Mono keeps that after Close, so the window's controls get no keys).</summary>
+	internal class PopupStrip : ContextMenuStrip
+	{
+		internal void Dismiss() => ProcessDialogKey(Keys.Escape);
 	}
 
 	/// <summary>A panel of controls that a popup (the application menu) shows; hidden until then.</summary>

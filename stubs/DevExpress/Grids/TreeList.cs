@@ -148,9 +148,11 @@ namespace DevExpress.XtraTreeList
 			CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(CheckColumn, (TreeListNode)e.Node, !e.Node.Checked));
 		}
 
-		/// <summary>A left press on a node arms a drag (Mono's TreeView raises no ItemDrag): it starts once the held mouse leaves the drag size around the press.</summary>
+		/// <summary>A left press on a node arms a drag (Mono's TreeView raises no ItemDrag): it starts once the held mouse leaves the drag size around the press.
+		/// A right press focuses the node, as a left one does, so that a context menu acts on it.</summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
+			if (e.Button == MouseButtons.Right && GetNodeAt(e.Location) is TreeListNode objNode) FocusedNode = objNode;
 			m_objDragNode = e.Button == MouseButtons.Left ? GetNodeAt(e.Location) : null;
 			m_rDragBox = new Rectangle(e.X - SystemInformation.DragSize.Width / 2, e.Y - SystemInformation.DragSize.Height / 2, SystemInformation.DragSize.Width, SystemInformation.DragSize.Height);
 			base.OnMouseDown(e);
