@@ -142,7 +142,7 @@ namespace DevExpress.XtraEditors
 			DateTimePicker objPicker = (DateTimePicker)m_objBox;
 			objPicker.ValueChanged += (s, e) => { if (!m_bUpdating && !SetEditValue(objPicker.Value)) UpdateDisplay(); };
 		}
-		protected override Control CreateBox() => new DateTimePicker { Format = DateTimePickerFormat.Short };
+		protected override Control CreateBox() => new SpinPicker { Format = DateTimePickerFormat.Short };
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
 		public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)m_objProperties;
 		protected override bool ShowsButton(EditorButton objButton) => objButton.Kind != ButtonPredefines.Combo && objButton.Kind != ButtonPredefines.Down;
@@ -167,6 +167,18 @@ namespace DevExpress.XtraEditors
 			objPicker.Format = objValue is DateTime && string.IsNullOrEmpty(szMask) ? PickerFormat : DateTimePickerFormat.Custom;
 			objPicker.CustomFormat = objValue is DateTime ? szMask : " ";
 			if (objValue is DateTime dtValue) objPicker.Value = dtValue < objPicker.MinDate ? objPicker.MinDate : dtValue;
+		}
+		/// <summary>
+		/// A picker whose spin stops once the mouse button is up, as a DevExpress spin does: a change that opens a dialog (the
+		/// table's rebuild) takes the spin's MouseUp, and Mono's picker would go on counting.
+		/// </summary>
+		class SpinPicker : DateTimePicker
+		{
+			protected override void OnValueChanged(EventArgs e)
+			{
+				base.OnValueChanged(e);
+				if (MouseButtons == MouseButtons.None) OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			}
 		}
 	}
 

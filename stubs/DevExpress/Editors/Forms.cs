@@ -26,9 +26,10 @@ namespace DevExpress.XtraEditors
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 	}
 
-	/// <summary>A scrollable panel.</summary>
+	/// <summary>A scrollable panel: it scrolls to controls that lie beyond its visible area, as DevExpress's does by default.</summary>
 	public class XtraScrollableControl : ScrollableControl
 	{
+		public XtraScrollableControl() { AutoScroll = true; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 	}
 

@@ -97,7 +97,7 @@ public class Doubler : ITemplateScript { public ITemplateHost Host { set { } }
 			// (Mono bases a new domain on the process's first domain, which under the test host is elsewhere)
 			string szBin = ValdeFen.Tests.ApplStructure.TestApi.BinFolder, szExe = Path.Combine(szBin, "AddOnCheck.exe");
 			var objResults = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters(
-				new[] { "System.dll", "System.Core.dll", "System.Data.dll", "System.Xml.dll", "System.Windows.Forms.dll" }.Concat(new[] { "ValdeFen.TemplateInAppDomain", "ValdeFen.Tests",
+				new[] { "System.dll", "System.Core.dll", "System.Data.dll", "System.Xml.dll", "System.Windows.Forms.dll", "System.Web.Services.dll" }.Concat(new[] { "ValdeFen.TemplateInAppDomain", "ValdeFen.Tests",
 					"ValdeFen.ApplStructure", "ValdeFen.Common", "ValdeFen.Utilities", "ValdeFen.WinComponents", "DevExpress" }.Select(n => Path.Combine(szBin, n + ".dll"))).ToArray(), szExe) { GenerateExecutable = true },
 				@"using System; using System.Linq; using System.Reflection; class P { static void Main(string[] a) {
 					using (var h = new ValdeFen.TemplateInAppDomain.TemplateHostInAppDomain(System.IO.Path.GetDirectoryName(a[0]))) {
@@ -106,6 +106,7 @@ public class Doubler : ITemplateScript { public ITemplateHost Host { set { } }
 							AppDomain.CurrentDomain.GetAssemblies().Any(x => x.GetName().Name.StartsWith(""MyAddOn"")))); }
 					// the global configuration's own install: checked in the program's cache folder, copied below its add-ons
 					var objApi = ValdeFen.Tests.ApplStructure.TestApi.Create();
+					new ValdeFen.WinComponents.DorrarenVersion.DorrarenVersion();   // a SOAP client, as the update tab makes, loads its serializers first
 					ValdeFen.WinComponents.BaseMenu.BaseComp.Menu = new ValdeFen.WinComponents.BaseMenu.BaseComp(new DevExpress.XtraBars.Ribbon.RibbonForm { IsMdiContainer = true }, new DevExpress.XtraBars.Docking.DockManager());
 					var c = new ValdeFen.WinComponents.GlobalConfig.GlobalConfig(new DevExpress.XtraEditors.XtraForm(), (short)1);
 					Action<string> Install = f => { ((System.Windows.Forms.Control)c.GetType().GetField(""edtAddOnFile"", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c)).Text = f;
@@ -116,6 +117,7 @@ public class Doubler : ITemplateScript { public ITemplateHost Host { set { } }
 					System.Data.DataRow r = objApi.LoadAddOns().Rows.Cast<System.Data.DataRow>().Single();
 					Console.Write(""|"" + r[""colName""] + ""|"" + System.IO.File.Exists(r[""colAssembly""].ToString())); } }");
 			Assert.Empty(objResults.Errors);
+			File.Copy(Path.Combine(szBin, "ValdeFen.exe.config"), szExe + ".config", true);   // the program's settings
 			var objProcess = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + szExe + "\" \"" + szFile + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
 			string szOutput = objProcess.StandardOutput.ReadToEnd();
 			objProcess.WaitForExit();
