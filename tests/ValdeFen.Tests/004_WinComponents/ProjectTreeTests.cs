@@ -84,7 +84,7 @@ namespace ValdeFen.Tests.WinComponents
 				Assert.Equal(2, Nodes(objTree).Count(n => n.GetDisplayText("Name") == "Level"));
 
 				objTree.FocusedNode = Node(objTree, "Level");
-				Invoke(objView, "tvProjects_KeyDown", objTree, new KeyEventArgs(Keys.Delete));
+				Invoke(objView, "tvProjects_KeyPress", objTree, new KeyPressEventArgs((char)24));
 				Assert.Empty(objMP1.MS_List);
 				Assert.Equal("C1", Node(objTree, "Level").ParentNode.ParentNode.ParentNode.GetDisplayText("Name"));
 

@@ -838,14 +838,6 @@ namespace ValdeFen.WinComponents.Project
         #endregion
 
         #region KeyPress
-        /// <summary>
-        /// The Delete key deletes the focused item as the delete character of KeyPress does.
-        /// </summary>
-        private void tvProjects_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
-            if (e.KeyCode == Keys.Delete)
-                tvProjects_KeyPress(sender, new System.Windows.Forms.KeyPressEventArgs((char)24));
-        }
-
         private void tvProjects_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
             char c = e.KeyChar;
             try {
@@ -1151,7 +1143,6 @@ namespace ValdeFen.WinComponents.Project
             this.tvProjects.DragOver += new System.Windows.Forms.DragEventHandler(this.tvProjects_DragOver);
             this.tvProjects.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.tvProjects_FocusedNodeChanged);
             this.tvProjects.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tvProjects_KeyPress);
-            this.tvProjects.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tvProjects_KeyDown);
             this.tvProjects.DoubleClick += new System.EventHandler(this.tvProjects_DoubleClick);
             this.tvProjects.DragDrop += new System.Windows.Forms.DragEventHandler(this.tvProjects_OnDragDrop);
             this.tvProjects.DragEnter += new System.Windows.Forms.DragEventHandler(this.tvProjects_OnDragEnter);

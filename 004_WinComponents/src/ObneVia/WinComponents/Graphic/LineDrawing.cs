@@ -258,14 +258,14 @@ namespace ValdeFen.WinComponents.Graphic
                     if( nAction == Config.MouseActions.LineStart )
                     {
                         ddLineStartDate.EditValue = xDate.DateTime.Date;
-                        ddLineStartTime.EditValue = TimeSpan.Parse( xDate.DateTime.ToLongTimeString() );
+                        ddLineStartTime.EditValue = new TimeSpan( xDate.DateTime.Hour, xDate.DateTime.Minute, xDate.DateTime.Second );
                         edtStartValue.Text = fY.ToString( "0.000" );
                         edtStartValueX.Text = fX.ToString( "0.000" );
                     }
                     else if( nAction == Config.MouseActions.LineStop )
                     {
                         ddLineStopDate.EditValue = xDate.DateTime.Date;
-                        ddLineStopTime.EditValue = TimeSpan.Parse( xDate.DateTime.ToLongTimeString() );
+                        ddLineStopTime.EditValue = new TimeSpan( xDate.DateTime.Hour, xDate.DateTime.Minute, xDate.DateTime.Second );
                         edtStopValue.Text = fY.ToString( "0.000" );
                         edtStopValueX.Text = fX.ToString( "0.000" );
                     }
