@@ -117,6 +117,12 @@ namespace ValdeFen.Tests.WinComponents
 				// the result joins the container as a series of its own
 				MeasurementSeries objTwice = objDS.GetWCContainer(objDS.ActiveContainer).Curves.Single(c => c.ShortName == "Twice").LinkedMS;
 				Assert.Equal(new double[] { 2, 3, 4, 3, 6, 8 }, Enumerable.Range(0, 6).Select(i => ViewTests.Value(objTwice, objDS, i)).ToArray());
+
+				// saved under a name of its own (change log comment, "Save Twice as"), it is a series of the point, also when the project is read again
+				using (Answer<ValdeFen.WinComponents.Message.PopUpMessageComp>("edtUserEntry", "Doubled", "btnLeft"))
+					RibbonTests.Click("btnSave_ItemClick");
+				MeasurementSeries objRead = objApi.ReadProject(objMP.RootProject.ProjectPath).MP_List.Single().MS_List.Single(ms => ms.Name == "Doubled");
+				Assert.Equal(new double[] { 2, 3, 4, 3, 6, 8 }, objRead.GetData(Guid.Empty, objRead.Start, objRead.Stop, false).AsEnumerable().Select(r => r.Field<double>("Data")));
 			}
 		}
 

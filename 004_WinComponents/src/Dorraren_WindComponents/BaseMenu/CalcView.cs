@@ -144,7 +144,7 @@ namespace ValdeFen.WinComponents.Calculation
                 MeasurementSeries objMS = new MeasurementSeries();
                 objMS.Name = aszFormula[0].Trim();
                 objMS.Parent = m_objMSDataSet.RootMP;
-                objMS.Type = MeasurmentSeriesContainer.CalcVirtual;
+                objMS.Type = MeasurmentSeriesContainer.Series;
                 objMS.Start = objMS.SelectedStart = m_objMSDataSet.SelectedStart;
                 objMS.Stop = objMS.SelectedStop = m_objMSDataSet.SelectedStop;
                 objMS.Unit = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByDisplayName("ND");
