@@ -270,7 +270,7 @@ namespace DevExpress.XtraBars
 			BaseEdit objEditor = Edit.CreateEditor();
 			objEditor.EditValueChanged += (s, e) => EditValue = objEditor.EditValue;
 			objEditor.Enter += (s, e) => ItemPress?.Invoke(this, new ItemClickEventArgs(this));
-			return new ToolStripControlHost(objEditor);
+			return new LinkHost(objEditor);
 		}
 
 		protected internal override void SyncLink(ToolStripItem objStripItem)
@@ -278,6 +278,15 @@ namespace DevExpress.XtraBars
 			base.SyncLink(objStripItem);
 			if (objStripItem is ToolStripControlHost objHost) ((BaseEdit)objHost.Control).ShowEditValue(m_objEditValue);
 		}
+	}
+
+	/// <summary>A link that holds a control (an editor, a pane of the application menu). Mono's host disposes its control also when
+	/// the host is finalized, at the program's exit on the finalizer thread after the windows are gone (menus that are never disposed);
+	/// as in Windows Forms, only Dispose disposes the control.</summary>
+	internal class LinkHost : ToolStripControlHost
+	{
+		public LinkHost(Control objControl) : base(objControl) { }
+		protected override void Dispose(bool bDisposing) { if (bDisposing) base.Dispose(bDisposing); }
 	}
 
 	/// <summary>A submenu: its links open in a drop-down, filled anew each time it opens.</summary>

@@ -211,7 +211,7 @@ namespace DevExpress.XtraBars.Ribbon
 			if (BottomPaneControlContainer != null) m_objMenu.Items.Add(m_objBottomHost = m_objBottomHost ?? Host(BottomPaneControlContainer));
 		}
 
-		static ToolStripControlHost Host(Control objPane) { objPane.Visible = true; return new ToolStripControlHost(objPane); }
+		static ToolStripControlHost Host(Control objPane) { objPane.Visible = true; return new LinkHost(objPane); }
 	}
 }
 

@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -98,9 +99,13 @@ namespace ValdeFen.Tests.WinComponents
 					Click("btnExportProject_ItemClick");
 					Assert.True(File.Exists(szZip));
 
+					// the point's buttons, on while it is selected, go off with the deleted project
+					objApi.Notify_SelectedTreeItemChanged(objMP, string.Empty);
+					Assert.True(ViewTests.Field<BarButtonItem>(BaseComp.Menu, "btnNewMS").Enabled);
 					Click("btnDeleteProject_ItemClick");
 					Assert.Empty(objApi.ProjectList);
 					Assert.False(Directory.Exists(szFolder));
+					Assert.False(ViewTests.Field<BarButtonItem>(BaseComp.Menu, "btnNewMS").Enabled);
 
 					Click("btnImportProject_ItemClick");
 					WaitFor(() => objApi.ProjectList.Count > 0);

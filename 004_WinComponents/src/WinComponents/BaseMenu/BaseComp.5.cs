@@ -54,6 +54,9 @@ namespace ValdeFen.WinComponents.BaseMenu
 				{
 					m_vCloseProjectWorkspaces(objProject);
 					ValdeFenAPI.GlobalAPI.vDeleteProject(objProject);
+					// no item of the deleted project stays selected (vDeleteProject tells no selection): the buttons of its points and series go off
+					vProjectSelected();
+					btnChangeActiveProject.Enabled = ValdeFenAPI.GlobalAPI.selectedProject != null;
 				}
 			}
 			catch (ErrorException objE)
