@@ -280,7 +280,7 @@ namespace DevExpress.XtraBars
 		}
 	}
 
-	/// <summary>A link that holds a control (an editor, a pane of the application menu). Mono's host disposes its control also when
+	/// <summary>A link that holds a control (an editor, a pane of the application menu, a popup container). Mono's host disposes its control also when
 	/// the host is finalized, at the program's exit on the finalizer thread after the windows are gone (menus that are never disposed);
 	/// as in Windows Forms, only Dispose disposes the control.</summary>
 	internal class LinkHost : ToolStripControlHost

@@ -242,7 +242,7 @@ namespace DevExpress.XtraEditors
 			if (Properties.PopupControl == null) return;
 			m_objDropDown = m_objDropDown ?? new ToolStripDropDown { AutoClose = Properties.CloseOnOuterMouseClick };
 			m_objDropDown.Items.Clear();
-			m_objDropDown.Items.Add(new ToolStripControlHost(Properties.PopupControl) { AutoSize = false, Size = Properties.PopupControl.Size });
+			m_objDropDown.Items.Add(new DevExpress.XtraBars.LinkHost(Properties.PopupControl) { AutoSize = false, Size = Properties.PopupControl.Size });
 			Properties.PopupControl.Visible = true;
 			m_objDropDown.Show(this, new Point(0, Height));
 		}

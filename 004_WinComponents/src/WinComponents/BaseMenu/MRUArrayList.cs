@@ -8,7 +8,7 @@ using DevExpress.XtraEditors;
 namespace ValdeFen.WinComponents.BaseMenu
 {
 	/// <summary>
-	/// The most recently used files (oldest first, each once), shown as labels on a panel of the application menu, the newest on top;
+	/// The most recently used files (newest first, each once), shown as labels on a panel of the application menu, the newest on top;
 	/// a click on a label raises LabelClicked with the label (its Tag is the file) as sender.
 	/// </summary>
 	public class MRUArrayList : ArrayList
@@ -28,7 +28,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 			m_objPanel.ControlAdded += (s, e) => { e.Control.MouseEnter += (o, a) => ((Label)o).Image = objHotImage; e.Control.MouseLeave += (o, a) => ((Label)o).Image = objImage; };
 		}
 
-		/// <summary>Puts a file last (newest) on the list and on top of the panel.</summary>
+		/// <summary>Puts a file first (newest) on the list and on top of the panel.</summary>
 		public override int Add(object objFile)
 		{
 			Remove(objFile);
@@ -37,7 +37,8 @@ namespace ValdeFen.WinComponents.BaseMenu
 				ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Dock = DockStyle.Top, Height = 24 };
 			objNew.Click += (s, e) => LabelClicked?.Invoke(s, e);
 			m_objPanel.Controls.Add(objNew);
-			return base.Add(objFile);
+			base.Insert(0, objFile);
+			return 0;
 		}
 	}
 }
