@@ -102,7 +102,7 @@ namespace DevExpress.XtraBars.Ribbon
 		{
 			RibbonPage objPage = SelectedPage;
 			if (m_bInit || objPage == null || objPage.m_objStrip.Items.Count == 0) return;
-			objPage.m_objStrip.PerformLayout();
+			objPage.KeepGroups();
 			int nBottom = objPage.m_objStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Bounds.Bottom).DefaultIfEmpty(0).Max();
 			int nHeight = Height - objPage.ClientSize.Height + nBottom + 4;
 			if (nHeight != Height) Height = nHeight;
@@ -159,11 +159,27 @@ namespace DevExpress.XtraBars.Ribbon
 			BarItemLinkCollection.Clear(m_objStrip.Items, 0);
 			foreach (RibbonPageGroup objGroup in Groups.Where(g => g.Visible))
 			{
-				m_objStrip.Items.Add(new ToolStripLabel(objGroup.Text) { ForeColor = SystemColors.GrayText });
+				m_objStrip.Items.Add(new ToolStripLabel(objGroup.Text) { ForeColor = SystemColors.GrayText, Tag = objGroup });
 				objGroup.ItemLinks.Fill(m_objStrip.Items, false, m_objStrip.Items.Count);
 				m_objStrip.Items.Add(new ToolStripSeparator());
 			}
 			if (m_objRibbon.SelectedPage == this) m_objRibbon.FitHeight();
+		}
+
+		/// <summary>Lays the links out; a group whose links would wrap away from its caption starts a new row (the separator before it fills the rest of its row).</summary>
+		internal void KeepGroups()
+		{
+			ToolStripItem[] objItems = m_objStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).ToArray();
+			foreach (ToolStripSeparator objSeparator in objItems.OfType<ToolStripSeparator>()) objSeparator.Margin = Padding.Empty;
+			m_objStrip.PerformLayout();
+			for (int i = 1; i < objItems.Length; i++)
+			{
+				int nNext = Array.FindIndex(objItems, i + 1, o => o.Tag is RibbonPageGroup);
+				ToolStripItem objLast = objItems[(nNext < 0 ? objItems.Length : nNext) - 2];
+				if (!(objItems[i].Tag is RibbonPageGroup) || objItems[i].Bounds.Top >= objItems[i - 1].Bounds.Bottom || objLast.Bounds.Top < objItems[i - 1].Bounds.Bottom) continue;
+				objItems[i - 1].Margin = new Padding(0, 0, m_objStrip.DisplayRectangle.Right - objItems[i - 1].Bounds.Right, 0);
+				m_objStrip.PerformLayout();
+			}
 		}
 	}
 

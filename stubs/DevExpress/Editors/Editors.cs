@@ -234,7 +234,8 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)m_objProperties;
 		protected override void OnButtonClick(EditorButton objButton)
 		{
-			if (objButton.Kind == ButtonPredefines.Combo) ShowPopup();
+			if (objButton.Kind == ButtonPredefines.Combo && m_objDropDown?.Visible == true) m_objDropDown.Close();
+			else if (objButton.Kind == ButtonPredefines.Combo) ShowPopup();
 			base.OnButtonClick(objButton);
 		}
 		public void ShowPopup()

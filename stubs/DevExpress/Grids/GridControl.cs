@@ -331,6 +331,7 @@ namespace DevExpress.XtraGrid.Views.Base
 				objCol.CellTemplate = objColumn.ColumnType == typeof(bool) ? (DataGridViewCell)new DataGridViewCheckBoxCell() : new DataGridViewTextBoxCell();
 				objCol.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !objColumn.OptionsColumn.AllowEdit || objColumn.OptionsColumn.ReadOnly;
 				objCol.SortMode = OptionsCustomization.AllowSort ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+				objCol.AutoSizeMode = objColumn.ColumnType == typeof(DateTime) ? DataGridViewAutoSizeColumnMode.DisplayedCells : DataGridViewAutoSizeColumnMode.NotSet;   // a date with its time shows whole in any culture
 				m_objGrid.Columns.Add(objCol);
 			}
 			m_bSyncing = false;

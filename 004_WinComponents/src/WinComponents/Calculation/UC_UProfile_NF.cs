@@ -160,6 +160,7 @@ namespace ValdeFen.WinComponents.Calculation
 			this.la_ChannelHeight.Location = new Point(3, 37);
 			this.la_Decline.Location = new Point(3, 65);
 			this.la_Roughness.Location = new Point(3, 93);
+			this.la_Roughness.Size = new Size(155, 14);
 			this.UC_ChannelWidth.Location = new Point(160, 3);
 			this.UC_ChannelWidth.Size = new Size(180, 24);
 			this.UC_ChannelHeight.Location = new Point(160, 31);
