@@ -144,6 +144,8 @@ namespace DevExpress.XtraEditors
 		{
 			DateTimePicker objPicker = (DateTimePicker)m_objBox;
 			objPicker.ValueChanged += (s, e) => { if (!m_bUpdating && !SetEditValue(objPicker.Value)) UpdateDisplay(); };
+			// wide enough for a whole date or time beside the picker's own button where no layout gives a size (ribbon editors)
+			Width = 125;
 		}
 		protected override Control CreateBox() => new SpinPicker { Format = DateTimePickerFormat.Short };
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
