@@ -1564,7 +1564,7 @@ namespace ValdeFen.WinComponents.GlobalConfig {
 					FileInfo objSourceFile = new FileInfo(szPath);
 					FileSystemInfo[] objFileInfos = objSourceFile.Directory.GetFileSystemInfos();
 					string szTempDir = Guid.NewGuid().ToString();
-					string szTempDirPath = String.Format("{0}{1}\\{2}", 
+					string szTempDirPath = String.Format("{0}{1}/{2}", 
 						ValdeFenAPI.GlobalAPI.AppSetting.AppPath, Config.AppAddOnPath, szTempDir);
 					if (Directory.Exists(szTempDirPath)) {
 						laResult.Text=ResMessages.erAddOnAlreadyExist;
