@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
@@ -53,13 +54,21 @@ namespace DevExpress.XtraTab
 		}
 		public event TabPageChangedEventHandler SelectedPageChanged;
 
-		/// <summary>Shows or hides a page's tab, at its place among the visible pages.</summary>
+		/// <summary>Shows or hides a page's tab, at its place among the visible pages. A tab shown before the selected one
+		/// leaves that selected: Mono's tab control keeps the selected index, so the selection would slip unshown onto the
+		/// new tab; it is set back untold.</summary>
 		internal void ShowPage(XtraTabPage objPage)
 		{
 			if (objPage.PageVisible == base.TabPages.Contains(objPage)) return;
+			TabPage objSelected = SelectedTab;
 			if (!objPage.PageVisible) base.TabPages.Remove(objPage);
 			else base.TabPages.Insert(TabPages.Take(TabPages.IndexOf(objPage)).Count(p => p.PageVisible), objPage);
+			if (!objPage.PageVisible || objSelected == null || objSelected == SelectedTab) return;
+			m_bKeep = true;
+			SelectedTab = objSelected;
+			m_bKeep = false;
 		}
+		bool m_bKeep;
 
 		protected override void OnSelecting(TabControlCancelEventArgs e)
 		{
@@ -70,7 +79,7 @@ namespace DevExpress.XtraTab
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
 			base.OnSelectedIndexChanged(e);
-			SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
+			if (!m_bKeep) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
 		}
 	}
 
@@ -100,7 +109,10 @@ namespace DevExpress.XtraTabbedMdi
 		Form m_objMdiParent;
 		MdiClient m_objClient;
 
-		public XtraTabbedMdiManager() { m_objTabs.SelectedPageChanged += (s, e) => SelectedPage?.MdiChild.Activate(); }
+		/// <summary>The child whose Activated was raised last.</summary>
+		Form m_objActivated;
+
+		public XtraTabbedMdiManager() { m_objTabs.SelectedPageChanged += OnSelectedPageChanged; }
 		public XtraTabbedMdiManager(IContainer objContainer) : this() { objContainer?.Add(this); }
 
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -119,6 +131,7 @@ namespace DevExpress.XtraTabbedMdi
 				if (m_objClient != null)
 				{
 					m_objMdiParent.MdiChildActivate -= OnMdiChildActivate;
+					m_objClient.ControlAdded -= OnClientControlAdded;
 					m_objClient.Paint -= OnClientPaint;
 					m_objMdiParent.Controls.Remove(m_objTabs);
 					Pages.Clear();
@@ -128,12 +141,13 @@ namespace DevExpress.XtraTabbedMdi
 				m_objClient = value?.Controls.OfType<MdiClient>().FirstOrDefault();
 				if (m_objClient == null) return;
 				value.MdiChildActivate += OnMdiChildActivate;
+				m_objClient.ControlAdded += OnClientControlAdded;
 				m_objClient.Paint += OnClientPaint;
 				m_objClient.SizeChanged += (s, e) => Invalidate();
 				value.Controls.Add(m_objTabs);
 				m_objTabs.BringToFront();
 				m_objClient.BringToFront();
-				foreach (Form objChild in value.MdiChildren) PageOf(objChild);
+				foreach (Form objChild in value.MdiChildren) { Watch(objChild); PageOf(objChild); }
 				OnMdiChildActivate(value, EventArgs.Empty);
 			}
 		}
@@ -150,6 +164,24 @@ namespace DevExpress.XtraTabbedMdi
 			objChild.WindowState = FormWindowState.Maximized;
 			m_objTabs.SelectedTabPage = PageOf(objChild);
 		}
+
+		/// <summary>A tab click activates its child and raises the child's Activated, as DevExpress does; Mono raises none for
+		/// an MDI child it still counts as active or whose parent's active control it already is, so it is raised here
+		/// unless it was raised last for this child (by Mono or here, also from within its own handlers).</summary>
+		void OnSelectedPageChanged(object sender, TabPageChangedEventArgs e)
+		{
+			Form objChild = SelectedPage?.MdiChild;
+			if (objChild == null) return;
+			objChild.Activate();
+			if (objChild == m_objActivated) return;
+			m_objActivated = objChild;
+			typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objChild, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>Notes each child's Activated from the moment it joins the MDI area (Mono raises it when the child first shows).</summary>
+		void Watch(Form objChild) { objChild.Activated -= OnChildActivated; objChild.Activated += OnChildActivated; }
+		void OnClientControlAdded(object sender, ControlEventArgs e) { if (e.Control is Form) Watch((Form)e.Control); }
+		void OnChildActivated(object sender, EventArgs e) => m_objActivated = sender as Form;
 
 		/// <summary>The tab of a child, made when it has none; it goes when the child closes.</summary>
 		XtraMdiTabPage PageOf(Form objChild)

@@ -388,6 +388,8 @@ namespace DevExpress.XtraEditors
 		public void BeginInit() { }
 		public void EndInit() { }
 		public HighlightStyle HighlightedItemStyle { get; set; }
+		/// <summary>The selected item's value; without a data source the selected item itself, as DevExpress's list box answers.</summary>
+		public new object SelectedValue => DataSource == null ? SelectedItem : base.SelectedValue;
 	}
 
 	/// <summary>An item of an ImageListBoxControl.</summary>
