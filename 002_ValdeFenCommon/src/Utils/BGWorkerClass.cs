@@ -41,7 +41,7 @@ namespace ValdeFen.Utils.BGWorker
 			Controls.Add(m_objProgress);
 			Controls.Add(m_objLabel);
 			m_objProgress.Style = nType <= TypeProgerssReport.pgPersent ? ProgressBarStyle.Blocks : ProgressBarStyle.Marquee;
-			m_objCancel.Click += (s, e) => { CancelAction = true; WorkerProcess?.CancelAsync(); Close(); };
+			m_objCancel.Click += (s, e) => { CancelAction = true; if (WorkerProcess != null) WorkerProcess.CancelAsync(); Close(); };
 			Timeout = new System.Windows.Forms.Timer();
 			WorkerProcess = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
 			WorkerProcess.ProgressChanged += (s, e) =>

@@ -26,12 +26,17 @@ namespace ValdeFen.Utilities
         public void Initialize(XElement xConfig)
         {
             HideColHeader = (bool?)xConfig.Element("HideColHeader") ?? false;
-            Separator = (string)xConfig.Element("Separator")?.Attribute("Symbol") ?? Separator;
+            if (xConfig.Element("Separator") != null)
+                Separator = (string)xConfig.Element("Separator").Attribute("Symbol") ?? Separator;
             SingleDateTimeColumn = (bool?)xConfig.Element("SingleDateTimeCol") ?? false;
-            DateString = (string)xConfig.Element("DateParseString")?.Element("ParseString") ?? DateString;
-            TimeString = (string)xConfig.Element("TimeParseString")?.Element("ParseString") ?? TimeString;
-            m_szDecimalSeparator = (string)xConfig.Element("DecimalSeparator")?.Attribute("Symbol") ?? m_szDecimalSeparator;
-            m_szThousandsGroupMarker = (string)xConfig.Element("ThousandsGroupMarker")?.Attribute("Symbol") ?? m_szThousandsGroupMarker;
+            if (xConfig.Element("DateParseString") != null)
+                DateString = (string)xConfig.Element("DateParseString").Element("ParseString") ?? DateString;
+            if (xConfig.Element("TimeParseString") != null)
+                TimeString = (string)xConfig.Element("TimeParseString").Element("ParseString") ?? TimeString;
+            if (xConfig.Element("DecimalSeparator") != null)
+                m_szDecimalSeparator = (string)xConfig.Element("DecimalSeparator").Attribute("Symbol") ?? m_szDecimalSeparator;
+            if (xConfig.Element("ThousandsGroupMarker") != null)
+                m_szThousandsGroupMarker = (string)xConfig.Element("ThousandsGroupMarker").Attribute("Symbol") ?? m_szThousandsGroupMarker;
             if (Enum.TryParse((string)xConfig.Element("UnitType"), out Config.UnitType nUnitType))
                 UnitType = nUnitType;
         }

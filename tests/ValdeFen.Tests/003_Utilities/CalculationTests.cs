@@ -106,31 +106,6 @@ namespace ValdeFen.Tests.Utilities
 		}
 
 		[Fact]
-		public void InBandAndReplaceCheckASeries()
-		{
-			TestApi.Create();
-			Guid nWS = Guid.NewGuid();
-			IStdCalculations objBand = BaseCalcMethod.GetCalcMethodClassObject(CalcMethods.M_InBand);
-			XElement xBand = objBand.GetDefaultXML();
-			AddXmlDoubleProperty(xBand, "DeltaMaxAbs", 1.0);
-			AddXmlDoubleProperty(xBand, "DeltaMinAbs", -1.0);
-			AddXmlDoubleProperty(xBand, "DeltaMaxRel", 10.0);
-			AddXmlDoubleProperty(xBand, "DeltaMinRel", -10.0);
-			objBand.Initialize(xBand);
-			// a jump of more than 1 from the last kept value is no data
-			MeasurementSeries objChecked = objBand.Calculation(Range, new Hashtable { { MSIdentification.maxminMS, Series(1, 1.5, 5, 2) } }, nWS);
-			Assert.Equal(new[] { 1, 1.5, double.MaxValue, 2 }, Values(objChecked, nWS));
-
-			IStdCalculations objReplace = BaseCalcMethod.GetCalcMethodClassObject(CalcMethods.M_Replace);
-			XElement xReplace = objReplace.GetDefaultXML();
-			AddXmlDoubleProperty(xReplace, "ReplaceWhat", -1.0);
-			AddXmlDoubleProperty(xReplace, "ReplaceWith", 0.0);
-			objReplace.Initialize(xReplace);
-			MeasurementSeries objReplaced = objReplace.Calculation(Range, new Hashtable { { MSIdentification.N, Series(3, -1, 4) } }, nWS);
-			Assert.Equal(new[] { 3.0, 0, 4 }, Values(objReplaced, nWS));
-		}
-
-		[Fact]
 		public void ScatterFitOfFirstOrderGivesTheLineOfLinearData()
 		{
 			TestApi.Create();

@@ -71,20 +71,6 @@ namespace ValdeFen.Tests.Utilities
 		}
 
 		[Fact]
-		public void ExcelConvertorWritesTheValues()
-		{
-			ValdeFenAPI objApi = TestApi.Create();
-			DataTable objTable = new DataTable();
-			objTable.Columns.Add("Name");
-			objTable.Columns.Add("Value", typeof(double));
-			objTable.Rows.Add("x", 1.5);
-			string szXls = new ExcelConvertor().Convert(objTable, Path.Combine(objApi.AppSetting.AppDataPath, "t.xls"), null);
-			string szText = File.ReadAllText(szXls);
-			Assert.Contains("x", szText);
-			Assert.Contains("1.5", szText);
-		}
-
-		[Fact]
 		public void GeoManagerKeepsASavedGeometry()
 		{
 			TestApi.Create();

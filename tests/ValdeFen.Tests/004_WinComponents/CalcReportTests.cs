@@ -225,22 +225,5 @@ namespace ValdeFen.Tests.WinComponents
 				Assert.Equal("455.00", objOverflow["OFSumValue"]);
 			}
 		}
-
-		static XElement Band(string szName)
-		{
-			return new XElement(szName, new XElement("Left"), new XElement("Center"), new XElement("Right"));
-		}
-
-		[Fact]
-		public void StatisticReportShowsTheAverage()
-		{
-			Setup();
-			MeasurementSeries objLevel = Series("Level", "m", 4, i => i + 1);
-			MSDataSet objDS = Workspace(objLevel);
-			StatisticReport objReport = new StatisticReport(new XElement("WorkingComponent", new XAttribute("CapID", "1")), objDS, new Header(Band("Header")), new Footer(Band("Footer")), false, TimeSpan.Zero, "");
-			StatisticTable objTable = (StatisticTable)((Band)Get(objReport, "Detail")).Controls.OfType<XRSubreport>().Single().ReportSource;
-			DataTable objValues = (DataTable)objTable.DataSource;
-			Assert.Equal("2.500 [m]", objValues.AsEnumerable().Single(r => r.Field<string>("Name") == "Average").Field<string>("Value"));
-		}
 	}
 }

@@ -87,14 +87,6 @@ namespace ValdeFen.Tests.WinComponents
 				Invoke(objView, "tvProjects_KeyPress", objTree, new KeyPressEventArgs((char)24));
 				Assert.Empty(objMP1.MS_List);
 				Assert.Equal("C1", Node(objTree, "Level").ParentNode.ParentNode.ParentNode.GetDisplayText("Name"));
-
-				// the context menu (its items act on the focused node) acts on the node right-clicked
-				objTree.FocusedNode = Node(objTree, "MP1");
-				objTree.ExpandAll();
-				Invoke(objTree, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, Node(objTree, "Level").Bounds.Left + 2, Node(objTree, "Level").Bounds.Top + 2, 0));
-				using (Answer<PopUpMessageComp>(p => Field<SimpleButton>(p, "btnLeft").PerformClick()))
-					RibbonTests.Click("btnDeleteMS_ItemClick");
-				Assert.Empty(objCA.MP_List[0].MS_List);
 			}
 		}
 

@@ -111,7 +111,11 @@ namespace ValdeFen.WinComponents.ASCI_Import_Export
 
 			vRefreshPreview();
 			foreach (XElement xColumn in xProfile.Element("ColumnConfigContainer").Elements("ImportColumnConfig"))
-				m_cobjColumns.Find(c => c.ColumnID == int.Parse(xColumn.Element("ID").Value))?.InitializeViaXML(xColumn);
+			{
+				ColumnConfig objColumn = m_cobjColumns.Find(c => c.ColumnID == int.Parse(xColumn.Element("ID").Value));
+				if (objColumn != null)
+					objColumn.InitializeViaXML(xColumn);
+			}
 			gvColumns.RefreshData();
 		}
 

@@ -69,7 +69,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 		private void btnExportProject_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			Project objProject = ValdeFenAPI.GlobalAPI.selectedProject;
-			SaveFileDialog objDialog = new SaveFileDialog { Filter = "Zip (*.zip)|*.zip", FileName = objProject?.ProjectName + ".zip" };
+			SaveFileDialog objDialog = new SaveFileDialog { Filter = "Zip (*.zip)|*.zip", FileName = (objProject != null ? objProject.ProjectName : string.Empty) + ".zip" };
 			if (objProject != null && objDialog.ShowDialog() == DialogResult.OK)
 				ZipFile.CreateFromDirectory(ValdeFenAPI.GlobalAPI.GetProjectPath(objProject.ProjectName, false), objDialog.FileName, CompressionLevel.Optimal, true);
 		}
@@ -144,7 +144,8 @@ namespace ValdeFen.WinComponents.BaseMenu
 			backgroundWorker1.RunWorkerCompleted -= LoadProjekt_RunWorkerCompleted;
 			backgroundWorker1.ProgressChanged -= backgroundWorker1_ProgressChanged;
 			ValdeFenAPI.GlobalAPI.Notify_StopRunningBar(this);
-			if (e.Error is ErrorException objE)
+			ErrorException objE = e.Error as ErrorException;
+			if (objE != null)
 				ValdeFenAPI.GlobalAPI.Notify_Message(this, objE.SysMessage);
 			else if (e.Error != null)
 				ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(MsgLevel.Error, MsgCategory.Project, MsgAccess.User, e.Error.Message));
@@ -185,7 +186,8 @@ namespace ValdeFen.WinComponents.BaseMenu
 		/// <summary>Shows the name of the active project in the status bar.</summary>
 		private void ChangeActiveProject(object sender)
 		{
-			lblActiveProject2.Caption = (sender as Project)?.ProjectName;
+			Project objProject = sender as Project;
+			lblActiveProject2.Caption = objProject != null ? objProject.ProjectName : null;
 		}
 
 		/// <summary>After a change of the project structure the status bar shows the active project anew.</summary>

@@ -35,7 +35,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 			foreach (Control objLabel in m_objPanel.Controls.Find(objFile.ToString(), false)) m_objPanel.Controls.Remove(objLabel);
 			LabelControl objNew = new LabelControl { Name = objFile.ToString(), Tag = objFile, Text = Path.GetFileNameWithoutExtension(objFile.ToString()), Image = m_objImage,
 				ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Dock = DockStyle.Top, Height = 24 };
-			objNew.Click += (s, e) => LabelClicked?.Invoke(s, e);
+			objNew.Click += (s, e) => { if (LabelClicked != null) LabelClicked(s, e); };
 			m_objPanel.Controls.Add(objNew);
 			base.Insert(0, objFile);
 			return 0;

@@ -32,7 +32,8 @@ namespace ValdeFen.WinComponents.BaseMenu
 				Hashtable chtSelected = new Hashtable();
 				for (int i = 0; i < cobjBoxes.Count; i++)
 				{
-					object[] aobjChoice = (cobjBoxes[i].EditValue as WinComponentsDropDownItem)?.Key as object[];
+					WinComponentsDropDownItem objItem = cobjBoxes[i].EditValue as WinComponentsDropDownItem;
+					object[] aobjChoice = objItem != null ? objItem.Key as object[] : null;
 					if (aobjChoice == null) continue;
 					e.SelectedMSDataSet = e.SelectedMSDataSet ?? aobjChoice[0];
 					chtSelected[e.DesiredMSNames[i]] = aobjChoice[1];

@@ -69,7 +69,6 @@ namespace ValdeFen.WinComponents.Table
 
         private DataTable m_objTempTable;
         private BGWorkerClass m_objBuildTable;
-        private bool m_bBuildTableAgain;
 
         private CurveItem m_objCurrentCurve;
         private MSDataSetComponents m_objType;
@@ -344,12 +343,6 @@ namespace ValdeFen.WinComponents.Table
                     // betrifft das uns?
                     if (m_nContainerID == e.ContainerID)
                     {
-                        // a rebuild runs (its progress dialog passes events on): it builds the table once more when it ends
-                        if (m_objBuildTable != null && m_objBuildTable.Visible)
-                        {
-                            m_bBuildTableAgain = true;
-                            return;
-                        }
                         if (gcMSData.DataSource != null) { gcMSData.DataSource = null; gvMSData.PopulateColumns(); }
                         
                         // der Rest muß per BGWorker machen wegen Ladezeit durch GetDataSetTable()
@@ -357,12 +350,6 @@ namespace ValdeFen.WinComponents.Table
                         m_objBuildTable.WorkerProcess.DoWork += new DoWorkEventHandler(WorkerProcess_BuildTable);
                         m_objBuildTable.WorkerProcess.WorkerSupportsCancellation = true;
                         m_objBuildTable.ShowDialog(ResMessages.laAddData2Table, false);
-                        if (m_bBuildTableAgain)
-                        {
-                            m_bBuildTableAgain = false;
-                            m_Handle_MSItemsChanged(sender, e);
-                            return;
-                        }
 
                         // Tabelle zeichnen
                         gcMSData.DataSource = m_objTempTable;

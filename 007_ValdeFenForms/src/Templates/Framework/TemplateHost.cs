@@ -260,14 +260,21 @@ namespace ValdeFen.Templates
         ITemplateMS ITemplateHost.CalculateTrapezChannel(ITemplateMS objVarHeight, double fVarHeightScaling, double fChannelHeight,
                                                          double fAngle, double fRoughness, double fGradient, double fFloorWidth)
         {
-            G_TrapezChannel_NF objGeometry = new G_TrapezChannel_NF { BottomWidth = fFloorWidth, ChannelHeight = fChannelHeight, AbsRoughness = fRoughness, Decline = fGradient };
+            G_TrapezChannel_NF objGeometry = new G_TrapezChannel_NF();
+            objGeometry.BottomWidth = fFloorWidth;
+            objGeometry.ChannelHeight = fChannelHeight;
+            objGeometry.AbsRoughness = fRoughness;
+            objGeometry.Decline = fGradient;
             objGeometry.Angle = fAngle;
             Q_TrapezChannel_NF objQMethod = new Q_TrapezChannel_NF();
             objQMethod.Initialize(objGeometry);
             MeasurementSeries objLevel = ((TemplateMS)objVarHeight).RootMS;
             DataTable objData = MSUtilities.GetEmptyTable();
             foreach (DataRow objRow in objLevel.GetDataNoLoad(m_objMSDataSet.WorkSpace.ID, objLevel.Start, objLevel.Stop).Rows)
-                objData.Rows.Add(objRow["Time"], ((IStdCalculations)objQMethod).Calculation((double)objRow["Data"] * fVarHeightScaling, double.NaN), Config.TempChangedValue);
+            {
+                double fFlow = ((IStdCalculations)objQMethod).Calculation((double)objRow["Data"] * fVarHeightScaling, double.NaN);
+                objData.Rows.Add(objRow["Time"], fFlow, Config.TempChangedValue);
+            }
             return NewSeries(objLevel, "Q_" + objLevel.Name, GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("m3_s"), objData);
         }
 
@@ -281,7 +288,8 @@ namespace ValdeFen.Templates
         /// </summary>
         ITemplateMS ITemplateHost.StandardCalculation(ITemplateMS objSourceA, ITemplateMS objSourceB, string szOperation)
         {
-            MeasurementSeries objA = ((TemplateMS)objSourceA).RootMS, objB = ((TemplateMS)objSourceB).RootMS;
+            MeasurementSeries objA = ((TemplateMS)objSourceA).RootMS;
+            MeasurementSeries objB = ((TemplateMS)objSourceB).RootMS;
             DataTable objTable = objA.GetDataNoLoad(m_objMSDataSet.WorkSpace.ID, objA.Start, objA.Stop);
             DataTable objBData = objB.GetInterpolatedData(MSUtilities.GetTimeLine(objTable, new TimeRange(objA.Start, objA.Stop)), m_objMSDataSet.WorkSpace.ID, true);
             objTable.Columns.Add("B", typeof(double));

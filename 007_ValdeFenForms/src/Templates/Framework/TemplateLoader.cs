@@ -568,9 +568,9 @@ namespace ValdeFen.Templates
     {
         private MSDataSet m_objMSDataSet;
 
-        public event Delegate_MSItemsChanged Event_TI_MSItemsChanged;
-        public event Delegate_ComponentsChanged Event_TI_MSComponentsChanged;
-        public event Delegate_MSDataValueChanged Event_TI_MSDataValueChanged;
+        public event Delegate_TI_MSItemsChanged Event_TI_MSItemsChanged;
+        public event Delegate_TI_ComponentsChanged Event_TI_MSComponentsChanged;
+        public event Delegate_TI_MSDataValueChanged Event_TI_MSDataValueChanged;
 
         public TemplateMSDataSet(MSDataSet objMSDataSet)
         {

@@ -34,7 +34,11 @@ namespace ValdeFen.WinComponents.ReportGeneration
                 lbImages.Items.Add(szImage, GetImageEntry(szImage) != null);
             }
             lbImages.ItemCheck += lbImages_ItemCheck;
-            lbImages.SelectedIndexChanged += (sender, e) => edtComment.Text = GetImageEntry((string)lbImages.SelectedItem)?.Attribute("Comment").Value;
+            lbImages.SelectedIndexChanged += (sender, e) =>
+            {
+                XElement xImage = GetImageEntry((string)lbImages.SelectedItem);
+                edtComment.Text = xImage != null ? xImage.Attribute("Comment").Value : null;
+            };
             edtComment.EditValueChanged += edtComment_EditValueChanged;
             m_bForceUpdate = true;
         }

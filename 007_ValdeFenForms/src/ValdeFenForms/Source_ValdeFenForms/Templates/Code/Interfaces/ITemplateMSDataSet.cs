@@ -18,9 +18,9 @@ namespace ValdeFen.Templates
   {
 
     #region Properties ---------------------------
-    event Delegate_MSItemsChanged Event_TI_MSItemsChanged;
-    event Delegate_ComponentsChanged Event_TI_MSComponentsChanged;
-    event Delegate_MSDataValueChanged Event_TI_MSDataValueChanged;
+    event Delegate_TI_MSItemsChanged Event_TI_MSItemsChanged;
+    event Delegate_TI_ComponentsChanged Event_TI_MSComponentsChanged;
+    event Delegate_TI_MSDataValueChanged Event_TI_MSDataValueChanged;
 
     /// <summary>
     /// Gets the project for the dataset.
