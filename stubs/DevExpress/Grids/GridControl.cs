@@ -375,7 +375,8 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal void CellChanging(DataGridViewCell objCell) =>
 			CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(objCell.RowIndex, ColumnOf(objCell.ColumnIndex), objCell.EditedFormattedValue));
 
-		/// <summary>ShowingEditor may refuse; a repository item (ColumnEdit or CustomRowCellEdit) edits in place of the grid's own editor.</summary>
+		/// <summary>ShowingEditor may refuse; a repository item (ColumnEdit or CustomRowCellEdit) edits in place of the grid's own editor, and its new value
+		/// raises CellValueChanging before it is posted, as a check box's does.</summary>
 		internal void BeginEdit(DataGridViewCellCancelEventArgs e)
 		{
 			CancelEventArgs objShowing = new CancelEventArgs();
@@ -389,7 +390,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			int nRow = e.RowIndex;
 			object objOld = GetRowCellValue(nRow, objColumn);
 			InPlaceEditor.Show(m_objGrid, objArgs.RepositoryItem, m_objGrid.GetCellDisplayRectangle(e.ColumnIndex, nRow, false), objOld,
-				v => { if (!Equals(v, objOld)) SetRowCellValue(nRow, objColumn, v); });
+				v => { if (!Equals(v, objOld)) { CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(nRow, objColumn, v)); SetRowCellValue(nRow, objColumn, v); } });
 		}
 
 		internal void ShowMenu(DataGridView.HitTestInfo objHit, Point ptAt)

@@ -149,13 +149,15 @@ namespace DevExpress.XtraTreeList
 		}
 
 		/// <summary>A left press on a node arms a drag (Mono's TreeView raises no ItemDrag): it starts once the held mouse leaves the drag size around the press.
-		/// A right press focuses the node, as a left one does, so that a context menu acts on it.</summary>
+		/// A right press focuses the node, as a left one does, so that a context menu acts on it. A press whose button is up again when it gets here (a
+		/// dialog, shown as the press took the focus from an editor, took the release) leaves no capture, as Windows cancels it for the dialog.</summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			if (e.Button == MouseButtons.Right && GetNodeAt(e.Location) is TreeListNode objNode) FocusedNode = objNode;
 			m_objDragNode = e.Button == MouseButtons.Left ? GetNodeAt(e.Location) : null;
 			m_rDragBox = new Rectangle(e.X - SystemInformation.DragSize.Width / 2, e.Y - SystemInformation.DragSize.Height / 2, SystemInformation.DragSize.Width, SystemInformation.DragSize.Height);
 			base.OnMouseDown(e);
+			if ((MouseButtons & e.Button) == 0) Capture = false;
 		}
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
@@ -185,28 +187,35 @@ namespace DevExpress.XtraTreeList
 			e.DrawDefault = !objArgs.Handled;
 		}
 
-		/// <summary>A click on a node of an editable tree opens the editors of its shown, editable columns beside its text.</summary>
+		/// <summary>A click on a node of an editable tree focuses the node and opens the editor of the column whose text was clicked (the last one right of the
+		/// text), over that text; it stays open until the user leaves it.</summary>
 		protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
 		{
 			base.OnNodeMouseClick(e);
-			if (e.Button != MouseButtons.Left || !OptionsBehavior.Editable) return;
+			if (e.Button != MouseButtons.Left || !OptionsBehavior.Editable || e.X < e.Node.Bounds.Left) return;
 			TreeListNode objNode = (TreeListNode)e.Node;
-			int nLeft = e.Node.Bounds.Right + 4;
-			foreach (TreeListColumn objColumn in TextColumns.Where(c => c.OptionsColumn.AllowEdit).ToList())
+			List<TreeListColumn> colShown = TextColumns.Where(c => objNode.GetDisplayText(c) != "").ToList();
+			int nColumn = 0, nLeft = e.Node.Bounds.Left;
+			for (; nColumn < colShown.Count - 1; nColumn++)   // a column's text ends where the node's text up to it ends
 			{
-				GetCustomNodeCellEditEventArgs objArgs = new GetCustomNodeCellEditEventArgs(objColumn, objNode, objColumn.ColumnEdit);
-				CustomNodeCellEdit?.Invoke(this, objArgs);
-				CustomNodeCellEditForEditing?.Invoke(this, objArgs);
-				if (objArgs.RepositoryItem == null) continue;
-				object objOld = objNode.GetValue(objColumn);
-				InPlaceEditor.Show(this, objArgs.RepositoryItem, new Rectangle(nLeft, e.Node.Bounds.Top, 140, Math.Max(e.Node.Bounds.Height, 20)), objOld, v =>
-				{
-					if (objColumn.OptionsColumn.ReadOnly || Equals(v, objOld)) return;
-					CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(objColumn, objNode, v));
-					objNode.SetValue(objColumn, v);
-				});
-				nLeft += 144;
+				int nEnd = e.Node.Bounds.Left + TextRenderer.MeasureText(string.Join("  ", colShown.Take(nColumn + 1).Select(c => objNode.GetDisplayText(c))), Font).Width;
+				if (e.X < nEnd) break;
+				nLeft = nEnd;
 			}
+			TreeListColumn objColumn = colShown.ElementAtOrDefault(nColumn);
+			if (objColumn == null || !objColumn.OptionsColumn.AllowEdit) return;
+			GetCustomNodeCellEditEventArgs objArgs = new GetCustomNodeCellEditEventArgs(objColumn, objNode, objColumn.ColumnEdit);
+			CustomNodeCellEdit?.Invoke(this, objArgs);
+			CustomNodeCellEditForEditing?.Invoke(this, objArgs);
+			if (objArgs.RepositoryItem == null) return;
+			FocusedNode = objNode;   // before the editor opens: a focus handler may show a dialog, which would end the edit
+			object objOld = objNode.GetValue(objColumn);
+			InPlaceEditor.Show(this, objArgs.RepositoryItem, new Rectangle(nLeft, e.Node.Bounds.Top, 140, Math.Max(e.Node.Bounds.Height, 20)), objOld, v =>
+			{
+				if (objColumn.OptionsColumn.ReadOnly || Equals(v, objOld)) return;
+				CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(objColumn, objNode, v));
+				objNode.SetValue(objColumn, v);
+			});
 		}
 		#endregion
 	}

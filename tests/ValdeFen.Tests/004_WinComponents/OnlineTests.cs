@@ -21,6 +21,7 @@ using ValdeFen.Common;
 using ValdeFen.Tests.ApplStructure;
 using ValdeFen.WinComponents.ASCI_Import_Export;
 using ValdeFen.WinComponents.BaseMenu;
+using ValdeFen.WinComponents.Calculation;
 using ValdeFen.WinComponents.D2W_WSPlugIn;
 using ValdeFen.WinComponents.MyDataNet;
 using ValdeFen.WinComponents.NivDat_Import;
@@ -167,6 +168,16 @@ namespace ValdeFen.Tests.WinComponents
 			return objClient;
 		}
 
+		/// <summary>The MyDataNet dialog's Import between the times, of all points and all series of the focused point.</summary>
+		static void ImportMyDataNet(MyDataNetConnectDialog objDialog, DateTime objStart, DateTime objStop)
+		{
+			Field<UC_TimeEdit>(objDialog, "UC_TimeStart").CurrentTime = objStart;
+			Field<UC_TimeEdit>(objDialog, "UC_TimeStop").CurrentTime = objStop;
+			Click(objDialog, "btnMPSelectAll");
+			Click(objDialog, "btnMSSelectAll");
+			Click(objDialog, "btnImportData");
+		}
+
 		static double[] Values(MeasurementSeries objMS)
 		{
 			return objMS.GetData(Guid.Empty, DateTime.MinValue, DateTime.MaxValue, false).AsEnumerable().Select(r => r.Field<double>("Data")).ToArray();
@@ -204,6 +215,8 @@ namespace ValdeFen.Tests.WinComponents
 			ValdeFenAPI objApi = TestApi.Create();
 			Project objProject = OpenProject(objApi);
 			CultureInfo objCulture = CultureInfo.CurrentCulture;
+			MeasurementSeries objRain;
+			double[] afRain;
 			using (HostStandIn objHost = new HostStandIn())
 			using (XtraForm objForm = new XtraForm())
 			using (CloseMessageBoxes())
@@ -219,6 +232,14 @@ namespace ValdeFen.Tests.WinComponents
 				objForm.Controls.Add(objDialog);
 				objForm.Show();
 				Click(objDialog, "btnLogin");
+				// a first import of the focused point (the first one, Gauge North: the import ends at the next points, which have no
+				// series yet) from 8:00 to 8:40, then a second one into the same point from 8:50 to 9:30, read again before it, so that
+				// the point is linked by name and so its series (Rain, the project's first: id 0)
+				ImportMyDataNet(objDialog, new DateTime(2024, 6, 3, 8, 0, 0), new DateTime(2024, 6, 3, 8, 40, 0));
+				Click(objDialog, "btnReadDevices");
+				ImportMyDataNet(objDialog, new DateTime(2024, 6, 3, 8, 50, 0), new DateTime(2024, 6, 3, 9, 30, 0));
+				objRain = objProject.GetMeasurementPointByName("Gauge North").MS_List.Single();
+				afRain = Values(objRain);
 				// read again: the import finds its focused point among the new nodes
 				Click(objDialog, "btnReadDevices");
 				Click(objDialog, "btnAutomaticImport");
@@ -231,7 +252,9 @@ namespace ValdeFen.Tests.WinComponents
 			MeasurementPoint objMP = objProject.GetMeasurementPointByName("Bachstrasse");
 			Assert.Equal(new[] { "Level", "Velocity" }, objMP.MS_List.Select(ms => ms.Name).OrderBy(n => n));
 			Assert.Equal(HostStandIn.Column("mydatanet/Sewer/Bachstrasse.csv", 1), Values(objMP.MS_List.First(ms => ms.Name == "Level")));
-			Assert.NotNull(objProject.GetMeasurementPointByName("Gauge North"));
+			// the second import appended to the series of the first (mm, kept in m)
+			Assert.Equal(("Rain", 0), (objRain.Name, (int)objRain.ID));
+			Assert.Equal(HostStandIn.Column("mydatanet/Rain/Gauge North.csv", 1), afRain.Select(v => Math.Round(v * 1000, 6)));
 		}
 
 		[Fact]

@@ -1656,7 +1656,7 @@ namespace ValdeFen.WinComponents.MyDataNet
 				if (objNMP != null)
 				{
 
-					objMS.LinkMSID = (GetMSIndex(objMS.Name, objNMP) > 0 ? GetMSIndex(objMS.Name, objNMP) : short.Parse("-1"));
+					objMS.LinkMSID = (GetMSIndex(objMS.Name, objNMP) >= 0 ? GetMSIndex(objMS.Name, objNMP) : short.Parse("-1"));
 					objNode.SetValue("Type", GetMSType(objMS.Name, objNMP));
 				}
 
