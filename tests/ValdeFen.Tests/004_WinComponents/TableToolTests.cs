@@ -118,11 +118,23 @@ namespace ValdeFen.Tests.WinComponents
 				MeasurementSeries objTwice = objDS.GetWCContainer(objDS.ActiveContainer).Curves.Single(c => c.ShortName == "Twice").LinkedMS;
 				Assert.Equal(new double[] { 2, 3, 4, 3, 6, 8 }, Enumerable.Range(0, 6).Select(i => ViewTests.Value(objTwice, objDS, i)).ToArray());
 
-				// saved under a name of its own (change log comment, "Save Twice as"), it is a series of the point, also when the project is read again
-				using (Answer<ValdeFen.WinComponents.Message.PopUpMessageComp>("edtUserEntry", "Doubled", "btnLeft"))
+				// saved under the name the dialog offers (change log comment, "Save Twice as"), it is a series of the point, also when the
+				// project is read again, and no longer changed
+				using (Answer<ValdeFen.WinComponents.Message.PopUpMessageComp>(null, null, "btnLeft"))
 					RibbonTests.Click("btnSave_ItemClick");
-				MeasurementSeries objRead = objApi.ReadProject(objMP.RootProject.ProjectPath).MP_List.Single().MS_List.Single(ms => ms.Name == "Doubled");
+				Assert.False(objDS.IsAnyDataChanged);
+				// a second result saved under a name of its own is that one series, not changed either
+				ViewTests.Field<TextEdit>(objCalc, "edtFormula").Text = "Half = Level / 2";
+				ViewTests.Field<SimpleButton>(objCalc, "btnCalculate").PerformClick();
+				using (Answer<ValdeFen.WinComponents.Message.PopUpMessageComp>("edtUserEntry", "Halved", "btnLeft"))
+					RibbonTests.Click("btnSave_ItemClick");
+				Assert.False(objDS.IsAnyDataChanged);
+				MeasurementPoint objReadMP = objApi.ReadProject(objMP.RootProject.ProjectPath).MP_List.Single();
+				MeasurementSeries objRead = objReadMP.MS_List.Single(ms => ms.Name == "Twice");
 				Assert.Equal(new double[] { 2, 3, 4, 3, 6, 8 }, objRead.GetData(Guid.Empty, objRead.Start, objRead.Stop, false).AsEnumerable().Select(r => r.Field<double>("Data")));
+				objRead = objReadMP.MS_List.Single(ms => ms.Name == "Halved");
+				Assert.Equal(new double[] { 0.5, 0.75, 1, 0.75, 1.5, 2 }, objRead.GetData(Guid.Empty, objRead.Start, objRead.Stop, false).AsEnumerable().Select(r => r.Field<double>("Data")));
+				Assert.DoesNotContain(objReadMP.MS_List, ms => ms.Name == "Half");
 			}
 		}
 

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using ValdeFen.ApplStructure;
@@ -22,6 +24,7 @@ namespace ValdeFen.WinComponents.Calculation
         private XtraForm m_objHost;
         private MSDataSet m_objMSDataSet;
         private Guid m_nContainerID;
+        private List<MeasurementSeries> m_cobjResults = new List<MeasurementSeries>();
 
         private LabelControl laVariables;
         private TextEdit edtFormula;
@@ -55,10 +58,24 @@ namespace ValdeFen.WinComponents.Calculation
         #region private
 
         /// <summary>
-        /// Lists the series of the container as variables of the formula
+        /// Lists the series of the container as variables of the formula. A result saved under another name, while its values
+        /// were only the calculator's, gives way to the copy that joins the container: it leaves the container and its point,
+        /// and the copy, which the save stores, counts as unchanged
         /// </summary>
         private void m_Handle_MSItemsChanged(object sender, MSItemsChanged_EventArgs e)
         {
+            MeasurementSeries objAdded = e != null && e.ChangedCurveItems != null ? e.ChangedCurveItems.LinkedMS : null;
+            foreach (MeasurementSeries objResult in m_cobjResults)
+                if (objAdded != null && objAdded.LinkName == objResult.LinkInfo
+                    && objResult.DataChanged && !objResult.HasTemp4MSDataSet(m_objMSDataSet.WorkSpace.ID))
+                {
+                    m_cobjResults.Remove(objResult);
+                    m_objMSDataSet.RemoveSeries(objResult, string.Empty, false, false);
+                    ValdeFenAPI.GlobalAPI.vDeleteMS(objResult);
+                    objAdded.vChangeProperties();
+                    m_objMSDataSet.vRemoveAllChangesOfMSId(objAdded.ID);
+                    break;
+                }
             laVariables.Text = string.Empty;
             foreach (CurveSettings objCS in m_objMSDataSet.GetWCContainer(m_nContainerID).Curves)
                 laVariables.Text += objCS.ShortName + "  ";
@@ -117,7 +134,8 @@ namespace ValdeFen.WinComponents.Calculation
         }
 
         /// <summary>
-        /// Evaluates the formula on the common time line of the series and adds the result as a new series
+        /// Evaluates the formula on the common time line of the series and adds the result as a new series of the point, as
+        /// an import or a new series is made (an id of the project); its values are changed in the workspace until it is saved
         /// </summary>
         private void btnCalculate_Click(object sender, EventArgs e)
         {
@@ -143,17 +161,23 @@ namespace ValdeFen.WinComponents.Calculation
 
                 MeasurementSeries objMS = new MeasurementSeries();
                 objMS.Name = aszFormula[0].Trim();
-                objMS.Parent = m_objMSDataSet.RootMP;
+                objMS.CreationDate = DateTime.Now;
                 objMS.Type = MeasurmentSeriesContainer.Series;
                 objMS.Start = objMS.SelectedStart = m_objMSDataSet.SelectedStart;
                 objMS.Stop = objMS.SelectedStop = m_objMSDataSet.SelectedStop;
                 objMS.Unit = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByDisplayName("ND");
                 objMS.CalculationFormula = edtFormula.Text;
+                ValdeFenAPI.GlobalAPI.vCreateMSRepository(m_objMSDataSet.RootProject, m_objMSDataSet.RootMP, objMS);
                 objMS.SetData(m_objMSDataSet.WorkSpace.ID, objData, false);
-                objMS.ID = m_objMSDataSet.TempMSID--;
+                objMS.DataChanged = true;
                 m_objMSDataSet.AddSeries(objMS, true, m_nContainerID);
+                m_cobjResults.Add(objMS);
+                ValdeFenAPI.GlobalAPI.Notify_ProjectStructureChanged(this, "");
 
                 gcResult.DataSource = objTable;
+                gvResult.PopulateColumns();
+                gvResult.Columns["Time"].DisplayFormat.FormatType = FormatType.DateTime;
+                gvResult.Columns["Time"].DisplayFormat.FormatString = "G";
             }
             catch (Exception ex)
             {
