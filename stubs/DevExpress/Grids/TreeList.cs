@@ -194,11 +194,11 @@ namespace DevExpress.XtraTreeList
 			base.OnNodeMouseClick(e);
 			if (e.Button != MouseButtons.Left || !OptionsBehavior.Editable || e.X < e.Node.Bounds.Left) return;
 			TreeListNode objNode = (TreeListNode)e.Node;
-			List<TreeListColumn> colShown = TextColumns.Where(c => objNode.GetDisplayText(c) != "").ToList();
+			List<TreeListColumn> colShown = objNode.ShownColumns;
 			int nColumn = 0, nLeft = e.Node.Bounds.Left;
 			for (; nColumn < colShown.Count - 1; nColumn++)   // a column's text ends where the node's text up to it ends
 			{
-				int nEnd = e.Node.Bounds.Left + TextRenderer.MeasureText(string.Join("  ", colShown.Take(nColumn + 1).Select(c => objNode.GetDisplayText(c))), Font).Width;
+				int nEnd = e.Node.Bounds.Left + TextRenderer.MeasureText(objNode.ShownText(colShown.Take(nColumn + 1)), Font).Width;
 				if (e.X < nEnd) break;
 				nLeft = nEnd;
 			}
@@ -393,8 +393,13 @@ namespace DevExpress.XtraTreeList.Nodes
 			string szKey = Key(objColumn);
 			if (IsCheck(szKey)) { Checked = Convert.ToBoolean(objValue); return; }
 			m_colValues[szKey] = objValue;
-			Text = string.Join("  ", m_objTree.TextColumns.Select(c => GetDisplayText(c)).Where(s => s != ""));
+			Text = ShownText(ShownColumns);
 		}
+
+		/// <summary>The text columns that show a text in the node, in their order.</summary>
+		internal List<TreeListColumn> ShownColumns => m_objTree.TextColumns.Where(c => GetDisplayText(c) != "").ToList();
+		/// <summary>The node's text as far as the given columns make it.</summary>
+		internal string ShownText(IEnumerable<TreeListColumn> colColumns) => string.Join("  ", colColumns.Select(c => GetDisplayText(c)));
 	}
 
 	/// <summary>The child nodes of a tree or node.</summary>
