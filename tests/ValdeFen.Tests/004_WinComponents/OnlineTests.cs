@@ -113,6 +113,16 @@ namespace ValdeFen.Tests.WinComponents
 			Call(objGrid, "WndProc", Message.Create(objGrid.Handle, 0x202, IntPtr.Zero, nAt));	// WM_LBUTTONUP
 		}
 
+		/// <summary>Picks a value in the in-place editor of a grid cell (the D2W point combo) and commits it with Enter, as the user does.</summary>
+		static void Pick(GridControl objGrid, int nRow, string szField, object objValue)
+		{
+			objGrid.CurrentCell = objGrid[objGrid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == szField).Index, nRow];
+			objGrid.BeginEdit(true);
+			BaseEdit objEdit = objGrid.Controls.OfType<BaseEdit>().Single();
+			objEdit.EditValue = objValue;
+			Call(objEdit, "ProcessDialogKey", Keys.Enter);
+		}
+
 		/// <summary>
 		/// While it runs, answers each open form that fnWhich picks with objAnswer, once a form (modal dialogs and message boxes wait
 		/// for one); a form still open half a minute after its answer is closed, so that a failing step cannot hang the test.
@@ -262,21 +272,29 @@ namespace ValdeFen.Tests.WinComponents
 		{
 			ValdeFenAPI objApi = TestApi.Create();
 			Project objProject = OpenProject(objApi);
-			MeasurementPoint objMP = new MeasurementPoint { Name = "Basin" };
+			MeasurementPoint objMP = new MeasurementPoint { Name = "Basin" }, objPump = new MeasurementPoint { Name = "Pump" };
 			objApi.vCreateMPRepository(objProject, null, objMP);
+			objApi.vCreateMPRepository(objProject, null, objPump);
 			using (HostStandIn objHost = new HostStandIn())
 			using (XtraForm objForm = new XtraForm())
 			{
 				D2W_WSClient objClient = ReadD2WDevices(objForm, objHost, "demo123");
-				// import the first device (Basin North) into the first measurement point, from 1 May 2024 0:00 to 3:00
-				Tick(Field<GridControl>(objClient, "gridControl1"), 0, "Import");
+				GridControl objGrid = Field<GridControl>(objClient, "gridControl1");
 				Field<BaseEdit>(objClient, "edtStartDate").EditValue = Field<BaseEdit>(objClient, "edtStartTime").EditValue = new DateTime(2024, 5, 1);
 				Field<BaseEdit>(objClient, "edtStopDate").EditValue = Field<BaseEdit>(objClient, "edtStopTime").EditValue = new DateTime(2024, 5, 1, 3, 0, 0);
+				// the second device (Pump Station) into the second point, picked last; then each device imported into its own row's
+				// point, from 1 May 2024 0:00 to 3:00: the first (Basin North) into the first point, the row ticked, not the row picked
+				Pick(objGrid, 1, "MP", "Pump");
+				Tick(objGrid, 0, "Import");
+				Click(objClient, "btnStartImport");
+				Tick(objGrid, 1, "Import");
 				Click(objClient, "btnStartImport");
 			}
 
 			Assert.Equal(new[] { "Flow", "Level" }, objMP.MS_List.Select(ms => ms.Name).OrderBy(n => n));
 			Assert.Equal(HostStandIn.Column("d2w/D2W-1001.csv", 1), Values(objMP.MS_List.First(ms => ms.Name == "Level")));
+			Assert.Equal(new[] { "Flow", "Level" }, objPump.MS_List.Select(ms => ms.Name).OrderBy(n => n));
+			Assert.Equal(HostStandIn.Column("d2w/D2W-1002.csv", 1), Values(objPump.MS_List.First(ms => ms.Name == "Level")));
 		}
 
 		[Fact]

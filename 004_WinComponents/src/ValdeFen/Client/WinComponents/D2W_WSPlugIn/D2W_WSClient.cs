@@ -330,6 +330,7 @@ namespace ValdeFen.WinComponents.D2W_WSPlugIn
             {
                 case "Import":
                     m_nImportButtonAction = 0;
+                    m_nCurrentRowHandle = e.RowHandle;
                     this.btnStartImport.Text = ResWinComponents.cnStartImport;
                     break;
                 case "SaveFile":
