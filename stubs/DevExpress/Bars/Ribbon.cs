@@ -163,6 +163,7 @@ namespace DevExpress.XtraBars.Ribbon
 				objGroup.ItemLinks.Fill(m_objStrip.Items, false, m_objStrip.Items.Count);
 				m_objStrip.Items.Add(new ToolStripSeparator());
 			}
+			foreach (ToolStripItem objItem in m_objStrip.Items) objItem.AvailableChanged += (s, e) => { if (m_objRibbon.SelectedPage == this) m_objRibbon.FitHeight(); };
 			if (m_objRibbon.SelectedPage == this) m_objRibbon.FitHeight();
 		}
 
