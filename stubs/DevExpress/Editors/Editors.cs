@@ -443,8 +443,17 @@ namespace DevExpress.XtraEditors
 			internal CheckedListBoxItemCollection(CheckedListBoxControl objOwner) { m_objOwner = objOwner; }
 			CheckedListBox.ObjectCollection Base => ((CheckedListBox)m_objOwner).Items;
 			public int Count => Base.Count;
-			public int Add(object objValue) => Base.Add(objValue);
+			/// <summary>Adds the item in a holder of its own, so that equal items (two series of one name) keep a check state each, as DevExpress's list does.</summary>
+			public int Add(object objValue) => Base.Add(new ItemHolder(objValue));
 			public CheckedListBoxItem this[int nIndex] => new CheckedListBoxItem(m_objOwner, nIndex);
+		}
+
+		/// <summary>An added item; the base list's check states follow the holder, not the item's equality; shows the item's text.</summary>
+		sealed class ItemHolder
+		{
+			internal ItemHolder(object objValue) { Value = objValue; }
+			internal object Value { get; }
+			public override string ToString() => Convert.ToString(Value);
 		}
 	}
 

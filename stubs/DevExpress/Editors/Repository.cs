@@ -207,8 +207,11 @@ namespace DevExpress.Utils
 	/// <summary>A format for the text of a value.</summary>
 	public class FormatInfo
 	{
+		string m_szFormatString = "";
 		public FormatType FormatType { get; set; }
-		public string FormatString { get; set; } = "";
+		public string FormatString { get => m_szFormatString; set { m_szFormatString = value; if (Changed != null) Changed(); } }
+		/// <summary>Told when the format string changes (a grid column then sizes itself again to its cells' new text).</summary>
+		internal Action Changed;
 		public string Format(object objValue) => string.IsNullOrEmpty(FormatString) || !(objValue is IFormattable objF) ? Convert.ToString(objValue) : objF.ToString(FormatString, null);
 	}
 }

@@ -479,6 +479,9 @@ namespace DevExpress.XtraGrid.Columns
 		internal int m_nVisibleIndex = -1;
 		string m_szCaption = "", m_szFieldName = "";
 
+		/// <summary>A new display format gives the cells a new text: the grid lays itself out again, which sizes a date column (Sync) to that text.</summary>
+		public GridColumn() { DisplayFormat.Changed = () => { if (m_objCol.DataGridView != null) m_objCol.DataGridView.PerformLayout(); }; }
+
 		public string Name { get; set; }
 		public string FieldName { get => m_szFieldName; set { m_szFieldName = value ?? ""; m_objCol.DataPropertyName = m_szFieldName; m_objCol.HeaderText = ToString(); } }
 		public string Caption { get => m_szCaption; set { m_szCaption = value ?? ""; m_objCol.HeaderText = ToString(); } }
