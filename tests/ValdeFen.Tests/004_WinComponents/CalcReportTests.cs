@@ -193,6 +193,47 @@ namespace ValdeFen.Tests.WinComponents
 		}
 
 		[Fact]
+		public void QuantityCalcConfigGeometryReopensTheEggOfThePointOnTheEggTab()
+		{
+			Setup();
+			MSDataSet objDS = Workspace(Series("Level", "m", 96, i => 0.3));
+			// the types the egg screens store: K800 (3 radii, first item of the egg list) and Decline (2 radii, second item)
+			foreach (Tuple<Config.ATVTableTypes, int, double> objCase in new[] { Tuple.Create(Config.ATVTableTypes.K800, 0, 0.6), Tuple.Create(Config.ATVTableTypes.Decline, 1, 0.8) })
+			{
+				G_ATVProfile_NF objEgg = new G_ATVProfile_NF(objCase.Item1);
+				objEgg.Initialize(G_ATVProfile_NF.DefaultXMLConfig());
+				objEgg.ATVType = objCase.Item1;
+				objEgg.Radius = objCase.Item3;
+				objEgg.Decline = 0.003;
+				m_objMP.GeometryConfig = ((IStdProfiles)objEgg).GetCurrentXMLConfig();
+				using (XtraForm objForm = new XtraForm())
+				{
+					HydraulicCalcView objView = new HydraulicCalcView(null, objDS);
+					objDS.ActiveComponent = new GraphWindow { C = objDS.ActiveContainer };
+					objForm.Controls.Add(objView);
+					objForm.Show();
+					((DevExpress.XtraTab.XtraTabControl)Get(objView, "tcFunctions")).SelectedTabPageIndex = 2;   // Quantity Calc
+					int nTab = -1, nEgg = -1;
+					G_ATVProfile_NF objShown = null;
+					using (OnlineTests.Answer(f => f.Modal, f =>
+					{
+						PelraToCalcView objPelraTo = f.Controls.OfType<PelraToCalcView>().Single();
+						nTab = ((DevExpress.XtraTab.XtraTabControl)Get(objPelraTo, "tcGeometry")).SelectedTabPageIndex;
+						nEgg = ((ComboBoxEdit)Get(objPelraTo, "ddGeoEgg")).SelectedIndex;
+						objShown = ((IClientControl)((Hashtable)Get(objPelraTo, "m_cobjUCGeo"))[Get(objPelraTo, "m_nActiveGeometry")]).Geometry as G_ATVProfile_NF;
+						f.Close();
+					}))
+						Call(objView, "btnConfigGeometry_Click", null, EventArgs.Empty);
+					Assert.Equal(3, nTab);   // the egg tab
+					Assert.Equal(objCase.Item2, nEgg);
+					Assert.Equal(objCase.Item1, objShown.ATVType);
+					Assert.Equal(objCase.Item3, objShown.Radius, 6);
+					Assert.Equal(0.003, objShown.Decline, 6);
+				}
+			}
+		}
+
+		[Fact]
 		public void StormWaterOverflowReportComputesTheOverflow()
 		{
 			Setup();

@@ -225,7 +225,7 @@ namespace ValdeFen.Common
 			nodeFileProfile, NodeItem, objFileLogView, objFileProfile, onlineCorrView, onlineLPView, onlineProfile, onlineQuickView,
 			PhysicalBasedContainer, Project, RawContainer, reportTemplate, Root, TimeBasedContainer, WorkingContainer,
 			// one node type under the names of the project tree and of MSUtilities.DecodeNode
-			objProject = Project, objCampaign = Campaign, objMeasurementPoint = MeasurementPoint, MP = MeasurementPoint,
+			objProject = Project, objCampaign = Campaign, objMeasurementPoint = MeasurementPoint, MP = MeasurementSeries,
 			objMeasurementSeries = MeasurementSeries, MeasurmentSeries = MeasurementSeries, MS = MeasurementSeries,
 			clMSNode = MeasurementSeries
 		}

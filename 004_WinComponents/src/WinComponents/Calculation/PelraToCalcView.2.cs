@@ -383,7 +383,9 @@ namespace ValdeFen.WinComponents.Calculation
 
 															switch(atv.ATVType)
 															{
+																case ATVTableTypes.Decline	:
 																case ATVTableTypes.ATV2_2	: 	tcGeometry.SelectedTabPageIndex = 3; ddGeoEgg.SelectedIndex = 1; break;
+																case ATVTableTypes.K800		:
 																case ATVTableTypes.ATV3_1	: 	tcGeometry.SelectedTabPageIndex = 3; ddGeoEgg.SelectedIndex = 0; break;
 																case ATVTableTypes.ATVArray	:	break;
 															}
