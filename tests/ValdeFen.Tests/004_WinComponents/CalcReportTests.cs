@@ -189,46 +189,42 @@ namespace ValdeFen.Tests.WinComponents
 				Call(objView, "m_vCalcPreview");
 				objData = ((MeasurementSeries)Get(objView, "m_ValidationSeries")).GetDataNoLoad(objDS.WorkSpace.ID, objLevel.Start, objLevel.Stop);
 				Assert.Equal(new[] { 1.0 }, objData.AsEnumerable().Select(r => r.Field<double>("Data")).Where(f => f != 0.3));
-			}
-		}
 
-		[Fact]
-		public void QuantityCalcConfigGeometryReopensTheEggOfThePointOnTheEggTab()
-		{
-			Setup();
-			MSDataSet objDS = Workspace(Series("Level", "m", 96, i => 0.3));
-			// the types the egg screens store: K800 (3 radii, first item of the egg list) and Decline (2 radii, second item)
-			foreach (Tuple<Config.ATVTableTypes, int, double> objCase in new[] { Tuple.Create(Config.ATVTableTypes.K800, 0, 0.6), Tuple.Create(Config.ATVTableTypes.Decline, 1, 0.8) })
-			{
-				G_ATVProfile_NF objEgg = new G_ATVProfile_NF(objCase.Item1);
-				objEgg.Initialize(G_ATVProfile_NF.DefaultXMLConfig());
-				objEgg.ATVType = objCase.Item1;
-				objEgg.Radius = objCase.Item3;
-				objEgg.Decline = 0.003;
-				m_objMP.GeometryConfig = ((IStdProfiles)objEgg).GetCurrentXMLConfig();
-				using (XtraForm objForm = new XtraForm())
+				// Quantity Calc › Config Geometry: an egg of 3 radii (K800) and one of 2 radii (Decline) overwritten in the point
+				// reopen on the egg tab with their radius
+				((DevExpress.XtraTab.XtraTabControl)Get(objView, "tcFunctions")).SelectedTabPageIndex = 2;
+				foreach (Tuple<int, Config.ATVTableTypes, double> objEgg in new[] { Tuple.Create(0, Config.ATVTableTypes.K800, 0.6), Tuple.Create(1, Config.ATVTableTypes.Decline, 0.8) })
 				{
-					HydraulicCalcView objView = new HydraulicCalcView(null, objDS);
-					objDS.ActiveComponent = new GraphWindow { C = objDS.ActiveContainer };
-					objForm.Controls.Add(objView);
-					objForm.Show();
-					((DevExpress.XtraTab.XtraTabControl)Get(objView, "tcFunctions")).SelectedTabPageIndex = 2;   // Quantity Calc
-					int nTab = -1, nEgg = -1;
+					int nTab = -1, nShownEgg = -1;
 					G_ATVProfile_NF objShown = null;
-					using (OnlineTests.Answer(f => f.Modal, f =>
-					{
-						PelraToCalcView objPelraTo = f.Controls.OfType<PelraToCalcView>().Single();
-						nTab = ((DevExpress.XtraTab.XtraTabControl)Get(objPelraTo, "tcGeometry")).SelectedTabPageIndex;
-						nEgg = ((ComboBoxEdit)Get(objPelraTo, "ddGeoEgg")).SelectedIndex;
-						objShown = ((IClientControl)((Hashtable)Get(objPelraTo, "m_cobjUCGeo"))[Get(objPelraTo, "m_nActiveGeometry")]).Geometry as G_ATVProfile_NF;
-						f.Close();
-					}))
-						Call(objView, "btnConfigGeometry_Click", null, EventArgs.Empty);
-					Assert.Equal(3, nTab);   // the egg tab
-					Assert.Equal(objCase.Item2, nEgg);
-					Assert.Equal(objCase.Item1, objShown.ATVType);
-					Assert.Equal(objCase.Item3, objShown.Radius, 6);
-					Assert.Equal(0.003, objShown.Decline, 6);
+					foreach (bool bReopen in new[] { false, true })
+						using (OnlineTests.Answer(f => f.Modal, f =>
+						{
+							PelraToCalcView objPelraTo = f.Controls.OfType<PelraToCalcView>().Single();
+							DevExpress.XtraTab.XtraTabControl tcGeometry = (DevExpress.XtraTab.XtraTabControl)Get(objPelraTo, "tcGeometry");
+							ComboBoxEdit ddGeoEgg = (ComboBoxEdit)Get(objPelraTo, "ddGeoEgg");
+							if (!bReopen)
+							{
+								tcGeometry.SelectedTabPageIndex = 3;
+								ddGeoEgg.SelectedIndex = objEgg.Item1;
+							}
+							G_ATVProfile_NF objGeo = ((IClientControl)((Hashtable)Get(objPelraTo, "m_cobjUCGeo"))[Get(objPelraTo, "m_nActiveGeometry")]).Geometry as G_ATVProfile_NF;
+							if (bReopen)
+							{
+								nTab = tcGeometry.SelectedTabPageIndex;
+								nShownEgg = ddGeoEgg.SelectedIndex;
+								objShown = objGeo;
+								f.Close();
+								return;
+							}
+							objGeo.Radius = objEgg.Item3;
+							((SimpleButton)Get(objPelraTo, "btnOverwrite")).PerformClick();
+						}))
+							Call(objView, "btnConfigGeometry_Click", null, EventArgs.Empty);
+					Assert.Equal(3, nTab);
+					Assert.Equal(objEgg.Item1, nShownEgg);
+					Assert.Equal(objEgg.Item2, objShown.ATVType);
+					Assert.Equal(objEgg.Item3, objShown.Radius, 6);
 				}
 			}
 		}

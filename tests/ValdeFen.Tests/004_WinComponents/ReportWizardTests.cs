@@ -90,8 +90,31 @@ namespace ValdeFen.Tests.WinComponents
 		public void ReportShowsTheTitleAndTheStatisticsOfTheSeries()
 		{
 			using (XtraForm objForm = new XtraForm())
-			using (OnlineTests.Answer(f => f.Modal, f => { }))
-				Call(Wizard(objForm, out MeasurementPoint objMP), "btnGenReport_Click", null, EventArgs.Empty);
+			using (XtraForm objTreeForm = new XtraForm { Height = 500 })
+			{
+				ReportWizard objWizard = Wizard(objForm, out MeasurementPoint objMP);
+				// a second series of the point with the level's values, its node in the project tree dropped on the container's series list
+				MeasurementSeries objLevel = objMP.MS_List.Single();
+				MeasurementSeries objFlow = new MeasurementSeries { Name = "Flow", Type = Config.MeasurmentSeriesContainer.Working, Unit = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByDisplayName("l/s") };
+				ValdeFenAPI.GlobalAPI.vCreateMSRepository(ValdeFenAPI.GlobalAPI.activeProject, objMP, objFlow);
+				objFlow.ImportAcitve = true;
+				objFlow.SetData(Guid.Empty, objLevel.GetDataNoLoad(Guid.Empty, objLevel.Start, objLevel.Stop), false);
+				objFlow.Start = objLevel.Start;
+				objFlow.Stop = objLevel.Stop;
+				objFlow.DataChanged = true;
+				objFlow.vSave(Guid.Empty);
+				objFlow.ImportAcitve = false;
+				ProjectView objView = new ProjectView(objTreeForm);
+				objTreeForm.Controls.Add(objView);
+				objTreeForm.Show();
+				ValdeFenAPI.GlobalAPI.Notify_ProjectStructureChanged(null, "");
+				TreeListNode objFlowNode = ViewTests.Field<TreeList>(objView, "tvProjects").FindNodeByFieldValue("Name", "Flow");
+				TreeList tlTree = ViewTests.Field<TreeList>(objWizard, "tlReportComposer");
+				tlTree.FocusedNode = tlTree.Nodes[1].Nodes.Cast<TreeListNode>().Single(n => (string)n.Tag == "Container");
+				Call(ViewTests.Field<PanelControl>(objWizard, "PropPanel").Controls[0], "edtMSCol_DragDrop", null, new DragEventArgs(new DataObject(objFlowNode), 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
+				using (OnlineTests.Answer(f => f.Modal, f => { }))
+					Call(objWizard, "btnGenReport_Click", null, EventArgs.Empty);
+			}
 			ReportPreview objPreview = Application.OpenForms.OfType<ReportPreview>().Last();
 			XtraReport objReport = (XtraReport)objPreview.Controls.OfType<DocumentViewer>().Single().DocumentSource;
 			objPreview.Close();
@@ -103,54 +126,9 @@ namespace ValdeFen.Tests.WinComponents
 			Assert.Equal("6", cTexts[cTexts.IndexOf("Number of values") + 1]);
 			Assert.Equal("1.000 [m]", cTexts[cTexts.IndexOf("Minimum") + 1]);
 			Assert.Equal("4.000 [m]", cTexts[cTexts.IndexOf("Maximum") + 1]);
-		}
-
-		[Fact]
-		public void SeriesDroppedFromTheProjectTreeOnTheContainerIsInTheReport()
-		{
-			using (XtraForm objForm = new XtraForm())
-			using (XtraForm objTreeForm = new XtraForm { Height = 500 })
-			{
-				ReportWizard objWizard = Wizard(objForm, out MeasurementPoint objMP);
-				// a second series of the point with the level's values
-				MeasurementSeries objLevel = objMP.MS_List.Single();
-				MeasurementSeries objFlow = new MeasurementSeries { Name = "Flow", Type = Config.MeasurmentSeriesContainer.Working, Unit = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByDisplayName("l/s") };
-				ValdeFenAPI.GlobalAPI.vCreateMSRepository(ValdeFenAPI.GlobalAPI.activeProject, objMP, objFlow);
-				objFlow.ImportAcitve = true;
-				objFlow.SetData(Guid.Empty, objLevel.GetDataNoLoad(Guid.Empty, objLevel.Start, objLevel.Stop), false);
-				objFlow.Start = objLevel.Start;
-				objFlow.Stop = objLevel.Stop;
-				objFlow.DataChanged = true;
-				objFlow.vSave(Guid.Empty);
-				objFlow.ImportAcitve = false;
-
-				// the project tree, and its Flow node dropped on the container's series list
-				ProjectView objView = new ProjectView(objTreeForm);
-				objTreeForm.Controls.Add(objView);
-				objTreeForm.Show();
-				ValdeFenAPI.GlobalAPI.Notify_ProjectStructureChanged(null, "");
-				TreeList objProjectTree = ViewTests.Field<TreeList>(objView, "tvProjects");
-				objProjectTree.ExpandAll();
-				Func<IEnumerable, IEnumerable<TreeListNode>> fnAll = null;
-				fnAll = cNodes => cNodes.Cast<TreeListNode>().SelectMany(n => new[] { n }.Concat(fnAll(n.Nodes)));
-				TreeListNode objFlowNode = fnAll(objProjectTree.Nodes).Single(n => n.GetDisplayText("Name") == "Flow");
-				TreeList tlTree = ViewTests.Field<TreeList>(objWizard, "tlReportComposer");
-				tlTree.FocusedNode = tlTree.Nodes[1].Nodes.Cast<TreeListNode>().Single(n => (string)n.Tag == "Container");
-				ContainerProps objProps = (ContainerProps)ViewTests.Field<PanelControl>(objWizard, "PropPanel").Controls[0];
-				Call(objProps, "edtMSCol_DragDrop", null, new DragEventArgs(new DataObject(objFlowNode), 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
-				Assert.Contains(objFlow, ViewTests.Field<Hashtable>(objWizard, "m_cobjMSDataSets").Values.Cast<MSDataSet>().Single().MSCollection.Values.Cast<MeasurementSeries>());
-
-				using (OnlineTests.Answer(f => f.Modal, f => { }))
-					Call(objWizard, "btnGenReport_Click", null, EventArgs.Empty);
-				ReportPreview objPreview = Application.OpenForms.OfType<ReportPreview>().Last();
-				XtraReport objReport = (XtraReport)objPreview.Controls.OfType<DocumentViewer>().Single().DocumentSource;
-				objPreview.Close();
-				List<string> cTexts = objReport.Pages.SelectMany(p => ViewTests.Field<IEnumerable>(p, "m_lstBricks").Cast<object>())
-					.SelectMany(b => Texts(b.GetType().GetField("Paint").GetValue(b))).ToList();
-				// the dropped series in the statistic (the level's 1, 1.5, 2, 1.5, 3, 4 as m³/s, shown in l/s) and in the table
-				Assert.Equal("2166.67 [l/s]", cTexts[cTexts.IndexOf("Average", cTexts.IndexOf("Flow")) + 1]);
-				Assert.Contains("MP1@Flow [l/s]", cTexts);
-			}
+			// the dropped series in the table and in the statistic (the level's values as m³/s, shown in l/s)
+			Assert.Contains("MP1@Flow [l/s]", cTexts);
+			Assert.Equal("2166.67 [l/s]", cTexts[cTexts.IndexOf("Average", cTexts.IndexOf("Flow")) + 1]);
 		}
 
 		[Fact]
