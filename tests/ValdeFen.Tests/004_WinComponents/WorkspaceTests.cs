@@ -134,6 +134,10 @@ namespace ValdeFen.Tests.WinComponents
 				Assert.Equal(new[] { 1, 1.5, 2, 1.5, 3, 4 }, Enumerable.Range(0, objCurve.Points.Count).Select(i => objCurve.Points[i].Y));
 				TableView objTable = objHost.MdiChildren.SelectMany(f => f.Controls.OfType<TableView>()).Single();
 				Assert.Equal(new[] { 1, 1.5, 2, 1.5, 3, 4 }, ViewTests.Column(ViewTests.Field<GridControl>(objTable, "gcMSData"), 1));
+
+				// the restored windows belong to the point: Close workspace closes them again
+				RibbonTests.Click("btnCloseWorkspace_ItemClick");
+				Assert.Empty(objHost.MdiChildren);
 			}
 		}
 

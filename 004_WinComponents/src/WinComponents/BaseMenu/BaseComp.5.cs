@@ -265,6 +265,9 @@ namespace ValdeFen.WinComponents.BaseMenu
 				// a window builds from the series of the data set's active container: the one it shows
 				objDS.ActiveContainer = objContainer.ID;
 				foreach (WorkspaceComponent objWSC in objContainer.Components.ToArray())
+				{
+					// the window belongs to the point the workspace was read from, as a dropped series makes it (Close workspace takes it)
+					objWSC.HostMP = objWS.RootMP;
 					switch (objWSC.Type)
 					{
 						case Config.MSDataSetComponents.Graphic: CreateNewGraphView(objWSC.Name, objDS, objWSC, objContainer.ID, objWSC.ID); break;
@@ -273,6 +276,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 						case Config.MSDataSetComponents.Scatter: CreateNewScatterView(objWSC.Name, objDS, objWSC.XAxisID, objWSC.YAxisID, objWSC, objContainer.ID, objWSC.ID); break;
 						case Config.MSDataSetComponents.Calculator: CreateNewCalcView(objWSC.Name, objDS, objWSC, objContainer.ID, objWSC.ID); break;
 					}
+				}
 			}
 		}
 
