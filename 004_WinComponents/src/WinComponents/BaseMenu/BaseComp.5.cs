@@ -259,7 +259,8 @@ namespace ValdeFen.WinComponents.BaseMenu
 		/// <summary>Opens the windows of a stored workspace, each on the workspace's data set.</summary>
 		public void LoadWorkSpace(Workspace objWS)
 		{
-			MSDataSet objDS = new MSDataSet(objWS);
+			// the data set belongs to the workspace's point and project, as the first dropped series makes a new one
+			MSDataSet objDS = new MSDataSet(objWS) { RootMP = objWS.RootMP, RootProject = objWS.RootMP.RootProject };
 			foreach (WCContainer objContainer in objWS.LinkContainer)
 			{
 				// a window builds from the series of the data set's active container: the one it shows
