@@ -129,12 +129,24 @@ namespace ValdeFen.Tests.WinComponents
 				using (Answer<ValdeFen.WinComponents.Message.PopUpMessageComp>("edtUserEntry", "Halved", "btnLeft"))
 					RibbonTests.Click("btnSave_ItemClick");
 				Assert.False(objDS.IsAnyDataChanged);
+				// a third result whose save is declined when the workspace closes (change log and "Save Third as" cancelled) leaves
+				// no series behind, in the point nor when the project is read again
+				ViewTests.Field<TextEdit>(objCalc, "edtFormula").Text = "Third = Level * 3";
+				ViewTests.Field<SimpleButton>(objCalc, "btnCalculate").PerformClick();
+				Assert.Contains(objMP.MS_List, ms => ms.Name == "Third");
+				((WorkspaceComponent)objCalc.FindForm().Tag).HostMP = objMP;
+				objApi.selectedProject.SelectedMP = objMP;
+				using (Answer<ValdeFen.WinComponents.Message.PopUpMessageComp>(null, null, "btnRight"))
+					RibbonTests.Click("btnCloseWorkspace_ItemClick");
+				Assert.True(objCalc.IsDisposed);
+				Assert.DoesNotContain(objMP.MS_List, ms => ms.Name == "Third");
 				MeasurementPoint objReadMP = objApi.ReadProject(objMP.RootProject.ProjectPath).MP_List.Single();
 				MeasurementSeries objRead = objReadMP.MS_List.Single(ms => ms.Name == "Twice");
 				Assert.Equal(new double[] { 2, 3, 4, 3, 6, 8 }, objRead.GetData(Guid.Empty, objRead.Start, objRead.Stop, false).AsEnumerable().Select(r => r.Field<double>("Data")));
 				objRead = objReadMP.MS_List.Single(ms => ms.Name == "Halved");
 				Assert.Equal(new double[] { 0.5, 0.75, 1, 0.75, 1.5, 2 }, objRead.GetData(Guid.Empty, objRead.Start, objRead.Stop, false).AsEnumerable().Select(r => r.Field<double>("Data")));
 				Assert.DoesNotContain(objReadMP.MS_List, ms => ms.Name == "Half");
+				Assert.DoesNotContain(objReadMP.MS_List, ms => ms.Name == "Third");
 			}
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -50,6 +51,7 @@ namespace ValdeFen.WinComponents.Calculation
             m_nContainerID = m_objMSDataSet.GetWCContainer(nContainerID) != null ? nContainerID : m_objMSDataSet.WorkSpace.AddNewLinkContainer().ID;
             m_objMSDataSet.AddComponentToContainer(this, m_objMSDataSet.RootMP, m_nContainerID, m_objHost != null ? m_objHost.Text : string.Empty);
             m_objMSDataSet.Event_MSItemsChanged += new Delegate_MSItemsChanged(m_Handle_MSItemsChanged);
+            ValdeFenAPI.GlobalAPI.Event_ProjectClosing += new Delegate_SelectedProject(m_Handle_ProjectClosing);
             m_Handle_MSItemsChanged(this, null);
         }
 
@@ -183,6 +185,64 @@ namespace ValdeFen.WinComponents.Calculation
             {
                 ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(MsgLevel.Restriction, MsgCategory.General, MsgAccess.Customer, ResMessages.erCalculatorUpdate, ex));
             }
+        }
+
+        /// <summary>
+        /// A result that was never saved (its save declined, or the calculator closed before one) leaves no series behind, as a
+        /// result saved under another name gives way to its copy: it leaves the container while its data set is open, the
+        /// point's stored workspaces and the point. A saved result has values stored, an unsaved one none. Its curves leave the
+        /// stored workspaces first, one by one as RemoveSeries takes one out of an open workspace: vDeleteMS would rewrite each
+        /// stored workspace that shows it without a config, which takes the whole workspace out of the point
+        /// </summary>
+        private void m_vRemoveUnsavedResults()
+        {
+            foreach (MeasurementSeries objResult in m_cobjResults.ToArray())
+            {
+                try
+                {
+                    if (ValdeFenAPI.GlobalAPI.ReadMSData(objResult.RootProject, objResult.ID).Elements("MV").Any())
+                        continue;
+                    m_objMSDataSet.RemoveSeries(objResult, string.Empty, false, false);
+                    foreach (Workspace objWS in ValdeFenAPI.GlobalAPI.ReadWorkspaces(objResult.RootMP))
+                        foreach (WCContainer objWCC in objWS.LinkContainer)
+                            foreach (CurveSettings objCS in objWCC.Curves.Where(c => c.LinkID == objResult.ID).ToArray())
+                                objWS.vRemoveCurve(objCS, objWCC.ID);
+                    ValdeFenAPI.GlobalAPI.vDeleteMS(objResult);
+                    ValdeFenAPI.GlobalAPI.Notify_ProjectStructureChanged(this, "");
+                }
+                catch (ErrorException ex)
+                {
+                    ValdeFenAPI.GlobalAPI.Notify_Message(this, ex.SysMessage);
+                }
+                catch (Exception ex)
+                {
+                    ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(MsgLevel.Restriction, MsgCategory.Undefined, MsgAccess.Developer, ResMessages.Undefined, ex));
+                }
+            }
+            m_cobjResults.Clear();
+        }
+
+        /// <summary>
+        /// The program's exit closes the project before its windows: the results that were never saved leave while it is open
+        /// </summary>
+        private void m_Handle_ProjectClosing(object objProject)
+        {
+            if (objProject == m_objMSDataSet.RootProject)
+                m_vRemoveUnsavedResults();
+        }
+
+        /// <summary>
+        /// The calculator closes: its results that were never saved leave
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ValdeFenAPI.GlobalAPI.Event_ProjectClosing -= new Delegate_SelectedProject(m_Handle_ProjectClosing);
+                m_objMSDataSet.Event_MSItemsChanged -= new Delegate_MSItemsChanged(m_Handle_MSItemsChanged);
+                m_vRemoveUnsavedResults();
+            }
+            base.Dispose(disposing);
         }
 
         #endregion
