@@ -34,6 +34,7 @@ namespace ValdeFen
 				BaseComp.SetAppDataPath();
 			ValdeFenAPI.GlobalAPI.ReadUserSettings();
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo(ValdeFenAPI.GlobalAPI.UserSettings.UserLanguage);
+			Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture;	// as Options sets both
 			DevExpress.Skins.SkinManager.EnableFormSkins();
 
 			RibbonForm objForm = new RibbonForm();

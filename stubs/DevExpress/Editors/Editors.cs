@@ -190,7 +190,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>A time editor; EditValue is a DateTime whose time of day counts.</summary>
 	public class TimeEdit : DateEdit
 	{
-		public TimeEdit() { ((DateTimePicker)m_objBox).ShowUpDown = true; }
+		public TimeEdit() { ((DateTimePicker)m_objBox).ShowUpDown = true; Width = 140; }	// a whole "12:00:00 AM" beside the spin
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTimeEdit();
 		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)m_objProperties;
 		protected override DateTimePickerFormat PickerFormat => DateTimePickerFormat.Time;
