@@ -72,8 +72,7 @@ namespace ValdeFen.WinComponents.Calculation
                     && objResult.DataChanged && !objResult.HasTemp4MSDataSet(m_objMSDataSet.WorkSpace.ID))
                 {
                     m_cobjResults.Remove(objResult);
-                    m_objMSDataSet.RemoveSeries(objResult, string.Empty, false, false);
-                    ValdeFenAPI.GlobalAPI.vDeleteMS(objResult);
+                    m_vRemoveResult(objResult);
                     objAdded.vChangeProperties();
                     m_objMSDataSet.vRemoveAllChangesOfMSId(objAdded.ID);
                     break;
@@ -188,11 +187,23 @@ namespace ValdeFen.WinComponents.Calculation
         }
 
         /// <summary>
+        /// A result leaves the container while its data set is open, the point's stored workspaces and the point. Its curves
+        /// leave the stored workspaces first, one by one as RemoveSeries takes one out of an open workspace: vDeleteMS would
+        /// rewrite each stored workspace that shows it without a config, which takes the whole workspace out of the point
+        /// </summary>
+        private void m_vRemoveResult(MeasurementSeries objResult)
+        {
+            m_objMSDataSet.RemoveSeries(objResult, string.Empty, false, false);
+            foreach (Workspace objWS in ValdeFenAPI.GlobalAPI.ReadWorkspaces(objResult.RootMP))
+                foreach (WCContainer objWCC in objWS.LinkContainer)
+                    foreach (CurveSettings objCS in objWCC.Curves.Where(c => c.LinkID == objResult.ID).ToArray())
+                        objWS.vRemoveCurve(objCS, objWCC.ID);
+            ValdeFenAPI.GlobalAPI.vDeleteMS(objResult);
+        }
+
+        /// <summary>
         /// A result that was never saved (its save declined, or the calculator closed before one) leaves no series behind, as a
-        /// result saved under another name gives way to its copy: it leaves the container while its data set is open, the
-        /// point's stored workspaces and the point. A saved result has values stored, an unsaved one none. Its curves leave the
-        /// stored workspaces first, one by one as RemoveSeries takes one out of an open workspace: vDeleteMS would rewrite each
-        /// stored workspace that shows it without a config, which takes the whole workspace out of the point
+        /// result saved under another name gives way to its copy. A saved result has values stored, an unsaved one none
         /// </summary>
         private void m_vRemoveUnsavedResults()
         {
@@ -202,12 +213,7 @@ namespace ValdeFen.WinComponents.Calculation
                 {
                     if (ValdeFenAPI.GlobalAPI.ReadMSData(objResult.RootProject, objResult.ID).Elements("MV").Any())
                         continue;
-                    m_objMSDataSet.RemoveSeries(objResult, string.Empty, false, false);
-                    foreach (Workspace objWS in ValdeFenAPI.GlobalAPI.ReadWorkspaces(objResult.RootMP))
-                        foreach (WCContainer objWCC in objWS.LinkContainer)
-                            foreach (CurveSettings objCS in objWCC.Curves.Where(c => c.LinkID == objResult.ID).ToArray())
-                                objWS.vRemoveCurve(objCS, objWCC.ID);
-                    ValdeFenAPI.GlobalAPI.vDeleteMS(objResult);
+                    m_vRemoveResult(objResult);
                     ValdeFenAPI.GlobalAPI.Notify_ProjectStructureChanged(this, "");
                 }
                 catch (ErrorException ex)
