@@ -14,7 +14,8 @@ namespace HostStandIns
 {
 	/// <summary>
 	/// The D2W web service over data/d2w: devices.txt (a header, then DeviceID;SerialNumber;Name;Owner;IsActivated, no
-	/// owner for a device that belongs to no user) and &lt;SerialNumber&gt;.csv (a header "Time;&lt;channel&gt;:&lt;unit&gt;;...", one line a time).
+	/// owner for a device that belongs to no user) and &lt;SerialNumber&gt;.csv (a header "Time;&lt;channel&gt;:&lt;unit&gt;;...", one line a time;
+	/// each channel in its base unit, e.g. Flow in m³/s, as ValdeFen's import stores a served value unchanged).
 	/// </summary>
 	public class D2W_Data
 	{

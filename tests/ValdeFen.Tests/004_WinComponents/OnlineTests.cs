@@ -293,6 +293,9 @@ namespace ValdeFen.Tests.WinComponents
 
 			Assert.Equal(new[] { "Flow", "Level" }, objMP.MS_List.Select(ms => ms.Name).OrderBy(n => n));
 			Assert.Equal(HostStandIn.Column("d2w/D2W-1001.csv", 1), Values(objMP.MS_List.First(ms => ms.Name == "Level")));
+			// the flow as the point shows it (in the series' unit) is the flow served
+			MeasurementSeries objFlow = objMP.MS_List.First(ms => ms.Name == "Flow");
+			Assert.Equal(HostStandIn.Column("d2w/D2W-1001.csv", 2), Values(objFlow).Select(v => objFlow.Unit.GetVisualValue(v)));
 			Assert.Equal(new[] { "Flow", "Level" }, objPump.MS_List.Select(ms => ms.Name).OrderBy(n => n));
 			Assert.Equal(HostStandIn.Column("d2w/D2W-1002.csv", 1), Values(objPump.MS_List.First(ms => ms.Name == "Level")));
 		}
