@@ -190,6 +190,26 @@ namespace ValdeFen.Tests.WinComponents
 				objData = ((MeasurementSeries)Get(objView, "m_ValidationSeries")).GetDataNoLoad(objDS.WorkSpace.ID, objLevel.Start, objLevel.Stop);
 				Assert.Equal(new[] { 1.0 }, objData.AsEnumerable().Select(r => r.Field<double>("Data")).Where(f => f != 0.3));
 
+				// Quantity Calc of the rectangular channel (1 m wide and high, v = 0.5 m/s: Q = h * 0.5, the 2.5 m taken as 1 m), saved
+				// (change log, "Save Q_… as") under another name: a series of the point with the flow, also in the project read again
+				((DevExpress.XtraTab.XtraTabControl)Get(objView, "tcFunctions")).SelectedTabPageIndex = 2;
+				Call(objView, "btnCalc_Click", null, EventArgs.Empty);
+				using (OnlineTests.Answer(f => f.Controls.OfType<ValdeFen.WinComponents.Message.PopUpMessageComp>().Any(), f =>
+				{
+					ValdeFen.WinComponents.Message.PopUpMessageComp objPopUp = f.Controls.OfType<ValdeFen.WinComponents.Message.PopUpMessageComp>().Single();
+					((TextEdit)Get(objPopUp, "edtUserEntry")).Text = "QRect";
+					objPopUp.btnLeft.PerformClick();
+				}))
+					Call(objView, "btnSave_Click", null, EventArgs.Empty);
+				Func<MeasurementPoint, double[]> fnQ = objMP =>
+				{
+					MeasurementSeries objQ = objMP.MS_List.Single(ms => ms.Name == "QRect");
+					return objQ.GetData(Guid.Empty, objQ.Start, objQ.Stop, false).AsEnumerable().Select(r => Math.Round(r.Field<double>("Data"), 9)).ToArray();
+				};
+				double[] cQ = Enumerable.Range(0, 96).Select(i => i == 40 ? 0.5 : 0.15).ToArray();
+				Assert.Equal(cQ, fnQ(m_objMP));
+				Assert.Equal(cQ, fnQ(ValdeFenAPI.GlobalAPI.ReadProject(m_objMP.RootProject.ProjectPath).CA_List.Single().MP_List.Single()));
+
 				// Quantity Calc › Config Geometry: an egg of 3 radii (K800) and one of 2 radii (Decline) overwritten in the point
 				// reopen on the egg tab with their radius
 				((DevExpress.XtraTab.XtraTabControl)Get(objView, "tcFunctions")).SelectedTabPageIndex = 2;

@@ -156,13 +156,13 @@ namespace ValdeFen.Common
 
 		public enum MeasurmentSeriesContainer
 		{
-			CalcSerie, Calculated, Calculation, CalcVirtual, clBatchContainer, clInSituContainer, clLNContainer, Depth,
+			CalcSerie, Calculated, CalcVirtual, clBatchContainer, clInSituContainer, clLNContainer, Depth,
 			FinalContainer, Force, Layout, LimitCurve, Logger, NotSaved,
 			Physical, Pressure, Raw, Report, SERIES, Time, Timeserie,
 			WorkingCopy,
 			// the raw, working and final containers of a measurement point under their other names
 			RawData = Raw, Working = WorkingCopy, Series = WorkingCopy, UserDefinedSeries = WorkingCopy, SaveCopy = WorkingCopy,
-			MeasurementSeries = Raw, LPP = WorkingCopy,
+			MeasurementSeries = Raw, LPP = WorkingCopy, Calculation = WorkingCopy,
 			// the importers' (ASCII, import assistant, D2W, LordaTec, MyDataNet) names for the raw container
 			FILE = Raw, Numeric = Raw, ntTML = Raw, VAC = Raw, TypeAll = Raw,
 			Final = FinalContainer, Secondary = FinalContainer
