@@ -91,7 +91,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 								{
 									if(m_objCurDataSet != null)
 									{
-										objCurComp.WorkspaceDataSet.WorkSpace.vWrite(m_objCurDataSet.WorkSpace.ConfigAsXML());
+										objCurComp.WorkspaceDataSet.WorkSpace.vWrite(objCurComp.WorkspaceDataSet.WorkSpace.ConfigAsXML());
 									}
 									objCurComp.WorkspaceDataSet.Dispose();
 									m_cobjMSDataSetList.Remove(objCurComp.WorkspaceDataSet);

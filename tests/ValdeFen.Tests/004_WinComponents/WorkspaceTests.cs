@@ -135,9 +135,20 @@ namespace ValdeFen.Tests.WinComponents
 				TableView objTable = objHost.MdiChildren.SelectMany(f => f.Controls.OfType<TableView>()).Single();
 				Assert.Equal(new[] { 1, 1.5, 2, 1.5, 3, 4 }, ViewTests.Column(ViewTests.Field<GridControl>(objTable, "gcMSData"), 1));
 
-				// the restored windows belong to the point: Close workspace closes them again
+				// a new table of the point beside the restored windows is a second workspace (the active one)
+				Guid nRestored = objApi.ReadWorkspaces(objMP).Single().ID;
+				XtraForm objNewForm = new XtraForm { MdiParent = objHost };
+				MSDataSet objNewDS = ViewTests.ShowTable(objNewForm, objMS, objMP).MSDataSet;
+				objNewForm.Tag = objNewDS.ActiveWorkspaceComponent;
+				objNewDS.ActiveWorkspaceComponent.HostMP = objMP;
+
+				// the restored windows belong to the point: Close workspace closes them again, and keeps both workspaces, each its own
 				RibbonTests.Click("btnCloseWorkspace_ItemClick");
 				Assert.Empty(objHost.MdiChildren);
+				List<Workspace> cobjKept = objApi.ReadWorkspaces(objMP);
+				Assert.Equal(new[] { nRestored, objNewDS.WorkSpace.ID }.OrderBy(n => n), cobjKept.Select(ws => ws.ID).OrderBy(n => n));
+				Assert.Equal(2, cobjKept.Single(ws => ws.ID == nRestored).NumComponents);
+				Assert.Equal(1, cobjKept.Single(ws => ws.ID == objNewDS.WorkSpace.ID).NumComponents);
 			}
 		}
 

@@ -281,10 +281,11 @@ namespace ValdeFen.WinComponents.BaseMenu
 			}
 		}
 
-		/// <summary>Before a data set closes its changed series are saved (asking the user); false when that failed or was cancelled.</summary>
+		/// <summary>Before a data set closes its changed series are saved (asking the user); false when that failed or was cancelled.
+		/// The windows that Close workspace closes ask nothing: it has asked about every data set before.</summary>
 		private bool m_bPrepareMSDataSetClose(MSDataSet objDS, bool bAllowCancel)
 		{
-			return objDS == null || objDS.IsDisposed || ValdeFenAPI.GlobalAPI.Notify_SaveMS(this, objDS, bAllowCancel);
+			return objDS == null || objDS.IsDisposed || m_bHideCloseDecission || ValdeFenAPI.GlobalAPI.Notify_SaveMS(this, objDS, bAllowCancel);
 		}
 
 		/// <summary>Shows a create dialog, made by objCreate for its host form, in the middle of the screen.</summary>
