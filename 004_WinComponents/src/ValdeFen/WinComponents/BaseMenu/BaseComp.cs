@@ -256,7 +256,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                     }
                     for (int cnt = m_cobjMSDataSetList.Count - 1; cnt >= 0; cnt--)
                     {
-                        if (!m_bPrepareMSDataSetClose(m_objCurDataSet, false))
+                        if (!m_bPrepareMSDataSetClose(m_cobjMSDataSetList[cnt], false))
                         {
                             return;
                         }
