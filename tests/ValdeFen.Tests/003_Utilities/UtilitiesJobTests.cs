@@ -65,9 +65,11 @@ namespace ValdeFen.Tests.Utilities
 			Assert.True(double.IsNaN(objStat.Sum));   // a level is not summed
 
 			// a flow integrates over the period in its base unit (m³/s): each value counts for the span since the value before it
+			objFlow.Unit = objApi.AppSetting.ValdeFenUnits.GetUnitByDisplayName("m³/s");
 			Statistic objPeriod = new Statistic(false, objFlow.Start.AddMinutes(1), objFlow.Start.AddMinutes(2), objFlow, Guid.Empty, true);
 			Assert.Equal(2, objPeriod.NumMeasurementValues);
 			Assert.Equal(0.030 * 60, objPeriod.Sum, 9);   // 30 l/s over a minute: 1.8 m³
+			Assert.Equal("1.8000 [m³]", objPeriod.GetSZVal(Statistic.StatisticKeys.Sum, 4));   // the sum in its unit's numerator
 		}
 
 		[Fact]
