@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
@@ -132,6 +134,38 @@ namespace ValdeFen.Tests.WinComponents
 				Click("btnSave_ItemClick");
 			}
 			Assert.Equal(0, nAsked);
+		}
+
+		[Fact]
+		public void RibbonSaveWritesTheChangeLogCommentAndAsksNoMoreAboutTheCopy()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			MeasurementSeries objMS = ViewTests.CreateSeries(objApi, out MeasurementPoint objMP);
+			int nAsked = 0;
+			using (RibbonForm objHost = Host())
+			// the change-log comment, then "Save Level as" Lvl2
+			using (Answer(objHost, f =>
+			{
+				PopUpMessageComp objPopUp = f.Controls.OfType<PopUpMessageComp>().Single();
+				ViewTests.Field<TextEdit>(objPopUp, "edtUserEntry").Text = nAsked++ == 0 ? "checked" : "Lvl2";
+				objPopUp.btnLeft.PerformClick();
+			}))
+			{
+				TableView objTable = ViewTests.ShowTable(new XtraForm { MdiParent = objHost }, objMS, objMP);
+				GridView objView = ViewTests.Field<GridView>(objTable, "gvMSData");
+				objView.SetRowCellValue(2, objView.Columns[1], "7.25");
+				Click("btnSave_ItemClick");
+				// asked once each; the saved copy leaves no change behind to ask about again (here or at Exit)
+				Assert.Equal(2, nAsked);
+				Assert.False(objTable.MSDataSet.IsAnyDataChanged);
+			}
+			// the point's change log holds the comment and the copy's values carry its ID
+			XElement xLog = XElement.Load(Path.Combine(objApi.GetRepository("P1", false), objMP.LinkDataSource)).Element("ChangeLog").Elements("add").Single();
+			Assert.Equal("checked", xLog.Attribute("Comment").Value);
+			MeasurementSeries objCopy = objMP.MS_List.Single(ms => ms.Name == "Lvl2");
+			DataTable objData = objCopy.GetData(Guid.Empty, objCopy.Start, objCopy.Stop, false);
+			Assert.Equal(7.25, objData.Rows[2].Field<double>("Data"));
+			Assert.All(objData.AsEnumerable(), r => Assert.Equal((int)xLog.Attribute("LOG_ID"), r.Field<int>("LogId")));
 		}
 
 		[Fact]

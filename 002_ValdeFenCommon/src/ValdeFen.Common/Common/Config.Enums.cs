@@ -92,7 +92,7 @@ namespace ValdeFen.Common
 
 		public enum EventOperation
 		{
-			MSContinueSaving, MSGetChangeLogComment, MSStopSaving, Shift
+			MSContinueSaving, MSGetChangeLogComment, MSStopSaving, Shift = MSContinueSaving
 		}
 
 		public enum ExportFormat

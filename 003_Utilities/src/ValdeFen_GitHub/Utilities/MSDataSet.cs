@@ -1419,6 +1419,7 @@ namespace ValdeFen.Utilities
 
 					objNewMS.vSave(m_objWS.ID);
 					objNewMS.vUnloadData(m_objWS.ID);
+					vRemoveAllChangesOfMSId(objNewMS.ID);
 
 					ValdeFenAPI.GlobalAPI.Notify_ProjectStructureChanged(this, "");
 				}

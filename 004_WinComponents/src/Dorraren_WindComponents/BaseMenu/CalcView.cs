@@ -74,7 +74,6 @@ namespace ValdeFen.WinComponents.Calculation
                     m_cobjResults.Remove(objResult);
                     m_vRemoveResult(objResult);
                     objAdded.vChangeProperties();
-                    m_objMSDataSet.vRemoveAllChangesOfMSId(objAdded.ID);
                     break;
                 }
             laVariables.Text = string.Empty;
