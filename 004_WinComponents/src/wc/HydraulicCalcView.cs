@@ -754,7 +754,8 @@ namespace ValdeFen.WinComponents.Calculation
                     objCalculations = new Q_FreeProfile_NF();
                     break;
                 case Geometries.Std_Pipe:
-                    objCalculations = new Q_PipePartlyFilled_NF();
+                case Geometries.G_PipePartlyFilled_NF:
+                    objCalculations = BaseCalcMethod.GetCalcClassObject(m_ICurGeometry.GeometryType);
                     break;
                 case Geometries.Std_RectChannel:
                     objCalculations = new Q_RectPartlyFilled_NF();

@@ -193,22 +193,38 @@ namespace ValdeFen.Tests.WinComponents
 				// Quantity Calc of the rectangular channel (1 m wide and high, v = 0.5 m/s: Q = h * 0.5, the 2.5 m taken as 1 m), saved
 				// (change log, "Save Q_… as") under another name: a series of the point with the flow, also in the project read again
 				((DevExpress.XtraTab.XtraTabControl)Get(objView, "tcFunctions")).SelectedTabPageIndex = 2;
-				Call(objView, "btnCalc_Click", null, EventArgs.Empty);
-				using (OnlineTests.Answer(f => f.Controls.OfType<ValdeFen.WinComponents.Message.PopUpMessageComp>().Any(), f =>
+				Action<string> fnCalcAndSave = szName =>
 				{
-					ValdeFen.WinComponents.Message.PopUpMessageComp objPopUp = f.Controls.OfType<ValdeFen.WinComponents.Message.PopUpMessageComp>().Single();
-					((TextEdit)Get(objPopUp, "edtUserEntry")).Text = "QRect";
-					objPopUp.btnLeft.PerformClick();
-				}))
-					Call(objView, "btnSave_Click", null, EventArgs.Empty);
-				Func<MeasurementPoint, double[]> fnQ = objMP =>
-				{
-					MeasurementSeries objQ = objMP.MS_List.Single(ms => ms.Name == "QRect");
-					return objQ.GetData(Guid.Empty, objQ.Start, objQ.Stop, false).AsEnumerable().Select(r => Math.Round(r.Field<double>("Data"), 9)).ToArray();
+					Call(objView, "btnCalc_Click", null, EventArgs.Empty);
+					using (OnlineTests.Answer(f => f.Controls.OfType<ValdeFen.WinComponents.Message.PopUpMessageComp>().Any(), f =>
+					{
+						ValdeFen.WinComponents.Message.PopUpMessageComp objPopUp = f.Controls.OfType<ValdeFen.WinComponents.Message.PopUpMessageComp>().Single();
+						TextEdit edtEntry = (TextEdit)Get(objPopUp, "edtUserEntry");
+						if (edtEntry.Text.StartsWith("Q_")) edtEntry.Text = szName;
+						objPopUp.btnLeft.PerformClick();
+					}))
+						Call(objView, "btnSave_Click", null, EventArgs.Empty);
 				};
-				double[] cQ = Enumerable.Range(0, 96).Select(i => i == 40 ? 0.5 : 0.15).ToArray();
-				Assert.Equal(cQ, fnQ(m_objMP));
-				Assert.Equal(cQ, fnQ(ValdeFenAPI.GlobalAPI.ReadProject(m_objMP.RootProject.ProjectPath).CA_List.Single().MP_List.Single()));
+				fnCalcAndSave("QRect");
+				// then of a pipe DN500 (5 ‰, 1.5 mm) without a velocity: PelraTo's 179.2 l/s at 0.3 m, the full pipe's at 0.5 m
+				G_Pipe_NF objPipe = new G_Pipe_NF();
+				objPipe.Initialize(G_Pipe_NF.DefaultXMLConfig());
+				objPipe.Radius = 0.25;
+				m_objMP.GeometryConfig = ((IStdProfiles)objPipe).GetCurrentXMLConfig();
+				Call(objView, "UpdateGeoVisualization");
+				((ComboBoxEdit)Get(objView, "ddVelocity")).SelectedIndex = 0;
+				fnCalcAndSave("QPipe");
+				Action<MeasurementPoint> fnCheck = objMP =>
+				{
+					foreach (Tuple<string, double, double> objQ in new[] { Tuple.Create("QRect", 0.5, 0.15), Tuple.Create("QPipe", 0.266735, 0.179203) })
+					{
+						MeasurementSeries objMS = objMP.MS_List.Single(ms => ms.Name == objQ.Item1);
+						Assert.Equal(Enumerable.Range(0, 96).Select(i => i == 40 ? objQ.Item2 : objQ.Item3),
+							objMS.GetData(Guid.Empty, objMS.Start, objMS.Stop, false).AsEnumerable().Select(r => Math.Round(r.Field<double>("Data"), 6)));
+					}
+				};
+				fnCheck(m_objMP);
+				fnCheck(ValdeFenAPI.GlobalAPI.ReadProject(m_objMP.RootProject.ProjectPath).CA_List.Single().MP_List.Single());
 
 				// Quantity Calc › Config Geometry: an egg of 3 radii (K800) and one of 2 radii (Decline) overwritten in the point
 				// reopen on the egg tab with their radius
