@@ -17,6 +17,19 @@ namespace DevExpress.XtraEditors
 	{
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+		/// <summary>Close closes a window of the MDI area also while a dialog is shown, as on Windows: Mono's Form stays open
+		/// then (New project closes the old project's windows from within its dialog).</summary>
+		protected override void WndProc(ref Message m)
+		{
+			Form objModal = ActiveForm;
+			if (m.Msg != 0x0010 || !IsMdiChild || Enabled && (objModal == null || !objModal.Modal)) { base.WndProc(ref m); return; }
+			FormClosingEventArgs objClosing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+			OnFormClosing(objClosing);
+			if (objClosing.Cancel) return;
+			OnFormClosed(new FormClosedEventArgs(CloseReason.UserClosing));
+			Dispose();
+		}
 	}
 
 	/// <summary>A user control of the program.</summary>

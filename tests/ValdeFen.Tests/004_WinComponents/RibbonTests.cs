@@ -10,6 +10,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using ValdeFen.ApplStructure;
 using ValdeFen.Tests.ApplStructure;
+using ValdeFen.Utilities;
 using ValdeFen.WinComponents.BaseMenu;
 using ValdeFen.WinComponents.CreateItem;
 using ValdeFen.WinComponents.Graphic;
@@ -71,11 +72,12 @@ namespace ValdeFen.Tests.WinComponents
 			using (RibbonForm objForm = Host())
 			using (Answer(objForm, f =>
 			{
+				if (f.IsMdiChild) return;
 				CreateItem objDialog = f.Controls.OfType<CreateItem>().SingleOrDefault();
 				if (objDialog is CreateMSItem)
 					ViewTests.Field<ComboBoxEdit>(objDialog, "ddUnit").EditValue = "m";
 				if (objDialog != null)
-					objDialog.edtName.Text = objDialog is CreateProjectItem ? "P1" : "Level";
+					objDialog.edtName.Text = objDialog is CreateProjectItem ? (File.Exists(szFile) ? "P2" : "P1") : "Level";
 				else // the file dialog of open project
 					f.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = szFile;
 				(objDialog?.btnCreate ?? f.Controls.OfType<Button>().First(b => b.Text == "Open")).PerformClick();
@@ -98,6 +100,17 @@ namespace ValdeFen.Tests.WinComponents
 				MeasurementSeries objMS = objApi.ProjectList.Single().MP_List.Single(mp => mp.Name == "MP1").MS_List.Single();
 				Assert.Equal(("Level", "m"), (objMS.Name, objMS.Unit.DisplayUnit));
 				Assert.Equal("P1", objApi.activeProject.ProjectName);
+
+				// New project closes P1 and the windows of its series with it
+				XtraForm objWindow = new XtraForm { MdiParent = objForm };
+				objMS.Start = objMS.Stop = DateTime.Today;
+				MSDataSet objDS = ViewTests.ShowTable(objWindow, objMS, (MeasurementPoint)objMS.Parent).MSDataSet;
+				objApi.Notify_AddMSDataSet2BaseCollection(null, objDS);
+				objWindow.Tag = objDS.ActiveWorkspaceComponent;
+				objDS.ActiveWorkspaceComponent.HostMP = objDS.RootMP;
+				Click("btnNewProject_ItemClick");
+				Assert.Equal("P2", objApi.ProjectList.Single().ProjectName);
+				Assert.Empty(objForm.MdiChildren);
 			}
 		}
 

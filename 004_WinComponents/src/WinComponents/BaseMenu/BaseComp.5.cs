@@ -116,12 +116,18 @@ namespace ValdeFen.WinComponents.BaseMenu
 			ddRecentProjects_EditValueChanged(ddRecentProjects, EventArgs.Empty);
 		}
 
-		/// <summary>Closes the open workspaces of a project's measurement points, then the project.</summary>
+		/// <summary>Closes a project; its open workspaces close with it (m_Handle_ProjectClosing).</summary>
 		private void m_vCloseProject(Project objProject)
 		{
 			if (objProject == null) return;
-			m_vCloseProjectWorkspaces(objProject);
 			ValdeFenAPI.GlobalAPI.vCloseProject(objProject.ProjectName);
+		}
+
+		/// <summary>A project that closes, however it closes (New project, Load project), closes its open workspaces, on the window thread.</summary>
+		private void m_Handle_ProjectClosing(object objProject)
+		{
+			if (m_objHostForm.InvokeRequired) m_objHostForm.Invoke(new Delegate_SelectedProject(m_Handle_ProjectClosing), objProject);
+			else m_vCloseProjectWorkspaces((Project)objProject);
 		}
 
 		/// <summary>Closes the open workspaces of a project's measurement points.</summary>

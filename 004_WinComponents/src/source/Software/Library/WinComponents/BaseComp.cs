@@ -392,6 +392,7 @@ namespace ValdeFen.WinComponents.BaseMenu
             objAPI.Event_SelectedTreeItemChanged += new Delegate_SelectedProjectItem(GlobalAPI_Event_SelectedTreeItemChanged);
             objAPI.Event_ActiveProjectChanged += new Delegate_SelectedProject(ChangeActiveProject);
             objAPI.Event_ProjectOpened += new Delegate_SelectedProject(vProjectOpened);
+            objAPI.Event_ProjectClosing += new Delegate_SelectedProject(m_Handle_ProjectClosing);
             objAPI.Event_SaveMS += new Delegate_SaveMS(objAPI_Event_SaveMS);
             objAPI.Event_CloseDockPanel += new Delegate_CloseDockPanel(objAPI_Event_CloseDockPanel);
             objAPI.Event_UpdateYAxisRange += new Delegate_UpdateYAxisRange(objAPI_Event_UpdateYAxisRange);
