@@ -154,31 +154,42 @@ namespace ValdeFen.Tests.WinComponents
 		{
 			ValdeFenAPI objApi = TestApi.Create();
 			MeasurementSeries objMS = ViewTests.CreateSeries(objApi, out MeasurementPoint objMP);
+			MeasurementSeries objDepth = ViewTests.AddSeries(objApi, objMP, "Depth");
+			string[] aAnswers = { "checked", "Lvl2", "at exit", "Depth2" };
 			int nAsked = 0;
 			using (RibbonForm objHost = Host())
-			// the change-log comment, then "Save Level as" Lvl2
+			// the change-log comment, then "Save Level as" Lvl2; at Exit the same for Depth
 			using (Answer(objHost, f =>
 			{
 				PopUpMessageComp objPopUp = f.Controls.OfType<PopUpMessageComp>().Single();
-				ViewTests.Field<TextEdit>(objPopUp, "edtUserEntry").Text = nAsked++ == 0 ? "checked" : "Lvl2";
+				ViewTests.Field<TextEdit>(objPopUp, "edtUserEntry").Text = aAnswers[nAsked++];
 				objPopUp.btnLeft.PerformClick();
 			}))
 			{
+				TableView objDepthTable = ViewTests.ShowTable(new XtraForm { MdiParent = objHost }, objDepth, objMP);
+				GridView objView = ViewTests.Field<GridView>(objDepthTable, "gvMSData");
+				objView.SetRowCellValue(1, objView.Columns[1], "4.5");
 				TableView objTable = ViewTests.ShowTable(new XtraForm { MdiParent = objHost }, objMS, objMP);
-				GridView objView = ViewTests.Field<GridView>(objTable, "gvMSData");
+				objView = ViewTests.Field<GridView>(objTable, "gvMSData");
 				objView.SetRowCellValue(2, objView.Columns[1], "7.25");
 				Click("btnSave_ItemClick");
 				// asked once each; the saved copy leaves no change behind to ask about again (here or at Exit)
 				Assert.Equal(2, nAsked);
 				Assert.False(objTable.MSDataSet.IsAnyDataChanged);
+				// Exit saves the data set of the window that is not the active one, asking its own comment
+				typeof(BaseComp).GetMethod("m_bPrepareMSDataSetClose", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(BaseComp.Menu, new object[] { objDepthTable.MSDataSet, false });
+				Assert.Equal(4, nAsked);
 			}
-			// the point's change log holds the comment and the copy's values carry its ID
-			XElement xLog = XElement.Load(Path.Combine(objApi.GetRepository("P1", false), objMP.LinkDataSource)).Element("ChangeLog").Elements("add").Single();
-			Assert.Equal("checked", xLog.Attribute("Comment").Value);
-			MeasurementSeries objCopy = objMP.MS_List.Single(ms => ms.Name == "Lvl2");
-			DataTable objData = objCopy.GetData(Guid.Empty, objCopy.Start, objCopy.Stop, false);
-			Assert.Equal(7.25, objData.Rows[2].Field<double>("Data"));
-			Assert.All(objData.AsEnumerable(), r => Assert.Equal((int)xLog.Attribute("LOG_ID"), r.Field<int>("LogId")));
+			// the point's change log holds both comments and each copy's values carry its own comment's ID
+			XElement[] aLog = XElement.Load(Path.Combine(objApi.GetRepository("P1", false), objMP.LinkDataSource)).Element("ChangeLog").Elements("add").ToArray();
+			Assert.Equal(new[] { "checked", "at exit" }, aLog.Select(x => x.Attribute("Comment").Value));
+			for (int i = 0; i < 2; i++)
+			{
+				MeasurementSeries objCopy = objMP.MS_List.Single(ms => ms.Name == aAnswers[2 * i + 1]);
+				DataTable objData = objCopy.GetData(Guid.Empty, objCopy.Start, objCopy.Stop, false);
+				Assert.Equal(i == 0 ? 7.25 : 4.5, objData.Rows[2 - i].Field<double>("Data"));
+				Assert.All(objData.AsEnumerable(), r => Assert.Equal((int)aLog[i].Attribute("LOG_ID"), r.Field<int>("LogId")));
+			}
 		}
 
 		[Fact]

@@ -50,8 +50,14 @@ namespace ValdeFen.Tests.WinComponents
 			objApi.activeProject = objApi.selectedProject = objProject;
 			objMP = new MeasurementPoint { Name = "MP1" };
 			objApi.vCreateMPRepository(objProject, null, objMP);
-			MeasurementSeries objMS = new MeasurementSeries { Name = "Level", Type = Config.MeasurmentSeriesContainer.Working, Unit = objApi.AppSetting.ValdeFenUnits.GetUnitByDisplayName("m") };
-			objApi.vCreateMSRepository(objProject, objMP, objMS);
+			return AddSeries(objApi, objMP, "Level");
+		}
+
+		/// <summary>A working series in m named szName with CreateSeries' values, in objMP of the active project.</summary>
+		internal static MeasurementSeries AddSeries(ValdeFenAPI objApi, MeasurementPoint objMP, string szName)
+		{
+			MeasurementSeries objMS = new MeasurementSeries { Name = szName, Type = Config.MeasurmentSeriesContainer.Working, Unit = objApi.AppSetting.ValdeFenUnits.GetUnitByDisplayName("m") };
+			objApi.vCreateMSRepository(objApi.activeProject, objMP, objMS);
 			DataTable objTable = MSUtilities.GetEmptyTable();
 			for (int i = 0; i < s_adValues.Length; i++)
 				objTable.Rows.Add(new DateTime(2024, 5, 1, 10, 0, 0).AddMinutes(10 * i), s_adValues[i], Config.IsOrgValue);

@@ -288,10 +288,15 @@ namespace ValdeFen.WinComponents.BaseMenu
 		}
 
 		/// <summary>Before a data set closes its changed series are saved (asking the user); false when that failed or was cancelled.
-		/// The windows that Close workspace closes ask nothing: it has asked about every data set before.</summary>
+		/// The windows that Close workspace closes ask nothing: it has asked about every data set before.
+		/// A data set that is not the current one hears the change-log question only while it is saved.</summary>
 		private bool m_bPrepareMSDataSetClose(MSDataSet objDS, bool bAllowCancel)
 		{
-			return objDS == null || objDS.IsDisposed || m_bHideCloseDecission || ValdeFenAPI.GlobalAPI.Notify_SaveMS(this, objDS, bAllowCancel);
+			if (objDS == null || objDS.IsDisposed || m_bHideCloseDecission) return true;
+			bool bNotCurrent = objDS != m_objCurDataSet;
+			if (bNotCurrent) objDS.Event_DataValuesChanged += objDS_Event_DataValuesChanged;
+			try { return ValdeFenAPI.GlobalAPI.Notify_SaveMS(this, objDS, bAllowCancel); }
+			finally { if (bNotCurrent) objDS.Event_DataValuesChanged -= objDS_Event_DataValuesChanged; }
 		}
 
 		/// <summary>Shows a create dialog, made by objCreate for its host form, in the middle of the screen.</summary>

@@ -493,7 +493,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                                     List<ChangedDataValues> lstTemp = objValuesChangedEvent.Changes;
                                     IEnumerable<int> lstLogIDs = (from cv in lstTemp where cv.MSID == nMSID select cv.LogId).Distinct();
                                     if (lstLogIDs.Count() > 0)
-                                        objMS.UpdateChangeLog(m_objCurDataSet.WorkSpace.ID, -2, lstLogIDs.First());
+                                        objMS.UpdateChangeLog(objCurrentDS.WorkSpace.ID, -2, lstLogIDs.First());
                                 }
                             }
                         }
