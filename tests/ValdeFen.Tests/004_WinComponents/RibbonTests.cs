@@ -183,12 +183,12 @@ namespace ValdeFen.Tests.WinComponents
 			// the point's change log holds both comments and each copy's values carry its own comment's ID
 			XElement[] aLog = XElement.Load(Path.Combine(objApi.GetRepository("P1", false), objMP.LinkDataSource)).Element("ChangeLog").Elements("add").ToArray();
 			Assert.Equal(new[] { "checked", "at exit" }, aLog.Select(x => x.Attribute("Comment").Value));
-			for (int i = 0; i < 2; i++)
+			foreach ((string szCopy, int nRow, double dValue, XElement xLog) in new[] { ("Lvl2", 2, 7.25, aLog[0]), ("Depth2", 1, 4.5, aLog[1]) })
 			{
-				MeasurementSeries objCopy = objMP.MS_List.Single(ms => ms.Name == aAnswers[2 * i + 1]);
+				MeasurementSeries objCopy = objMP.MS_List.Single(ms => ms.Name == szCopy);
 				DataTable objData = objCopy.GetData(Guid.Empty, objCopy.Start, objCopy.Stop, false);
-				Assert.Equal(i == 0 ? 7.25 : 4.5, objData.Rows[2 - i].Field<double>("Data"));
-				Assert.All(objData.AsEnumerable(), r => Assert.Equal((int)aLog[i].Attribute("LOG_ID"), r.Field<int>("LogId")));
+				Assert.Equal(dValue, objData.Rows[nRow].Field<double>("Data"));
+				Assert.All(objData.AsEnumerable(), r => Assert.Equal((int)xLog.Attribute("LOG_ID"), r.Field<int>("LogId")));
 			}
 		}
 
