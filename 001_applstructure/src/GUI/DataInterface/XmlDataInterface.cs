@@ -327,6 +327,11 @@ namespace ValdeFen.ApplStructure.DataInterface
 
             if (xcurveSetting != null)
             {
+                if (xcurveSetting.Element("PointPairCollection") == null && objCS.Points.Count > 0)
+                {
+                    xcurveSetting.Add(new XElement("PointPairCollection"));
+                }
+
                 foreach (PointPair ppPoint in objCS.Points)
                 {
                     xcurveSetting.Element("PointPairCollection").Add(
