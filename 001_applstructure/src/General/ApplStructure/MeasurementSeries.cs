@@ -532,7 +532,7 @@ namespace ValdeFen.ApplStructure
             vWriteDataValue2InternalTable(objDateTimeStamp, fNewValue, nCurWorkspace);
 
             var drQuery = from DataRow a in GetTempByID(nCurWorkspace).TotalData.AsEnumerable()
-                                         orderby a.Field<DateTime>("Time") descending
+                                         orderby a.Field<DateTime>("Time")
                                          select new { Time = a.Field<DateTime>("Time"), Data = a.Field<Double>("Data"), LogId = a.Field<int>("LogId") };
             GetTempByID(nCurWorkspace).TotalData = MSUtilities.LINQToDataTable(drQuery);
             bAdded = true;
