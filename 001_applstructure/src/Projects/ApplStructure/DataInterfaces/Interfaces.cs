@@ -289,7 +289,10 @@ namespace ValdeFen.ApplStructure.DataInterface
                     objMS.VisualizationType = VisualizationType.line;
                 }
 
-                objMS.NoDataSymbol = xMSRoot.Element("NoData").Value;
+                if (xMSRoot.Element("NoData") != null)
+                {
+                    objMS.NoDataSymbol = xMSRoot.Element("NoData").Value;
+                }
 
                 if (xMSRoot.Element("deltaTmin") != null)
                 {
