@@ -239,7 +239,7 @@ namespace ValdeFen.ApplStructure
                 GlobalAPI.DataStorage.RemoveMPLink(objMP);
 
                 if (objMP.RootCampaign != null)
-                    objMP.RootCampaign.MP_List.RemoveAt(this.FindMPIndex(objMP.ID));
+                    objMP.RootCampaign.MP_List.RemoveAt(objMP.RootCampaign.MP_List.FindIndex(mp => mp.ID == objMP.ID));
                 else
                     MP_List.RemoveAt(this.FindMPIndex(objMP.ID));
             }
@@ -530,6 +530,7 @@ namespace ValdeFen.ApplStructure
         #region 'Sealization/desealization'
         protected Project(SerializationInfo info, StreamingContext context)
         {
+            m_objLock = new Object();
             // Get the SerializationReader instance.
             SerializationReader reader = new SerializationReader((Byte[])info.GetValue("data", typeof(Byte[])));
             m_szName = reader.ReadString();

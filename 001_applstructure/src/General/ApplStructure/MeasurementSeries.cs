@@ -1839,6 +1839,7 @@ namespace ValdeFen.ApplStructure
 
      protected MeasurementSeries(SerializationInfo info, StreamingContext context)
       {
+         m_objLock = new Object();
          m_IsDisposed = true;
          m_szDescription = string.Empty;
          m_szName = string.Empty;
