@@ -102,6 +102,7 @@ namespace ValdeFen.ApplStructure
                 m_nExStatInterval = Config.GetStringXMLProperty(xConfig, "ExStatisticInterval");
                 m_objExStatConfigFlags = new ConfigFlags(Enum.GetValues(typeof(Config.ExtStatisticParameters)));
                 m_objExStatConfigFlags.SetCodedValue(ulong.Parse(Config.GetStringXMLProperty(xConfig, "ExStatConfigFlags")));
+                TimeSpan.TryParse((String)xConfig.Attribute("ExStatDailyInterval"), out m_objDayInterval);
             }
             //do always search for it, some of these MDIs can hold GraphPanes
             if (xConfig.Element("PaneContainer") != null)
