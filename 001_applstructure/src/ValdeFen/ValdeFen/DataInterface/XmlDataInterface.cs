@@ -83,7 +83,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 						if (UserProperty.Name == "AppDataPath") {
 							pAppSettings.AppDataPath = UserProperty.Value;
 
-							DirectoryInfo dInfo = new DirectoryInfo(UserProperty.Value);
+							DirectoryInfo dInfo = string.IsNullOrEmpty(UserProperty.Value) ? null : new DirectoryInfo(UserProperty.Value);
 							if (dInfo != null && dInfo.Exists) {
 								pAppSettings.LastDirectory = dInfo;
 							} else {
@@ -91,7 +91,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
 							}
 
 							pAppSettings.TempDirectory = string.Format(@"{0}/{1}", pAppSettings.AppDataPath, "~Temp");
-							if (!Directory.Exists(pAppSettings.TempDirectory)) {
+							if (dInfo != null && !Directory.Exists(pAppSettings.TempDirectory)) {
 								Directory.CreateDirectory(pAppSettings.TempDirectory);
 							}
 						}
