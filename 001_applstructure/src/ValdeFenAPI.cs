@@ -620,6 +620,7 @@ namespace ValdeFen.ApplStructure
 					}
 					i++;
 				}
+				if (_objPrj == null) return;
 				if (i < ProjectList.Count)
 					ProjectList.RemoveAt(i);
 				if (_objPrj == m_objSelectedProject)
@@ -665,8 +666,14 @@ namespace ValdeFen.ApplStructure
 				Notify_ProjectStructureChanged(null, null);
 
 			}
-			catch
-			{ }
+			catch (ErrorException ex)
+			{
+				throw ex;
+			}
+			catch (Exception e)
+			{
+				throw new ErrorException(new SysMessage(MsgLevel.Error, MsgCategory.Project, MsgAccess.Error, e.Message));
+			}
 		}
 
 		public void vCopyProject(Project objProject)
@@ -1222,7 +1229,11 @@ namespace ValdeFen.ApplStructure
 			{
 				throw ex;
 			}
-			catch (Exception ) { }
+			catch (Exception e)
+			{
+				var objMsg = new SysMessage(MsgLevel.Error, MsgCategory.Assignment, MsgAccess.Error, e.Message);
+				throw new ErrorException(objMsg);
+			}
 		}
 
 		private void m_vRemoveCARepository(Campaign objCA)
@@ -1437,7 +1448,7 @@ namespace ValdeFen.ApplStructure
 					objCopy.Type = Config.MeasurmentSeriesContainer.UserDefinedSeries;
 					if (objMS.LinkDataSource == String.Empty)
 					{
-						vCreateMSRepository(objMS.RootProject, objNewParentMP, objCopy);
+						vCreateMSRepository(objNewParentPrj, objNewParentMP, objCopy);
 					}
 					else
 					{
@@ -1465,13 +1476,8 @@ namespace ValdeFen.ApplStructure
 						objCopy.LinkName = objMS.LinkName + " >> " + objMS.LinkInfo;
 				}
 
-				if (doMove)
-				{
-					if (!samePrj)
-						m_vRemoveMSRepository(objMS);
-					else
-						(objMS.Parent as MeasurementPoint).RemoveMS(objMS);
-				}
+				if (doMove && samePrj)
+					(objMS.Parent as MeasurementPoint).RemoveMS(objMS);
 
 				objCopy.Parent = objNewParentMP;
 				objCopy.ConfigChanged = true;
@@ -1499,6 +1505,9 @@ namespace ValdeFen.ApplStructure
 				objCopy.DataChanged = true;
 				objCopy.vSave(Guid.Empty);
 				objCopy.vUnloadData(Guid.Empty);
+
+				if (doMove && !samePrj)
+					m_vRemoveMSRepository(objMS);
 			}
 			catch (ErrorException ex)
 			{
