@@ -286,7 +286,13 @@ namespace ValdeFen.ApplStructure
         public void SetAttributesFromXML(XElement XConfig)
         {
             if (XConfig.Attribute("ID") != null)
-                this.m_nMSTempID = Convert.ToInt16(XConfig.Attribute("ID").Value);
+            {
+                short nMSTempID;
+                if (short.TryParse(XConfig.Attribute("ID").Value, out nMSTempID))
+                    this.m_nMSTempID = nMSTempID;
+                else
+                    this.m_nID = new Guid(XConfig.Attribute("ID").Value);
+            }
 
             if (XConfig.Attribute("Name") != null)
                 this.m_szName = XConfig.Attribute("Name").Value;
@@ -408,7 +414,7 @@ namespace ValdeFen.ApplStructure
 
             xRet.Attribute("Name").Value = this.m_szName;
             xRet.Attribute("ID").Value = this.m_nID.ToString();
-            xRet.Attribute("LinkID").Value = this.LinkedMS.ID.ToString();
+            xRet.Attribute("LinkID").Value = this.LinkID.ToString();
             xRet.Attribute("Type").Value = this.IsSeries ? "Series" : this.m_nType.ToString();   // the name the readers compare
             xRet.Attribute("Color").Value = this.m_LineColor.Name;
             xRet.Attribute("Marker").Value = this.m_Marker.ToString();
@@ -859,11 +865,11 @@ namespace ValdeFen.ApplStructure
         {
             get
             {
-                return this.m_bIsDisposed;
+                return this.m_IsDisposed;
             }
             set
             {
-                this.m_bIsDisposed = value;
+                this.m_IsDisposed = value;
             }
         }
 
