@@ -36,7 +36,7 @@ namespace ValdeFen.ApplStructure.DataInterface {
                         xdoc.Save(szUserSettingsPath);
                     }
                 } else if (nSelection == 1) {
-                    IEnumerable<XElement> imports = from a in xdoc.Descendants("ImportSettings") where a.Attribute("Name").Value == objImpSettings.ConfigName select a;
+                    IEnumerable<XElement> imports = from u in xdoc.Descendants("User") where u.Attribute("username").Value == objUserSettings.Username from a in u.Descendants("ImportSettings") where a.Attribute("Name").Value == objImpSettings.ConfigName select a;
 
                     foreach (XElement elem in imports) {
                         elem.Element("Separator").Value = objImpSettings.Separator.ToString();
