@@ -98,6 +98,7 @@ namespace ValdeFen.ApplStructure
 			}
 			catch(Exception)
 			{
+				throw;
 			}
 		}
 
