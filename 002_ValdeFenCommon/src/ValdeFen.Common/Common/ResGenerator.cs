@@ -63,7 +63,7 @@ namespace ValdeFen.Common
 					if(File.Exists(szFile))
 					{
 						FileInfo fi = new FileInfo(szFile);
-						fi.CopyTo(Path.Combine(szOrgResPath, fi.Name));
+						fi.CopyTo(Path.Combine(szOrgResPath, fi.Name), true);
 						ResXResourceReader resRead = new ResXResourceReader(szFile);
 						resRead.GetEnumerator();
 						foreach (DictionaryEntry res in resRead)
@@ -304,11 +304,17 @@ namespace ValdeFen.Common
 				StreamReader stdOut = process.StandardOutput;  //validate if something was returned
 				StreamReader stdError = process.StandardError; //validate if errors  returned
 
+				string szErrRead = string.Empty;
+				System.Threading.Thread objErrThread = new System.Threading.Thread(delegate() { szErrRead = stdError.ReadToEnd(); });
+				objErrThread.Start();
+				string szOutRead = stdOut.ReadToEnd();
+				objErrThread.Join();
+
 				process.WaitForExit();
 				if (process.HasExited)
 				{
-					szOut = stdOut.ReadToEnd();
-					szError = stdError.ReadToEnd();
+					szOut = szOutRead;
+					szError = szErrRead;
 				}
 
 				if (szError.Trim().Length == 0)
@@ -340,9 +346,9 @@ namespace ValdeFen.Common
 				szCommand = "resgen.exe";
 				szTemp = "";
 				szFile = Regex.Replace(szFile, "(resx)", "");
+				szResSrc = Path.Combine(m_szTempPath, szFile + szLanguage + ".resx");
 				if (szLanguage == String.Empty)
 					szFile = szFile.TrimEnd('.');
-				szResSrc = Path.Combine(m_szTempPath, szFile + szLanguage + ".resx");
 				szResDest = Path.Combine(m_szTempPath, szNameSpace + "." + szFile + szLanguage + ".resources");
 				szTemp = "\"" + szResSrc + "\" \"" + szResDest + "\"";
 				m_ExecuteCommand(szCommand, szTemp, out szOut, out szErr);
