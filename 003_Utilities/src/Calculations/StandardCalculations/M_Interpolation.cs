@@ -82,7 +82,7 @@ namespace ValdeFen.Utilities.StandardCalculations
             MeasurementSeries cResultSeries = null;
             if(cDerivedSeries != null)
             {
-                m_objWorkingTable = cDerivedSeries.GetDataNoLoad(nMSDSid, m_objTimeRange.Start, m_objTimeRange.Stop);
+                m_objWorkingTable = cDerivedSeries.GetDataNoLoad(nMSDSid, objTimeRange.Start, objTimeRange.Stop);
                 cResultSeries = cDerivedSeries.Copy();
 
                 cResultSeries.Name = "X_Interpolate";
