@@ -62,7 +62,7 @@ namespace ValdeFen.Utilities.Geometries
 
         public GeoConfig Copy()
         {
-            GeoConfig objRes = new GeoConfig(XMLConfiguration, ContainerID);
+            GeoConfig objRes = new GeoConfig(new XElement(XMLConfiguration), ContainerID);
             objRes.ID = Guid.NewGuid();
             return objRes;
         }
