@@ -130,7 +130,7 @@ namespace ValdeFen.Utilities.Geometries
                     if (geoConfig.XMLCertification != null)
                     {
                         XElement xConfigCertification = geoConfig.XMLConfiguration;
-                        xConfigCertification.Add(geoConfig.XMLCertification);
+                        if (geoConfig.XMLCertification.Parent != xConfigCertification) xConfigCertification.Add(geoConfig.XMLCertification);
                         xContainer.Add(xConfigCertification);
                     }
                     else
