@@ -127,19 +127,19 @@ namespace ValdeFen.Utilities.StandardCalculations
             switch (m_nMethodType)
             {
                 case CalcMethods.M_DischargeSlashQ:
-                    nGeometry = Geometries.G_DischargeSlashQ;
+                    nGeometry = Geometries.G_DischargeSlash_NF;
                     break;
                 case CalcMethods.M_InshoreWatersQ:
-                    nGeometry = Geometries.G_InshoreWatersQ;
+                    nGeometry = Geometries.G_InshoreWaters_NF;
                     break;
                 case CalcMethods.M_RectWeir_LeftQ:
-                    nGeometry = Geometries.G_RectWeir_LeftQ;
+                    nGeometry = Geometries.G_RectWeir_Left_NF;
                     break;
                 case CalcMethods.M_RectWeir_RightQ:
-                    nGeometry = Geometries.G_RectWeir_RightQ;
+                    nGeometry = Geometries.G_RectWeir_Right_NF;
                     break;
                 case CalcMethods.M_VWeirQ:
-                    nGeometry = Geometries.G_VWeirQ;
+                    nGeometry = Geometries.G_VWeir_NF;
                     break;
                 case CalcMethods.M_FreeProfilQ2:
                     nGeometry = Geometries.G_FreeProfile_NF;
