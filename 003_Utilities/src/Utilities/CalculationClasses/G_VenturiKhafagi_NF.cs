@@ -121,7 +121,9 @@ namespace ValdeFen.Utilities.StandardCalculations
         private G_VenturiKhafagi_NF Copy()
         {
             var objCopy = new G_VenturiKhafagi_NF();
-            objCopy.Initialize(this.GetXMLRepresentation());
+            XElement xConfig = this.GetXMLRepresentation();
+            if (xConfig != null)
+                objCopy.Initialize(xConfig);
             return objCopy;
         }
 

@@ -229,7 +229,9 @@ namespace ValdeFen.Utilities.StandardCalculations
 		private G_UProfile_NF Copy()
 		{
 			G_UProfile_NF ret = new G_UProfile_NF();
-			ret.Initialize(this.GetXMLRepresentation());
+			XElement xConfig = this.GetXMLRepresentation();
+			if (xConfig != null)
+				ret.Initialize(xConfig);
 
 			return ret;
 		}

@@ -180,7 +180,9 @@ namespace ValdeFen.Utilities.StandardCalculations
         private G_TrapezRectChannel_NF Copy()
         {
             G_TrapezRectChannel_NF GNew = new G_TrapezRectChannel_NF();
-            GNew.Initialize(this.GetXMLRepresentation());
+            XElement xConfig = this.GetXMLRepresentation();
+            if (xConfig != null)
+                GNew.Initialize(xConfig);
 
             return GNew;
         }
