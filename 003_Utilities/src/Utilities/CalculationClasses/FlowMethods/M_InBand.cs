@@ -54,7 +54,8 @@ namespace ValdeFen.Utilities.StandardCalculations
             double fLast = Double.NaN; // the first value is kept
             return Q_Schema_NF.CalcSeries(objWorking, "X_InBand", objWorking.Unit, objTimeRange, nMSDSid, (i, fValue) =>
             {
-                double fDelta = fValue - fLast, fRel = fDelta / Math.Abs(fLast);
+                if (fValue == Double.MaxValue) return Double.MaxValue;
+                double fDelta = fValue - fLast, fRel = fLast == 0 ? Double.NaN : fDelta / Math.Abs(fLast);
                 if (fDelta < m_fDeltaMinAbs || fDelta > m_fDeltaMaxAbs || fRel < m_fDeltaMinRel || fRel > m_fDeltaMaxRel)
                     return Double.MaxValue;
                 return fLast = fValue;
