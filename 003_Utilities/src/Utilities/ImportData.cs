@@ -503,6 +503,8 @@ namespace ValdeFen.Utilities {
                     m_cxWSeries.Clear();
                 }
 
+                m_cSelectedColumnIDs.Clear();
+
                 XElement cSamples;
                 int nKey;
                 foreach(DataRow objRow in m_objConfiguration.Rows) {
