@@ -321,7 +321,7 @@ namespace ValdeFen.Utilities.StandardCalculations
                 {
                     m_fvDMS = this.m_fK * Math.Pow(this.m_IGeometry.GetHydraulicR(fCurH), 2.0/3.0) - this.m_fC;
 
-                    if ( Math.Abs(fCurV - m_fvDMS)/m_fvDMS < this.m_fThreshold)
+                    if ( Math.Abs(fCurV - m_fvDMS)/Math.Abs(m_fvDMS) < this.m_fThreshold)
                     {
                         this.UpdateKC(fCurV, fCurH);
                         cRow["Data"] = fCurV;
