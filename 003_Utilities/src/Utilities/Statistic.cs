@@ -224,7 +224,8 @@ namespace ValdeFen.Utilities
                         else
                             objSpan = (DateTime)m_objWorkingTable.Rows[0]["Time"] - m_objFrom.AddSeconds(-1);
 
-                        if (objSpan.TotalSeconds <= objMS.MaxCycleTime)
+                        if (objSpan.TotalSeconds <= objMS.MaxCycleTime &&
+                            (double)m_objWorkingTable.Rows[0]["Data"] != double.MaxValue)
                             m_fSum += (double)m_objWorkingTable.Rows[0]["Data"] *
                                 (objSpan.TotalSeconds * objUs.Factor);
                     }
@@ -234,13 +235,14 @@ namespace ValdeFen.Utilities
                     {
                         objSpan = (DateTime)m_objWorkingTable.Rows[nIntCntr]["Time"] -
                             (DateTime)m_objWorkingTable.Rows[nIntCntr - 1]["Time"];
-                        if (objSpan.TotalSeconds <= objMS.MaxCycleTime)
+                        if (objSpan.TotalSeconds <= objMS.MaxCycleTime &&
+                            (double)m_objWorkingTable.Rows[nIntCntr]["Data"] != double.MaxValue)
                             m_fSum += (double)m_objWorkingTable.Rows[nIntCntr]["Data"] *
                                 (objSpan.TotalSeconds * objUs.Factor);
                     }
 
                     //value behind
-                    if (objValBehind != null && !double.IsNaN(objValBehind.Value))
+                    if (objValBehind != null && !double.IsNaN(objValBehind.Value) && objValBehind.Value != double.MaxValue)
                     {
                         int rows = m_objWorkingTable.Rows.Count - 1;
                         objSpan = m_objTo - (DateTime)m_objWorkingTable.Rows[rows]["Time"];
