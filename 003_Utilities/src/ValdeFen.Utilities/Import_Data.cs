@@ -88,6 +88,8 @@ namespace ValdeFen.Utilities
                     MsgCategory.Warning, MsgAccess.Both, ResMessages.inImportWizardCanceled);
                 ValdeFen.ApplStructure.ValdeFenAPI.GlobalAPI.Notify_Message(this, msgImportStep1Cancel);
             }
+            if (m_objThreadImport.Result is Exception)
+                throw (Exception)m_objThreadImport.Result;
         }
 
         #endregion
@@ -145,6 +147,8 @@ namespace ValdeFen.Utilities
         /// </summary>
         private void WorkerProcess_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Cancelled || e.Error != null)
+                return;
             GlobalAPI.Notify_ImportFinished(null);
             GlobalAPI.Notify_ProjectStructureChanged(this,
                     "");
@@ -201,7 +205,7 @@ namespace ValdeFen.Utilities
                 FileInfo objInputFile = new FileInfo(m_xImportConfig.Element("Filename").Value);
 
                 if (!objInputFile.Exists)
-                    return;
+                    throw new FileNotFoundException(objInputFile.FullName);
                 m_bUseTempFile = this.UseTempFile(objInputFile.FullName);
                 srInputFile = new StreamReader(objInputFile.FullName, Encoding.Default);
 
@@ -268,7 +272,7 @@ namespace ValdeFen.Utilities
                                     {
                                         try
                                         {
-                                            if(m_szThousandSeparator != String.Empty)
+                                            if(!String.IsNullOrEmpty(m_szThousandSeparator))
                                                 tmpToParse = tmpToParse.Replace(m_szThousandSeparator, "");
                                             if (m_szDecimalSeparator != Config.DecimalSeperator.DOT.ToString())
                                                 tmpToParse = tmpToParse.Replace(m_szDecimalSeparator, ".");
@@ -331,6 +335,7 @@ namespace ValdeFen.Utilities
             }
             catch
             {
+                throw;
             }
             finally
             {
