@@ -99,7 +99,9 @@ namespace ValdeFen.Utilities.StandardCalculations
         private G_DischargeSlash_NF Copy()
         {
             var result = new G_DischargeSlash_NF();
-            result.Initialize(GetXMLRepresentation());
+            XElement xConfig = GetXMLRepresentation();
+            if (xConfig != null)
+                result.Initialize(xConfig);
             return result;
         }
 
