@@ -124,14 +124,14 @@ namespace ValdeFen.Utilities.StandardCalculations
 
             if (fHeight < m_cfPairList.Keys.Max())
                 fKeyAboveInt = (from i in m_cfPairList.Keys
-                                where i > fHeight
+                                where i > fHeight && i > m_cfPairList.Keys.Min()
                                 select i).First();
             else
                 bRetVal = false;
 
             if (fHeight > m_cfPairList.Keys.Min())
                 fKeyBelow = (from i in m_cfPairList.Keys
-                             where i < fHeight
+                             where i <= fHeight
                              select i).Last(); 
 
             if (!bRetVal) fKeyBelow = (from i in m_cfPairList.Keys
