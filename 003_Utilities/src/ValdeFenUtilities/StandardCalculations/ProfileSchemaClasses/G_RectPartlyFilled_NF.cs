@@ -319,7 +319,11 @@ namespace ValdeFen.Utilities.StandardCalculations
         private G_RectPartlyFilled_NF Copy()
         {
             G_RectPartlyFilled_NF objGeometry = new G_RectPartlyFilled_NF();
-            objGeometry.Initialize(this.GetXMLRepresentation());
+            XElement xConfig = this.GetXMLRepresentation();
+            if (xConfig != null)
+            {
+                objGeometry.Initialize(xConfig);
+            }
             return objGeometry;
         }
 
