@@ -90,7 +90,7 @@ namespace ValdeFen.Utilities.StandardCalculations
         /// <returns>XElement pointer to WaterSchema Element</returns>
         public static XElement DefaultXMLConfig()
         {
-            return G_FreeProfile_NF.DefaultXMLConfig();
+            return G_InshoreWaters_NF.DefaultXMLConfig();
         }
 
         #endregion
