@@ -234,6 +234,7 @@ namespace ValdeFen.Utilities
 			m_objAddSeries.WorkerProcess.DoWork += new DoWorkEventHandler(m_objBackgroundAddSeries_DoWork);
 			m_objAddSeries.WorkerProcess.WorkerSupportsCancellation = true;
 
+			m_objTempCS = null;
 			m_objAddSeries.ShowDialog(ResMessages.laAddMS2DataSet, false);
 
 			if (m_objTempCS != null)
@@ -389,7 +390,15 @@ namespace ValdeFen.Utilities
 					}
 				}
 			}
-			catch{}
+			catch (ErrorException)
+			{
+				throw;
+			}
+			catch (Exception objEx)
+			{
+				SysMessage objMsg = new SysMessage(MsgLevel.error, MsgCategory.MSDataSet, MsgAccess.system, objEx.Message);
+				throw new ErrorException(objMsg);
+			}
 			return objResultTable;
 		}
 		
@@ -546,7 +555,15 @@ namespace ValdeFen.Utilities
 					}
 				}
 			}
-			catch{}
+			catch (ErrorException)
+			{
+				throw;
+			}
+			catch (Exception objEx)
+			{
+				SysMessage objMsg = new SysMessage(MsgLevel.error, MsgCategory.MSDataSet, MsgAccess.system, objEx.Message);
+				throw new ErrorException(objMsg);
+			}
 			return objResultTable;
 		}
 
@@ -973,10 +990,13 @@ namespace ValdeFen.Utilities
 
 				if (objTempWCC != null)
 				{
-					if (this.MSCollection != null && this.MSCollection.Count > 0)
+					if (objTempWCC.Curves != null && objTempWCC.Curves.Count > 0)
 					{
-						foreach (MeasurementSeries ms in MSCollection.Values)
+						foreach (CurveSettings objCS in objTempWCC.Curves)
 						{
+							MeasurementSeries ms = objCS.LinkedMS;
+							if (ms == null)
+								continue;
 							ms.vUnloadData(WorkSpace.ID);
 							ms.vRemoveTempMS(WorkSpace.ID);
 							ms.DataChanged = false;
@@ -1531,7 +1551,7 @@ namespace ValdeFen.Utilities
 		{
 			DateTime objStart = objMS.Start;
 			int count = 61;
-			while (objStart.Minute != 0 && 60 % objStart.Minute != 0 && count-- > 0)
+			while (objStart.Minute != 0 && objStart.Minute % nTimeFactor != 0 && count-- > 0)
 				objStart = objStart.AddMinutes(1);
 
 			return objStart;
