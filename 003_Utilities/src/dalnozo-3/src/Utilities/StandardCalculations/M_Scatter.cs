@@ -301,7 +301,7 @@ namespace ValdeFen.Utilities.StandardCalculations
             A2 = (Math.Pow(fSumH3, 2) - fSumH * fSumH5) / (fSumH4 * fSumH3 - fSumH2 * fSumH5);
             B2 = (fSumH2 * fSumH3 - fSumH5) / (fSumH4 * fSumH3 - fSumH2 * fSumH5);
             C2 = -1 * (fSumH2V * fSumH3 - fSumV * fSumH5) / (fSumH4 * fSumH3 - fSumH2 * fSumH5);
-            A3 = (fSumH2 * fSumH3 - fSumH * fSumH5) / (Math.Pow(fSumH3, 2) - fSumH2 * fSumH4);
+            A3 = (fSumH2 * fSumH3 - fSumH * fSumH4) / (Math.Pow(fSumH3, 2) - fSumH2 * fSumH4);
             B3 = (fSumH * fSumH3 - fSumH4) / (Math.Pow(fSumH3, 2) - fSumH2 * fSumH4);
             C3 = -1 * (fSumHV * fSumH3 - fSumV * fSumH4) / (Math.Pow(fSumH3, 2) - fSumH2 * fSumH4);
 
