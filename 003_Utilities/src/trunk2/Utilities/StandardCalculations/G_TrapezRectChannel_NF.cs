@@ -137,7 +137,7 @@ namespace ValdeFen.Utilities.StandardCalculations
         {
             double fArea;
             if (fLevel <= m_fTrapezHeight)
-                fArea = (m_fBottomWidth + m_fTopWidth) / 2 * fLevel;
+                fArea = (m_fBottomWidth + (m_fTopWidth - m_fBottomWidth) / 2 * fLevel / m_fTrapezHeight) * fLevel;
             else
                 fArea = (m_fBottomWidth + m_fTopWidth) / 2 * m_fTrapezHeight + (fLevel - m_fTrapezHeight) * m_fTopWidth;
 
@@ -148,9 +148,9 @@ namespace ValdeFen.Utilities.StandardCalculations
         {
             double fPerimeter;
             if (fLevel <= m_fTrapezHeight)
-                fPerimeter = m_fTopWidth + m_fBottomWidth + 2 * Math.Sqrt(Math.Pow(fLevel, 2) + Math.Pow((m_fTopWidth - m_fBottomWidth) / 2, 2));
+                fPerimeter = m_fBottomWidth + 2 * Math.Sqrt(Math.Pow(fLevel, 2) + Math.Pow((m_fTopWidth - m_fBottomWidth) / 2 * fLevel / m_fTrapezHeight, 2));
             else
-                fPerimeter = m_fBottomWidth + m_fTopWidth + 2 * Math.Sqrt(Math.Pow(fLevel, 2) + Math.Pow((m_fTopWidth - m_fBottomWidth) / 2, 2)) + (fLevel - m_fTrapezHeight) * 2;
+                fPerimeter = m_fBottomWidth + 2 * Math.Sqrt(Math.Pow(m_fTrapezHeight, 2) + Math.Pow((m_fTopWidth - m_fBottomWidth) / 2, 2)) + (fLevel - m_fTrapezHeight) * 2;
 
             return fPerimeter;
         }
