@@ -65,7 +65,7 @@ namespace ValdeFen.WinComponents.Calculation
 				objRow[PelraToResultColNames.Area.ToString()] = objCurArea.DisplayValue.ToString();
 				objRow[PelraToResultColNames.Width.ToString()] = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Geometry.GetWidth(UC_CalcH.BaseValue);
 
-				objHydraulicRadius.BaseValue = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Geometry.GetHydraulicR(UC_CalcH.BaseValue);
+				objHydraulicRadius.BaseValue = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Geometry.GetPerimeter(UC_CalcH.BaseValue);
 				objRow[PelraToResultColNames.Perimeter.ToString()] = objHydraulicRadius.DisplayValue.ToString();
 
 				objArea.BaseValue = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Geometry.GetHydraulicR(UC_CalcH.BaseValue);
@@ -105,7 +105,7 @@ namespace ValdeFen.WinComponents.Calculation
 					objRow[PelraToResultColNames.Area.ToString()] = objCurArea.DisplayValue.ToString();
 					objRow[PelraToResultColNames.Width.ToString()] = GetCurGeometry().GetWidth(dblObjH);
 
-					objHydraulicRadius.BaseValue = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Geometry.GetHydraulicR(dblObjH);
+					objHydraulicRadius.BaseValue = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Geometry.GetPerimeter(dblObjH);
 					objRow[PelraToResultColNames.Perimeter.ToString()] = objHydraulicRadius.DisplayValue.ToString();
 
 					objArea.BaseValue = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Geometry.GetHydraulicR(dblObjH);
