@@ -373,7 +373,7 @@ namespace ValdeFen.WinComponents.Project
 				System.Guid nGuid = new Guid(tlGeoTree.FocusedNode.GetDisplayText("ID").ToString());
 
 				BaseComp.Menu.GeometryManager.RemoveConfig(nGuid);
-				tlGeoTree.Nodes.Remove(tlGeoTree.FocusedNode);
+				tlGeoTree.DeleteNode(tlGeoTree.FocusedNode);
 
 				tlGeoTree.Invalidate();
 			}
@@ -405,7 +405,7 @@ namespace ValdeFen.WinComponents.Project
 				}
 
 				BaseComp.Menu.GeometryManager.RemoveContainer(nGuid);
-				tlGeoTree.Nodes.Remove(tlGeoTree.FocusedNode);
+				tlGeoTree.DeleteNode(tlGeoTree.FocusedNode);
 
 				tlGeoTree.Invalidate();
 			}
@@ -449,7 +449,7 @@ namespace ValdeFen.WinComponents.Project
 
 			if (tlGeoTree.CalcHitInfo(p).Node != null)
 			{
-					if (tlGeoTree.FocusedNode.GetDisplayText("Type") == ValdeFen.Common.Config.NodeType.Geometry.ToString())
+					if (m_GetDragNode(e.Data) != null && m_GetDragNode(e.Data).GetDisplayText("Type") == ValdeFen.Common.Config.NodeType.Geometry.ToString())
 						if (tlGeoTree.CalcHitInfo(p).Node.GetDisplayText("Type") == ValdeFen.Common.Config.NodeType.Container.ToString())
 						{
 							e.Effect = DragDropEffects.Copy;
