@@ -334,6 +334,7 @@ namespace ValdeFen.WinComponents.BaseMenu
 						{
 							// close corresponding Workspace
 							CloseMPWorkspace(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMS.RootMP, true);
+							break;
 						}
 					}
 					ValdeFenAPI.GlobalAPI.vDeleteMS(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMS);
