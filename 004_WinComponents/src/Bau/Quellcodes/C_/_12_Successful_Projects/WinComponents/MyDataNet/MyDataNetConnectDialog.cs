@@ -647,6 +647,8 @@ namespace ValdeFen.WinComponents.MyDataNet
 				{
 					m_objLoadMPList.CancelAction = true;
 					m_objLoadMPList.WorkerProcess.CancelAsync();
+					m_objLoadMPList.Timeout.Stop();
+					m_objLoadMPList.Timeout.Tick -= new EventHandler(Timeout_Tick);
 
 					m_objLoadMPList.WorkerProcess.DoWork -= 
 						new DoWorkEventHandler(WorkerProcess_LoadMPList);
@@ -656,6 +658,7 @@ namespace ValdeFen.WinComponents.MyDataNet
 					m_objLoadMPList = new BGWorkerClass(true, BGWorkerClass.TypeProgerssReport.Marquee);
 					m_objLoadMPList.WorkerProcess.DoWork += new DoWorkEventHandler(WorkerProcess_LoadMPList);
 					m_objLoadMPList.WorkerProcess.WorkerSupportsCancellation = true;
+					m_objLoadMPList.Timeout.Tick += new EventHandler(Timeout_Tick);
 					ShowErrorMessage(ResMessages.laD2WTimeout);
 					m_objLoadMPList.CancelAction = false;
 				}
@@ -1847,7 +1850,7 @@ namespace ValdeFen.WinComponents.MyDataNet
 					if (xCurrent.Elements("MyDataNetMS") == null ||
 						xCurrent.Elements("MyDataNetMS").Count() == 0)
 					{
-						break;
+						continue;
 					}
 
 					// loop series
