@@ -211,7 +211,7 @@ namespace ValdeFen.WinComponents.Calculation
                         xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("ND").CurrentConfigurationAsXML();
                         break;
                     case UnitCategories.CrossSectionArea:
-                        xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("l/s").CurrentConfigurationAsXML();
+                        xConfDefault = ValdeFenAPI.GlobalAPI.AppSetting.ValdeFenUnits.GetUnitByName("m2").CurrentConfigurationAsXML();
                         break;
                     case UnitCategories.Tilt:
                     case UnitCategories.Angle:
