@@ -265,6 +265,11 @@ namespace ValdeFen.WinComponents.Calculation
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (m_objMSDataSet != null))
+            {
+                m_objMSDataSet.Event_MSItemsChanged -= m_objMSDataSet_Event_MSItemsChanged;
+                ValdeFen.ApplStructure.ValdeFenAPI.GlobalAPI.Event_UICultureChanged -= GlobalAPI_Event_UICultureChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
