@@ -180,6 +180,11 @@ namespace ValdeFen.WinComponents.Calculation
             {
                 components.Dispose();
             }
+            if (disposing && !m_IsDisposed)
+            {
+                ValdeFen.ApplStructure.ValdeFenAPI.GlobalAPI.Event_UICultureChanged -= new ValdeFen.ApplStructure.Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
+                m_IsDisposed = true;
+            }
             base.Dispose(disposing);
         }
 
