@@ -90,8 +90,8 @@ namespace ValdeFen.WinComponents.Calculation
             else
             {
               this.laMessage2.Text = eex.SysMessage.ErrorMessage;
+              continue;
             }
-            return;
           }
           #region Manage Line-Segments
           if ((bSuccess != bLastFailed) || (pobjActCurveSegment == null))
