@@ -159,8 +159,8 @@ namespace ValdeFen.WinComponents.Calculation
         {
             if (this.gvFreeProfileQ.FocusedRowHandle >= 0)
             {
-                double fHeight = (double)m_objTupleCollection.Rows[gvFreeProfileQ.FocusedRowHandle]["Height"];
-                double fQ = (double)m_objTupleCollection.Rows[gvFreeProfileQ.FocusedRowHandle]["Flowrate"];
+                double fHeight = (double)gvFreeProfileQ.GetDataRow(gvFreeProfileQ.FocusedRowHandle)["Height"];
+                double fQ = (double)gvFreeProfileQ.GetDataRow(gvFreeProfileQ.FocusedRowHandle)["Flowrate"];
                 DevExpress.XtraEditors.XtraForm dpTeq = new DevExpress.XtraEditors.XtraForm();
                 dpTeq.Text = ResWinComponents.dpNewFreeProfileTuple;
 
@@ -185,7 +185,7 @@ namespace ValdeFen.WinComponents.Calculation
         {
             if (this.gvFreeProfileQ.FocusedRowHandle >= 0)
             {
-                double fHeight = (Double)m_objTupleCollection.Rows[gvFreeProfileQ.FocusedRowHandle]["Height"];
+                double fHeight = (Double)gvFreeProfileQ.GetDataRow(gvFreeProfileQ.FocusedRowHandle)["Height"];
                 if (fHeight <= 0)
                     return;
 
@@ -268,18 +268,23 @@ namespace ValdeFen.WinComponents.Calculation
                             throw new ErrorException(objMessage);
                         }
 
-                        // clear the profile
-                        this.m_objGeometry.ClearProfile();
-
-                        // add new tuples
+                        // read new tuples
+                        List<double[]> objTuples = new List<double[]>();
                         while (objCsv.ReadNextRecord())
 						{
                             List<double> val = new List<double>();
                             for (int c = 0; c < nFieldCount; c++)
                                 val.Add(Config.ToDouble(objCsv[c]));
 
-                            this.m_objGeometry.AddTuple2Profile(val[0], val[1]);
+                            objTuples.Add(val.ToArray());
                          }
+
+                        // clear the profile
+                        this.m_objGeometry.ClearProfile();
+
+                        // add new tuples
+                        foreach (double[] objTuple in objTuples)
+                            this.m_objGeometry.AddTuple2Profile(objTuple[0], objTuple[1]);
                     
                         // update the view
                         this.m_objTupleCollection = this.m_objGeometry.GetCollectionTable();
