@@ -246,8 +246,8 @@ namespace ValdeFen.WinComponents.Calculation
             
             if (GlobalAPI.UserSettings.IsCentralUnit)
             { 
-                this.uC_DNDiameter.UC_Unit.IsEnableEditField = false;
-                this.uC_Roughness.UC_Unit.IsEnableEditField = false;
+                this.uC_DNDiameter.UC_Unit.IsEnableUnitField = false;
+                this.uC_Roughness.UC_Unit.IsEnableUnitField = false;
                 this.UC_Decline.IsEnableUnitField = false;                
             }            
 		}

@@ -282,10 +282,10 @@ namespace ValdeFen.WinComponents.Calculation
             {
                 this.UC_ChannelHeight.IsEnableUnitField = false ;
                 this.UC_Decline.IsEnableUnitField = false ;
-                this.uC_Roughness.UC_Unit.IsEnableEditField = false ;
-                this.UC_TopWidth.IsEnableEditField = false ;
-                this.UC_BottomWidth.IsEnableEditField = false ;
-                this.UC_Angle.IsEnableEditField = false ;
+                this.uC_Roughness.UC_Unit.IsEnableUnitField = false ;
+                this.UC_TopWidth.IsEnableUnitField = false ;
+                this.UC_BottomWidth.IsEnableUnitField = false ;
+                this.UC_Angle.IsEnableUnitField = false ;
             }
         }
 
