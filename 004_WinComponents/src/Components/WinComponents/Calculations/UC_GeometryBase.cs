@@ -25,7 +25,7 @@ namespace ValdeFen.WinComponents.Calculation {
 
         private System.ComponentModel.IContainer components = null;
 
-        protected bool m_IsDisposed = true;
+        protected bool m_IsDisposed = false;
 
         public new void Dispose() {
             if ( m_IsDisposed ) {
