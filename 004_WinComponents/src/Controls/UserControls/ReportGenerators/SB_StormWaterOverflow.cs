@@ -171,7 +171,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                 if ((Config.ReportItems) tlReportComposer.FocusedNode.Tag == Config.ReportItems.ReportPage)
                 {
                     ddPond.SelectedIndex = 0;
-                    var PropertyPanel = new ReportProps(m_objMSDataSet.WorkSpace.ID, this, Config.ReportTypes.SB_StormWaterOverflow, false, m_objMSDataSet);
+                    var PropertyPanel = new ReportProps(m_objMSDataSet != null ? m_objMSDataSet.WorkSpace.ID : Guid.Empty, this, Config.ReportTypes.SB_StormWaterOverflow, false, m_objMSDataSet);
 
                     ((IReportCompProps)PropertyPanel).SetPropConfig(m_cobjReportConfig);
                     PropPanel.Controls.Add(PropertyPanel);
@@ -459,7 +459,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 
             var pondNode = tlReportComposer.AppendNode(null, null);
             pondNode.SetValue("name", szPondName);
-            pondNode.SetValue("ID", m_nTempCnt.ToString());
+            pondNode.SetValue("ID", Config.GetInt32XMLProperty(xPondConfig, "ID").ToString());
             if (bool.Parse(xPondConfig.Attribute("IsConfigured").Value))
             {
                 GetPondNond((short)Config.GetInt32XMLProperty(xPondConfig, "ID")).ImageIndex = 3;
@@ -503,6 +503,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                     m_fHystAccu = 0;
                     m_objBackwater = null;
                     m_objOverflow = null;
+                    result = new List<Backwater>();
 
                     if (bool.Parse(pond.Attribute("IsConfigured").Value))
                     {
@@ -683,13 +684,13 @@ namespace ValdeFen.WinComponents.ReportGeneration
 
             MeasurementSeries objWaterLevelMS = m_objMSDataSet.GetMSByMSID(nMSID);
             
-            if (xStart == DateTime.MinValue)
+            if (xStart == DateTime.MinValue && objWaterLevelMS != null)
             {
                 xStart = objWaterLevelMS.Start;
                 xStop = objWaterLevelMS.Stop;
             }
 
-            nDecPlaces = objWaterLevelMS.Unit.DecimalPlaces;
+            nDecPlaces = objWaterLevelMS != null ? objWaterLevelMS.Unit.DecimalPlaces : 0;
 
             if (objWaterLevelMS != null)
             {
@@ -892,6 +893,11 @@ namespace ValdeFen.WinComponents.ReportGeneration
 
                         objResult.Rows.Add(RepRow);
                         nIdx++;
+                    }
+
+                    if (nIdx == 0)
+                    {
+                        objResult.Rows.Add(RepRow);
                     }
 
                     nIdx = 0;
