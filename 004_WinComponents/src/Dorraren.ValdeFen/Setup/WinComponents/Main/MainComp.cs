@@ -356,7 +356,7 @@ namespace ValdeFen.WinComponents.BaseMenu
         {
             try
             {
-                ValdeFenAPI.GlobalAPI.Notify_PelraToCalcColumnChanged(Config.PelraToResultColNames.flowrate, bciShowNFCalcVelocity.Checked);
+                ValdeFenAPI.GlobalAPI.Notify_PelraToCalcColumnChanged(Config.PelraToResultColNames.flowrate, bciShowNFCalcFlowrate.Checked);
             }
             catch
             { }
@@ -369,7 +369,7 @@ namespace ValdeFen.WinComponents.BaseMenu
         {
             try
             {
-                ValdeFenAPI.GlobalAPI.Notify_PelraToCalcColumnChanged(Config.PelraToResultColNames.hydraulicR, bciShowNFCalcVelocity.Checked);
+                ValdeFenAPI.GlobalAPI.Notify_PelraToCalcColumnChanged(Config.PelraToResultColNames.hydraulicR, bciShowNFCalcHydraulicR.Checked);
             }
             catch
             { }
