@@ -210,7 +210,7 @@ namespace ZedGraph
 	public class XAxis : Axis { internal XAxis(string szTitle) : base(szTitle) { } internal override bool IsVertical => false; }
 	public class X2Axis : Axis { internal X2Axis(string szTitle) : base(szTitle) { IsVisible = false; } internal override bool IsVertical => false; }
 	public class YAxis : Axis { public YAxis() : this("Y Axis") { } public YAxis(string szTitle) : base(szTitle) { } internal override bool IsVertical => true; }
-	public class Y2Axis : Axis { internal Y2Axis(string szTitle) : base(szTitle) { IsVisible = false; } internal override bool IsVertical => true; }
+	public class Y2Axis : Axis { public Y2Axis(string szTitle) : base(szTitle) { IsVisible = false; } internal override bool IsVertical => true; }
 	public class YAxisList : List<YAxis> { }
 	public class Y2AxisList : List<Y2Axis> { }
 }

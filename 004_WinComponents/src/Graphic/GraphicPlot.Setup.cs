@@ -61,10 +61,16 @@ namespace ValdeFen.WinComponents.Graphic
             objCurve.Tag = objCS;
             if (nYAxisIndex < 0)
             {
-                YAxis objYAxis = new YAxis(objCS.Name);
+                Axis objYAxis = bIsY2Axis ? (Axis)new Y2Axis(objCS.Name) : new YAxis(objCS.Name);
                 objYAxis.Title.FontSpec.FontColor = objYAxis.Scale.FontSpec.FontColor = objCS.LineColor;
-                objPane.YAxisList.Add(objYAxis);
-                nYAxisIndex = objPane.YAxisList.Count - 1;
+                if (bIsY2Axis)
+                {
+                    objYAxis.IsVisible = true;
+                    objPane.Y2AxisList.Add((Y2Axis)objYAxis);
+                }
+                else
+                    objPane.YAxisList.Add((YAxis)objYAxis);
+                nYAxisIndex = bIsY2Axis ? objPane.Y2AxisList.Count - 1 : objPane.YAxisList.Count - 1;
             }
             objCurve.IsY2Axis = bIsY2Axis;
             objCurve.YAxisIndex = nYAxisIndex;
