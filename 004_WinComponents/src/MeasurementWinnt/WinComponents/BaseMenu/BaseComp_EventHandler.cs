@@ -430,7 +430,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                             {
                                 msID = Convert.ToInt16(objChangeValue.Attribute("MSID").Value);
                                 MeasurementSeries objMS = m_objCurDataSet.GetMSByMSID(msID);
-                                objMS = objMS.GetTempByID(m_objCurDataSet.WorkSpace.ID);
+                                objMS = objMS?.GetTempByID(m_objCurDataSet.WorkSpace.ID);
                                 if (objMS != null)
                                 {
                                     DateTime dtTime 
@@ -670,6 +670,10 @@ namespace ValdeFen.WinComponents.BaseMenu
             catch
             {
                 //Do nothing...
+            }
+            finally
+            {
+                GlobalAPI.IsAllowUndoRegistration = true;
             }
         }
 
