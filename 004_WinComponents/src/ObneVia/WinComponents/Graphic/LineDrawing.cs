@@ -186,6 +186,8 @@ namespace ValdeFen.WinComponents.Graphic
                                                 -= ValdeFenAPI_Event_HostingContainerChanged;
             GlobalAPI.Event_UpdateAddGraphComponents
                                                 -= GlobalAPI_Event_UpdateAddGraphComponents;
+            GlobalAPI.Event_ActiveMSDataSetChanged
+                                                -= GlobalAPI_Event_ActiveMSDataSetChanged;
             m_isDisposed = true;
         }
         private void objHost_ClosingPanel(object sender, DevExpress.XtraBars.Docking.DockPanelCancelEventArgs e)
