@@ -191,7 +191,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                         edtFootRight.Text = XConfig.Element("Footer").Element("Right").Value;
 
 
-                    if (XConfig.Element("TimeRange").Element("RangeMode") != null)
+                    if (XConfig.Element("TimeRange").Element("RangeMode") != null && XConfig.Element("TimeRange").Element("RangeMode").Value != String.Empty)
                         rgRange.SelectedIndex = (int)Enum.Parse(typeof(ReportTimeRanges), m_XReportProps.Element("TimeRange").Element("RangeMode").Value = XConfig.Element("TimeRange").Element("RangeMode").Value);
 
                     if (XConfig.Element("TimeRange").Element("Start") != null)
