@@ -411,7 +411,7 @@ namespace ValdeFen.WinComponents.Calculation
                 {
                     la_StartLevel.Text = ResWinComponents.laStartLevel;
                     la_StopLevel.Text = ResWinComponents.laStopLevel;
-                    UC_StopLevel.BaseValue = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Geometry.HMax;
+                    return;
                 }
 
                 laMessage2.Text = string.Empty;
