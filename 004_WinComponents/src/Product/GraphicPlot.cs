@@ -579,10 +579,11 @@ namespace ValdeFen.WinComponents.Graphic
                             gp.Legend.IsVisible = false;
                         }
                         TextObj to = m_cobjRuleCSID2TextObj[((CurveSettings)m_cobjPane2RuleCS[nCurRuleMasterPaneID]).ID] as TextObj;
-                        if (to != null)
+                        if (to != null && gp != null)
                         {
                             gp.GraphObjList.Remove(to);
                         }
+                        if (gp != null)
                         foreach (CurveItem ci in gp.CurveList)
                         {
                             CurveSettings cs = ci.Tag as CurveSettings;
