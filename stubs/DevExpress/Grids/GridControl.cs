@@ -284,6 +284,8 @@ namespace DevExpress.XtraGrid.Views.Base
 		public int[] GetSelectedRows() => !Shown ? new int[0] : m_objGrid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct().OrderBy(n => n).ToArray();
 		public object GetRow(int nRowHandle) => nRowHandle >= 0 && nRowHandle < RowCount ? m_objGrid.Rows[nRowHandle].DataBoundItem : null;
 		public DataRow GetDataRow(int nRowHandle) => (GetRow(nRowHandle) as DataRowView)?.Row;
+		/// <summary>The index in the source's table of the row shown at a row handle (rows may be sorted).</summary>
+		public int GetDataSourceRowIndex(int nRowHandle) => GetDataRow(nRowHandle) is DataRow objRow ? objRow.Table.Rows.IndexOf(objRow) : GridControl.InvalidRowHandle;
 		public object GetRowCellValue(int nRowHandle, GridColumn objColumn) => Cell(nRowHandle, objColumn)?.Value;
 		public string GetRowCellDisplayText(int nRowHandle, GridColumn objColumn) => Convert.ToString(Cell(nRowHandle, objColumn)?.FormattedValue);
 

@@ -596,11 +596,16 @@ namespace ValdeFen.WinComponents.Properties
                 if (dt != null)
                 {
                     string szFilename = System.IO.Path.Combine(m_objMP.ImagesFolder, dt.Rows[nIndex]["Name"].ToString());
-                    System.Drawing.Image img = System.Drawing.Image.FromFile(szFilename);
-                    if (img.Height > 60)
+                    System.Drawing.Image img;
+                    using (System.Drawing.Image imgFile = System.Drawing.Image.FromFile(szFilename))
                     {
-                        float fPercent = ((float)img.Height) / ((float)60);
-                        img = Graphic.ResizeImage(img, 60, Convert.ToInt32((float)img.Width / (float)fPercent), true);
+                        if (imgFile.Height > 60)
+                        {
+                            float fPercent = ((float)imgFile.Height) / ((float)60);
+                            img = Graphic.ResizeImage(imgFile, 60, Convert.ToInt32((float)imgFile.Width / (float)fPercent), true);
+                        }
+                        else
+                            img = new System.Drawing.Bitmap(imgFile);
                     }
                     e.Value = img;
                 }
@@ -631,10 +636,10 @@ namespace ValdeFen.WinComponents.Properties
                 DataTable table = gcImageCollection.DataSource as System.Data.DataTable;
                 if (table != null)
                 {
-                    table.Rows[gvImageCollection.FocusedRowHandle]["Comment"] = objME.Text;
+                    table.Rows[gvImageCollection.GetDataSourceRowIndex(gvImageCollection.FocusedRowHandle)]["Comment"] = objME.Text;
                     if (m_objMP != null)
                     {
-                        string szFilename = (string)table.Rows[gvImageCollection.FocusedRowHandle]["Name"];
+                        string szFilename = (string)table.Rows[gvImageCollection.GetDataSourceRowIndex(gvImageCollection.FocusedRowHandle)]["Name"];
                         m_objMP.SetImageComment(szFilename, objME.Text);
                     }
                 }
@@ -661,7 +666,7 @@ namespace ValdeFen.WinComponents.Properties
             string szFile = string.Empty;
             try
             {
-                this.openFileDialog1.InitialDirectory = di.Parent.FullName;
+                this.openFileDialog1.InitialDirectory = di.FullName;
                 this.openFileDialog1.FileName = string.Empty;
                 this.openFileDialog1.Filter = "All (*.*)|*.*";
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -887,7 +892,7 @@ namespace ValdeFen.WinComponents.Properties
                 if (m_xGeometries.Element("Geometry") != null && m_xGeometries.Element("Geometry").Attribute("Type").Value != nNewGeo.ToString())
                 {
                     Instructions nRes = PopUpMessageComp.ShowDialog(ResWinComponents.txWarningChannelShape, Instructions.YES | Instructions.NO);
-                    if (nRes == Instructions.CANCEL)
+                    if (nRes != Instructions.YES)
                     {
                         ddGeometry.EditValue = ClientControlBase.GetDisplayLabel(m_nSelectedGeo.ToString());
                         return;
