@@ -170,6 +170,12 @@ namespace ValdeFen.WinComponents.Properties
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ValdeFenAPI.GlobalAPI.Event_SelectedTreeItemChanged -= new Delegate_SelectedProjectItem(ShowProperties);
+                ValdeFenAPI.GlobalAPI.Event_UICultureChanged -= new Delegate_UICultureChanged(m_objAPI_Event_UICultureChanged);
+                ValdeFenAPI.GlobalAPI.Event_UnitManagerChanged -= new Delegate_UnitManagerChanged(GlobalAPI_Event_UnitManagerChanged);
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
