@@ -85,6 +85,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 						Detail.Controls.Add( xrPB );
 
 						fVertLocation		= fVertLocation + xrPB.HeightF;
+						xrPicture.TopF		= fVertLocation;
 					}
 					fVertLocation			= fVertLocation + xrPicture.HeightF;
 					Detail.Controls.Add( xrPicture );
