@@ -59,6 +59,7 @@ namespace ValdeFen.WinComponents.Calculation
             m_objHost = objHost;
             m_nID = Guid.NewGuid();
             ValdeFen.ApplStructure.ValdeFenAPI.GlobalAPI.Event_UICultureChanged += new ValdeFen.ApplStructure.Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
+            this.Disposed += (s, e) => ValdeFen.ApplStructure.ValdeFenAPI.GlobalAPI.Event_UICultureChanged -= new ValdeFen.ApplStructure.Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
             m_IsDisposed = false;
         }
         #endregion // Constructors
