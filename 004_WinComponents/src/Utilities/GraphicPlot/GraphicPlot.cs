@@ -182,8 +182,11 @@ namespace ValdeFen.WinComponents.Graphic
             XElement objUndoEntry = objUndoAction.ToXMLConfig();
             (objUndoEntry.Element("LastConfig")).Element("ZoomContainer").Attribute("XMin").Value = Config.ToMeasurementValueString((double)new XDate(m_objMSDataSet.DisplayStart));
             (objUndoEntry.Element("LastConfig")).Element("ZoomContainer").Attribute("XMax").Value = Config.ToMeasurementValueString((double)new XDate(m_objMSDataSet.DisplayStop));
-            (objUndoEntry.Element("CurrentConfig")).Element("ZoomContainer").Attribute("XMin").Value = Config.ToMeasurementValueString(objCurPane.XAxis.Scale.Min);
-            (objUndoEntry.Element("CurrentConfig")).Element("ZoomContainer").Attribute("XMax").Value = Config.ToMeasurementValueString(objCurPane.XAxis.Scale.Max);
+            if (objCurPane != null)
+            {
+                (objUndoEntry.Element("CurrentConfig")).Element("ZoomContainer").Attribute("XMin").Value = Config.ToMeasurementValueString(objCurPane.XAxis.Scale.Min);
+                (objUndoEntry.Element("CurrentConfig")).Element("ZoomContainer").Attribute("XMax").Value = Config.ToMeasurementValueString(objCurPane.XAxis.Scale.Max);
+            }
 
             
             UpdateZoomState(m_nCurPaneID);
@@ -393,6 +396,8 @@ namespace ValdeFen.WinComponents.Graphic
 
             CurveSettings objCS = null;
             ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = false;
+            try
+            {
             switch (objUndoAction.Type)
             {
                 case UndoType.MoveReferenceCurve:
@@ -572,8 +577,11 @@ namespace ValdeFen.WinComponents.Graphic
                 case UndoType.GraphAddObject:
                     break;
             }
-
+            }
+            finally
+            {
             ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = true;
+            }
         }
 
         void DecodeWSCFromUndoAction(UndoAction objUndoAction)
