@@ -237,8 +237,8 @@ namespace ValdeFen.WinComponents.BaseMenu
                     rbbeStartDate.EditValue = objStart.Date;
                     rbbeStopDate.EditValue = objStop.Date;       
 
-                    m_objNavigationStart = m_objCurDataSet.DisplayStart;
-                    m_objNavigationStop = m_objCurDataSet.DisplayStop;
+                    m_objNavigationStart = m_objCurDataSet != null ? m_objCurDataSet.DisplayStart : objStart;
+                    m_objNavigationStop = m_objCurDataSet != null ? m_objCurDataSet.DisplayStop : objStop;
 
                     m_bForceUpdate = true;
 
