@@ -246,9 +246,17 @@ namespace ValdeFen.WinComponents.ReportGeneration
                 {
                     this.ddHeightSeries.SelectedItem = this.m_objMSDataSet.GetColumnNameByMSID(Convert.ToInt16(this.m_XReportProps.Attribute("H_ID").Value), this.m_objMSDataSet.ActiveContainer);
                 }
+                else
+                {
+                    this.ddHeightSeries.SelectedIndex = 0;
+                }
                 if ((this.m_XReportProps.Attribute("Q_ID") != null) && (this.m_XReportProps.Attribute("Q_ID").Value != string.Empty))
                 {
                     this.ddFlowSeries.SelectedItem = this.m_objMSDataSet.GetColumnNameByMSID(Convert.ToInt16(this.m_XReportProps.Attribute("Q_ID").Value), this.m_objMSDataSet.ActiveContainer);
+                }
+                else
+                {
+                    this.ddFlowSeries.SelectedIndex = 0;
                 }
                 this.CheckValidConfigurations();
             }
