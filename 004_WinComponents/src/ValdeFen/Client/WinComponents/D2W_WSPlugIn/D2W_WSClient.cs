@@ -497,7 +497,7 @@ namespace ValdeFen.WinComponents.D2W_WSPlugIn
             var objCi = new CultureInfo(Config.DefaultCulture);
             if (m_nCurrentRowHandle != -1)
             {
-                string szTargetMPName = this.m_objDeviceOverview.Rows[m_nCurrentRowHandle]["MP"].ToString();
+                string szTargetMPName = this.gridView1.GetDataRow(m_nCurrentRowHandle)["MP"].ToString();
                 objTargetMP = ValdeFenAPI.GlobalAPI.activeProject.GetMeasurementPointByName(szTargetMPName);
             }
             if (objTargetMP != null && objDataTable.Rows.Count > 0)
