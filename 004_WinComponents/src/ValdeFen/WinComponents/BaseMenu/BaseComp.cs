@@ -258,6 +258,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                     {
                         if (!m_bPrepareMSDataSetClose(m_cobjMSDataSetList[cnt], false))
                         {
+                            e.Cancel = true;
                             return;
                         }
                         m_cobjMSDataSetList.RemoveAt(cnt);
@@ -307,7 +308,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                             {
                                 btnUpdateCalc.Enabled = true;
                             }
-                            ValdeFenAPI.GlobalAPI.Notify_SelectedGraphChanged(this, objGraphic, objWC.Name);
+                            ValdeFenAPI.GlobalAPI.Notify_SelectedGraphChanged(this, objGraphic, objWC != null ? objWC.Name : form.Text);
                             ValdeFenAPI.GlobalAPI.Notify_SelectedTreeItemChanged(objWC, "Select Graph MDI");
                             m_objCurrentForm = sender;
                             if (xtraTabbedMdiManager1.SelectedPage != null)
