@@ -126,7 +126,7 @@ namespace ValdeFen.WinComponents.CommonExport
 		private void ddTimeParseString_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
 			SysMessage		objMessage;
-			string			szParseString	= ((WinComponentsDropDownItem)ddTimeParseString.SelectedItem).Key.ToString();
+			string			szParseString	= ddTimeParseString.SelectedItem != null ? ((WinComponentsDropDownItem)ddTimeParseString.SelectedItem).Key.ToString() : string.Empty;
 			ParseStringClass objParseString	= ValdeFenAPI.GlobalAPI.GetTimeParseString(szParseString);
 			int				nSelectedIndex	= ddTimeParseString.Properties.Items.IndexOf(ddTimeParseString.SelectedItem);
 			DialogResult	nResultType;
@@ -211,7 +211,7 @@ namespace ValdeFen.WinComponents.CommonExport
 		private void ddDateParseString_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
 			SysMessage		objMessage;
-			string			szParseString	= ((WinComponentsDropDownItem)ddDateParseString.SelectedItem).Key.ToString();
+			string			szParseString	= ddDateParseString.SelectedItem != null ? ((WinComponentsDropDownItem)ddDateParseString.SelectedItem).Key.ToString() : string.Empty;
 			ParseStringClass objParseString	= ValdeFenAPI.GlobalAPI.GetDateParseString(szParseString);
 			int				nSelectedIndex	= ddDateParseString.Properties.Items.IndexOf(ddDateParseString.SelectedItem);
 			DialogResult	nResultType;
@@ -645,7 +645,6 @@ namespace ValdeFen.WinComponents.CommonExport
 
 		private void btnSaveAs_Click(object sender, System.EventArgs e)
 		{
-			m_bConfigChanged = false;
 			if(m_xConfig != null && m_xConfig.Attribute("ProfileName") != null)
 			{
 				SaveProfile(m_xConfig.Attribute("ProfileName").Value, true);
@@ -682,6 +681,7 @@ namespace ValdeFen.WinComponents.CommonExport
 				{
 					XElement	xElement				= GetXMLConfig();
 					xElement.Attribute("ProfileName").Value	= objController.ProfileName;
+					xElement.Attribute("IsSystemProfile").Value	= false.ToString();
 					m_cobjProfiles.Add(objController.ProfileName, xElement);
 					ValdeFenAPI.GlobalAPI.WriteExportProfiles(this.BuildSingleProfileList());
 					m_szProfileName						= objController.ProfileName;
