@@ -562,7 +562,8 @@ namespace ValdeFen.WinComponents.ReportGeneration
 							XElement xCS = objCon.Elements("CurveSettings").First();
 							MeasurementSeries objMS = GlobalAPI.GetMSByID(short.Parse(xCS.Attribute("LinkID").Value),GlobalAPI.activeProject.ProjectName);
 							
-							objMSDataSet.RootMP = objMS.RootMP;
+							if(objMS != null)
+								objMSDataSet.RootMP = objMS.RootMP;
 							objMSDataSet.RootProject = GlobalAPI.activeProject;
 							btnGenReport.Enabled = true;
 							if(GlobalAPI.AppSetting.ValdeFenVersion != ValdeFenVersion.ExtendedOnlyOnline) 
@@ -2167,8 +2168,11 @@ namespace ValdeFen.WinComponents.ReportGeneration
 								Convert.ToInt16(objCSEntry.Attribute("ID").Value),GlobalAPI.activeProject.ProjectName);
 							if( objMS == null)
 							{
-								RemoveMSfromConfig(new Guid(objCSEntry.Attribute("ID").Value));
+								Guid nCSID;
+								if(Guid.TryParse(objCSEntry.Attribute("ID").Value, out nCSID))
+									RemoveMSfromConfig(nCSID);
 								bRemove=true;
+								continue;
 							}
 							objReturn.AddSeries(objMS,false,nContainerID);
 							if (objReturn.RootMP ==null) 
@@ -2242,7 +2246,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 					{
 						//Set scaling values in CurveSettings
 						IEnumerable<XElement> xCurveSettings = 
-							m_cobjReportConfig.Element("Workspaces").Elements("Workspace").Elements("CurveSettings");
+							m_cobjReportConfig.Element("Workspaces").Elements("Workspace").Elements("LinkContainer").Elements("CurveSettings");
 
 						foreach (XElement xConfig in xCurveSettings)
 						{
@@ -2304,7 +2308,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 								{
 									foreach(XElement xWC in xCon.Elements("WorkingComponent"))
 									{
-										if(xWC.Attribute("Type") != null && xWC.Attribute("Type").Value == MSDataSetComponents.Graph.ToString() && xWC.Element("PaneContainer").Elements("GraphPane").Elements("CurveLink")!=null)
+										if(xWC.Attribute("Type") != null && xWC.Attribute("Type").Value == MSDataSetComponents.Graph.ToString() && xWC.Element("PaneContainer")!=null && xWC.Element("PaneContainer").Elements("GraphPane").Elements("CurveLink")!=null)
 										{
 											foreach(XElement xCL in xWC.Element("PaneContainer").Elements("GraphPane").Elements("CurveLink"))
 												if(xCL.Attribute("ID")!=null && xCL.Attribute("ID").Value == nCS.ToString())
