@@ -230,6 +230,8 @@ namespace ValdeFen.WinComponents.Units
             try
             {
                 Double fValue = Double.Parse(edtValue.EditValue.ToString());
+                if (m_objHostUnit != null)
+                    fValue = m_objHostUnit.GetBaseValue(fValue);
                 if (fValue < m_fMinValue || fValue > m_fMaxValue)
                     e.Cancel = true;
             }
