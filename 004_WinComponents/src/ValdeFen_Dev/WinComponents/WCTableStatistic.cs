@@ -1566,7 +1566,7 @@ namespace ValdeFen.WinComponents.WorkCompStatistic
                 stTime = stTime.AddMilliseconds(-objStop.Millisecond);
                 stTime = stTime.AddSeconds(-objStop.Second);
                 stTime = stTime.AddMinutes(-objStop.Minute);
-                stTime = stTime.AddMinutes(-objStop.Hour);
+                stTime = stTime.AddHours(-objStop.Hour);
                 stTime = stTime.AddDays(1);
             }
             else if ((TNDurations)((WinComponentsDropDownItem)ddInterval.SelectedItem).Key == TNDurations.clMonth)
@@ -1574,8 +1574,8 @@ namespace ValdeFen.WinComponents.WorkCompStatistic
                 stTime = stTime.AddMilliseconds(-objStop.Millisecond);
                 stTime = stTime.AddSeconds(-objStop.Second);
                 stTime = stTime.AddMinutes(-objStop.Minute);
-                stTime = stTime.AddMinutes(-objStop.Hour);
-                stTime = stTime.AddMinutes(-objStop.Day);
+                stTime = stTime.AddHours(-objStop.Hour);
+                stTime = stTime.AddDays((-objStop.Day) + 1);
                 stTime = stTime.AddMonths(1);
             }
 
