@@ -367,7 +367,7 @@ namespace ValdeFen.WinComponents.Graphic
             try
             {
                 Guid nPaneID = Guid.Empty;
-                this.GetID4TextKey(this.ddTextLabelObjects.SelectedItem.ToString());
+                this.m_nID = this.GetID4TextKey(this.ddTextLabelObjects.SelectedItem.ToString());
                 TextObj objTextObj = this.GetTextObjByID(this.m_nID);
                 AddObject objAddObj = objTextObj != null ? objTextObj.Tag as AddObject : null;
                 if (objTextObj == null || objAddObj == null)
@@ -788,6 +788,11 @@ namespace ValdeFen.WinComponents.Graphic
                 }
                 if (this.m_objMSDataSet != null)
                 {
+                    if (this.m_objMSDataSet.ActiveComponent != null)
+                    {
+                        this.m_objMSDataSet.ActiveComponent.Event_GetCoordinates -= new Delegate_GetCoordinates(m_objGraphicView_Event_GetCoordinates);
+                        GlobalAPI.Event_ChangeMouseAction -= new Delegate_MouseAction(this.m_objMSDataSet.ActiveComponent.EventHandle_ChangeMouseAction);
+                    }
                     this.m_objMSDataSet.Event_MSItemsChanged -= this.m_objMSDataSet_Event_MSItemsChanged;
                     this.m_objMSDataSet.Event_MSDataSetComponentsChanged -= this.m_objMSDataSet_Event_MSDataSetComponentsChanged;
                     this.m_objMSDataSet.Event_PrepareClose -= new Delegate_PrepareClose(m_objMSDataSet_Event_PrepareClose);
@@ -796,6 +801,7 @@ namespace ValdeFen.WinComponents.Graphic
                 if (objNewDS != null)
                 {
                     objNewDS.ActiveComponent.Event_GetCoordinates += new Delegate_GetCoordinates(m_objGraphicView_Event_GetCoordinates);
+                    GlobalAPI.Event_ChangeMouseAction += new Delegate_MouseAction(objNewDS.ActiveComponent.EventHandle_ChangeMouseAction);
                     objNewDS.Event_MSItemsChanged += this.m_objMSDataSet_Event_MSItemsChanged;
                     objNewDS.Event_MSDataSetComponentsChanged += this.m_objMSDataSet_Event_MSDataSetComponentsChanged;
                     objNewDS.Event_PrepareClose += new Delegate_PrepareClose(m_objMSDataSet_Event_PrepareClose);
