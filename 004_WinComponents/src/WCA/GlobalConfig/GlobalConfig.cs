@@ -2397,8 +2397,11 @@ namespace ValdeFen.WinComponents.GlobalConfig {
 			ValdeFenAPI.GlobalAPI.UserSettings.D2WUsername = edtD2WUsername.Text;
 			ValdeFenAPI.GlobalAPI.UserSettings.D2WPassword = edtD2WPassword.Text;
 			ValdeFenAPI.GlobalAPI.AppSetting.D2WServer     = edtD2WServer.Text;
-			ValdeFenAPI.GlobalAPI.AppSetting.D2WServerPort = int.Parse(edtD2WPortData.EditValue.ToString());
-			ValdeFenAPI.GlobalAPI.AppSetting.D2WServerBrowserPort = int.Parse(edtD2WPortBrowser.EditValue.ToString());
+			int nPort;
+			if (int.TryParse(Convert.ToString(edtD2WPortData.EditValue), out nPort))
+				ValdeFenAPI.GlobalAPI.AppSetting.D2WServerPort = nPort;
+			if (int.TryParse(Convert.ToString(edtD2WPortBrowser.EditValue), out nPort))
+				ValdeFenAPI.GlobalAPI.AppSetting.D2WServerBrowserPort = nPort;
 
 
 			ValdeFenAPI.GlobalAPI.WriteApplicationSettings();
