@@ -207,7 +207,7 @@ namespace ValdeFen.WinComponents.Calculation
             //HMin
             Config.AddXmlDoubleProperty(xCfg, "HMin", Config.ToMeasurementValueString(UC_HMin.BaseValue));
             //HMax
-            Config.AddXmlDoubleProperty(xCfg, "HMax", edtHmax.Text);
+            Config.AddXmlDoubleProperty(xCfg, "HMax", Config.ToMeasurementValueString(Convert.ToDouble(edtHmax.EditValue)));
             //HCrit
             Config.AddXmlDoubleProperty(xCfg, "HCrit", Config.ToMeasurementValueString(UC_Hcrit.BaseValue));
             //MAbort
