@@ -28,6 +28,7 @@ namespace ValdeFen.WinComponents.ReportGeneration {
 
 			// UICulture Reagiert:
 			ValdeFen.ApplStructure.ValdeFenAPI.GlobalAPI.Event_UICultureChanged += new ValdeFen.ApplStructure.Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
+			this.Disposed += (sender, e) => ValdeFen.ApplStructure.ValdeFenAPI.GlobalAPI.Event_UICultureChanged -= new ValdeFen.ApplStructure.Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
 		}
 		/*************************************************************************/
 		//	Disposent... jo
@@ -110,7 +111,7 @@ namespace ValdeFen.WinComponents.ReportGeneration {
 		}
 
 		private void ddDate_EditValueChanged(object sender, EventArgs e) {
-			if (ddDate.EditValue != null && m_bForceUpdate) {
+			if (ddDate.EditValue != null) {
 				m_XReportProps.Element("Date").Value = ((DateTime)ddDate.EditValue).ToShortDateString();
 				if (m_bForceUpdate)
 					((IRepCallProp)m_objHost).UpdateCompPropConfig(Guid.Empty, MSDataSetComponents.LGeometryProps, m_XReportProps);
@@ -186,7 +187,9 @@ namespace ValdeFen.WinComponents.ReportGeneration {
 						cbValueTable.Checked = Boolean.Parse(XConfig.Element("Geometry").Element("ShowValueTable").Value);
 					}
 					if (XConfig.Element("Geometry").Element("Date") != null) {
-						ddDate.EditValue = DateTime.Parse(XConfig.Element("Geometry").Element("Date").Value);
+						DateTime dtDate;
+						if (DateTime.TryParse(XConfig.Element("Geometry").Element("Date").Value, out dtDate))
+							ddDate.EditValue = dtDate;
 					}
 					if (XConfig.Element("Geometry").Element("Project") != null) {
 						edtProject.EditValue = XConfig.Element("Geometry").Element("Project").Value;
