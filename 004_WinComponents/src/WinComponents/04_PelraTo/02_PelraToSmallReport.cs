@@ -256,9 +256,12 @@ namespace ValdeFen.WinComponents.ReportGeneration
                 // Set height to 0 if data shall not be exported into a report
                 this.xrla_Parameters.HeightF = 0;
                 this.xrSubreport2.HeightF = 0;
-                this.dr_Geometry.Visible = false;
-                this.pd_Geometry.Visible = false;
-                this.pd_Geometry.HeightF = 0;
+                if (!cReportInfo.ShowImage)
+                {
+                    this.dr_Geometry.Visible = false;
+                    this.pd_Geometry.Visible = false;
+                    this.pd_Geometry.HeightF = 0;
+                }
             }
 
             // Label Zeichnung
@@ -324,9 +327,12 @@ namespace ValdeFen.WinComponents.ReportGeneration
                 this.xraFreeProfile.HeightF = 0;
                 this.dr_FreeProfile.Visible = false;
                 this.pd_FreeProfile.Visible = false;
-                this.dr_Graph.Visible = false;
-                this.pd_Graph.Visible = false;
-                this.pd_Graph.HeightF = 0;
+                if (!cReportInfo.ShowCurve)
+                {
+                    this.dr_Graph.Visible = false;
+                    this.pd_Graph.Visible = false;
+                    this.pd_Graph.HeightF = 0;
+                }
             }
 
             #endregion
@@ -429,10 +435,10 @@ namespace ValdeFen.WinComponents.ReportGeneration
                     {
                         this.xrSubreport1.Visible = false;
                         this.xrla_TitleGrid1.Visible = false;
+                        this.dr_Grid.Visible = false;
+                        this.pd_Grid.Visible = false;
+                        this.pd_Grid.HeightF = 0;
                     }
-                    this.dr_Grid.Visible = false;
-                    this.pd_Grid.Visible = false;
-                    this.pd_Grid.HeightF = 0;
                 }
             }
 
@@ -479,9 +485,12 @@ namespace ValdeFen.WinComponents.ReportGeneration
                     // Picture Diagramm Messeinrichtung analysis
                     this.xrva_Graph2.HeightF = 0;
                     this.xrva_Graph2.Visible = false;
-                    this.dr_Graph2.Visible = false;
-                    this.pd_Graph2.Visible = false;
-                    this.pd_Graph2.HeightF = 0;
+                    if (!(objECConfig.DataAfterCalVis != null && objECConfig.DataAfterCalVis.Rows.Count > 0 && cReportInfo.ShowGrid))
+                    {
+                        this.dr_Graph2.Visible = false;
+                        this.pd_Graph2.Visible = false;
+                        this.pd_Graph2.HeightF = 0;
+                    }
                 }
 
                 // Collection Data Table
