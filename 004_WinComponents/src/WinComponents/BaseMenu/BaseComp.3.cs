@@ -350,9 +350,9 @@ namespace ValdeFen.WinComponents.BaseMenu
 		private void rbbeActiveMS_EditValueChanged(object sender, System.EventArgs e)
 		{
 			MeasurementSeries ms = null;
+			bool bLoaded = GlobalAPI.IsAllowUndoRegistration;
 			try
 			{
-				bool bLoaded = GlobalAPI.IsAllowUndoRegistration;
 				GlobalAPI.IsAllowUndoRegistration = false;
 				if (m_objCurDataSet != null)
 				{
@@ -451,6 +451,10 @@ namespace ValdeFen.WinComponents.BaseMenu
 			catch (Exception ex)
 			{
 				GlobalAPI.Notify_Message ( this , new SysMessage( MsgLevel.lUnhandled, MsgCategory.cUnhandled, MsgAccess.aLogAndReRaise, ex.Message ) );
+			}
+			finally
+			{
+				GlobalAPI.IsAllowUndoRegistration = bLoaded;
 			}
 		}
 		#endregion
