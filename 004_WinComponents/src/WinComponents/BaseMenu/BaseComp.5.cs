@@ -71,7 +71,17 @@ namespace ValdeFen.WinComponents.BaseMenu
 			Project objProject = ValdeFenAPI.GlobalAPI.selectedProject;
 			SaveFileDialog objDialog = new SaveFileDialog { Filter = "Zip (*.zip)|*.zip", FileName = (objProject != null ? objProject.ProjectName : string.Empty) + ".zip" };
 			if (objProject != null && objDialog.ShowDialog() == DialogResult.OK)
-				ZipFile.CreateFromDirectory(ValdeFenAPI.GlobalAPI.GetProjectPath(objProject.ProjectName, false), objDialog.FileName, CompressionLevel.Optimal, true);
+			{
+				try
+				{
+					if (File.Exists(objDialog.FileName)) File.Delete(objDialog.FileName);
+					ZipFile.CreateFromDirectory(ValdeFenAPI.GlobalAPI.GetProjectPath(objProject.ProjectName, false), objDialog.FileName, CompressionLevel.Optimal, true);
+				}
+				catch (Exception objE)
+				{
+					ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(MsgLevel.Error, MsgCategory.Project, MsgAccess.User, objE.Message));
+				}
+			}
 		}
 
 		/// <summary>Unpacks an archived project into the data folder and opens it.</summary>
