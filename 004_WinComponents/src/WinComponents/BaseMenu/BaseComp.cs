@@ -450,6 +450,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                     throw new ErrorException(objSysMsg);
                 }
             }
+            catch (ErrorException) { throw; }
             catch { }
         }
 
@@ -514,7 +515,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                                     m_vSaveAsMSDialog(objMS, objCurrentDS);
                                 }
                                 else if (objGlobalAPI.UserSettings.AllowAutoSaveOnMSUpdate &&
-                                    ((bytCh & Config.ItemChangeStatus.FinalStored | Config.ItemChangeStatus.AlreadyStored) == 0))
+                                    ((bytCh & (Config.ItemChangeStatus.FinalStored | Config.ItemChangeStatus.AlreadyStored)) == 0))
                                 {
                                     objMS.vSave(objCurrentDS.WorkSpace.ID);
                                     objMS.vUnloadData(objCurrentDS.WorkSpace.ID);
@@ -549,7 +550,7 @@ namespace ValdeFen.WinComponents.BaseMenu
                                     if (bytCh != Config.ItemChangeStatus.NotChanged)
                                     {
                                         if (objGlobalAPI.UserSettings.AllowAutoSaveOnMSUpdate &&
-                                            ((bytCh & Config.ItemChangeStatus.FinalStored | Config.ItemChangeStatus.AlreadyStored) == 0))
+                                            ((bytCh & (Config.ItemChangeStatus.FinalStored | Config.ItemChangeStatus.AlreadyStored)) == 0))
                                         {
                                             objMS.vSave(objCurrentDS.WorkSpace.ID);
                                         }
