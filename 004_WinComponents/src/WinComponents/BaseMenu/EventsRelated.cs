@@ -142,6 +142,9 @@ namespace ValdeFen.WinComponents.BaseMenu {
                         }
 
                         //Die Start und Endzeit in die MessSerie schreiben               
+                        if (!objMessages.Elements("MV").Any())
+                            continue;
+
                         objMS.Start = DateTime.Parse(objMessages.Elements("MV").First().Attribute("Date").Value,
                                                      Config.DateTimeFormatInfo);
                         objMS.Stop = DateTime.Parse(objMessages.Elements("MV").Last().Attribute("Date").Value,
