@@ -98,6 +98,7 @@ namespace ValdeFen.WinComponents
             this.m_objHost = objHost;
 
             ValdeFenAPI.GlobalAPI.Event_UICultureChanged += new Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
+            this.Disposed += (s, e) => ValdeFenAPI.GlobalAPI.Event_UICultureChanged -= new Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
         }
 
 
@@ -575,7 +576,7 @@ public class GermanEditorsLocalizer : DevExpress.XtraEditors.Controls.Localizer 
         }
 
 
-        return "";
+        return base.GetLocalizedString(id);
     }
 }
 }
