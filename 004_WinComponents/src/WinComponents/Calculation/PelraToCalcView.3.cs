@@ -354,7 +354,7 @@ namespace ValdeFen.WinComponents.Calculation
         {
             ValdeFen.WinComponents.Graphic.UC_ExaminationCertificationPlot obj = 
                 new Graphic.UC_ExaminationCertificationPlot(GetActiveTable(), 
-                    m_objECDataEntry.CurTableType,
+                    m_objECDataEntry == null ? UC_ECDataEntry.TableType.BeforeCal : m_objECDataEntry.CurTableType,
                     GetActiveErrorThreshold(), 
                     m_nErrorThreshold, 
                     this.UC_ECQmax.BaseValue);
@@ -367,7 +367,10 @@ namespace ValdeFen.WinComponents.Calculation
                 {
                     ctrl.Dispose();
                 }
-                pcECGraphic.Controls[0].Dispose();
+                else
+                {
+                    pcECGraphic.Controls[0].Dispose();
+                }
             }
 
             this.pcECGraphic.Controls.Clear();
@@ -385,7 +388,7 @@ namespace ValdeFen.WinComponents.Calculation
 
             ReportInformation objInfo = new ReportInformation();
 
-            objInfo.ReportDate = (DateTime)ddECDate.EditValue;
+            objInfo.ReportDate = ddECDate.EditValue != null ? (DateTime)ddECDate.EditValue : DateTime.Now;
             objInfo.Project = edtECProject.Text.ToString();
             objInfo.Construction = this.edtECConstruction.Text.ToString();
             objInfo.MeasurementPoint = edtECMeasurementPoint.Text.ToString();
@@ -425,6 +428,11 @@ namespace ValdeFen.WinComponents.Calculation
             Config.AddXmlStringProperty(ECXML, "Name", string.Empty);
             Config.AddXmlDateTimeProperty(ECXML, "CreationDate", DateTime.Now);
             ECXML.Add(new XElement("Qmax", Config.ToMeasurementValueString(this.UC_ECQmax.BaseValue)));
+            if (m_objECDataEntry == null)
+            {
+                m_objECDataEntry = new UC_ECDataEntry();
+                pcECTable.Controls.Add(m_objECDataEntry);
+            }
             ECXML.Add(new XElement("FlowrateUnit", this.m_objECDataEntry.FlowrateUnit));
             ECXML.Add(new XElement("LevelUnit", this.m_objECDataEntry.LevelUnit));
             ECXML.Add(new XElement("GETValue", Config.ToMeasurementValueString(this.UC_ECGuarantyET.BaseValue)));
