@@ -90,7 +90,7 @@ namespace ValdeFen.WinComponents.Calculation
 			try
 			{
 				Param objPara = null;
-				if (ddRoughDefaults.SelectedIndex == 0) UC_ConstVal.IsEnableEditField = true;
+				if (ddRoughDefaults.SelectedIndex == (m_nType == ConfigTypes.ManningVal ? 7 : 0)) UC_ConstVal.IsEnableEditField = true;
 				else UC_ConstVal.IsEnableEditField = false;
 				switch (m_nType)
 				{
@@ -369,7 +369,7 @@ namespace ValdeFen.WinComponents.Calculation
 			{
 				if (value)
 				{
-					if (ddRoughDefaults.SelectedIndex == 0) UC_ConstVal.IsEnableEditField  = true;
+					if (ddRoughDefaults.SelectedIndex == (m_nType == ConfigTypes.ManningVal ? 7 : 0)) UC_ConstVal.IsEnableEditField  = true;
 					else UC_ConstVal.IsEnableEditField  = false;
 				}
 				else
