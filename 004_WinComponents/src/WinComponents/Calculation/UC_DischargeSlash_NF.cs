@@ -189,8 +189,8 @@ namespace ValdeFen.WinComponents.Calculation
             {
                 UC_MaxHeight.IsEnableUnitField = false;
                 UC_OFCoeff.IsEnableUnitField = false;
-                UC_SlashHeight.IsEnableEditField = false;
-                UC_SlashWidth.IsEnableEditField = false;
+                UC_SlashHeight.IsEnableUnitField = false;
+                UC_SlashWidth.IsEnableUnitField = false;
             }
         }
         private XElement GetCurCtrlConfig()
