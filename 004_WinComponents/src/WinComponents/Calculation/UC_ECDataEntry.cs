@@ -88,7 +88,7 @@ namespace ValdeFen.WinComponents.Calculation
 		private void btnChange_Click(object sender, EventArgs e)
 		{
 			DataTable dtActive = m_nTableType == TableType.AfterCal ? m_dtAfter : m_dtBefore;
-			int nRow = gvData.FocusedRowHandle;
+			int nRow = gvData.GetDataSourceRowIndex(gvData.FocusedRowHandle);
 			if (nRow >= 0 && nRow < dtActive.Rows.Count)
 				ShowTupleDialog((double)dtActive.Rows[nRow][0], (double)dtActive.Rows[nRow][1], (double)dtActive.Rows[nRow][2], nRow);
 		}
@@ -96,7 +96,7 @@ namespace ValdeFen.WinComponents.Calculation
 		private void btnDelete_Click(object sender, EventArgs e)
 		{
 			DataTable dtActive = m_nTableType == TableType.AfterCal ? m_dtAfter : m_dtBefore;
-			int nRow = gvData.FocusedRowHandle;
+			int nRow = gvData.GetDataSourceRowIndex(gvData.FocusedRowHandle);
 			if (nRow >= 0 && nRow < dtActive.Rows.Count)
 				dtActive.Rows.RemoveAt(nRow);
 			UpdateView();
