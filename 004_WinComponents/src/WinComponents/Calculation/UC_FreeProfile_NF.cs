@@ -396,10 +396,10 @@ namespace ValdeFen.WinComponents.Calculation
 
 			if(this.gvFreeProfile.FocusedRowHandle >= 0)
 			{
-				fHeight = (double)m_objTupleCollection.Rows[this.gvFreeProfile.FocusedRowHandle]["Height"];
-				fLeftB = (double)m_objTupleCollection.Rows[this.gvFreeProfile.FocusedRowHandle]["LeftWidth"];
-				fRightB = (double)m_objTupleCollection.Rows[this.gvFreeProfile.FocusedRowHandle]["RightWidth"];
-				fArea = (double)m_objTupleCollection.Rows[this.gvFreeProfile.FocusedRowHandle]["Area"];
+				fHeight = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["Height"];
+				fLeftB = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["LeftWidth"];
+				fRightB = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["RightWidth"];
+				fArea = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["Area"];
 
 
 				frmProfileTuple = new XtraForm();
@@ -455,7 +455,7 @@ namespace ValdeFen.WinComponents.Calculation
 
 			if(this.gvFreeProfile.FocusedRowHandle >= 0)
 			{
-				fHeight = (double)m_objTupleCollection.Rows[this.gvFreeProfile.FocusedRowHandle]["Height"];
+				fHeight = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["Height"];
 				if(fHeight <= 0)
 				{
 					return;
@@ -611,7 +611,11 @@ namespace ValdeFen.WinComponents.Calculation
 					}
 					else if(dr == DialogResult.No)
 					{
+						this.rbgSymmetric.SelectedIndexChanged -= new System.EventHandler(this.rbgSymmetric_SelectedIndexChanged);
 						rbgSymmetric.SelectedIndex = 1;
+						this.rbgSymmetric.SelectedIndexChanged += new System.EventHandler(this.rbgSymmetric_SelectedIndexChanged);
+						m_bIsSymmetric = false;
+						rbgType.Enabled = false;
 						return;
 					}
 				}
