@@ -99,7 +99,7 @@ namespace ValdeFen.WinComponents.Calculation
 
 		private void btnRemoveTuple_Click(object sender, EventArgs e)
 		{
-			int nRow = gvInshoreWaters.FocusedRowHandle;
+			int nRow = gvInshoreWaters.GetDataSourceRowIndex(gvInshoreWaters.FocusedRowHandle);
 			if (nRow >= 0 && nRow < m_objTupleCollection.Rows.Count)
 			{
 				DataTable dtPoints = m_objGeometry.GetCollectionTable();
