@@ -209,6 +209,7 @@ namespace ValdeFen.WinComponents.Calculation
                 Config.CalcControlNames.NF_Pipe_Diameter.ToString(),
                 Config.UnitCategories.UNDEFINED, out bUpdated);
             this.uC_DNDiameter.Diameter = this.uC_DNDiameter.Unit.BaseValue; // NV_UPGRADE
+            this.m_objGeometry.Radius = this.uC_DNDiameter.Unit.BaseValue / 2;
 
             this.uC_DNDiameter.UC_Unit.EventEditValueChanged += edtRadius_EditValueChanged;
             this.uC_DNDiameter.UC_Unit.EventUnitChanged += UC_Event_UnitChanged;
