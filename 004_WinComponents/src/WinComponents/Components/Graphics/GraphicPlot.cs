@@ -352,6 +352,7 @@ namespace ValdeFen.WinComponents.Graphic
 						{
 							if(this.m_cobjPane2Selection.Contains(nPaneID))
 							{
+								cobjPane.GraphObjList.Remove(this.m_cobjPane2Selection[nPaneID] as BoxObj);
 								this.m_cobjPane2Selection.Remove(nPaneID);
 							}
 
@@ -575,7 +576,7 @@ namespace ValdeFen.WinComponents.Graphic
 								{
 									if(this.m_objCurrentCurve.YAxisIndex != 0 || this.m_objCurrentCurve.IsY2Axis)
 									{
-										break;
+										continue;
 									}
 
 									cobjWC = this.m_objMSDataSet.GetWCContainer(this.m_objMSDataSet.ActiveContainer);
@@ -590,7 +591,7 @@ namespace ValdeFen.WinComponents.Graphic
 									fRelPosition = (fTemp - min) / (max - min);
 									fAbsPosition = (((Axis)objPane.YAxisList[0]).Scale.Max - ((Axis)objPane.YAxisList[0]).Scale.Min) * fRelPosition + ((Axis)objPane.YAxisList[0]).Scale.Min;
 									cobjText.Location = new Location(cobjText.Location.X, fAbsPosition, CoordType.AxisXYScale);
-									break;
+									continue;
 								}
 
 								double fMax = double.NaN, fMin = double.NaN;
