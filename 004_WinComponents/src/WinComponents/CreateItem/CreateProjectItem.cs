@@ -108,10 +108,10 @@ namespace ValdeFen.WinComponents.CreateItem
             {
                 for (int i = 0; i < dirPojects.Length; i++)
                 {
-                    if (dirPojects[i].Name == edtName.Text)
+                    if (string.Equals(dirPojects[i].Name, edtName.Text, StringComparison.OrdinalIgnoreCase))
                     {
                         MessageBox.Show(ResMessages.faProjectName, ResWinComponents.dpProjekt, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        throw new Exception("Project already exits");
+                        return;
                     }
                 }
 
@@ -127,8 +127,9 @@ namespace ValdeFen.WinComponents.CreateItem
                 GlobalAPI.Notify_SelectedTreeItemChanged(p, "NewProject");
                 ((Form)(Parent)).Close();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message, ResWinComponents.dpProjekt, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
