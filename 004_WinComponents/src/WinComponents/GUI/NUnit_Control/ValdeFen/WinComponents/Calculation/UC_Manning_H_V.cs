@@ -52,6 +52,7 @@ namespace ValdeFen.WinComponents.Calculation
         private XElement m_xConfig;
         private double m_fLastValue;          // Last value to register for undo/redo
         private int m_nLastValue;
+        private bool m_bLastAuto;
 
         private NUnit m_objRefLevel;
         private NUnit m_objRefVelocity;
@@ -64,6 +65,7 @@ namespace ValdeFen.WinComponents.Calculation
         public UC_Manning_H_V()
         {
             InitializeComponent();
+            cbAuto.Enter += cbAuto_Enter;
             //Get a Unique ID
             m_nID = Guid.NewGuid();
             UnitInitialization();
@@ -77,6 +79,7 @@ namespace ValdeFen.WinComponents.Calculation
         {
             InitializeComponent();
 
+            cbAuto.Enter += cbAuto_Enter;
             m_objHost = objHost;
             m_nID = Guid.NewGuid();
             m_cParams = ValdeFenAPI.GlobalAPI.ReadCalcParams("Manning_h_v");
@@ -232,11 +235,16 @@ namespace ValdeFen.WinComponents.Calculation
             }
         }
 
+        private void cbAuto_Enter(object sender, EventArgs e)
+        {
+            m_bLastAuto = cbAuto.Checked;
+        }
+
         private void cbAuto_Leave(object sender, EventArgs e)
         {
-            if (ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration && m_objHost != null)
+            if (cbAuto.Checked != m_bLastAuto && ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration && m_objHost != null)
             {
-                m_objHost.RegisterUndoEvent(UndoType.Auto_changed, (!cbAuto.Checked).ToString(), cbAuto.Checked.ToString(), m_nID);
+                m_objHost.RegisterUndoEvent(UndoType.Auto_changed, m_bLastAuto.ToString(), cbAuto.Checked.ToString(), m_nID);
             }
         }
 
