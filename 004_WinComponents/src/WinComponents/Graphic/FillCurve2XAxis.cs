@@ -587,7 +587,9 @@ namespace ValdeFen.WinComponents.Graphic
                 ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = true;
             }
             catch
-            { }
+            {
+                ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = true;
+            }
         }
 
         private void DecodeWSCFromUndoAction(UndoAction objUndoAction)
@@ -618,7 +620,7 @@ namespace ValdeFen.WinComponents.Graphic
 
                 if (m_objMSDataSet != objMSDataSet)
                 {
-                    m_objMSDataSet = objMSDataSet;
+                    m_vChangeDataSet(objMSDataSet);
                     ValdeFenAPI.GlobalAPI.Notify_ActiveMSDataSetChanged(this, objMSDataSet);
                 }
             }
