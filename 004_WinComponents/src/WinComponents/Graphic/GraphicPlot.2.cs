@@ -521,10 +521,11 @@ namespace ValdeFen.WinComponents.Graphic
 					{
 						NUnit discUnit = new NUnit(curCS.LinkedMS.Unit.CurrentConfigurationAsXML());
 
-						discUnit.BaseValue = (((PointPairList)curCurve.Points).InterpolateX(m_fXRulePosition) - discUnit.Constant) / discUnit.Factor;
+						double fInterpValue = ((PointPairList)curCurve.Points).InterpolateX(m_fXRulePosition);
 
-						if (discUnit.BaseValue != double.MaxValue)
+						if (fInterpValue != double.MaxValue)
 						{
+							discUnit.BaseValue = (fInterpValue - discUnit.Constant) / discUnit.Factor;
 							curCurve.Label.Text = string.Format("{0} [{1}]", discUnit.DisplayValue, discUnit.DisplayUnit);
 						}
 						else
