@@ -454,11 +454,11 @@ namespace ValdeFen.WinComponents.Table
                     DataTable objPrevMSDataSetStatus = BaseComp.Menu.SaveMSDataChangedStatus();
 
                     ChangedDataValues objChangedDataValue = new ChangedDataValues(objMS);
-                    objChangedDataValue.DateTimeStamp = (DateTime)((DataTable)gcMSData.DataSource).Rows[e.RowHandle][0];
+                    objChangedDataValue.DateTimeStamp = (DateTime)gvMSData.GetDataRow(e.RowHandle)[0];
                     try
                     {
                         objChangedDataValue.NewValue = objMS.Unit.GetBaseValue(Convert.ToDouble(e.Value.ToString()));
-                        ((DataTable)gcMSData.DataSource).Rows[e.RowHandle][e.Column.FieldName] = objMS.Unit.GetVisualValueString(objChangedDataValue.NewValue);
+                        gvMSData.GetDataRow(e.RowHandle)[e.Column.FieldName] = objMS.Unit.GetVisualValueString(objChangedDataValue.NewValue);
                         objChangedDataValue.IsSaved = false;
 
                         double fValue;
@@ -478,9 +478,9 @@ namespace ValdeFen.WinComponents.Table
                         {
                             double fLastValue;
                             if (objMS.GetValueByDateTimeStamp(objChangedDataValue.DateTimeStamp, m_objMSDataSet.WorkSpace.ID, out fLastValue))
-                                ((DataTable)gcMSData.DataSource).Rows[e.RowHandle][e.Column.FieldName] = objMS.Unit.GetVisualValueString(fLastValue);
+                                gvMSData.GetDataRow(e.RowHandle)[e.Column.FieldName] = objMS.Unit.GetVisualValueString(fLastValue);
                             else
-                                ((DataTable)gcMSData.DataSource).Rows[e.RowHandle][e.Column.FieldName] = string.Empty;
+                                gvMSData.GetDataRow(e.RowHandle)[e.Column.FieldName] = string.Empty;
                         }
                         ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(MsgLevel.Restriction, MsgCategory.General, MsgAccess.Customer, ResMessages.faTableValue));
                     }
@@ -666,9 +666,9 @@ namespace ValdeFen.WinComponents.Table
                         string szDP = Config.IDP(m_objMSDataSet.GetMeasurementSeriesByColumnName(szColumn).Unit.DecimalPlaces);
                         DataView objDataView = ((DataView)(gvMSData.DataSource));
 
-                        if (objDataView.Table.Rows[nRow].ItemArray[nCol] != DBNull.Value)
+                        if (gvMSData.GetDataRow(nRow).ItemArray[nCol] != DBNull.Value)
                         {
-                        double fValue = Convert.ToDouble(objDataView.Table.Rows[nRow].ItemArray[nCol]);
+                        double fValue = Convert.ToDouble(gvMSData.GetDataRow(nRow).ItemArray[nCol]);
                         szCurrentCell = fValue.ToString(szDP);
 
                         if (szCurrentCell.StartsWith(szFindWhat))
@@ -684,13 +684,16 @@ namespace ValdeFen.WinComponents.Table
                             }
                             fLastValue = m_objMSDataSet.GetMeasurementSeriesByColumnName(szColumn).Unit.GetBaseValue(Double.Parse(gvMSData.GetRowCellValue(nRow, gvMSData.FocusedColumn).ToString()));
 
+                            bool bAllowUndo = ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration;
+                            ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = false;
                             gvMSData.SetRowCellValue(nRow, gvMSData.FocusedColumn, m_objMSDataSet.GetMeasurementSeriesByColumnName(szColumn).Unit.GetVisualValueString(fNewValue));
+                            ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = bAllowUndo;
 
                             if (ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration)
                             {
                                 if (objNewAction == null) 
                                     objNewAction = RegisterReplaceValue4Undo();
-                                AddChangeValue2Undo(objNewAction, m_objMSDataSet.GetMSIDByColumnName(szColumn), (DateTime)((DataTable)gcMSData.DataSource).Rows[nRow]["Time"],fLastValue, fNewValue);
+                                AddChangeValue2Undo(objNewAction, m_objMSDataSet.GetMSIDByColumnName(szColumn), (DateTime)gvMSData.GetDataRow(nRow)["Time"],fLastValue, fNewValue);
                             }
                         }
                         }
@@ -735,7 +738,10 @@ namespace ValdeFen.WinComponents.Table
                         }
                         double fLastValue = m_objMSDataSet.GetMeasurementSeriesByColumnName(szColumn).Unit.GetBaseValue(Double.Parse(gvMSData.GetRowCellValue(gvMSData.FocusedRowHandle, gvMSData.FocusedColumn).ToString()));
 
+                        bool bAllowUndo = ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration;
+                        ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = false;
                         gvMSData.SetRowCellValue(gvMSData.FocusedRowHandle, gvMSData.FocusedColumn, m_objMSDataSet.GetMeasurementSeriesByColumnName(szColumn).Unit.GetVisualValueString(fNewValue));
+                        ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = bAllowUndo;
 
                         if (ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration)
                         {
@@ -977,7 +983,7 @@ namespace ValdeFen.WinComponents.Table
         public DateTime GetFocusedTime()
         {
             DateTime objDateTime = DateTime.Now;
-            if (gvMSData != null && gvMSData.FocusedRowHandle <= ((DataTable)gcMSData.DataSource).Rows.Count)
+            if (gvMSData != null && gvMSData.FocusedRowHandle >= 0 && gvMSData.FocusedRowHandle < ((DataTable)gcMSData.DataSource).Rows.Count)
             {
                 DataRow objRow = ((DataTable)gcMSData.DataSource).Rows[gvMSData.FocusedRowHandle];
 
