@@ -85,12 +85,12 @@ namespace ValdeFen.WinComponents.Calculation
         #region Data entry for double values
         private void edtDMaxAbs_Enter(object sender, EventArgs e)
         {
-            m_fLastValue = Config.ToMeasurementValue(edtDMaxAbs.EditValue.ToString());
+            m_fLastValue = Config.ToDouble(edtDMaxAbs.EditValue.ToString());
         }
 
         private void edtDMaxAbs_Leave(object sender, EventArgs e)
         {
-            double nValue = double.Parse(edtDMaxAbs.Text.ToString());
+            double nValue = Config.ToDouble(edtDMaxAbs.Text.ToString());
             if (nValue != m_fLastValue)
             {
                 if (ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration && m_objHost != null)
@@ -101,12 +101,12 @@ namespace ValdeFen.WinComponents.Calculation
 
         private void edtDMinAbs_Enter(object sender, EventArgs e)
         {
-            m_fLastValue = Config.ToMeasurementValue(edtDMinAbs.EditValue.ToString());
+            m_fLastValue = Config.ToDouble(edtDMinAbs.EditValue.ToString());
         }
 
         private void edtDMinAbs_Leave(object sender, EventArgs e)
         {
-            double nValue = double.Parse(edtDMinAbs.Text.ToString());
+            double nValue = Config.ToDouble(edtDMinAbs.Text.ToString());
             if (nValue != m_fLastValue)
             {
                 if (ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration && m_objHost != null)
@@ -116,12 +116,12 @@ namespace ValdeFen.WinComponents.Calculation
 
         private void edtDMaxRel_Enter(object sender, EventArgs e)
         {
-            m_fLastValue = Config.ToMeasurementValue(edtDMaxRel.EditValue.ToString());
+            m_fLastValue = Config.ToDouble(edtDMaxRel.EditValue.ToString());
         }
 
         private void edtDMaxRel_Leave(object sender, EventArgs e)
         {
-            double nValue = double.Parse(edtDMaxRel.Text.ToString());
+            double nValue = Config.ToDouble(edtDMaxRel.Text.ToString());
             if (nValue != m_fLastValue)
             {
                 if (ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration && m_objHost != null)
@@ -132,12 +132,12 @@ namespace ValdeFen.WinComponents.Calculation
 
         private void edtDMinRel_Enter(object sender, EventArgs e)
         {
-            m_fLastValue = Config.ToMeasurementValue(edtDMinRel.EditValue.ToString());
+            m_fLastValue = Config.ToDouble(edtDMinRel.EditValue.ToString());
         }
 
         private void edtDMinRel_Leave(object sender, EventArgs e)
         {
-            double nValue = double.Parse(edtDMinRel.Text.ToString());
+            double nValue = Config.ToDouble(edtDMinRel.Text.ToString());
             if (nValue != m_fLastValue)
             {
                 if (ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration && m_objHost != null)
@@ -260,7 +260,7 @@ namespace ValdeFen.WinComponents.Calculation
                 double fMaxVal = objMS.GetMaxDataValue(m_objMSDataSet.WorkSpace.ID, false);
 
                 edtDMaxAbs.Text = ((fMaxVal - fMinVal) * 1.01).ToString(Config.IDP(3));
-                edtDMinAbs.Text = (-(fMaxVal + fMinVal) * 1.01).ToString(Config.IDP(3));
+                edtDMinAbs.Text = (-(fMaxVal - fMinVal) * 1.01).ToString(Config.IDP(3));
             }
             else
                 edtDMaxAbs.Text = edtDMinAbs.Text = 0.0.ToString(Config.IDP(3));
