@@ -83,6 +83,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
 			xrva_MPName.Text = objMP.Name;
 
 			xrlaMPSampleRate.Text = ResWinComponents.laMPSampleRate;
+			xrva_MPSampleRate.Text = String.Empty;
 
 			xrlaMPStart.Text = ResWinComponents.laMPStart;
 			xrva_MPStart.Text = objMP.Start.ToString();
