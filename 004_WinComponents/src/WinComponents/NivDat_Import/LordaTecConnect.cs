@@ -684,6 +684,10 @@ namespace ValdeFen.WinComponents.NivDat_Import
                         if (m_bIsStopImport == true)
                             break;
 
+                        // Load data from LordaTec
+                        if ((bool)msConfRows["Select"] == true)
+                            m_objLordaTecExchang.GetLordaTecMSeriesData(szLordaTecMP, clsName, start, end);
+
                         if (m_objTempDataTable != null && m_objTempDataTable.Rows.Count > 1 && (bool)msConfRows["Select"] == true)
                         {
                             MeasurementSeries objMS = null;
@@ -747,9 +751,6 @@ namespace ValdeFen.WinComponents.NivDat_Import
                                 ShowLogMessage(string.Format(ResMessages.inLordaTecMSAppended, objMS.Name));
                             }
 
-                            // Reload data from LordaTec
-                            m_objLordaTecExchang.GetLordaTecMSeriesData(szLordaTecMP, clsName, start, end);
-
                             // Update MP gross start and stop and also change the satelite data config
                             objAppendMP.Start = start;
                             objAppendMP.Stop = end;
@@ -807,6 +808,8 @@ namespace ValdeFen.WinComponents.NivDat_Import
                 btnAutoImport.Enabled = btnConfImport.Enabled = btnClose.Enabled = false;
                 #endregion
 
+                m_bIsStopImport = false;
+
                 #region - # - Confirmd imporrt - #
                 if (lbValdeFenMPs.SelectedIndex == 0)
                 {
@@ -828,8 +831,13 @@ namespace ValdeFen.WinComponents.NivDat_Import
 
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
+                ShowLogMessage(ex.Message);
+                ProgressBar.Enabled = false;
+                ProgressBar.Visible = false;
+                btnCancelImport.Visible = false;
+                btnAutoImport.Enabled = btnConfImport.Enabled = btnClose.Enabled = true;
             }
         }
         /// <summary>
@@ -914,8 +922,13 @@ namespace ValdeFen.WinComponents.NivDat_Import
                 btnAutoImport.Enabled = btnConfImport.Enabled = btnClose.Enabled = true;
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
+                ShowLogMessage(ex.Message);
+                ProgressBar.Enabled = false;
+                ProgressBar.Visible = false;
+                btnCancelImport.Visible = false;
+                btnAutoImport.Enabled = btnConfImport.Enabled = btnClose.Enabled = true;
             }
         }
 
