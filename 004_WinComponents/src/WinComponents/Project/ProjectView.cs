@@ -144,9 +144,13 @@ namespace ValdeFen.WinComponents.Project
         #region Event Handling
         private void m_objAPI_Event_SelectedTreeItemChanged(object sender, string test) {
             foreach (TreeListNode node in tvProjects.Nodes) {
-                if (ParseNodes(node, sender)) break;
-                else tvProjects.SetFocusedNode(null);
+                if (node.Tag == sender) {
+                    tvProjects.SetFocusedNode(node);
+                    return;
+                }
+                if (ParseNodes(node, sender)) return;
             }
+            tvProjects.SetFocusedNode(null);
         }
 
         private bool ParseNodes(TreeListNode objNode, object sender) {
@@ -566,7 +570,7 @@ namespace ValdeFen.WinComponents.Project
         private void tvProjects_OnDragEnter(object sender, DragEventArgs e) {
             TreeList list = (TreeList)sender;
             TreeListNode dragNode = m_GetDragNode(e.Data);
-            if (dragNode != null)
+            if (dragNode != null || e.Data.GetDataPresent(DataFormats.FileDrop))
                 e.Effect = DragDropEffects.Copy;
         }
 
