@@ -115,6 +115,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             
 
             objXRTable.EndInit();
+            objXRTable.EndInit();
             this.GroupHeader1.Controls.Add(objXRTable);
 
             XRTable objXRTableDetail = CreateDataTable();
@@ -152,6 +153,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             objXRTableDetail.Rows.Add(loXRTableRowDetail);
             
 
+            objXRTableDetail.EndInit();
             objXRTableDetail.EndInit();
             this.Detail.Controls.Add(objXRTableDetail);
 
