@@ -145,6 +145,7 @@ namespace ValdeFen.WinComponents.Calculation
             {
                 double baseValue = m_objWeirHeight.BaseValue;
                 m_objGeometry.StartOverlow = baseValue;
+                m_objGeometry.MaxHeight = m_objChannelHeight.BaseValue + baseValue;
 
                 if (m_objHost != null)
                     ((IHostControl)m_objHost).OnParameterChanged();
@@ -230,7 +231,7 @@ namespace ValdeFen.WinComponents.Calculation
                 bDefault = false;
             }
 
-            m_objChannelHeight = NF_ClientUC.ControlConfig(m_nID, m_objChannelHeight, Common.Config.CalcControlNames.ChannelHeight.ToString(), Common.Config.UnitCategories.Length, out bDefault);
+            m_objChannelHeight = NF_ClientUC.ControlConfig(m_nID, m_objChannelHeight, Common.Config.CalcControlNames.MaxHeight.ToString(), Common.Config.UnitCategories.Length, out bDefault);
             m_objGeometry.MaxHeight = m_objChannelHeight.BaseValue + m_objGeometry.StartOverlow;
             UC_ChannelHeight.Initialize(m_objChannelHeight);
             UC_ChannelHeight.EventEditValueChanged += new Delegate_EditValueChanged(edtMaxHeigth_EditValueChanged);
