@@ -22,7 +22,7 @@ namespace ValdeFen.WinComponents.GlobalConfig
                     case StringId.XtraMessageBoxOkButtonText://59
                         return "OK";
                     default:
-                        return String.Empty;
+                        return base.GetLocalizedString(id);
                 }
             }
             if (Thread.CurrentThread.CurrentUICulture.IetfLanguageTag == "fr-FR")
@@ -36,7 +36,7 @@ namespace ValdeFen.WinComponents.GlobalConfig
                     case StringId.XtraMessageBoxOkButtonText://59
                         return "OK";
                     default:
-                        return String.Empty;
+                        return base.GetLocalizedString(id);
                 }
             }
             if (Thread.CurrentThread.CurrentUICulture.IetfLanguageTag == "ru-RU")
@@ -50,10 +50,10 @@ namespace ValdeFen.WinComponents.GlobalConfig
                     case StringId.XtraMessageBoxOkButtonText://59
                         return "OK";
                     default:
-                        return String.Empty;
+                        return base.GetLocalizedString(id);
                 }
             }
-            return "";
+            return base.GetLocalizedString(id);
         }
     }
 }
