@@ -33,6 +33,10 @@ namespace ValdeFen.WinComponents.ReportGeneration
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ValdeFenAPI.GlobalAPI.Event_UICultureChanged -= new Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
