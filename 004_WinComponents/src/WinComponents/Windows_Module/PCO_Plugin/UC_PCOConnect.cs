@@ -97,7 +97,11 @@ namespace ValdeFen.WinComponents.PCO_Plugin
 
         private void edtDataBits_EditValueChanged(object sender, EventArgs e)
         {
-            this.m_nDatabists = Int32.Parse(this.edtDataBits.Text);
+            int nDataBits;
+            if (Int32.TryParse(this.edtDataBits.Text, out nDataBits))
+            {
+                this.m_nDatabists = nDataBits;
+            }
         }
 
         private void btnSearchPCO_Click(object sender, EventArgs e)
@@ -382,9 +386,9 @@ namespace ValdeFen.WinComponents.PCO_Plugin
                 int nIndex = e.FocusedRowHandle;
                 DataTable oConfigs = this.gcPCOConfigurations.DataSource as DataTable;
                 if (oConfigs != null &&
-                    oConfigs.Rows.Count >= nIndex + 1)
+                    this.gvPCOConfigurations.GetDataRow(nIndex) != null)
                 {
-                    this.m_nSelectedID = (Guid)oConfigs.Rows[nIndex]["ID"];
+                    this.m_nSelectedID = (Guid)this.gvPCOConfigurations.GetDataRow(nIndex)["ID"];
                     if (!this.m_cPCOConfig.ContainsKey(m_nSelectedID))
                     {
                         this.panConfig.Enabled = false;
