@@ -190,7 +190,7 @@ namespace ValdeFen.WinComponents.Graphic
                 if (objInstr == Instructions.SAVEPROJECT)
                 {
                     string szImageFile = System.IO.Path.GetTempPath() + szDestFile;
-                    zedGraphControl1.GraphPane.GetImage().Save(szImageFile, ImageFormat.Png);
+                    zedGraphControl1.MasterPane.GetImage().Save(szImageFile, ImageFormat.Png);
                     szDestFile = m_objMSDataSet.RootMP.szAddDocument(szImageFile);
                     GlobalAPI.Notify_ProjectStructureChanged(this, string.Empty);
                     File.Delete(szImageFile);
@@ -347,7 +347,7 @@ namespace ValdeFen.WinComponents.Graphic
                             objPane.GraphObjList.Add(box);
                             m_bRenewBox = false;
                         }
-                        control.GraphPane.ReverseTransform(new System.Drawing.PointF(e.X, e.Y), false, false, 0, out m_fEndXBox, out m_fEndYBox);
+                        objPane.ReverseTransform(new System.Drawing.PointF(e.X, e.Y), false, false, 0, out m_fEndXBox, out m_fEndYBox);
                         if (m_fEndXBox > m_fStartXValue)
                         {
                             box.Location.X = m_fStartXValue;
