@@ -288,9 +288,9 @@ namespace ValdeFen.WinComponents.Graphic
                         {
                             if (((CurveSettings)objLI.Tag).IsSeries)
                             {
-                                for (int j = zedScatterGraph.GraphPane.CurveList[0].Points.Count - 1; j >= 0; j--)
+                                for (int j = objLI.Points.Count - 1; j >= 0; j--)
                                 {
-                                    zedScatterGraph.GraphPane.CurveList[0].RemovePoint(j);
+                                    objLI.RemovePoint(j);
                                 }
 
                                 for (int h = 0; h < objXValues.Rows.Count; h++)
@@ -298,7 +298,7 @@ namespace ValdeFen.WinComponents.Graphic
                                     double objX = CSX.LinkedMS.Unit.GetVisualValue((Double)objXValues.Rows[h]["Data"]);
                                     double objY = CSY.LinkedMS.Unit.GetVisualValue((Double)objYValues.Rows[h]["Data"]);
                                     PointPair objPair = new PointPair(objX, objY);
-                                    zedScatterGraph.GraphPane.CurveList[0].AddPoint(objPair);
+                                    objLI.AddPoint(objPair);
                                 }
 
                                 zedScatterGraph.Invalidate();
@@ -1397,6 +1397,9 @@ namespace ValdeFen.WinComponents.Graphic
             if (((IWorkingComponent)sender).WorkspaceDataSet.IsReportGeneration)
                 return;
 
+            if (m_objZedGraph == null)
+                return;
+
             vPlotReference(null);
 
             if (m_objZedGraph.GraphPane != null)
@@ -1623,7 +1626,7 @@ namespace ValdeFen.WinComponents.Graphic
             if (objCS == null || objCS.LinkedMS == null)
                 return;
 
-            if (CS.LinkedMS.ID == objCS.LinkedMS.ID)
+            if (CS != null && CS.LinkedMS != null && CS.LinkedMS.ID == objCS.LinkedMS.ID)
             {
                 objAxisObj = GetYAxisObject(objCS);
 
@@ -1662,7 +1665,7 @@ namespace ValdeFen.WinComponents.Graphic
             if (objCS == null || objCS.LinkedMS == null)
                 return;
 
-            if (CS.LinkedMS.ID == objCS.LinkedMS.ID)
+            if (CS != null && CS.LinkedMS != null && CS.LinkedMS.ID == objCS.LinkedMS.ID)
             {
                 objAxisObj = GetXAxisObject(objCS);
 
