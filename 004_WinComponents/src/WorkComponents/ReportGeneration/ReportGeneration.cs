@@ -82,6 +82,10 @@ namespace ValdeFen.WinComponents.ReportGeneration
             foreach (XElement XWorkspace in Workspaces)
             {
                 MSDataSet objMSDataSet = this.GetMSDataSet(XWorkspace, m_xConfiguration.Element("TimeRange"));
+                if (objMSDataSet == null)
+                {
+                    continue;
+                }
                 objMSDataSet.DisplayStart = objMSDataSet.SelectedStart;
                 objMSDataSet.DisplayStop = objMSDataSet.SelectedStop;
 
@@ -593,14 +597,14 @@ namespace ValdeFen.WinComponents.ReportGeneration
         {
             try
             {
+                m_cReportRanges = new SortedList<DateTime, DateTime>();
+
                 if (objMSDataSet.WorkSpace.LinkContainer.Count == 0)
                 {
                     return;
                 }
 
                 objMSDataSet.ActiveContainer = objMSDataSet.WorkSpace.LinkContainer[0].ID;
-
-                m_cReportRanges = new SortedList<DateTime, DateTime>();
 
                 Config.ReportTimeRanges nMode = (Config.ReportTimeRanges)Enum.Parse(typeof(Config.ReportTimeRanges), xConfiguration.Element("TimeRange").Element("RangeMode").Value);
 
