@@ -260,7 +260,8 @@ namespace ValdeFen.WinComponents.Message
 
                 if (nSaveAsExcel.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 {
-                    throw new System.Exception("File not found");
+                    nSaveAsExcel.Dispose();
+                    return;
                 }
 
                 m_szOutFile = nSaveAsExcel.FileName;
