@@ -110,7 +110,7 @@ namespace ValdeFen.WinComponents.Properties{
                             }
                             break;
                         case 1:
-                            if (m_objMS != null){
+                            if (m_objMS != null && !bwCalcStatistic.IsBusy){
                                 ValdeFenAPI.GlobalAPI.Notify_StartRunningBar(this, ResWinComponents.laCalcStatistic);
 
                                 CurrencyDataController.DisableThreadingProblemsDetection = true; 
