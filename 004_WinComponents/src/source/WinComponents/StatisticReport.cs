@@ -392,7 +392,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
         {
             Hashtable lstReturn = new Hashtable();
             string szFmt = "G";
-            lstReturn.Add(ExtStatisticParameters.curve.ToString(), szFmt);
+            lstReturn.Add("Date", szFmt);
             
             string szCV;
             foreach (CurveSettings objCV in objMSDataSet.GetWCContainer(objMSDataSet.ActiveContainer).Curves)
@@ -514,15 +514,15 @@ namespace ValdeFen.WinComponents.ReportGeneration
                     objIntervalStop = objIntervalStop.AddMilliseconds(-objStop.Millisecond);
                     objIntervalStop = objIntervalStop.AddSeconds(-objStop.Second);
                     objIntervalStop = objIntervalStop.AddMinutes(-objStop.Minute);
-                    objIntervalStop = objIntervalStop.AddMinutes(-objStop.Hour);
+                    objIntervalStop = objIntervalStop.AddHours(-objStop.Hour);
                     objIntervalStop = objIntervalStop.AddDays(1);
                     break;
                 case TNDurations.Year:
                     objIntervalStop = objIntervalStop.AddMilliseconds(-objStop.Millisecond);
                     objIntervalStop = objIntervalStop.AddSeconds(-objStop.Second);
                     objIntervalStop = objIntervalStop.AddMinutes(-objStop.Minute);
-                    objIntervalStop = objIntervalStop.AddMinutes(-objStop.Hour);
-                    objIntervalStop = objIntervalStop.AddMinutes(-objStop.Day);
+                    objIntervalStop = objIntervalStop.AddHours(-objStop.Hour);
+                    objIntervalStop = objIntervalStop.AddDays(-objStop.Day + 1);
                     objIntervalStop = objIntervalStop.AddMonths(1);
                     break;
             }
