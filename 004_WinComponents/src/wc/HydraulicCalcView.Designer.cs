@@ -345,7 +345,7 @@ namespace ValdeFen.WinComponents.Calculation
             // ucStopTime
             // 
             this.ucStopTime.CurrentTime = new System.DateTime(((long)(0)));
-            this.ucStopTime.Label = "Start";
+            this.ucStopTime.Label = "Stop";
             resources.ApplyResources(this.ucStopTime, "ucStopTime");
             this.ucStopTime.Name = "ucStopTime";
             // 
