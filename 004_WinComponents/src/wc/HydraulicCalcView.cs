@@ -121,7 +121,7 @@ namespace ValdeFen.WinComponents.Calculation
             // die Behandlung wenn wir ein neues Dataset bekommen.
             m_vChangeDataSet(objDataSet as MSDataSet);
             m_IsDisposed = false;
-            if ((MSDataSet)objDataSet != null)
+            if ((MSDataSet)objDataSet != null && m_xCfg == null)
                 m_vInitNewDataSet();
 
             // Ereignisse.
@@ -1334,7 +1334,7 @@ namespace ValdeFen.WinComponents.Calculation
                   m_xValidationMethodPage.Element(XMLNames.GeometryRootName).Attribute(XMLNames.Type).Value != nFluem.ToString())
                 {
                     Instructions nSel = PopUpMessageComp.ShowDialog(ResWinComponents.txWarningChannelShape, Instructions.YES | Instructions.NO);
-                    if (nSel == Instructions.CANCEL)
+                    if (nSel != Instructions.YES)
                         return false;
                     m_xValidationMethodPage.Element(XMLNames.GeometryRootName).Remove();
                 }
@@ -1823,7 +1823,8 @@ namespace ValdeFen.WinComponents.Calculation
             }
             catch (Exception err)
             {
-                string text = err.Message;
+                m_bForceUpdate = ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = true;
+                ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(ValdeFen.Common.MsgLevel.Error, ValdeFen.Common.MsgCategory.Application | ValdeFen.Common.MsgCategory.InitDispose, ValdeFen.Common.MsgAccess.SHOW, err.Message));
             }
         }
 
@@ -1838,7 +1839,8 @@ namespace ValdeFen.WinComponents.Calculation
             }
             catch (Exception err)
             {
-                string text = err.Message;
+                m_bForceUpdate = ValdeFenAPI.GlobalAPI.IsAllowUndoRegistration = true;
+                ValdeFenAPI.GlobalAPI.Notify_Message(this, new SysMessage(ValdeFen.Common.MsgLevel.Error, ValdeFen.Common.MsgCategory.Application | ValdeFen.Common.MsgCategory.InitDispose, ValdeFen.Common.MsgAccess.SHOW, err.Message));
             }
         }
         void DecodeWSCFromUndoAction(UndoAction objUndoAction)
@@ -1853,7 +1855,7 @@ namespace ValdeFen.WinComponents.Calculation
             BaseMenu.BaseComp.Menu.ActivateWindowByWSC(wc);
             if (m_objMSDataSet != daSoSet)
             {
-                m_objMSDataSet = daSoSet;
+                m_vChangeDataSet(daSoSet);
                 ValdeFenAPI.GlobalAPI.Notify_ActiveMSDataSetChanged(this, daSoSet);
             }
         }
