@@ -47,6 +47,7 @@ namespace LordaTec.Common
 
 		~DataExchange()
 		{
+			m_Form = null;
 			Dispose();
 		}
 
@@ -55,7 +56,8 @@ namespace LordaTec.Common
 			if ( m_IsDisposed)
 				return;
 
-			m_Form.Dispose();
+			if ( m_Form != null)
+				m_Form.Dispose();
 			m_Form = null;
 
 			if ( m_IsWatch)
