@@ -44,6 +44,7 @@ namespace ValdeFen.Tests.Utilities
 			AreaAndRadius(Geometry(Geometries.G_TrapezChannel_NF), 0.5, 0.5, 0.5 + Math.Sqrt(2));          // bottom 0.5 m, 45° walls
 			AreaAndRadius(Geometry(Geometries.G_VWeir_NF), 0.5, 0.04, 0.4 / Math.Cos(Math.PI / 4));        // 90° notch, vertex 0.3 m
 			AreaAndRadius(Geometry(Geometries.G_VenturiDIN15559_NF), 0.5, 0.2, 1.4);                        // throat 0.4 m
+			AreaAndRadius(Geometry(Geometries.G_TrapezRectChannel_NF), 0.25, 0.15625, 0.5 + 2 * Math.Sqrt(0.078125)); // trapezoid 0.5 to 1 m wide, 0.5 m high
 
 			G_ATVProfile_NF objEgg = (G_ATVProfile_NF)Geometry(Geometries.G_ATVProfile_NF);
 			objEgg.Radius = 1;
@@ -77,6 +78,11 @@ namespace ValdeFen.Tests.Utilities
 			IStdCalculations objQ = Flow(objWeir, Geometries.G_RectWeir_Left_NF);
 			Assert.Equal(2.0 / 3 * 0.6 * 2 * Math.Sqrt(2 * 9.81) * Math.Pow(0.3, 1.5), objQ.Calculation(0.8, double.NaN), 9);
 			Assert.Equal(0, objQ.Calculation(0.4, double.NaN));
+
+			// the weir flow methods start with their own geometry
+			IStdCalculations objVWeirQ = BaseCalcMethod.GetCalcMethodClassObject(CalcMethods.M_VWeirQ);
+			objVWeirQ.Initialize(Geometry(Geometries.G_VWeir_NF));
+			Assert.IsType<G_VWeir_NF>(((BaseCalcMethod)objVWeirQ).Geometry);
 		}
 
 		static MeasurementSeries Series(params double[] fValues)
@@ -122,6 +128,17 @@ namespace ValdeFen.Tests.Utilities
 			objScatter.Calculation(Range, new Hashtable { { MSIdentification.H, objH }, { MSIdentification.V, objV } }, Guid.NewGuid());
 			((M_Scatter)objScatter).GetRegCoefficients(xScatter);
 			Assert.Equal((2.0, 1.0), (Math.Round(GetDoubleXMLProperty(xScatter, "a"), 9), Math.Round(GetDoubleXMLProperty(xScatter, "b"), 9)));
+
+			// third order: v = h³ - 2h² + 3h + 4
+			xScatter.SetAttributeValue("SubType", "ThirdO");
+			objScatter.Initialize(xScatter, null);
+			fLevels = Enumerable.Range(1, 24).Select(i => 0.1 * i).ToArray();
+			objH = Series(fLevels); objV = Series(fLevels.Select(f => f * f * f - 2 * f * f + 3 * f + 4).ToArray());
+			objH.Start = objV.Start = Range.Start;
+			objH.Stop = objV.Stop = Range.Stop;
+			objScatter.Calculation(Range, new Hashtable { { MSIdentification.H, objH }, { MSIdentification.V, objV } }, Guid.NewGuid());
+			((M_Scatter)objScatter).GetRegCoefficients(xScatter);
+			Assert.Equal(new[] { 1.0, -2, 3, 4 }, new[] { "a", "b", "c", "d" }.Select(s => Math.Round(GetDoubleXMLProperty(xScatter, s), 6)));
 		}
 	}
 }
