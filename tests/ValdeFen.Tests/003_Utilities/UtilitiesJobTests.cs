@@ -63,6 +63,8 @@ namespace ValdeFen.Tests.Utilities
 			Statistic objStat = new Statistic(true, objLevel.Start, objLevel.Stop, objLevel, Guid.Empty, false);
 			Assert.Equal((1.0, 5.0, 4.0), (objStat.MinValue, objStat.MaxValue, Math.Round(objStat.Average, 9)));
 			Assert.True(double.IsNaN(objStat.Sum));   // a level is not summed
+			objLevel.Unit = objApi.AppSetting.ValdeFenUnits.GetUnitByDisplayName("m³/s");
+			Assert.Equal((3 + 4 * 5) * 60.0, new Statistic(true, objLevel.Start, objLevel.Stop, objLevel, Guid.Empty, false).Sum, 9);   // its no data counts for nothing
 
 			// a flow integrates over the period in its base unit (m³/s): each value counts for the span since the value before it
 			objFlow.Unit = objApi.AppSetting.ValdeFenUnits.GetUnitByDisplayName("m³/s");
