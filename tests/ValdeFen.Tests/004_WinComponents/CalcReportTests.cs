@@ -139,6 +139,11 @@ namespace ValdeFen.Tests.WinComponents
 				((UC_NUnit)Get(objView, "UC_Level")).BaseValue = objGeo.HMax + 1;
 				Assert.NotEqual(string.Empty, ((LabelControl)Get(objView, "laMessage")).Text);
 				Assert.True(double.IsNaN(((UC_NUnit)Get(objView, "UC_Quantity")).BaseValue));
+				// the continuity calculation's table: the perimeter column holds the wetted perimeter b + 2h, not the radius
+				((UC_NUnit)Get(objView, "UC_CalcH")).BaseValue = 0.3;
+				((UC_NUnit)Get(objView, "UC_CalcV")).BaseValue = 0.8;
+				((CheckEdit)Get(objView, "cbH")).Checked = true;
+				Assert.Equal(objGeo.ChannelWidth + 2 * 0.3, Config.ToDouble((string)((DataTable)Get(objView, "m_objResultTable")).Rows[0]["Perimeter"]), 3);
 			}
 		}
 
