@@ -301,6 +301,8 @@ namespace ValdeFen.Tests.WinComponents
 				DataRow objOverflow = objTable.AsEnumerable().Single(r => r["OFStartTime"].ToString() != string.Empty);
 				Assert.Equal("02:15", objOverflow["OFStartTime"]);
 				Assert.Equal("455.00", objOverflow["OFSumValue"]);
+				// the backwater without overflow is reported too
+				Assert.Contains("05:00", objTable.AsEnumerable().Select(r => r["BWStartTime"].ToString()));
 			}
 		}
 	}
