@@ -142,6 +142,7 @@ namespace ValdeFen.Tests.WinComponents
 					Click(BaseComp.Menu.btnRemoveGeoFolder);
 				Assert.False(BaseComp.Menu.GeometryManager.ContainerExists("G1"));
 				Assert.False(new GeoManager().ContainerExists("G1"));
+				Assert.DoesNotContain(Nodes(objTree), n => n.GetDisplayText("Name") == "G1");
 			}
 		}
 
