@@ -148,6 +148,26 @@ namespace ValdeFen.Tests.WinComponents
 		}
 
 		[Fact]
+		public void CertificateTupleDeletedFromTheSortedTableIsTheOneChosen()
+		{
+			Setup();
+			using (XtraForm objForm = new XtraForm())
+			{
+				UC_ECDataEntry objEntry = new UC_ECDataEntry();
+				objForm.Controls.Add(objEntry);
+				objForm.Show();
+				foreach (double fLevel in new[] { 0.1, 0.2, 0.3 })
+					objEntry.AddDataTuple(fLevel, 1, 1, -1);
+				// the table sorted by its level column, highest first; the top row (0.3) deleted
+				DevExpress.XtraGrid.GridControl gcData = (DevExpress.XtraGrid.GridControl)Get(objEntry, "gcData");
+				gcData.Sort(gcData.Columns[0], System.ComponentModel.ListSortDirection.Descending);
+				((DevExpress.XtraGrid.Views.Grid.GridView)Get(objEntry, "gvData")).FocusedRowHandle = 0;
+				Call(objEntry, "btnDelete_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { 0.1, 0.2 }, objEntry.BeforeCalTable.AsEnumerable().Select(r => r.Field<double>("Level")));
+			}
+		}
+
+		[Fact]
 		public void HydraulicCalculationTakesTheJumpOutOfTheBandAndReplacesIt()
 		{
 			Setup();
