@@ -63,6 +63,23 @@ namespace ValdeFen.Tests.WinComponents
 			string[] aszLines = File.ReadAllLines(Path.Combine(objApi.AppSetting.AppDataPath, "out.txt"));
 			Assert.Equal(new[] { "Date/Time\tLevel [m]", "01.05.2024 10:00:00\t1", "01.05.2024 10:10:00\t1,5" }, aszLines.Take(3));
 			Assert.Equal(7, aszLines.Length);
+
+			// "Tab" as a system profile, saved as "Mine": the copy is the user's own profile
+			System.Xml.Linq.XElement xSystem = objApi.ReadExportProfiles().Elements("ExportConfig").Single();
+			xSystem.Attribute("IsSystemProfile").Value = bool.TrueString;
+			using (XtraForm objForm = new XtraForm())
+			using (OnlineTests.Answer(f => f.Controls.OfType<UC_SaveExportProfile>().Any(), f =>
+			{
+				Control<UC_SaveExportProfile>(f).ProfileName = "Mine";
+				Field<SimpleButton>(Control<UC_SaveExportProfile>(f), "btnOK").PerformClick();
+			}))
+			{
+				UC_ExportFormatConfig objConfig = new UC_ExportFormatConfig(objForm, xSystem) { ProfileConfigurations = new System.Collections.Hashtable() };
+				objForm.Controls.Add(objConfig);
+				objForm.Show();
+				Field<SimpleButton>(objConfig, "btnSaveAs").PerformClick();
+			}
+			Assert.Equal(bool.FalseString, (string)objApi.ReadExportProfiles().Elements("ExportConfig").Single(x => (string)x.Attribute("ProfileName") == "Mine").Attribute("IsSystemProfile"));
 		}
 
 		[Fact]
