@@ -195,6 +195,8 @@ namespace ValdeFen.Tests.WinComponents
 				object objUC = Get(objView, "m_ucValidationControl");
 				ComboBoxEdit ddSeries = (ComboBoxEdit)Get(objUC, "ddWorkingSeries");
 				ddSeries.EditValue = ddSeries.Properties.Items.Cast<object>().First(o => o.ToString().Contains("Level"));
+				// the band proposed for the level: its range (0.3 to 2.5 m) up and down, with 1 % more
+				Assert.Equal(new[] { "2.222", "-2.222" }, new[] { "edtDMaxAbs", "edtDMinAbs" }.Select(n => ((TextEdit)Get(objUC, n)).Text));
 				Call(objView, "m_vCalcPreview");
 
 				MeasurementSeries objResult = (MeasurementSeries)Get(objView, "m_ValidationSeries");
