@@ -143,6 +143,15 @@ namespace ValdeFen.Tests.WinComponents
 				Assert.Equal(2.75, Value(objMS, objTable.MSDataSet, 1));
 				Assert.Equal(2.75, Value(objMS, objTable.MSDataSet, 3));
 				Assert.Equal(1, Value(objMS, objTable.MSDataSet, 0));
+
+				// replace all in the table, then undo: that replace, then the one before
+				objApi.Notify_AddMSDataSet2BaseCollection(this, objTable.MSDataSet);
+				objApi.Notify_ReplaceAll(this, "2.75", "3.5", objTable.MSDataSet.WorkSpace.ID);
+				Assert.Equal(3.5, Value(objMS, objTable.MSDataSet, 3));
+				Undo(objApi);
+				Assert.Equal(2.75, Value(objMS, objTable.MSDataSet, 3));
+				Undo(objApi);
+				Assert.Equal(1.5, Value(objMS, objTable.MSDataSet, 3));
 			}
 		}
 
