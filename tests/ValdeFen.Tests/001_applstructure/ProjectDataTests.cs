@@ -90,6 +90,24 @@ namespace ValdeFen.Tests.ApplStructure
 		}
 
 		[Fact]
+		public void SeriesMovedToAPointOfAnotherProjectKeepsItsValues()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			objApi.WriteUserFlag(UserSettings.Flags.enfUS_AllowMultipleProjects, true);
+			MeasurementSeries objMS = CreateTree(objApi, out Project objProject);
+			Project objOther = new Project("P4", "");
+			objApi.CreateProjectRepository(objOther);
+			MeasurementPoint objMP = new MeasurementPoint { Name = "MP4" };
+			objApi.vCreateMPRepository(objOther, null, objMP);
+
+			objApi.vCopyOrMoveMS(Guid.Empty, objMS, objMP, objMS.Type, true, out MeasurementSeries objMoved);
+			Assert.Empty(objProject.CA_List[0].MP_List[0].MS_List);
+			Assert.Equal(objMoved, objMP.MS_List.Single());
+			DataTable objData = objMoved.GetData(Guid.Empty, DateTime.MinValue, DateTime.MaxValue, false);
+			Assert.Equal(new[] { 0, 1.5, 3, 4.5, 6 }, objData.AsEnumerable().Select(r => r.Field<double>("Data")));
+		}
+
+		[Fact]
 		public void BrokenProjectFileRaisesItsSysMessage()
 		{
 			ValdeFenAPI objApi = TestApi.Create();
@@ -140,6 +158,7 @@ namespace ValdeFen.Tests.ApplStructure
 			Assert.Equal(("P3", "d"), (objCopy.ProjectName, objCopy.ProjectDescription));
 			MeasurementSeries objMS = objCopy.MP_List.Single().MS_List.Single();
 			Assert.Equal(("Level", Config.MeasurmentSeriesContainer.Raw), (objMS.Name, objMS.Type));
+			Assert.Equal(0, objCopy.GetMPListIndex(objCopy.MP_List.Single()));
 		}
 	}
 }
