@@ -133,6 +133,15 @@ namespace ValdeFen.Tests.ApplStructure
 			Assert.Equal("http://127.0.0.1", objRead.AppSetting.D2WServer);
 			Assert.Equal(Config.ValdeFenVersion.Easy, objRead.AppSetting.ValdeFenVersion);
 			Assert.False(objRead.AppSetting.ApplComponents.GetBitValue("ProjectMaster"));
+
+			// a user entry whose data folder is not chosen yet still gives the other settings
+			objRead.AppSetting.PCOComPort = "COM3";
+			objRead.AppSetting.AppDataPath = string.Empty;
+			objRead.WriteApplicationSettings();
+			ValdeFenAPI objEmpty = ValdeFenAPI.GlobalAPI = new ValdeFenAPI();
+			objEmpty.AppSetting.AppPath = szAppPath;
+			Assert.False(objEmpty.ReadAppSettings());
+			Assert.Equal("COM3", objEmpty.AppSetting.PCOComPort);
 		}
 	}
 }
