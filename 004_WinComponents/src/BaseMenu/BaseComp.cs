@@ -1,1130 +1,432 @@
 #region Using Directives
+
 using System;
-using System.IO;
-using System.IO.Compression;
-using System.Drawing;
 using System.Collections;
-using System.Windows.Forms;
 using System.Collections.Generic;
-
-using ValdeFen.ApplStructure;
-
-using ValdeFen.Utils;
-using ValdeFen.Common;
-
-using ValdeFen.Utilities;
-using ValdeFen.WinComponents.Calculation;
-using ValdeFen.WinComponents.Graphic;
-using ValdeFen.WinComponents.ASCI_Import_Export;
-using ValdeFen.WinComponents.ReportGeneration;
+using System.Drawing;
+using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
+using DevExpress.Utils;
 using DevExpress.XtraBars.Docking;
-using ValdeFen.WinComponents.Browser;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraWizard;
+using DevExpress.XtraReports.UI;
+
+using ValdeFen.ApplStructure;
+using ValdeFen.Utilities;
+using ValdeFen.Utilities.Geometries;
+
 #endregion
 
 namespace ValdeFen.WinComponents.BaseMenu
-{
-    /// <summary>
-    /// Provides the control BaseComp, which contains all base datas that is needed by
-    /// the other componets to operate. It also embedds the main menu.
-    /// </summary>
-    public partial class BaseComp : BaseWorkingComponent, IWorkingComponent
     {
-		#region Workspace functions
-
-		#region CloseMPWorkspace
-		/// <summary>
-		/// Closes the Workspace of the given MeasurementPoint.
-		/// </summary>
-		/// <param name="objMP">MeasurementPoint.</param>
-		public void CloseMPWorkspace(MeasurementPoint objMP, bool bCloseForm)
-		{
-			try
-			{
-				List<int> cnIndices = new List<int>();
-				
-				foreach (MSDataSet objDS in m_cobjMSDataSetList)
-				{
-					if(!m_bPrepareMSDataSetClose(objDS, true))
-					{
-						return;
-					}
-				}
-				
-				MdiClient objClient;
-				XtraForm  objCurForm;
-				
-				foreach (object objControl in m_objHostForm.Controls)
-				{
-					objClient  = objControl as MdiClient;
-					objCurForm = null;
-					
-					try
-					{
-						if(objClient != null)
-						{	
-							for (int n = 0; n < objClient.Controls.Count; n++)
-							{
-								objCurForm = objClient.Controls[n] as XtraForm;
-								if(((objCurForm.Tag as WorkspaceComponent)).HostMP == objMP)
-								{
-									cnIndices.Insert(0, n);
-								}
-							}
-							
-							foreach (int nIndex in cnIndices)
-							{
-								objCurForm = objClient.Controls[nIndex] as XtraForm;
-								WorkspaceComponent objComp = objCurForm.Tag as WorkspaceComponent;
-								
-								if(objComp != null && m_objCurDataSet != null)
-								{
-									m_objCurDataSet.ActiveComponent = (IWorkingComponent)objComp.IWorkComp;
-								}
-								IWorkingComponent objCurComp = objCurForm.Controls[0] as IWorkingComponent;
-								
-								// get new Workspace
-								if(objCurComp != null)
-								{
-									if(m_objCurDataSet != null)
-									{
-										objCurComp.WorkspaceDataSet.WorkSpace.vWrite(objCurComp.WorkspaceDataSet.WorkSpace.ConfigAsXML());
-									}
-									objCurComp.WorkspaceDataSet.Dispose();
-									m_cobjMSDataSetList.Remove(objCurComp.WorkspaceDataSet);
-									
-									if(m_objCurDataSet == objCurComp.WorkspaceDataSet)
-									{
-										ValdeFenAPI.GlobalAPI.Notify_ActiveMSDataSetChanged(this, null);
-									}
-									objCurComp.Dispose();
-								}
-								
-								if (bCloseForm)
-								{
-									m_bRemoveWS        = false;
-									m_bHideCloseDecission = true;
-									objCurForm.Close();
-									m_bHideCloseDecission = false;
-									objCurForm.FormClosing -= new FormClosingEventHandler(MDIWindow_FormClosing);
-									m_bRemoveWS = true;
-								}
-							}
-							cnIndices.Clear();
-							btnCloseWorkspace.Enabled = false;
-						}
-					}
-					catch(Exception objE)
-					{
-						objCurForm.Close();
-						objCurForm.FormClosing -= new FormClosingEventHandler(MDIWindow_FormClosing);
-					}
-				}
-			}
-			catch
-			{}
-		}
-		#endregion
-		
-		#endregion
-		
-		#region Project functions
-
-		#region CamapignFunctions
-
-		#region ShowDetailedMPProperties
-		/// <summary>
-		/// Shows a dialog to set the detailed properties of a MeasurementPoint.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnMPDetailProperties_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				ShowDetailedMPProperties(-1);
-			}
-			catch (ErrorException objE)
-			{
-				ValdeFenAPI.GlobalAPI.Notify_Message(this, objE.SysMessage);
-			}
-			catch (Exception objE)
-			{
-				ValdeFenAPI.GlobalAPI.Notify_Message(this,
-					new SysMessage(MsgLevel.Fatal,
-					MsgCategory.General, MsgAccess.All, objE.Message));
-			}
-		}
-
-		/// <summary>
-		/// Shows a dialog to set the detailed properties of a MeasurementPoint.
-		/// </summary>
-		/// <param name="nPage">Page which should be shown. -1 for no specific page.</param>
-		/// <returns></returns>
-		public Workspace ShowDetailedMPProperties(short nPage)
-		{
-			try
-			{
-				Workspace objCurWorkspace = null;
-				
-				XtraForm objForm   = new XtraForm();
-				objForm.Text = ResWinComponents.laDetailMPProperties;
-				objForm.Icon = GetApplicationIcon();
-				ValdeFen.WinComponents.Properties.DetailedMPProperties
-							objView = new ValdeFen.WinComponents.Properties.DetailedMPProperties(objForm,
-									  ValdeFenAPI.GlobalAPI.selectedProject.SelectedMP, nPage);
-				objForm.ClientSize = new System.Drawing.Size(
-					objView.Size.Width, objView.Size.Height);
-				
-				objForm.Controls.Add(objView);
-				objForm.StartPosition = FormStartPosition.CenterScreen;
-				
-				if(objForm.ShowDialog() == DialogResult.OK)
-				{
-					// new Workspace exists
-					objCurWorkspace = objView.SelectedWorkspace;
-					if(objCurWorkspace != null)
-					{
-						objCurWorkspace.IsReload = true;
-						LoadWorkSpace(objCurWorkspace);
-						objCurWorkspace.IsReload = false;
-					}
-				}
-				objView.Dispose();
-				
-				return objCurWorkspace;
-			}
-			catch
-			{
-				return null;
-			}
-		}
-		#endregion
-		
-		#region ShowDetailedMSProperties
-		/// <summary>
-		/// Shows a dialog to set the detailed properties of a MeasurementSeries.
-		/// </summary>
-		/// <param name="nPage">Page which should be shown. -1 for no specific page.</param>
-		public void ShowDetailedMSProperties(short nPage)
-		{
-			try
-			{
-				XtraForm objForm   = new XtraForm();
-				objForm.Text = ResWinComponents.laDetailMSProperties;
-				objForm.Icon = GetApplicationIcon();
-				
-				ValdeFen.WinComponents.Properties.DetailedMSProperties
-					objView = new ValdeFen.WinComponents.Properties.DetailedMSProperties(objForm,
-					ValdeFenAPI.GlobalAPI.selectedProject.SelectedMS, nPage);
-				objForm.ClientSize = new System.Drawing.Size(
-					objView.Size.Width, objView.Size.Height);
-				
-				objForm.Controls.Add(objView);
-				objForm.StartPosition = FormStartPosition.CenterScreen;
-				objForm.ShowDialog();
-				
-				objView.Dispose();
-			}
-			catch
-			{}
-		}
-		#endregion
-
-		#region ShowCampaignMSManager
-		/// <summary>
-		/// Gets the Campaign for the selected mp.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnNewCampaign_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				XtraForm objForm   = new XtraForm();
-				objForm.Text = ResWinComponents.dpCA;
-				ValdeFen.WinComponents.CreateItem.CreateCAItem objView = new ValdeFen.WinComponents.CreateItem.CreateCAItem(objForm);
-				objForm.ClientSize = new System.Drawing.Size(objView.Size.Width, objView.Size.Height);
-				objForm.Controls.Add(objView);
-				objForm.StartPosition = FormStartPosition.CenterScreen;
-				objForm.ShowDialog();
-				
-				objForm.Dispose();
-			}
-			catch
-			{}
-		}
-		#endregion
-		
-		
-		
-		#region DeleteCampaign
-		/// <summary>
-		/// Deletes the SelectedCampaign.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnDeleteCA_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				if(ValdeFen.WinComponents.Message.PopUpMessageComp.ShowDialog(ResWinComponents.laDeleteItem, ValdeFen.WinComponents.Message.Instructions.DELETE) ==
-					ValdeFen.WinComponents.Message.Instructions.DELETE)
-				{
-					ValdeFenAPI.GlobalAPI.vDeleteCA(ValdeFenAPI.GlobalAPI.selectedProject.SelectedCA);
-				}
-			}
-			catch(ErrorException objE)
-			{
-				ValdeFenAPI.GlobalAPI.Notify_Message(this, objE.SysMessage);
-			}
-		}
-		#endregion
-
-		#endregion
-
-		#region MSFunctions
-
-		#region ShowMSManager
-		/// <summary>
-		/// opens a new Dialogform to edit run, manage and delete MSs.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnNewMS_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				XtraForm objForm   = new XtraForm();
-				objForm.Text = ResWinComponents.dpMS;
-				ValdeFen.WinComponents.CreateItem.CreateMSItem objView = new ValdeFen.WinComponents.CreateItem.CreateMSItem(objForm);
-				
-				objForm.ClientSize = new System.Drawing.Size(objView.Size.Width, objView.Size.Height);
-				objForm.Controls.Add(objView);
-				objForm.StartPosition = FormStartPosition.CenterScreen;
-				objForm.ShowDialog();
-				
-				objForm.Dispose();
-			}
-			catch
-			{}
-		}
-		#endregion
-		
-		#region DeleteMS
-		/// <summary>
-		/// Deletes the SelectedMS.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnDeleteMS_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				if(ValdeFen.WinComponents.Message.PopUpMessageComp.ShowDialog(ResWinComponents.laDeleteItem, ValdeFen.WinComponents.Message.Instructions.DELETE) ==
-					ValdeFen.WinComponents.Message.Instructions.DELETE)
-				{
-					for(int i = m_cobjMSDataSetList.Count -1; i >= 0; --i)
-					{
-						MSDataSet objDS = m_cobjMSDataSetList[i];
-						if (objDS.GetMSByMSID(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMS.ID) != null)
-						{
-							// close corresponding Workspace
-							CloseMPWorkspace(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMS.RootMP, true);
-							break;
-						}
-					}
-					ValdeFenAPI.GlobalAPI.vDeleteMS(ValdeFenAPI.GlobalAPI.selectedProject.SelectedMS);
-				}
-			}
-			catch(ErrorException objE)
-			{
-				ValdeFenAPI.GlobalAPI.Notify_Message(this, objE.SysMessage);
-			}
-		}
-		#endregion
-
-		#endregion
-
-		#region ImportFunctions
-
-		#region ASCI_Import/Export
-
-		#region ShowImportDialog()
-
-		/// <summary>
-        /// Opens a messagebox, which asks the user if he wants to import a new set of data from a ASCI/csv file.
-		/// Furthermore it activates the right import routine.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnCSVImport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{	
-				openFileDialog1.InitialDirectory = ValdeFenAPI.GlobalAPI.AppSetting.AppDataPath;
-				openFileDialog1.Filter = "Text files (*.txt)|*.txt|CSV Data files (*.csv)|*.csv|All files (*.*)|*.*";
-				openFileDialog1.FileName = string.Empty;
-				openFileDialog1.Title = ResWinComponents.tcOpenDataCSV;
-								
-				string szFileName = string.Empty;
-				
-				if(openFileDialog1.ShowDialog() != DialogResult.OK)
-				{
-					return;
-				}
-				
-				szFileName = openFileDialog1.FileName;
-				openFileDialog1.Reset();
-				openFileDialog1.Dispose();
-								
-				Environment.CurrentDirectory = ValdeFenAPI.GlobalAPI.AppSetting.AppPath;
-				ShowDORRARENImportDialog(szFileName, Common.Config.ImportFileType.NivusimUnknown);
-			}
-			catch
-			{}
-		}
-		#endregion
-		
-		#region ShowDORRARENImportDialog()
-
-		/// <summary>
-		/// view to set the import properties.
-		/// </summary>
-		/// <param name="szFileName">File to import.</param>
-		/// <param name="nFileType">Type of the import file.</param>
-		public void ShowDORRARENImportDialog(string szFileName, Common.Config.ImportFileType nFileType)
-		{
-			try
-			{
-				XtraForm objForm   = new XtraForm();
-				objForm.Text = ResWinComponents.dpImportDialog;
-				
-				ASCI_Dialog objDialog = new ASCI_Dialog(objForm, szFileName, nFileType);
-					
-				objForm.ClientSize = new System.Drawing.Size(
-						objDialog.Size.Width, objDialog.Size.Height);
-				
-				objForm.Controls.Add(objDialog);
-				objForm.StartPosition = FormStartPosition.CenterScreen;
-				objForm.Icon = Menu.GetApplicationIcon();
-
-				objForm.ShowDialog();
-					
-				objForm.Dispose();
-				
-				
-				if(objDialog.StartImportAssistant)
-				{
-					ShowGlobalImportDialog(objDialog.ImportFile);
-				}
-			}
-			catch(Exception objE)
-			{}
-		}
-		#endregion
-
-		#region ShowFileDecissionDialog()
-
-		/// <summary>
-		/// opens a dialog for the import type.
-		/// </summary>
-		/// <returns>Selected import type.</returns>
-		public Common.Config.ImportFileType ShowFileDecissionDialog()
-		{
-			Common.Config.ImportFileType nImportType = Common.Config.ImportFileType.NivusimUnknown;
-			
-			try
-			{
-				XtraForm objForm   = new XtraForm();
-				objForm.Text = ResWinComponents.dpFileType;
-				
-				SelectFileType objView = new SelectFileType(objForm);
-				
-				objForm.ClientSize = new System.Drawing.Size(
-					objView.Size.Width, objView.Size.Height);
-				objForm.Icon = GetApplicationIcon();
-				objForm.StartPosition = FormStartPosition.CenterScreen;
-				
-				objForm.Controls.Add(objView);
-				objForm.SizeChanged +=new System.EventHandler(objFormAppConfig_SizeChanged);
-				objForm.SetBounds(100, 100, objView.Size.Width + 15, objView.Size.Height + 28);
-				objForm.ShowDialog();
-				
-				nImportType = objView.ImportType;
-				objForm.Dispose();
-			}
-			catch
-			{}
-			
-			return nImportType;
-		}
-		#endregion
-		
-		#endregion
-		
-		#region GlobalImportFunctions
-
-		#region ShowImportDialog()
-
-		/// <summary>
-		/// view to set the import properties.
-		/// </summary>
-		/// <param name="szFileName">File to import.</param>
-		public void ShowGlobalImportDialog(string szFileName)
-		{
-			try
-			{
-				XtraForm objForm   = new XtraForm();
-				objForm.Text = ResWinComponents.dpImportAssistant;
-				ValdeFen.WinComponents.ASCI_Import_Export.UC_ImportWizard objView = new UC_ImportWizard(objForm, szFileName);
-
-				objForm.ClientSize = new System.Drawing.Size(objView.Size.Width, objView.Size.Height);
-
-				objForm.Controls.Add(objView);
-				objForm.StartPosition = FormStartPosition.CenterScreen;
-				objForm.Icon = Menu.GetApplicationIcon();
-
-				objForm.ShowDialog();
-				objForm.Dispose();
-			}
-			catch(Exception objE)
-			{}
-		}
-		#endregion
-
-		#region btnGlobalImport_ItemClick()
-
-
-		/// <summary>
-		/// Opens an import dialog.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnGlobalImport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				this.ShowGlobalImportDialog(string.Empty);
-			}
-			catch
-			{}
-		}
-		#endregion
-			
-		#endregion
-		#endregion
-		
-		#endregion
-		#region DockSettings
-
-		#region btnNewPanel_ItemClick()
-
-		/// <summary>
-		/// Adds a new panel to the dokmanager!
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnNewPanel_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				if(m_objDockManger != null)
-				{
-					m_objDockManger.AddPanel(DockingStyle.Float);
-				}
-				
-			}
-			catch
-			{}
-		}
-		#endregion
-		
-		#region btnRestorePanels_ItemClick()
-		/// <summary>
-		/// Restores the user panels.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnRestorePanels_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			ValdeFenAPI objAPI = ValdeFenAPI.GlobalAPI;
-			
-			try
-			{
-				string szUserLayout = objAPI.AppSetting.AppPath + Common.Config.LayoutSettingsPath;
-				if (!File.Exists(szUserLayout))
-				{
-					szUserLayout = objAPI.AppSetting.AppPath + Common.Config.DefaultLayoutSettingsPath;
-					if (!File.Exists(szUserLayout))
-					{
-						return;
-					}
-
-				}
-				
-				if(m_objDockManger != null)
-				{
-					m_objDockManger.RestoreLayoutFromXml(szUserLayout);
-				}
-				Hashtable chtCtrls = objAPI.UserSettings.DockControls;
-				
-				foreach(DockPanel objPanel in m_objDockManger.Panels)
-				{
-					string szType = (string) chtCtrls[objPanel.ID.ToString()];
-					
-					if(szType != null)
-					{
-						string[] saszParameter = szType.Split(';');
-						string szName = saszParameter[0];
-						string szValue = string.Empty;
-							
-						switch(szName)
-						{
-							case "ValdeFen.WinComponents.Properties.PropertiesView":
-							{
-								ValdeFen.WinComponents.Properties.PropertiesView objView = new ValdeFen.WinComponents.Properties.PropertiesView(objPanel);
-								objPanel.ClosedPanel +=new DevExpress.XtraBars.Docking.DockPanelEventHandler(objDockPanel_ClosedPanel);
-								objPanel.Controls.Add(objView);
-								// do this only if everything has been intilaized
-								objAPI.Notify_SelectedTreeItemChanged(ValdeFenAPI.GlobalAPI.selectedProject, "");
-								break;
-							}
-							case "ValdeFen.WinComponents.Project.ProjectView":
-							{
-								ValdeFen.WinComponents.Project.ProjectView objView = new ValdeFen.WinComponents.Project.ProjectView(objPanel);
-								objPanel.ClosedPanel +=new DevExpress.XtraBars.Docking.DockPanelEventHandler(objDockPanel_ClosedPanel);
-								objPanel.Controls.Add(objView);
-								objAPI.Notify_ProjectStructureChanged(this, "");
-								break;
-							}
-							case "ValdeFen.WinComponents.Project.UC_GeometryView":
-							{
-								ValdeFen.WinComponents.Project.UC_GeometryView objView = new ValdeFen.WinComponents.Project.UC_GeometryView(objPanel);
-								objPanel.ClosedPanel +=new DevExpress.XtraBars.Docking.DockPanelEventHandler(objDockPanel_ClosedPanel);
-								objPanel.Controls.Add(objView);
-								break;
-							}
-							case "ValdeFen.WinComponents.Message.MessageView":
-							{
-								szValue = saszParameter[saszParameter.Length-1];
-								ValdeFen.WinComponents.Message.MessageView objView = new ValdeFen.WinComponents.Message.MessageView(objPanel, szValue);
-								objView.Tag = szValue;
-								objPanel.ClosedPanel +=new DevExpress.XtraBars.Docking.DockPanelEventHandler(objDockPanel_ClosedPanel);
-								objPanel.Controls.Add(objView);
-								break;
-							}
-							case "ValdeFen.WinComponents.Calculation.HydraulicCalcView":
-							{
-								ValdeFen.WinComponents.Calculation.HydraulicCalcView objView = new ValdeFen.WinComponents.Calculation.HydraulicCalcView
-									(null, null);
-								objView.Dock = DockStyle.Fill;
-								objView.BorderStyle = BorderStyle.None;
-								szValue = ((IWorkingComponent)objView).DefaultName;
-
-								objPanel.ClosedPanel +=new DevExpress.XtraBars.Docking.DockPanelEventHandler(objDockPanel_ClosedPanel);
-								objPanel.Controls.Add(objView);
-								objPanel.Text = szValue;
-								objView.InitHost(objPanel);
-								break;
-							}
-						}
-					}
-				}
-			}
-			catch (ErrorException objE)
-			{
-				objAPI.Notify_Message(this, objE.SysMessage);
-			}
-			catch (Exception objE)
-			{
-				objAPI.Notify_Message(this, 
-					new Common.SysMessage(MsgLevel.Fatal,
-					MsgCategory.WorkSpace, MsgAccess.All, objE.Message));
-			}
-		}
-		#endregion
-		
-		#region btnSavePanels_ItemClick()
-		/// <summary>
-		/// Writes the user panels =)
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnSavePanels_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			ValdeFenAPI objAPI = ValdeFenAPI.GlobalAPI;
-			
-			try
-			{
-				// create string containing usersetting path
-				string szUserLayout =  objAPI.AppSetting.AppPath + Common.Config.LayoutSettingsPath;
-
-				// get Hashtable from settings
-				Hashtable chtCtrls = objAPI.UserSettings.DockControls;
-
-				// clear it
-				chtCtrls.Clear();
-
-				ArrayList chtHT = new ArrayList();
-
-				// build new Hashtable
-				List<DockPanel> clstPanels = new List<DockPanel>();
-				
-				foreach(DockPanel objPanel in m_objDockManger.Panels)
-				{
-					string szPanelID = objPanel.ID.ToString();
-					foreach(Control objView in objPanel.Controls)
-					{
-						if(!chtCtrls.ContainsKey(objPanel.ID) && objView.Controls != null && objView.Controls.Count > 0)
-						{
-							string szCtrlName = objView.Controls[0].ToString();
-							switch(szCtrlName)
-							{
-								case "ValdeFen.WinComponents.Properties.PropertiesView":
-								case "ValdeFen.WinComponents.Project.ProjectView":
-								case "ValdeFen.WinComponents.Project.UC_GeometryView":
-								case "ValdeFen.WinComponents.Calculation.HydraulicCalcView":
-									chtCtrls.Add(objPanel.ID.ToString(), string.Format("{0}",objView.Controls[0].ToString()));
-									break;
-								case "ValdeFen.WinComponents.Message.MessageView":
-									chtCtrls.Add(objPanel.ID.ToString(), string.Format("{0};{1}",objView.Controls[0].ToString(), objView.Controls[0].Tag));
-									break;
-								case "ValdeFen.WinComponents.Graphic.FillCurve2XAxis":
-								case "ValdeFen.WinComponents.Graphic.LineDrawing":
-								case "ValdeFen.WinComponents.Graphic.TextLabel":
-								case "ValdeFen.WinComponents.Table.FindAndReplace":
-								case "ValdeFen.WinComponents.ASCI_Import_Export.ASCI_Dialog":
-								case "ValdeFen.WinComponents.ReportGeneration.SB_StormWaterOverflow":
-								case "ValdeFen.WinComponents.ReportGeneration.ReportWizard":
-								case "ValdeFen.WinComponents.Browser.SytevexWebBrowser":
-									clstPanels.Add(objPanel);
-									break;
-							}
-						}
-					}
-				}
-				
-				if(m_objDockManger != null)
-				{
-					foreach(DockPanel objPanel in clstPanels)
-					{
-						m_objDockManger.RemovePanel(objPanel);
-					}
-					
-					m_objDockManger.SaveLayoutToXml(szUserLayout);
-
-					// write settings
-					objAPI.WriteUserSettings();
-
-				}
-				chtHT.Clear();
-			}
-			catch (ErrorException objE)
-			{
-				objAPI.Notify_Message(this, objE.SysMessage);
-			}
-			catch (Exception objE)
-			{
-				objAPI.Notify_Message(this, 
-					new Common.SysMessage(MsgLevel.Fatal,
-					MsgCategory.WorkSpace, MsgAccess.All, objE.Message));
-			}
-		}
-		
-		public void SaveUserLayout()
-		{
-			this.btnSavePanels_ItemClick(null, null);
-		}
-		
-		#endregion
-		
-		#endregion
-
-		#region Add Components
-
-		#region Calculations
-
-		#region btnAddCompCalc_ItemClick()
-		/// <summary>
-		/// It shows the calculations, which are available in this program.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnAddCompCalc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewCalcView(string.Empty, null, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{
-				
-			}
-		}
-		#endregion
-		
-		#region btnEmptyCalc_ItemClick()
-		/// <summary>
-		/// It shows the calculations, which are available in this program.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnEmptyCalc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewCalcView(string.Empty, null, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{
-				
-			}
-		}
-		#endregion
-
-		#endregion
-
-		#region Graphics
-
-		#region btnAddCompGraph_ItemClick()
-
-		/// <summary>
-		/// It shows the graphics, which are available in this program.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnAddCompGraph_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewGraphView(string.Empty, null, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{}
-		}
-		#endregion
-
-		#region btnEmptyGraph_ItemClick()
-		/// <summary>
-		/// Creates an empty graphic.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnEmptyGraph_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewGraphView(string.Empty, m_objCurDataSet, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{}
-		}
-		#endregion
-
-		#endregion
-
-		#region Tables
-
-		#region btnAddCompGrid_ItemClick()
-
-		/// <summary>
-		/// It shows the grids, which are available in this program.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnAddCompGrid_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewTableView(string.Empty, null, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{}
-		}
-		#endregion
-
-		#region btnEmptyTable_ItemClick()
-		/// <summary>
-		/// Creates an empty table.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnEmptyTable_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewTableView(string.Empty, m_objCurDataSet, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{}
-		}
-		#endregion
-
-		#endregion
-
-		#region Statistics
-
-		#region btnNewStatisticPanel_ItemClick()
-
-		/// <summary>
-		/// A new Counter is created.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnNewStatisticPanel_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewStatisticView("", null, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{}
-		}
-		#endregion
-
-		#region btnEmptyStatistic_ItemClick()
-		/// <summary>
-		/// Creates an empty graphic.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnEmptyStatistic_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewStatisticView(string.Empty, m_objCurDataSet, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{}
-		}
-		#endregion
-
-		#endregion
-
-		#region Scatter Graphs
-
-		#region btnNewScatterPanel_ItemClick()
-		/// <summary>
-		/// A new ScatterPanel will be created.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnNewScatterPanel_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewScatterView(string.Empty, null, -1, 1, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{}
-		}
-		#endregion
-		
-		#region btnEmptyScatter_ItemClick()
-		/// <summary>
-		/// Creates an empty scatterpanel
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnEmptyScatter_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				CreateNewScatterView(string.Empty, m_objCurDataSet, -1, 1, null, Guid.Empty, Guid.Empty);
-			}
-			catch
-			{}
-		}
-		#endregion
-		#endregion
-
-		#region ProjectTreeView
-
-		/// <summary>
-		/// A new ProjectTreeView is created and docked in the left documenter.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnAddCompProjTree_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				DockPanel objCurDockPanel = m_GetPanel(DockingStyle.Left);
-			
-				ValdeFen.WinComponents.Project.ProjectView objProjView = new ValdeFen.WinComponents.Project.ProjectView(objCurDockPanel);
-				objCurDockPanel.ClosedPanel +=new DevExpress.XtraBars.Docking.DockPanelEventHandler(objDockPanel_ClosedPanel);
-				objCurDockPanel.Controls.Add(objProjView);
-				
-				ValdeFenAPI.GlobalAPI.Notify_ProjectStructureChanged(this, "");
-			}
-			catch
-			{}
-		}
-		#endregion
-
-		#region PropertyView
-
-		/// <summary>
-		/// A new PropetyView is created and docked in the right documenter.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="e"></param>
-		private void btnAddCompProp_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				DockPanel objCurDockPanel = m_GetPanel(DockingStyle.Right);
-				
-				ValdeFen.WinComponents.Properties.PropertiesView objPropView = new ValdeFen.WinComponents.Properties.PropertiesView(objCurDockPanel);
-				objCurDockPanel.ClosedPanel +=new DevExpress.XtraBars.Docking.DockPanelEventHandler(objDockPanel_ClosedPanel);
-				objCurDockPanel.Controls.Add(objPropView);
-				
-				ValdeFenAPI.GlobalAPI.Notify_SelectedTreeItemChanged(ValdeFenAPI.GlobalAPI.selectedProject, "");
-			}
-			catch
-			{}
-		}
-		#endregion
-		
-		#region MessageView Messages
-		
-		private void btnOpenWarning_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				
-				m_vOpenMessagePanel("Warning");
-			}
-			catch
-			{}
-		}
-		
-
-		private void btnOpenErrorMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				
-				m_vOpenMessagePanel ("Error");
-				
-			}
-			catch
-			{}
-		}
-		
-		private void btnOpenInfo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				m_vOpenMessagePanel("Info");
-			}
-			catch
-			{}
-		}
-			
-		private void btnOpenMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-		{
-			try
-			{
-				m_vOpenMessagePanel("All");
-			}
-			catch
-			{}
-		}
-	
-		private void m_vOpenMessagePanel(string szName)
-		{
-			try
-			{
-				DockPanel objCurDockPanel = m_GetPanel(DockingStyle.Bottom);
-				
-				ValdeFen.WinComponents.Message.MessageView objMessView = new ValdeFen.WinComponents.Message.MessageView(objCurDockPanel, szName);
-				objMessView.Tag = szName;
-				
-				objCurDockPanel.ClosedPanel +=new DevExpress.XtraBars.Docking.DockPanelEventHandler(objDockPanel_ClosedPanel);
-				objCurDockPanel.Controls.Add(objMessView);
-			}
-			catch
-			{}
-		}
-		
-		#endregion
-
-		#region GetPanel
-		
-		private DockPanel m_GetPanel(DockingStyle dock)
-		{
-			try
-			{
-				DockPanel objRetPanel = null;
-				// search for a panel with the same dock
-				foreach(DockPanel objDockPanel in m_objDockManger.Panels)
-				{
-					if(objDockPanel.Dock == dock && dock != DockingStyle.Float)
-					{
-						objRetPanel = objDockPanel;
-						break;
-					}
-				}
-				if(objRetPanel == null)
-				{
-					// add changeble
-					return(m_objDockManger.AddPanel(dock));
-				}
-				else
-				{
-					// add toggle or window
-					return(objRetPanel.AddPanel());
-				}
-			}
-			catch
-			{
-				return(null);
-			}
-		}
-		#endregion
-
-		#region RunningBar
-		/// <summary>
-		/// Sets the runningbartext.
-		/// ValdeFen needs it ;)
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="szNewText"></param>
-		private void GlobalAPI_Event_RunningBarText(object sender, string szNewText)
-		{
-			barRunningAction.Caption = szNewText;
-		}
-
-		/// <summary>
-		/// Stops the running process.
-		/// </summary>
-		/// <param name="sender"></param>
-		private void GlobalAPI_Event_StopRunningBar(object sender)
-		{
-			barRunningAction.Enabled = false;
-			barRunningAction.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-		}
-
-		/// <summary>
-		/// Starts a new running process.
-		/// </summary>
-		/// <param name="sender"></param>
-		/// <param name="szNewText"></param>
-		private void GlobalAPI_Event_StartRunningBar(object sender, string szNewText)
-		{
-			barRunningAction.Enabled = true;
-			barRunningAction.Caption = szNewText;
-			barRunningAction.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
-		}
-		
-		#endregion
-
-		#endregion
-
-	}
-}
+    /// <summary>
+    /// This component holds the application structure for the UI. This contains all menu entries, i.e. the menus were the main applicaiton will be
+    /// attached to.
+    /// </summary>
+    public partial class BaseComp : BaseWorkingComponent,IWorkingComponent
+        {
+        #region Member Variables
+
+        /// <summary>
+        /// This contains a reference to the host form, which contains the DockManager component.
+        /// </summary>
+        private RibbonForm m_objHost;
+        private XtraForm m_objHostForm;
+        private DockManager m_objDockManger;
+        private MRUArrayList m_RecentProjects;
+
+        private object m_objCurrentForm;
+
+        /// <summary>
+        /// This gives the curernt selected dataset. All the properties will have an impact on the data displayed and stored in this dataset.
+        /// </summary>
+        private MSDataSet m_objCurDataSet;
+        private bool m_bDurationActive;
+        private bool m_bRemoveWS;
+
+        /// <summary>
+        /// Holds the reference to all user defined skins
+        /// </summary>
+        private ArrayList m_cszSkins;
+
+        /// <summary>
+        /// List of all MS refernces which are loaded in this application
+        /// </summary>
+        private List<MSDataSet> m_cobjMSDataSetList;
+
+        /// <summary>
+        /// Transports all add ins. The key value is the UniqueID
+        /// </summary>
+        private Hashtable m_cobjAddIns;
+
+        /// <summary>
+        /// Static reference to Base Comp such that all other classes can easily access the properties and controls
+        /// </summary>
+        private static BaseComp m_objMenu;
+
+        private double m_fDummyUndo;
+
+        private bool m_bHideCloseDecission;
+        private DateTime m_objNavigationStart;
+        private DateTime m_objNavigationStop;
+        #endregion
+
+        private GeoManager m_objGeoManager;        
+
+        #region Designer Fields
+
+        private System.ComponentModel.IContainer components;
+        private DevExpress.XtraBars.BarButtonItem btnLoadProject;
+        private DevExpress.XtraBars.BarButtonItem btnNewProject;
+        public DevExpress.XtraBars.Ribbon.RibbonPage rbpStart;
+        public DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgCA;
+        private DevExpress.XtraBars.Ribbon.RibbonStatusBar rbbStatus;
+        private DevExpress.XtraBars.Ribbon.RibbonControl rbBaseMenu;
+        private DevExpress.XtraBars.Ribbon.ApplicationMenu rbmApplication;
+        private DevExpress.XtraBars.BarSubItem ddLanguage;
+        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        private DevExpress.XtraBars.BarButtonItem btnAddPanel;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rbpViews;
+        private DevExpress.XtraBars.BarButtonItem btnSavePanels;
+        private DevExpress.XtraBars.BarButtonItem btnReloadPanels;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgPanel;
+        private DevExpress.XtraBars.BarButtonItem btnNewCalcPanel;
+        private DevExpress.XtraBars.BarButtonItem btnNewGraphPanel;
+        private DevExpress.XtraBars.BarButtonItem btnNewGridPanel;
+        private DevExpress.XtraBars.BarButtonItem btnNewProjectTreePanel;
+        private DevExpress.XtraBars.BarButtonItem btnNewPropertiesPanel;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgNewWindows;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rgpgMP;
+        private DevExpress.XtraBars.BarButtonItem btnNewMS;
+        private DevExpress.XtraBars.BarButtonItem btnDeleteMS;
+        private DevExpress.XtraBars.BarButtonItem btnImportCSV;
+        private DevExpress.XtraBars.BarButtonItem btnFinalize;
+        public DevExpress.XtraBars.PopupMenu pmProject;
+        public DevExpress.XtraBars.BarButtonItem btnNewMP;
+        public DevExpress.XtraBars.BarButtonItem btnDeleteMP;
+        public DevExpress.XtraBars.BarButtonItem btnNewCA;
+        public DevExpress.XtraBars.BarButtonItem btnDeleteCA;
+        private DevExpress.XtraBars.BarLinkContainerItem rbblCampaign;
+        private DevExpress.XtraBars.BarLinkContainerItem rbblMP;
+        private DevExpress.XtraBars.BarLinkContainerItem rbblMS;
+        private DevExpress.XtraBars.BarButtonItem btnAPPConfig;
+        private DevExpress.XtraBars.BarButtonItem btnCloseProject;
+        private DevExpress.Utils.ImageCollection imageCollection3;
+        private DevExpress.XtraBars.PopupControlContainer pccAppMenu;
+        private DevExpress.XtraEditors.PanelControl pcAppMenuFileLabels;
+        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraEditors.PanelControl panelControl2;
+        private DevExpress.XtraBars.BarButtonItem btnExitApplication;
+        private DevExpress.XtraBars.BarStaticItem lblActiveProject;
+        private DevExpress.XtraBars.BarStaticItem lblActiveProject2;
+        private DevExpress.XtraBars.BarButtonItem btnChangeActiveProject;
+        private TabbedMdiManagerX xtraTabbedMdiManager1;
+        private DevExpress.XtraBars.BarAndDockingController barAndDockingController1;
+        private DevExpress.XtraBars.BarButtonItem btnMDITabbed;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgWindow;
+        private DevExpress.XtraBars.BarButtonItem btnCascade;
+        private DevExpress.XtraBars.BarButtonItem btnVertical;
+        private DevExpress.XtraBars.BarButtonItem btnHorizontal;
+        private DevExpress.XtraBars.BarSubItem rblOrganize;
+        private DevExpress.XtraBars.BarMdiChildrenListItem rblMDIChildren;
+        private DevExpress.XtraBars.PopupMenu pmOpenWindows;
+        private DevExpress.XtraBars.BarSubItem rblPanels;
+        private DevExpress.XtraBars.BarButtonItem btnOpenInfo;
+        private DevExpress.XtraBars.BarButtonItem btnOpenWarning;
+        private DevExpress.XtraBars.BarButtonItem btnOpenErrorMessages;
+        private DevExpress.XtraBars.BarButtonItem btnOpenMessages;
+        private DevExpress.Utils.ImageCollection Dorraren32x32;
+        private DevExpress.XtraBars.BarButtonItem btnOpenSyncGraph;
+        private DevExpress.XtraBars.BarButtonItem btnOpenSyncTable;
+        private DevExpress.XtraBars.BarButtonItem btnOpenSyncCalc;
+        private DevExpress.XtraBars.BarButtonItem btnRestoreWorkspace;
+        private DevExpress.XtraBars.BarButtonItem btnInstallAddOn;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rbpAddOns;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgAddOns;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rbpWorkspace;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgEditCurve;
+        public DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgMS;
+        private DevExpress.XtraBars.BarButtonItem btnAddLabel;
+        private DevExpress.XtraBars.BarButtonItem btnDeleteActiveMS;
+        private DevExpress.XtraBars.BarEditItem rbbeStartTime;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTimeEdit ddStartTime;
+        private DevExpress.XtraBars.BarEditItem rbbeStopTime;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTimeEdit ddStopTime;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgNavigation;
+        private DevExpress.XtraBars.BarButtonItem btnDeleteProject;
+        private DevExpress.XtraBars.BarButtonItem btnMPDetails;
+        private DevExpress.XtraBars.BarButtonItem btnDrawLine;
+        private DevExpress.XtraBars.BarButtonItem btnDrawRect;
+        private DevExpress.XtraBars.BarEditItem barRunningAction;
+        private DevExpress.XtraEditors.Repository.RepositoryItemMarqueeProgressBar repositoryItemMarqueeProgressBar2;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+        private DevExpress.XtraBars.BarStaticItem laMouseActionLabel;
+        private DevExpress.XtraBars.BarStaticItem laMouseAction;
+        private DevExpress.XtraBars.BarStaticItem laCurrentCurve;
+        private DevExpress.XtraBars.BarStaticItem laCurrentDate;
+        private DevExpress.XtraBars.BarStaticItem laCurrentValue;
+        private DevExpress.XtraBars.BarButtonItem btnFillCurveToXAxis;
+        private DevExpress.XtraBars.BarButtonItem btnSend2Back;
+        private DevExpress.XtraBars.BarButtonItem btnSend2Front;
+        private DevExpress.XtraBars.BarButtonItem btnFlipCurve;
+        private DevExpress.XtraBars.BarButtonItem btnNewStatisticPanel;
+        private DevExpress.XtraBars.BarButtonItem btnOpenSyncStatistic;
+        private DevExpress.XtraBars.BarButtonItem btnOpenSyncScatter;
+        private DevExpress.XtraBars.BarSubItem rbbISelectProjectViewItems;
+        private DevExpress.XtraBars.BarCheckItem cbViewRaw;
+        private DevExpress.XtraBars.BarCheckItem cbViewWorking;
+        private DevExpress.XtraBars.BarCheckItem cbViewFinal;
+        private DevExpress.XtraBars.BarCheckItem cbViewDoc;
+        private DevExpress.XtraBars.BarCheckItem cbViewImages;
+        public DevExpress.XtraBars.BarButtonItem btnUpdateStatistic;
+        public DevExpress.XtraBars.BarButtonItem btnUpdateCalc;
+        private DevExpress.XtraBars.BarButtonItem btnAbout;
+        private DevExpress.XtraBars.PopupControlContainer pccAppMenuButtom;
+        private DevExpress.XtraEditors.SimpleButton btnExit2;
+        private DevExpress.XtraEditors.SimpleButton btnApplOptions;
+        public DevExpress.LookAndFeel.DefaultLookAndFeel BaseCompLookAndFeel;
+        public DevExpress.XtraBars.BarSubItem ddChooseDesign;
+        private DevExpress.XtraBars.BarButtonItem btnNewScatterPanel;
+        private DevExpress.XtraBars.BarButtonItem btnExportProject;
+        private DevExpress.XtraBars.BarButtonItem btnImportProject;
+        private DevExpress.XtraBars.BarSubItem rbbiArchivation;
+        private DevExpress.XtraBars.BarSubItem rbmDrawing;
+        private DevExpress.XtraBars.BarSubItem rbmCurveOptions;
+        private DevExpress.XtraBars.BarButtonItem btnOpenFileBrowser;
+        private DevExpress.XtraBars.BarButtonItem btnMoveZeroReference;
+        public DevExpress.XtraBars.BarButtonItem btnSwitchStatisticView;
+        private DevExpress.XtraBars.BarButtonItem btnGenerateReport;
+        public DevExpress.Utils.ImageCollection Dorraren16x16;
+        private DevExpress.XtraBars.BarButtonItem btnExportToExcel;
+        public DevExpress.XtraBars.PopupMenu pmGridControls;
+        private DevExpress.XtraBars.BarButtonItem btnExportToCSV;
+        private DevExpress.XtraBars.BarButtonItem btnMSReport;
+        public DevExpress.XtraBars.BarButtonItem btnFindReplace;
+        public DevExpress.XtraBars.BarButtonItem btnPrevTimeRange;
+        public DevExpress.XtraBars.BarButtonItem btnNextTimeRange;
+        public DevExpress.XtraBars.BarCheckItem cbMoveDataPoint;
+        private DevExpress.XtraBars.BarButtonItem btnCommD2W;
+        private DevExpress.Utils.ImageCollection imageCollection1;
+        private DevExpress.XtraBars.BarEditItem ddColor;
+        private DevExpress.XtraEditors.Repository.RepositoryItemColorEdit repositoryItemColorEdit2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox ddActiveMS;
+        private DevExpress.XtraBars.BarEditItem barEditItem1;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox3;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox ddMarker;
+        private DevExpress.XtraBars.BarEditItem rbbLineWidth;
+        private DevExpress.XtraBars.BarEditItem barEditItem2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox ddLineWidth;
+        private DevExpress.XtraBars.BarEditItem rbbeDuration;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox ddDuration;
+        private DevExpress.XtraBars.BarEditItem rbbeStartDate;
+        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit ddStartDate;
+        private DevExpress.XtraBars.BarEditItem rbbeStopDate;
+        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit ddStopDate;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit speYMax;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit speYMin;
+        private DevExpress.XtraBars.BarCheckItem cbShowTitle;
+        private DevExpress.XtraBars.BarCheckItem cbShowAxis;
+        private DevExpress.XtraBars.BarStaticItem laNavStart;
+        private DevExpress.XtraBars.BarStaticItem laNavStop;
+        private DevExpress.XtraBars.BarButtonItem btnSingleYAxisZoom;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox ddDataAlignment;
+        private DevExpress.XtraBars.PopupMenu pmWorkspace;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox1;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit rbbeAlignTime;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox rbbeTimeRange;
+        private DevExpress.XtraBars.BarButtonItem btnPeriodAlignment;
+        private DevExpress.XtraBars.BarButtonItem btnWorkspaceReport;
+        private DevExpress.XtraBars.BarButtonItem btnOpenHCalc;
+        private DevExpress.XtraBars.BarSubItem rbmReports;
+        private DevExpress.XtraBars.BarButtonItem btnStormWaterOverflowReport;
+        private DevExpress.XtraBars.BarButtonItem btnSyncD2W;
+        private DevExpress.XtraBars.BarSubItem rbmNewWC;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgComponents;
+        private DevExpress.XtraBars.BarSubItem rbmCalcs;
+        private DevExpress.XtraBars.BarButtonItem btnSaveGraphClipboard;
+        private DevExpress.XtraBars.BarButtonItem btnSaveGraphFile;
+        private DevExpress.XtraBars.BarButtonItem btnGraphScaleDefault;
+        private DevExpress.XtraBars.BarButtonItem btnEmptyReport;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit speXMin;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit speXMax;
+        public DevExpress.XtraBars.BarEditItem rbbeYMin;
+        public DevExpress.XtraBars.BarEditItem rbbeYMax;
+        public DevExpress.XtraBars.BarEditItem rbbeXMin;
+        public DevExpress.XtraBars.BarEditItem rbbeXMax;
+        private DevExpress.XtraBars.BarButtonItem btnEmptyGraph;
+        private DevExpress.XtraBars.BarButtonItem btnEmptyTable;
+        private DevExpress.XtraBars.BarButtonItem btnEmptyStatistic;
+        private DevExpress.XtraBars.BarButtonItem btnEmptyScatter;
+        private DevExpress.XtraBars.BarButtonItem btnEmptyCalc;
+        public DevExpress.XtraBars.BarSubItem rbmSyncComponents;
+        public DevExpress.XtraBars.BarSubItem rbmWindow;
+        public DevExpress.XtraBars.BarSubItem rbmEmptyComponents;
+        private DevExpress.XtraBars.BarCheckItem cbFixYAxis;
+        private DevExpress.XtraBars.BarButtonItem btnLordaTec;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgLordaTec;
+        public DevExpress.XtraBars.BarButtonItem btnGraphicGrid;
+        public DevExpress.XtraBars.BarButtonItem btnCreateNewPane;
+        public DevExpress.XtraBars.BarButtonItem btnRemovePane;
+        public DevExpress.XtraBars.BarEditItem rbbeMarker;
+        public DevExpress.XtraBars.BarEditItem rbbeLineWidth;
+        public DevExpress.XtraBars.BarCheckItem cbConnectPoints;
+        public DevExpress.XtraBars.BarButtonItem btnSwitchLineType;
+        public DevExpress.XtraBars.BarButtonItem btnAddDataPoint;
+        public DevExpress.XtraBars.BarButtonItem btnRemoveDataPoint;
+        private DevExpress.XtraBars.BarButtonItem btnUndo;
+        private DevExpress.XtraBars.BarButtonItem btnRedo;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgTools;
+        private DevExpress.XtraBars.BarSubItem rbmTools;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgWork;
+        public DevExpress.XtraBars.BarEditItem rbbeActiveMS;
+        public DevExpress.XtraBars.PopupMenu pmGraphMenu;
+        public DevExpress.XtraBars.BarButtonItem btnSave;
+        public DevExpress.XtraBars.BarButtonItem btnCloseWorkspace;
+        private DevExpress.XtraBars.BarButtonItem btnPelraToCalc;
+        private DevExpress.XtraBars.BarButtonItem btnGeometryManager;
+        public DevExpress.XtraBars.PopupMenu pmGeoManager;
+        public DevExpress.XtraBars.BarButtonItem btnCreateGeoFolder;
+        public DevExpress.XtraBars.BarButtonItem btnRemoveGeoFolder;
+        public DevExpress.XtraBars.BarButtonItem btnCreateGeoConfig;
+        public DevExpress.XtraBars.BarButtonItem btnRemoveGeoConfig;
+        public DevExpress.XtraBars.BarButtonItem btnGeoProperties;
+        public DevExpress.XtraBars.BarButtonItem btnGeoConfigProperties;
+        private DevExpress.XtraBars.BarButtonItem btnRemoveMPGeometry;
+        private DevExpress.XtraBars.BarButtonItem btnReload;
+        private DevExpress.XtraBars.Ribbon.RibbonPageCategory ribbonPageCategory1;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpgGraphicTools;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpgTableTools;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpgScatterTools;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpgStatisticTools;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgMouseTools;
+        private DevExpress.XtraBars.BarButtonItem btnUseZoom;
+        private DevExpress.XtraBars.BarButtonItem btnUseSelection;
+        private DevExpress.XtraBars.BarButtonItem btnMoveRule;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgZoom;
+        private DevExpress.XtraBars.BarButtonItem btnActivateRule;
+        private DevExpress.XtraBars.BarButtonItem btnActivateSelection;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgPanes;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgAxis;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgRule;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgSelection;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgGridExport;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgSearch;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgDataPoints;
+        public DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgStatisticExport;
+        public DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgView;
+        private DevExpress.XtraBars.BarButtonItem btnSaveIntervalStatistic;
+        public DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgSave;
+        public DevExpress.XtraBars.BarSubItem rbmSaveGraph;
+        public DevExpress.XtraBars.PopupMenu pmSaveGraph;
+        private DevExpress.XtraBars.BarButtonItem btnRemoveIS;
+        public DevExpress.XtraBars.PopupMenu pmPelraToCalc;
+        public DevExpress.XtraBars.BarCheckItem bciShowNFCalcArea;
+        public DevExpress.XtraBars.BarCheckItem bciShowNFCalcWidth;
+        public DevExpress.XtraBars.BarCheckItem bciShowNFCalcPerimeter;
+        public DevExpress.XtraBars.BarCheckItem bciShowNFCalcReynolds;
+        public DevExpress.XtraBars.BarCheckItem bciShowNFCalcFroude;
+        public DevExpress.XtraBars.BarCheckItem bciShowNFCalcLevel;
+        public DevExpress.XtraBars.BarCheckItem bciShowNFCalcVelocity;
+        public DevExpress.XtraBars.BarCheckItem bciShowNFCalcFlowrate;
+        public DevExpress.XtraBars.BarCheckItem bciShowNFCalcHydraulicR;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgCurves;
+        private DevExpress.XtraBars.BarButtonItem btnMSCurveInfo;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rbpMainMenu;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgProject;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rbpgArchivation;
+        private DevExpress.XtraBars.BarEditItem ddRecentProjects;
+        public DevExpress.XtraEditors.Repository.RepositoryItemMRUEdit repRecentProjects;
+        public DevExpress.XtraBars.BarButtonItem btnGlobalImport;
+        public DevExpress.XtraBars.BarButtonItem btnUndoLastZoom;
+        public DevExpress.XtraBars.BarButtonItem btnUndoAllZoom;
+        private DevExpress.XtraBars.BarButtonItem btnExportData;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rbpD2W;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgD2W;
+        private DevExpress.XtraBars.BarButtonItem btnD2WConnect;
+        private DevExpress.XtraBars.BarButtonItem btnD2WBrowser;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rbpPCO;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgPCO;
+        private DevExpress.XtraBars.BarButtonItem btnPCOConnect;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Creates the base menu, attaches it to the host form and registers all global application events.
+        /// </summary>
+        public BaseComp(object objHost, DockManager objDockManger) : this()
+            {
+            m_objDockManger = objDockManger;
+            m_objHostForm = objHost as XtraForm;
+            m_objHostForm.Icon = GetApplicationIcon();
+            m_objHost = objHost as RibbonForm;
+            m_objDockManger.Form = m_objHostForm;
+            m_bDurationActive = false;
+            m_bRemoveWS = true;
+            m_cszSkins = new ArrayList();
+            m_cobjMSDataSetList = new List<MSDataSet>();
+            m_cobjAddIns = new Hashtable();
+
+            ValdeFenAPI objAPI = ValdeFenAPI.GlobalAPI;
+            objAPI.Event_SelectedGraphChanged += new Delegate_SelectedGraphChanged(GlobalAPI_Event_SelectedGraphChanged);
+            objAPI.Event_SelectedCurveChanged += new Delegate_SelectedCurveChanged(GlobalAPI_Event_SelectedCurveChanged);
+            objAPI.Event_ProjectStructureChanged += new Delegate_ProjectStructureChanged(GlobalAPI_Event_ProjectStructureChanged);
+            objAPI.Event_UICultureChanged += new Delegate_UICultureChanged(GlobalAPI_Event_UICultureChanged);
+            objAPI.Event_DataSetPropertiesAxisUpdate += new Delegate_DataSetPropertiesAxisUpdate(GlobalAPI_Event_DataSetPropertiesAxisUpdate);
+            objAPI.Event_StartRunningBar += new Delegate_StartRunningBar(GlobalAPI_Event_StartRunningBar);
+            objAPI.Event_StopRunningBar += new Delegate_StopRunningBar(GlobalAPI_Event_StopRunningBar);
+            objAPI.Event_RunningBarText += new Delegate_RunningBarText(GlobalAPI_Event_RunningBarText);
+            objAPI.Event_UpdateMouseActionText += new Delegate_UpdateMouseActionText(GlobalAPI_Event_UpdateMouseActionText);
+            objAPI.Event_DataPointValue += new Delegate_DataPointValue(GlobalAPI_Event_DataPointValue);
+            objAPI.Event_SelectedMDINameChanged += new Delegate_SelectedMDINameChanged(GlobalAPI_Event_SelectedMDINameChanged);
+            objAPI.Event_GetCurrentMSDataSets += new Delegate_GetActiveMSDataSets(GlobalAPI_Event_GetCurrentMSDataSets);
+            objAPI.Event_StartMSSelectionDialog += new Delegate_StartMSSelectionDialog(GlobalAPI_Event_StartMSSelectionDialog);
+            objAPI.Event_AddMSDataSet2BaseCollection += new Delegate_AddMSDataSet2BaseCollection(GlobalAPI_Event_AddMSDataSet2BaseCollection);
+            objAPI.Event_ActiveMSDataSetChanged += new Delegate_ActiveMSDataSetChanged(GlobalAPI_Event_ActiveMSDataSetChanged);
+            objAPI.Event_SelectedTreeItemChanged += new Delegate_SelectedProjectItem(GlobalAPI_Event_SelectedTreeItemChanged);
+            objAPI.Event_ActiveProjectChanged += new Delegate_SelectedProject(ChangeActiveProject);
+            objAPI.Event_ProjectOpened += new Delegate_SelectedProject(vProjectOpened);
+            objAPI.Event_ProjectClosing += new Delegate_SelectedProject(m_Handle_ProjectClosing);
+            objAPI.Event_SaveMS += new Delegate_SaveMS(objAPI_Event_SaveMS);
+            objAPI.Event_CloseDockPanel += new Delegate_CloseDockPanel(objAPI_Event_CloseDockPanel);
+            objAPI.Event_UpdateYAxisRange += new Delegate_UpdateYAxisRange(objAPI_Event_UpdateYAxisRange);
+            objAPI.Event_UnitChanged += new Delegate_UnitChanged(objAPI_Event_UnitChanged);
+            objAPI.Event_StartWSTimeSelection += new Delegate_StartWSTimeSelection(objAPI_Event_StartWSTimeSelection);
+            objAPI.Event_GetUnitRegionDecission += new Delegate_GetUnitRegionDecission(objAPI_Event_GetUnitRegionDecission);
+            objAPI.Event_ChangeMouseAction += new Delegate_MouseAction(objAPI_Event_ChangeMouseAction);
+
+            ddMarker.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(ddMarker_EditValueChanging);
+            ddLineWidth.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(ddLineWidth_EditValueChanging);
+            repositoryItemColorEdit2.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(repositoryItemColorEdit2_EditValueChanging);
+            ddStartDate.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(ddStartDate_EditValueChanging);
+            ddStartTime.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(ddStartTime_EditValueChanging);
+            ddStopDate.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(ddStopDate_EditValueChanging);
+            ddStopTime.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(ddStopTime_EditValueChanging);
+            ddDuration.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(ddDuration_EditValueChanging);
+            speYMax.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(speYMax_EditValueChanging);
+            speYMax.Leave += new EventHandler(speYMax_Leave);
+            speYMax.KeyPress += new KeyPressEventHandler(speYMax_KeyPress);
+            speYMin.Leave += new EventHandler(speYMin_Leave);
+            speYMin.KeyPress += new KeyPressEventHandler(speYMin_KeyPress);
+            speYMin.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(speYMin_EditValueChanging);
+
+            ValdeFenAPI.GlobalAPI.ValdeFenUndoThread.Event_UndoListChanged += new ValdeFen.Utils.UndoAction.Delegate_UndoListChanged(ValdeFenUndoThread_Event_UndoListChanged);
+            ValdeFenAPI.GlobalAPI.Event_DoUndo += new Delegate_DoUndo(GlobalAPI_Event_DoUndo);
+            ValdeFenAPI.GlobalAPI.Event_DoRedo += new Delegate_DoRedo(GlobalAPI_Event_DoRedo);
+
+            XtraForm objForm = objHost as XtraForm;
+            if (objForm != null)
+                {
+                objForm.FormClosing += new FormClosingEventHandler(BaseComp_Close);
+                }
+            }
+
+        #endregion
+    }
+    }

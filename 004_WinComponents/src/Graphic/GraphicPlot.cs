@@ -1,809 +1,704 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+
+using System.Windows.Forms;
+using System.Drawing;
+using System.Xml.Linq;
+using System.Xml.XPath;
+
+
+using ValdeFen.Common;
+using static ValdeFen.Common.Config;
+using ValdeFen.Utils;
+using ValdeFen.Utils.KeyObject;
+using ValdeFen.Utils.BGWorker;
+using ValdeFen.Utilities;
+using ValdeFen.ApplStructure;
+using static ValdeFen.ApplStructure.ValdeFenAPI;
+
+using ZedGraph;
+
 namespace ValdeFen.WinComponents.Graphic
 {
-    #region Using Directives
-
-    using System;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Data;
-    using System.Runtime.InteropServices;
-    using System.Windows.Forms;
-    using System.Linq;
-    using System.Xml.Linq;
-
-    // DevExpress    
-    using DevExpress.XtraBars;
-
-    // ValdeFen
-    using ValdeFen.Utilities;
-    using ValdeFen.Common;
-    using static ValdeFen.Common.Config;
-    using ValdeFen.ApplStructure;
-    using static ValdeFen.ApplStructure.ValdeFenAPI;
-    using ValdeFen.Utils;
-    using ValdeFen.Utils.KeyObject;
-
-    // ZedGraph
-    using ZedGraph;
-    using BarItem = ZedGraph.BarItem;
-    using FillType = ZedGraph.FillType;
-
-    #endregion
-
     public partial class GraphicPlot : BaseWorkingComponent, IWorkingComponent
     {
-        #region Methods
-        #region Public
+        private System.ComponentModel.IContainer components;
+        public ZedGraph.ZedGraphControl zedGraphControl1;
 
-        #region Helper Methods
-        private object GetYAxisObject(CurveSettings objCS)
-        {
-            GraphPane objPane = GetPaneByCurveSettings(objCS);
+        /// <summary>
+        /// DataSet als Klassenmitglied deklariert, wird beim Erstellen einer Graphic initialisiert
+        /// </summary>
+        private MSDataSet m_objMSDataSet;
+        /// <summary>
+        /// Container, welch die Curve, die Kurveneigenschaften usw. halten
+        /// </summary>
+        private Guid m_nContainerID;
+        /// <summary>
+        /// GUID der Zeichnung
+        /// </summary>
+        private Guid m_nComponentID;
+        private DevExpress.XtraEditors.XtraForm m_objHost;
+        /// <summary>
+        /// Hashtable mit der Verlinkung der Kurven, wird beim erstellen einer Graphic initialisiert
+        /// </summary>
+        private Hashtable m_objMSCurveLink;
+        /// <summary>
+        /// ZedGraph Object
+        /// </summary>
+        private ZedGraph.ZedGraphControl m_objZedGraph;
+        private int m_nMovePointIndex;
 
-            if (objPane == null)
-                return null;
+        /// <summary>
+        /// Aktuelle Mausaktion
+        /// wird bei der Initialisierung der Grafik
+        /// default:
+        /// select curve
+        /// </summary>
+        private MouseActions m_nMouseAction;
+        private string m_szAssociatedCurve;
 
-            foreach (CurveItem curve in objPane.CurveList)
-            {
-                CurveSettings cs = curve.Tag as CurveSettings;
+        /// <summary>
+        /// GlobalFlag, ob gerade ein Point verschoben werden soll.
+        /// </summary>
+        private bool m_bMovePoint;
+        /// <summary>
+        /// GlobalFlag, ob die Regel verschoben werden soll.
+        /// </summary>
+        private bool m_bMoveRule;
+        /// <summary>
+        /// Für den Mauseinsatz von Bedeutung. Wird auf True gesetzt, wenn der
+        /// PointValue Labelwert erneuert werden soll
+        /// </summary>
+        private bool m_bUpdatePointValue;
 
-                if (cs == objCS)
-                {
-                    if (!curve.IsY2Axis)
-                        return objPane.YAxisList[curve.YAxisIndex];
-                    else
-                        return objPane.Y2AxisList[curve.YAxisIndex];
-                }
-            }
+        /// <summary>
+        /// CurveItem Object wird zurückgegeben wenn ein Punkt gefunden worden ist.
+        /// </summary>
+        private CurveItem m_objCurrentCurve;
+        /// <summary>
+        /// Active CurveSettings
+        /// </summary>
+        private CurveSettings m_objActiveCS;
 
-            return null;
-        }
+        /// <summary>
+        /// Merkt sich die Mausbewegung des Zeigers in der X-Koordinate
+        /// </summary>
+        private int m_nStartMouseDownX;
+        /// <summary>
+        /// Merkt sich die Mausbewegung des Zeigers in der Y-Koordinate
+        /// </summary>
+        private int m_nStartMouseDownY;
 
-        public void UpdateYAxisOptions(CurveSettings objCS)
-        {
-            try
-            {
-                SetDefaultYAxis(this.GetYAxisObject(objCS), objCS.doShowTitle, objCS.doShowAxis);
-                zedGraphControl1.AxisChange();
-                zedGraphControl1.Invalidate();
-            }
-            catch { }
-        }
+        /// <summary>
+        /// Flag für eine gerade ablaufende Y-Achsenänderung
+        /// </summary>
+        private bool m_bMoveZeroReference;
+        /// <summary>
+        /// Flag für eine gerade ablaufende Y-Achsenänderung, wenn über einem Editobject
+        /// des Typs Selectionborders gestanden wird
+        /// </summary>
+        private bool m_bMoveSelectionBorders;
+        /// <summary>
+        /// Der MinWert der Kurve an den Mausgestartpunkt (MouseDown)
+        /// </summary>
+        private double m_fStartMinValue;
+        /// <summary>
+        /// Der MaxWert der Kurve an den Mausgestartpunkt (MouseUp)
+        /// </summary>
+        private double m_fStartMaxValue;
+        /// <summary>
+        /// Bestimmt ob die Grafik im Zoom eine oder mehrere Y-Achsen berücksichtigen soll
+        /// </summary>
+        private bool m_bSingleYAxisZoom;
+        /// <summary>
+        /// Das Grafikobjekt (ZedGraph Libary) wird besonders am Anfang häufig benutzt
+        /// </summary>
+        private BoxObj box;
+        /// <summary>
+        /// ZedGraph X Wert an Position des Maousdown (Box)
+        /// </summary>
+        private double m_fStartXValue;
+        /// <summary>
+        /// ZedGraph Y Wert an Position des MausDown (Box)
+        /// </summary>
+        private double m_fStartYValue;
+        /// <summary>
+        /// ZedGraph Y Wert der Position des Mouseup. (Box)
+        /// </summary>
+        private double m_fStartXBox;
+        /// <summary>
+        /// ZedGraph Y Wert der Position des MausDown (Box)
+        /// </summary>
+        private double m_fStartYBox;
+        /// <summary>
+        /// ZedGraph X Wert an der Position des Mousdown (Box)
+        /// </summary>
+        private double m_fEndXBox;
+        /// <summary>
+        /// ZedGraph Y Wert mon der Position des MausUp (Box)
+        /// </summary>
+        private double m_fEndYBox;
+        /// <summary>
+        /// Merkt sich, ob der Zeitbereich ausgewählt wird
+        /// - "Zoom to visible Signal"
+        ///   Die Zoom Geschichte in ZedGraph scheint irgendwie nicht richtig definiert zu sein, die Zustände zu bestimmen
+        ///   ist kaum mehr möglich, deshlab kamm das Flag hier rein. Die aktuelle Mausaktion ist in dieser Situation nicht
+        ///   available, deshalb muss, wenn der Zoomzustand beendet wird, auch der Zustand wieder aktiviert werden, der in
+        ///   diesem Moment wirkt.
+        /// </summary>
+        private bool m_bSelectTimeRange;
 
-        private double MinXValue()
-        {
-            XDate xDate = new XDate(DateTime.MaxValue);
-            double fXMin = (double)xDate;
+        /// <summary>
+        /// Zeigt an, ob die Graphics eine Box aufgezogen hat. Dies wird nur momentan im Zusammenspiel
+        /// mit Verwendung des XDate als X-Achse verwendet. Ein MouseLeave-Event wird damit schematisch
+        /// vermieden
+        /// </summary>
+        private bool m_bRenewBox;
 
-            try
-            {
-                List<GraphPane> cobjGraphPaneList = new List<GraphPane>();
+        private List<double> m_cfTimeLine;
 
-                foreach (Guid nKey in m_cobjGraphPaneObject.KeyObjectList.Keys)
-                    cobjGraphPaneList.Add(m_cobjGraphPaneObject.GetObject1(nKey) as GraphPane);
+        /// <summary>
+        /// Speichert die globale Eigenschaft der Achsenskalierung.
+        /// </summary>
+        private Scaling m_nScaling;
+        private KeyObjectClass m_cobjGraphPaneObject;
+        private Guid m_nCurPaneID;
 
-                if (cobjGraphPaneList == null || cobjGraphPaneList.Count == 0)
-                    return fXMin;
+        private double m_fXRulePosition;
+        private Hashtable m_cobjPane2RuleCS;
+        private Hashtable m_cobjRuleCSID2TextObj;
+        private bool m_bIsRuleActive;
+        private bool m_bIsSelectionActive;
+        private XDate m_objLeftSelection;
+        private XDate m_objRightSelection;
+        private Hashtable m_cobjPane2Selection;
+
+        bool m_IsDisposed = true;
 
 
-                foreach (GraphPane cobjPane in cobjGraphPaneList)
-                    foreach (CurveItem cobjCurve in cobjPane.CurveList)
-                        if (cobjCurve.Points[0].X < fXMin)
-                            fXMin = cobjCurve.Points[0].X;
-            }
-            catch { }
+        private double m_fLastMousePosition;
 
-            return fXMin;
-        }
+        #region Asynchroner Benutzer
 
-        private double MaxXValue()
-        {
-            XDate xDate = new XDate(DateTime.MinValue);
-            double fXMax = (double)xDate;
+        private BGWorkerClass m_objAddCurve;
+        MeasurementSeries m_objTempMS = null;
+        PointPairList m_cobjListDataPoints;
+        bool m_bIsMoveLeftPoint = true;
 
-            try
-            {
-                List<GraphPane> cobjGraphPaneList = new List<GraphPane>();
+        Delegate_GetCoordinates bw;
 
-                foreach (Guid nKey in m_cobjGraphPaneObject.KeyObjectList.Keys)
-                    cobjGraphPaneList.Add(m_cobjGraphPaneObject.GetObject1(nKey) as GraphPane);
+        MSDataSetComponents m_objType;
 
-                if (cobjGraphPaneList == null || cobjGraphPaneList.Count == 0)
-                    return fXMax;
-
-                foreach (GraphPane cobjPane in cobjGraphPaneList)
-                    foreach (CurveItem cobjCurve in cobjPane.CurveList)
-                        if (cobjCurve.Points[cobjCurve.Points.Count - 1].X > fXMax)
-                            fXMax = cobjCurve.Points[cobjCurve.Points.Count - 1].X;
-            }
-            catch { }
-
-            return fXMax;
-        }
-
-        public void Notify_GetCoordinates(object sender, CurveSettings activeCS, double fX, double fY, GraphPane objCurPane)
-        {
-            try
-            {
-                if (bw != null)
-                    bw(sender, activeCS, m_nMouseAction, fX, fY, objCurPane);
-            }
-            catch (ValdeFen.Common.ErrorException e)
-            {
-                GlobalAPI.Notify_Message(this, e.SysMessage);
-            }
-            catch (Exception ex)
-            {
-                GlobalAPI.Notify_Message(this, new SysMessage(MsgLevel.Level2, MsgCategory.Category4, MsgAccess.Access1, ResMessages.erAllDataSetClosed, ex));
-            }
-        }
-
-        public CurveSettings GetCurveSettingsByName(string szCurveName)
-        {
-            try
-            {
-                List<GraphPane> cobjGraphPaneList = GetGraphPaneList();
-                if (cobjGraphPaneList == null || cobjGraphPaneList.Count == 0)
-                    return null;
-
-                foreach (GraphPane cobjPane in cobjGraphPaneList)
-                    foreach (CurveItem cobjCurve in cobjPane.CurveList)
-                    {
-                        CurveSettings cobjCS = cobjCurve.Tag as CurveSettings;
-
-                        if (cobjCS != null && cobjCS.Name == szCurveName)
-                            return cobjCS;
-                    }
-            }
-            catch { }
-
-            return null;
-        }
-
-        public CurveSettings GetCurveSettingsByID(Guid nID)
-        {
-            try
-            {
-                List<GraphPane> cobjGraphPaneList = GetGraphPaneList();
-                if (cobjGraphPaneList.Count == 0)
-                    return null;
-
-                foreach (GraphPane cobjPane in cobjGraphPaneList)
-                    foreach (CurveItem cobjCurve in cobjPane.CurveList)
-                    {
-                        CurveSettings cobjCS = cobjCurve.Tag as CurveSettings;
-
-                        if (cobjCS == null)
-                        {
-                            AddObject objAddObject = cobjCurve.Tag as AddObject;
-
-                            if (objAddObject != null)
-                                cobjCS = objAddObject.AddClassObject as CurveSettings;
-                        }
-
-                        if (cobjCS != null && cobjCS.ID == nID)
-                            return cobjCS;
-                    }
-            }
-            catch { }
-
-            return null;
-        }
         #endregion
 
-        #region Events
+        #region Designer
 
-        private void m_objMSDataSet_Event_MSDataValueChanged(object sender, ChangedDataValues objChangedValue)
+        protected override void Dispose(bool disposing)
         {
-            try
+            if (disposing && components != null)
             {
-                if (sender == null)
-                    return;
-
-                if (((IWorkingComponent)sender).ContainerID == m_nContainerID || ((IWorkingComponent)sender).WorkspaceDataSet.WorkSpace.ID == m_objMSDataSet.WorkSpace.ID)
-                {
-
-                    // NewValue to Graph/Track
-
-                    string szColumnName = m_objMSDataSet.GetColumnNameByMSID((short)objChangedValue.MSID, this.m_nContainerID);
-                    WCContainer objContainer = m_objMSDataSet.GetWCContainer(this.m_nContainerID);
-
-                    List<GraphPane> cobjGraphPaneList = new List<GraphPane>();
-
-                    foreach (Guid nKey in m_cobjGraphPaneObject.KeyObjectList.Keys)
-                        cobjGraphPaneList.Add(m_cobjGraphPaneObject.GetObject1(nKey) as GraphPane);
-
-                    if (cobjGraphPaneList.Count == 0)
-                        return;
-
-                    foreach (GraphPane cobjPane in cobjGraphPaneList)
-                    {
-                        foreach (CurveItem cobjCurve in cobjPane.CurveList)
-                        {
-                            CurveSettings cobjCS = cobjCurve.Tag as CurveSettings;
-
-                            if (cobjCS != null && cobjCS.Name == szColumnName)
-                            {
-                                objChangedValue.DateTimeStamp.Subtract(cobjCS.LinkedMS.Start);
-                                double fSearchPoint = (double)new XDate(objChangedValue.DateTimeStamp);
-
-
-
-                                var matches = from a in (PointPairList)cobjCurve.Points
-                                              where a.X == fSearchPoint
-                                              select a;
-
-                                PointPair item = null;
-
-                                // Neuer X-Wert 
-                                //------------------------------------------------------------------------------
-                                if (matches == null || matches.Count() == 0) // Noch nicht im Plot enthalten
-                                {
-                                    item = new PointPair((double)new XDate(objChangedValue.DateTimeStamp), cobjCS.LinkedMS.Unit.GetVisualValue(objChangedValue.NewValue));
-
-                                    InsertPointPair(cobjCurve, item, -1);
-                                }
-                                else // Bereits im Plot enthalten
-                                    item = matches.First();
-                                //------------------------------------------------------------------------------  
-                                XDate objCurCurveStampDate = new XDate(objChangedValue.DateTimeStamp);
-
-                                /// Dynamische Skalierung auf Fensterbreite    
-
-                                if (objCurCurveStampDate.DateTime == objChangedValue.DateTimeStamp && objContainer != null)
-                                    SetYAxis(objContainer.IsFixedYAxis, m_objMSDataSet.WorkSpace.ID, cobjPane);
-                            }
-                        }
-                    }
-
-                    if (this.m_bIsRuleActive == true)
-                    {
-                        //------------------------------------------------------
-                        // Regelpositionen auf neue X-Koordinaten aktualisieren
-                        //------------------------------------------------------
-
-                        XDate objXDateMS1 = new XDate(m_objMSDataSet.DisplayStart);
-                        XDate objXDateMS2 = new XDate(m_objMSDataSet.DisplayStop);
-
-                        if (m_fXRulePosition <= (double)objXDateMS1 || m_fXRulePosition > (double)objXDateMS2)
-                        {
-                            m_fXRulePosition = ((double)objXDateMS1) + (((double)objXDateMS2) - ((double)objXDateMS1)) / 2;
-                        }
-
-                        double fXSave = m_fXRulePosition;
-
-                        RemoveAllRules();
-
-                        GlobalAPI_Event_RuleStatusChanged(true, m_objMSDataSet.WorkSpace.ID);
-                        SetRulePosition(fXSave);
-
-                        RefreshAllRulePositions();
-                        zedGraphControl1.Invalidate();
-                    }
-                }
+                components.Dispose();
             }
-            catch { }
+            base.Dispose(disposing);
         }
 
-        public static CurveSettings GetCurveSettings(object objCurve)
+        private void InitializeComponent()
         {
-            CurveSettings objCS = null;
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GraphicPlot));
+            this.zedGraphControl1 = new ZedGraph.ZedGraphControl();
+            this.SuspendLayout();
 
-            try
-            {
-                objCS = objCurve as CurveSettings;
+            resources.ApplyResources(this.zedGraphControl1, "zedGraphControl1");
+            this.zedGraphControl1.EditModifierKeys = Keys.Left | Keys.Control;
+            this.zedGraphControl1.IsEnableHPan = false;
+            this.zedGraphControl1.IsEnableWheelZoom = false;
+            this.zedGraphControl1.IsShowContextMenu = false;
+            this.zedGraphControl1.IsShowHScrollBar = true;
+            this.zedGraphControl1.IsShowPointValues = true;
+            this.zedGraphControl1.Name = "zedGraphControl1";
+            this.zedGraphControl1.ScrollGrace = 0D;
+            this.zedGraphControl1.ScrollMaxX = 0D;
+            this.zedGraphControl1.ScrollMaxY = 0D;
+            this.zedGraphControl1.ScrollMaxY2 = 0D;
+            this.zedGraphControl1.ScrollMinX = 0D;
+            this.zedGraphControl1.ScrollMinY = 0D;
+            this.zedGraphControl1.ScrollMinY2 = 0D;
+            this.zedGraphControl1.MouseUpEvent += new ZedGraphControl.ZedMouseEventHandler(this.zedGraphControl1_MouseUpEvent);
+            this.zedGraphControl1.ScrollProgressEvent += new ZedGraphControl.ScrollProgressHandler(this.zedGraphControl1_ScrollProgressEvent);
+            this.zedGraphControl1.Leave += new EventHandler(this.zedGraphControl1_Leave);
+            this.zedGraphControl1.DragDrop += new DragEventHandler(this.zedGraphControl1_DragDrop);
+            this.zedGraphControl1.ScrollDoneEvent += new ZedGraphControl.ScrollDoneHandler(this.zedGraphControl1_ScrollDoneEvent);
+            this.zedGraphControl1.PreviewKeyDown += new PreviewKeyDownEventHandler(this.zedGraphControl1_PreviewKeyDown);
+            this.zedGraphControl1.DragEnter += new DragEventHandler(this.zedGraphControl1_DragEnter);
 
-                if (objCS == null)
-                {
-                    AddObject objAddObject = objCurve as AddObject;
-                    if (objAddObject != null)
-                        objCS = objAddObject.AddClassObject as CurveSettings;
-                }
-            }
-            catch { }
-
-            return objCS;
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.Controls.Add(this.zedGraphControl1);
+            this.Cursor = Cursors.Default;
+            this.Name = "GraphicPlot";
+            this.Leave += new EventHandler(this.GraphicPlot_Leave);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
-        private int InsertPointPair(CurveItem objCurve, PointPair objPair, int nIndex)
+        #endregion
+
+        #region Initialisierung
+
+        /// <summary>
+        /// Konstruktor für eine Graphic-Class zur Initialisierung aller Settings.
+        /// Die Flags werden aus zwei DropDownListen aus dem Form übergeben. Das Form greift
+        /// dabei direkt auf den INI-Datensatz aus der Empfängerliste. Damit sind jederzeit alle
+        /// Settings im ausgewählten Datensatz vorhanden.
+        /// Bei einer Definition der Stellen an denen die INI-Datensätze gerufen werden, ist ein
+        /// sehr hoher Aufwand erforderlich, da diese bei jeder Graphic individuell sind. Da die Graphic
+        /// ohne den Datensatz nicht vollständig eingerichtet werden kann, wird direkt im das INI-Object
+        /// übergeben.
+        /// </summary>
+        /// <param name="host">Die aufnhemenden Komponente, für Events, Mouse und Keyboard-Ctrl</param>
+        /// <param name="objDataSet">Über den objDataSet kann der DataSet referenziert werden. Auf diese Weise kann aus einer Referenz
+        ///     <para>
+        ///         heraus optimiert auf alle DataSets zugegriffen werden. Wenn dieser leer ist, wird automatisch ein DataSet erstellt
+        ///     </para>
+        /// </param>
+        /// <param name="nContainerID">Container, der zu diesem Container dazugefügt wird</param>
+        public GraphicPlot(object host, object objDataSet, Guid nContainerID, 
+            bool bRegisterWorkingComponent, Guid nCompID, Scaling nScaling)
         {
-            PointPairList pairs = ((PointPairList)objCurve.Points).Clone();
-            if (nIndex == -1)
+            if (objDataSet != null && ((MSDataSet)objDataSet).WorkSpace.IsReload && nCompID != Guid.Empty)
+                m_nComponentID = nCompID;
+            else
+                m_nComponentID = Guid.NewGuid();
+
+            WCContainer nCont = null; 
+
+            m_cfTimeLine = new List<double>();
+
+            m_nScaling = nScaling;
+
+            m_objType = MSDataSetComponents.Trend;
+            m_objHost = host as DevExpress.XtraEditors.XtraForm;
+
+            m_objMSCurveLink = new Hashtable();
+
+            m_cobjGraphPaneObject = new KeyObjectClass();
+
+            InitializeComponent();
+
+            if (objDataSet == null || !((MSDataSet)objDataSet).IsReportGeneration)
+                this.zedGraphControl1.AllowDrop = true;
+            this.Dock = DockStyle.Fill;
+            CreateGraph((MSDataSet)objDataSet);
+
+
+            if (objDataSet == null)
             {
-                nIndex = 0;
-                foreach (PointPair cur in pairs)
-                {
-                    if (cur.X > objPair.X)
-                        break;
-                    else
-                        nIndex++;
-                }
-                pairs.Insert(nIndex, objPair);
-                objCurve.Points = pairs;
+                m_objMSDataSet = new MSDataSet();
+                nCont = m_objMSDataSet.WorkSpace.AddNewLinkContainer();
+                m_nContainerID = m_objMSDataSet.ActiveContainer = nCont.ID;
+                nContainerID = m_objMSDataSet.AddComponentToContainer(this, null, m_nContainerID, string.Empty);
             }
-            return nIndex;
-        }
-
-        private void m_objMSDataSet_Event_AxisRangeChanged(object sender, CurveSettings objCS, AxisValues nAxisValue, double fNewValue)
-        {
-            try
+            else
             {
-                object objAxis = this.GetYAxisObject(objCS);
+                m_objMSDataSet = objDataSet as MSDataSet;
 
-                // Y-Axis
-                YAxis objYAxis = objAxis as YAxis;
-                if (objYAxis != null)
+                WCContainer cont = m_objMSDataSet.GetWCContainer(nContainerID);
+
+                if (nContainerID == Guid.Empty || cont == null)
                 {
-                    if (nAxisValue == AxisValues.MaxValueLR || nAxisValue == AxisValues.MaxValueUL)
-                        objYAxis.Scale.Max = fNewValue;
-                    else if (nAxisValue == AxisValues.MinValueLL || nAxisValue == AxisValues.MinValueUR)
-                        objYAxis.Scale.Min = fNewValue;
+                    nCont = m_objMSDataSet.WorkSpace.AddNewLinkContainer();
+                    m_nContainerID = nCont.ID;
                 }
                 else
                 {
-                    Y2Axis objY2Axis = objAxis as Y2Axis;
-                    if (objY2Axis != null)
+                    m_nContainerID = nContainerID;
+                    foreach (CurveSettings cs in cont.Curves)
                     {
-                        if (nAxisValue == AxisValues.MaxValueLR || nAxisValue == AxisValues.MaxValueUL)
-                            objY2Axis.Scale.Max = fNewValue;
-                        else if (nAxisValue == AxisValues.MinValueLL || nAxisValue == AxisValues.MinValueUR)
-                            objY2Axis.Scale.Min = fNewValue;
+                        try
+                        {
+                            if (cs.IsSeries ||
+                                cs.Type == WSCurveType.ZeroReference)
+                            {
+                                SetPaneIDBasedOnCurveID(cs.ID);
+                                CurveItem ci = AddCurve(bRegisterWorkingComponent, cs, false, -1, null);
+                                if (ci != null)
+                                    m_objCurrentCurve = ci;
+                            }
+                        }
+                        catch (ErrorException er)
+                        {
+                            GlobalAPI.Notify_Message(this, er.SysMessage);
+                        }
+                        catch (Exception ex)
+                        {
+                            GlobalAPI.Notify_Message(this,
+                                new SysMessage(MsgLevel.Error, MsgCategory.Technic, MsgAccess.ValdeFen, ResMessages.erNotifyMSItemsChanged, ex));
+                        }
+                        GetUpdatedTimeLine();
+                        this.zedGraphControl1.AxisChange();
+                        this.zedGraphControl1.Invalidate();
+                    }
+
+                    Guid nOutContainerID;
+                    WorkspaceComponent nWSComp;
+
+                    if (m_objMSDataSet.GetWorkingComponentByID(m_nComponentID, out nOutContainerID, out nWSComp))
+                    {
+                        foreach (AddObject ao in nWSComp.AdditionalObjects)
+                        {
+                            m_objMSDataSet.ActiveComponent = this;
+                            try
+                            {
+                                WSCurveType type = (WSCurveType)Enum.Parse(typeof(WSCurveType), ao.Defintion.Attribute(XName.Get("Type")).Value);
+                                SetPaneIDBasedOnCurveID(ao.ID);
+
+                                switch (type)
+                                {
+                                    case WSCurveType.Text:
+                                        TextLabel tl = new TextLabel(m_objMSDataSet);
+
+                                        CurveSettings link = null;
+                                        if (ao.Defintion != null && ao.Defintion.Attribute(XName.Get("LinkID")) != null)
+                                        {
+                                            short nLink = (short)Config.GetInt32XMLProperty(ao.Defintion, "LinkID");
+                                            link = m_objMSDataSet.GetCurveSettingsByID(nLink, nOutContainerID);
+                                        }
+                                        tl.PlaceTextLabel(ao, link);
+                                        break;
+                                    case WSCurveType.Line:
+                                        LineDrawing ld = new LineDrawing(m_objMSDataSet);
+                                        ld.PlaceLine(ao);
+                                        break;
+                                }
+                            }
+                            catch (Exception)
+                            {
+
+                            }
+                        }
                     }
                 }
 
 
-                zedGraphControl1.AxisChange();
-                zedGraphControl1.Invalidate();
-                this.UpdateCurveScaling();
+                if (bRegisterWorkingComponent && !m_objMSDataSet.WorkSpace.IsReload)
+                    nContainerID = m_objMSDataSet.
+                        AddComponentToContainer(this, m_objMSDataSet.RootMP, m_nContainerID,
+                        m_objHost != null ? m_objHost.Text : string.Empty);
+                else if (bRegisterWorkingComponent && m_objMSDataSet.WorkSpace.IsReload)
+                {
+                    Guid nOutID;
+                    WorkspaceComponent wsComp;
+                    if (m_objMSDataSet.GetWorkingComponentByID(m_nComponentID, out nOutID, out wsComp))
+                    {
+                        m_objMSDataSet.ActiveComponent = this;
+                        wsComp.IWorkComp = this;
+                    }
+                }
             }
-            catch { }
+
+            this.m_bMovePoint = false;
+
+            m_objMSDataSet.Event_MSItemsChanged += new Delegate_MSItemsChanged(m_Handle_MSItemsChanged);
+            m_objMSDataSet.Event_MSDataValueChanged += new Delegate_MSDataValueChanged(m_objMSDataSet_Event_MSDataValueChanged);
+            m_objMSDataSet.Event_AxisRangeChanged += new Delegate_AxisRangeCanged(m_objMSDataSet_Event_AxisRangeChanged);
+            m_objMSDataSet.Event_AddGraphPane += new Delegate_AddGraphPane(m_objMSDataSet_Event_AddGraphPane);
+            m_objMSDataSet.Event_RemoveGraphPane += new Delegate_RemoveGraphPane(m_objMSDataSet_Event_RemoveGraphPane);
+            m_objMSDataSet.Event_PrepareClose += new Delegate_PrepareClose(m_objMSDataSet_Event_PrepareClose);
+            
+
+          
+            GlobalAPI.Event_GraphBackgroundChanged +=new Delegate_GraphBackgroundChanged(GlobalAPI_Event_GraphBackgroundChanged);
+            GlobalAPI.Event_DataSetPropertiesAxisUpdate +=new Delegate_DataSetPropertiesAxisUpdate(GlobalAPI_Event_DataSetPropertiesAxisUpdate);
+
+            GlobalAPI.Event_UpdateYAxisRange += new Delegate_UpdateYAxisRange(GlobalAPI_Event_UpdateYAxisRange);
+            GlobalAPI.Event_SelectedCurveChanged += new Delegate_SelectedCurveChanged(GlobalAPI_Event_SelectedCurveChanged);
+            GlobalAPI.Event_UnitChanged += new Delegate_UnitChanged(GlobalAPI_Event_UnitChanged);
+            GlobalAPI.Event_RuleStatusChanged += new Delegate_RuleStatusChanged(GlobalAPI_Event_RuleStatusChanged);
+            GlobalAPI.Event_SelectionStatusChanged += new Delegate_SelectionStatusChanged(GlobalAPI_Event_SelectionStatusChanged);
+            GlobalAPI.Event_SelectionDataRangeChanged += new Delegate_SelectionDataRangeChanged(GlobalAPI_Event_SelectionDataRangeChanged);
+            GlobalAPI.Event_FlipCurve += new Delegate_FlipCurve(GlobalAPI_Event_FlipCurve);
+
+
+            this.zedGraphControl1.ZoomEvent += new ZedGraphControl.ZoomEventHandler(zedGraphControl1_ZoomEvent);
+
+            this.zedGraphControl1.CursorChanged += new EventHandler(zedGraphControl1_CursorChanged);
+            this.zedGraphControl1.PointValueEvent += new ZedGraphControl.PointValueHandler(zedGraphControl1_PointValueEvent);
+
+            this.zedGraphControl1.MouseMove += new MouseEventHandler(zedGraphControl1_MouseMove);
+            this.zedGraphControl1.MouseDownEvent += new ZedGraphControl.ZedMouseEventHandler(zedGraphControl1_MouseDownEvent);
+            this.zedGraphControl1.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(zedGraphControl1_ContextMenuBuilder);
+            this.zedGraphControl1.MouseWheel += new MouseEventHandler(zedGraphControl1_MouseWheel);
+            GlobalAPI.Event_DoUndo += new Delegate_DoUndo(GlobalAPI_Event_DoUndo);
+            GlobalAPI.Event_DoRedo += new Delegate_DoRedo(GlobalAPI_Event_DoRedo);
+
+            this.m_bUpdatePointValue = false;
+
+            this.m_bMoveZeroReference = false;
+            this.m_bSingleYAxisZoom = false;
+
+            m_nMovePointIndex = -1;
+            m_nMouseAction = MouseActions.Cur;
+            m_IsDisposed = false;
+            m_cobjPane2RuleCS = new Hashtable();
+            m_cobjRuleCSID2TextObj = new Hashtable();
+            m_cobjPane2Selection = new Hashtable();
         }
 
-        private void GlobalAPI_Event_UpdateYAxisRange(object sender, CurveSettings objActiveCS, double fYMax, double fYMin)
+        void GlobalAPI_Event_FlipCurve(object sender, Guid nMSDSID, int nMSID)
         {
             try
             {
-                foreach (GraphPane objCurPane in this.zedGraphControl1.MasterPane.PaneList)
-                {
-                    foreach (CurveItem curve in objCurPane.CurveList)
-                    {
-                        CurveSettings cs = curve.Tag as CurveSettings;
+                if (sender == this || m_objMSDataSet.WorkSpace.ID != nMSDSID)
+                    return;
 
-                        if (cs != null)
-                            if (cs.LinkID == objActiveCS.LinkID)
+                foreach (Guid nPaneID in m_cobjGraphPaneObject.KeyObjectList.Keys)
+                {
+                    GraphPane gpBase = GetPaneByID(nPaneID);
+
+                    if (gpBase != null)
+                    {
+                        foreach (CurveItem item in gpBase.CurveList)
+                        {
+                            CurveSettings cs = item.Tag as CurveSettings;
+                            if (cs != null && cs.LinkedMS != null && cs.LinkedMS.ID == (short)nMSID)
                             {
-                                if (curve.IsY2Axis)
+                                bool bIsY2Axe = item.IsY2Axis;
+                                int nAxisIndex = item.YAxisIndex;
+
+                                if (bIsY2Axe)
                                 {
-                                    objCurPane.Y2AxisList[curve.YAxisIndex].Scale.Min = fYMin;
-                                    objCurPane.Y2AxisList[curve.YAxisIndex].Scale.Max = fYMax;
+                                    if (gpBase.Y2AxisList[nAxisIndex].Scale.IsReverse)
+                                        gpBase.Y2AxisList[nAxisIndex].Scale.IsReverse = false;
+                                    else
+                                        gpBase.Y2AxisList[nAxisIndex].Scale.IsReverse = true;
                                 }
                                 else
                                 {
-                                    objCurPane.YAxisList[curve.YAxisIndex].Scale.Min = fYMin;
-                                    objCurPane.YAxisList[curve.YAxisIndex].Scale.Max = fYMax;
+                                    if (gpBase.YAxisList[nAxisIndex].Scale.IsReverse)
+                                        gpBase.YAxisList[nAxisIndex].Scale.IsReverse = false;
+                                    else
+                                        gpBase.YAxisList[nAxisIndex].Scale.IsReverse = true;
                                 }
 
+                                if (m_bIsRuleActive)
+                                    UpdateRule();
+
+                                if (m_bIsSelectionActive)
+                                    AdaptSelectionHeight();
+
+                                this.zedGraphControl1.Invalidate();
                                 zedGraphControl1.AxisChange();
-                                zedGraphControl1.Invalidate();
-                            }
-                    }
-                }
-            }
-            catch { }
-        }
-
-        private void GlobalAPI_Event_SelectedCurveChanged(object sender, CurveSettings objCurveSettings)
-        {
-            if (sender != this)
-                m_objActiveCS = objCurveSettings;
-        }
-
-        public void ChangeLineType(CurveSettings objCS, VisualizationType nVisualizationType)
-        {
-            try
-            {
-                CurveItem itemNew = null;
-                CurveItem itemOld = null;
-
-                foreach (GraphPane objPane in this.zedGraphControl1.MasterPane.PaneList)
-                {
-                    foreach (CurveItem objCurve in objPane.CurveList)
-                    {
-                        CurveSettings cs = objCurve.Tag as CurveSettings;
-
-                        if (objCS == null)
-                            return;
-
-                        if (cs == objCS)
-                        {
-                            itemOld = objCurve;
-
-                            if (nVisualizationType == VisualizationType.Bar)
-                            {
-                                itemNew = new BarItem(objCS.Name, itemOld.Points, objCS.LineColor);
-                                ((BarItem)itemNew).Bar.Border.Color = objCS.LineColor;
-                                ((BarItem)itemNew).Bar.Fill.Color = objCS.LineColor;
-                                ((BarItem)itemNew).Bar.Fill.Type = FillType.Solid;
-
-                                ((BarItem)itemNew).IsSelectable = false;
-                                ((BarItem)itemNew).Bar.Border.Width = (float)objCS.Width;
-                                ((BarItem)itemNew).Bar.Border.IsVisible = objCS.ConnectingPoints;
-                                ((BarItem)itemNew).Tag = objCS;
-
-                                itemNew.IsY2Axis = itemOld.IsY2Axis;
-                                itemNew.YAxisIndex = itemOld.YAxisIndex;
-                            }
-                            else if (nVisualizationType == VisualizationType.Line)
-                            {
-                                itemNew = new LineItem(objCS.Name, itemOld.Points, objCS.LineColor, objCS.Marker);
-                                ((LineItem)itemNew).Symbol.Fill.Color = objCS.LineColor;
-                                ((LineItem)itemNew).Symbol.Fill.Type = FillType.Solid;
-
-                                ((LineItem)itemNew).Line.Fill.Color = objCS.FillColor;
-                                ((LineItem)itemNew).Line.Fill.Type = objCS.FillType;
-
-                                ((LineItem)itemNew).IsSelectable = false;
-                                ((LineItem)itemNew).Line.Width = (float)objCS.Width;
-                                ((LineItem)itemNew).Line.IsVisible = objCS.ConnectingPoints;
-                                ((LineItem)itemNew).Tag = objCS;
-
-                                itemNew.IsY2Axis = itemOld.IsY2Axis;
-                                itemNew.YAxisIndex = itemOld.YAxisIndex;
+                                break;
                             }
                         }
                     }
-
-                    if (itemOld != null && itemNew != null)
-                    {
-                        objPane.CurveList.Remove(itemOld);
-                        objPane.CurveList.Add(itemNew);
-
-                        objCS.LinkedMS.VisualizationType = nVisualizationType;
-
-                        this.zedGraphControl1.Invalidate();
-
-                        itemOld = null;
-                        itemNew = null;
-                    }
                 }
             }
-            catch { }
-        }
-        #endregion
-
-        #region XML IO
-        public XElement GetEmptyXMLConfig()
-        {
-            // Element
-            XElement objElement = new XElement("WorkingComponent");
-
-            //-----------------
-            // Attribute
-
-            //-------
-            // A1
-            objElement.Add(new XAttribute("Type", string.Empty));
-
-            //-------
-            // A2
-            objElement.Add(new XAttribute("Name", string.Empty));
-
-            return objElement;
-        }
-
-        public XElement GetCurrentXMLConfig()
-        {
-            XElement objElement = this.GetEmptyXMLConfig();
-
-            //-------
-            // A1
-            objElement.Attribute("Type").Value = MSDataSetComponents.GraphicObject.ToString();
-
-            //-------
-            // A2
-            objElement.Attribute("Name").Value = this.Name;
-
-            return objElement;
-        }
-
-        private XElement GetGraphPaneConstellationAsXML()
-        {
-            XElement objElement = new XElement("PaneContainer");
-
-            List<object> cobjGraphPanes = this.m_cobjGraphPaneObject.GetKeyListOrderedByIndex();
-            if (cobjGraphPanes == null)
-                return objElement;
-
-            foreach (Guid cobjKey in cobjGraphPanes)
+            catch
             {
-                ObjectClass cobjLink = this.m_cobjGraphPaneObject.KeyObjectList[cobjKey] as ObjectClass;
-
-                GraphPane cobjGraphPane = this.m_cobjGraphPaneObject.GetObject1(cobjKey) as GraphPane;
-                if (cobjGraphPane != null)
-                {
-                    XElement bufgraphpane = new XElement("GraphPane");
-                    bufgraphpane.Add(new XAttribute("Index", cobjLink.Index.ToString()));
-
-                    // CurveLinks
-                    foreach (CurveItem cobjCurveItem in cobjGraphPane.CurveList)
-                    {
-                        CurveSettings cobjCurveSettings = cobjCurveItem.Tag as CurveSettings;
-                        if (cobjCurveSettings != null)
-                        {
-                            if (cobjCurveSettings.Type == WSCurveType.Link)
-                            {
-                                XElement bufcurvelink = new XElement("CurveLink");
-                                bufcurvelink.Add(new XAttribute("ID", cobjCurveSettings.ID.ToString()));
-                                bufcurvelink.Add(new XAttribute("Type", WSCurveType.Link.ToString()));
-
-                                bufgraphpane.Add(bufcurvelink);
-                            }
-                        }
-                        else
-                        {
-                            AddObject cobjCurveGraphicItem = cobjCurveItem.Tag as AddObject;
-
-                            if (cobjCurveGraphicItem != null)
-                            {
-                                XElement bufcurvelink = new XElement("CurveLink");
-                                bufcurvelink.Add(new XAttribute("ID", cobjCurveGraphicItem.ID.ToString()));
-                                bufcurvelink.Add(new XAttribute("Type", cobjCurveGraphicItem.Type));
-                                bufgraphpane.Add(bufcurvelink);
-                            }
-                        }
-                    }
-
-                    // GraphObjList 
-                    foreach (GraphObj graphobj in cobjGraphPane.GraphObjList)
-                    {
-                        TextObj text = graphobj as TextObj;
-                        if (text != null)
-                        {
-                            AddObject cobjRuleCSID = text.Tag as AddObject;
-
-                            if (cobjRuleCSID != null)
-                            {
-                                XElement buf_cobjRuleCSID = new XElement("CurveLink");
-                                buf_cobjRuleCSID.Add(new XAttribute("ID", cobjRuleCSID.ID.ToString()));
-                                buf_cobjRuleCSID.Add(new XAttribute("Type", WSCurveType.LinkRule));
-                                bufgraphpane.Add(buf_cobjRuleCSID);
-                            }
-                        }
-                    }
-                    // Wenn es keine verlinkten Kurven gibt: Pane wird nicht angelegt.
-                    if (bufgraphpane.Elements("CurveLink").Count() > 0)
-                        objElement.Add(bufgraphpane);
-                }
             }
-
-            return objElement;
         }
-        #endregion
-
-        #region Setup
-
-        #region Pane
-        private GraphPane CreateNewPane()
-        {
-            GraphPane objPane = new GraphPane();
-
-            try
-            {
-                // GraphPane ID erstellen und anlegen
-                Guid nGraphPaneID = m_nCurPaneID = Guid.NewGuid();
-                this.m_cobjGraphPaneObject.AddElement(nGraphPaneID, objPane, null);
-
-                objPane.XAxis.ScaleFormatEvent += XAxis_ScaleFormatEvent;
-                objPane.Legend.IsVisible = false; // Keine Anzeige eines Labels
-            }
-            catch { }
-
-            return objPane;
-        }
-
-        public void RedrawMasterPane()
+        void GlobalAPI_Event_RuleStatusChanged(bool bRuleStatus, Guid nMSDSID)
         {
             try
             {
-                List<object> cobjGraphPaneList = m_cobjGraphPaneObject.GetKeyListOrderedByIndex();
-
-                MasterPane objMasterPane = zedGraphControl1.MasterPane;
-                objMasterPane.PaneList.Clear();
-
-                // Neue Panes hinzufügen
-                if (cobjGraphPaneList != null && cobjGraphPaneList.Count > 0)
-                {
-                    foreach (Guid nID in cobjGraphPaneList)
-                    {
-                        GraphPane objPane = m_cobjGraphPaneObject.GetObject1(nID) as GraphPane;
-                        objMasterPane.Add(objPane);
-                    }
-
-                    using (Graphics g = this.CreateGraphics())
-                        objMasterPane.SetLayout(g, PaneLayout.ExplicitCol);
-                }
-            }
-            catch { }
-        }
-        #endregion
-
-        private void m_objMSDataSet_Event_AddGraphPane(object sender)
-        {
-            try
-            {
-                // Select-Mode wird in auf die Standardeinstellung gesetzt.
-                if (m_nMouseAction != MouseActions.Selectmode)
-                {
-                    if (m_objActiveCS != null)
-                        GlobalAPI.Notify_ChangeMouseAction(this, MouseActions.Selectmode, m_objActiveCS.Name);
-                    else
-                        GlobalAPI.Notify_ChangeMouseAction(this, MouseActions.Selectmode, string.Empty);
-                }
-
-                GlobalAPI.Notify_UpdateMouseActionText(this, ResWinComponents.maSelectCurve);
-
-                MasterPane objMasterPane = zedGraphControl1.MasterPane;
-                objMasterPane.PaneList.Clear();
-
-                // Falls ein GraphPane erstellt wird, wird der ID in CurPaneId gemerkt (kommt wichtig wenn Kurven hinzugefügt werden)
-                CreateNewPane();
-
-                GraphPane cobjCurGraphPane = m_cobjGraphPaneObject.GetObject1(this.m_nCurPaneID) as GraphPane;
-
-                ConfigurePane(cobjCurGraphPane);
-
-                // Neue Panes hinzufügen
-                List<object> cobjGraphPanes = m_cobjGraphPaneObject.GetKeyListOrderedByIndex();
-                if (cobjGraphPanes != null && cobjGraphPanes.Count > 0)
-                {
-                    foreach (Guid cobjID in cobjGraphPanes)
-                    {
-                        objMasterPane.Add(m_cobjGraphPaneObject.GetObject1(cobjID) as GraphPane);
-                        zedGraphControl1.Invalidate();
-                        zedGraphControl1.AxisChange();
-                    }
-
-                    using (Graphics g = this.CreateGraphics())
-                        objMasterPane.SetLayout(g, PaneLayout.ExplicitCol);
-                }
-
-                zedGraphControl1.AxisChange();
-                zedGraphControl1.Invalidate();
-
-                // Rule
-                if (m_bIsRuleActive)
-                {
-                    foreach (Guid nSavePaneID in m_cobjPane2RuleCS.Keys)
-                    {
-                        CurveSettings cobjCS = m_cobjPane2RuleCS[nSavePaneID] as CurveSettings;
-
-                        if (cobjCS != null)
-                            UpdateRuleInfoPosition(nSavePaneID, cobjCS.ID);
-                    }
-                }
-
-                // Selection
-                if (m_bIsSelectionActive)
-                {
-                    RemoveAllSelections();
-
-                    AddSelection2AllPanes();
-                }
-
-                zedGraphControl1.Invalidate();
-            }
-            catch { }
-        }
-
-        private void m_objMSDataSet_Event_RemoveGraphPane(object sender)
-        {
-            try
-            {
-                // Select-Mode wird in auf die Standardeinstellung gesetzt.
-                if (m_nMouseAction != MouseActions.Selectmode)
-                {
-                    if (m_objActiveCS != null)
-                        GlobalAPI.Notify_ChangeMouseAction(this, MouseActions.Selectmode, m_objActiveCS.Name);
-                    else
-                        GlobalAPI.Notify_ChangeMouseAction(this, MouseActions.Selectmode, string.Empty);
-
-                    GlobalAPI.Notify_UpdateMouseActionText(this, ResWinComponents.maSelectCurve);
-                }
-
-                // selektierter Pane wird aus dem MasterPane entfernt
-                GraphPane objGraphPane = m_cobjGraphPaneObject.GetObject1(this.m_nCurPaneID) as GraphPane;
-
-                if (objGraphPane == null)
+                if (m_objMSDataSet == null || m_objMSDataSet.WorkSpace.ID != nMSDSID || 
+                    m_objMSDataSet.ActiveComponent.Type != MSDataSetComponents.Trend)
                     return;
 
-                Guid nSaveGraphPaneID = GetPaneID(objGraphPane);
+                CurveSettings csRule = null;
 
-                List<MeasurementSeries> cobjMSList = new List<MeasurementSeries>();
-                foreach (CurveItem cobjCurve in objGraphPane.CurveList)
+                if (bRuleStatus)
                 {
-                    CurveSettings cobjCS = cobjCurve.Tag as CurveSettings;
+                    m_fXRulePosition = (double)new XDate(m_objMSDataSet.DisplayStart) + 
+                        ((double)new XDate(m_objMSDataSet.DisplayStop) - (double)new XDate(m_objMSDataSet.DisplayStart))/2;
 
-                    if (cobjCS != null)
-                        cobjMSList.Add((cobjCurve.Tag as CurveSettings).LinkedMS);
-                }
-
-                foreach (MeasurementSeries cobjMS in cobjMSList)
-                    m_objMSDataSet.RemoveSeries(cobjMS, this.m_objMSDataSet.GetColumnNameByMSID(cobjMS.ID, this.m_nContainerID), false, true);
-
-
-                objGraphPane.XAxis.ScaleFormatEvent -= XAxis_ScaleFormatEvent;
-                m_cobjGraphPaneObject.RemoveElement(m_cobjGraphPaneObject.GetKeyForObject1(objGraphPane));
-
-                // Update Master Pane
-
-                if (m_cobjGraphPaneObject.KeyObjectList.Count > 0)
-                {
-                    foreach (Guid nPaneID in m_cobjGraphPaneObject.KeyObjectList.Keys)
+                    foreach (CurveSettings cs in m_cobjPane2RuleCS.Values)
+                        RemoveAddObjectByID(cs.ID);
+                    m_cobjPane2RuleCS.Clear();
+                    if (csRule == null)
                     {
-                        m_nCurPaneID = nPaneID;
-                        break;
-                    }
+                        short nCount = 0;
+                        foreach (GraphPane gp in m_objZedGraph.MasterPane.PaneList)
+                        {
+                            Guid nCurRulePaneID = System.Guid.NewGuid();
+                            Guid nCurRulePaneMasterID = GetPaneID(gp);
 
-                    this.RedrawMasterPane();
+                            csRule = m_objMSDataSet.WorkSpace.NewCurve(
+                                WSCurveType.Line, string.Format("{0} {1}", ResWinComponents.txLine, -99 - nCount),
+                                null, nCurRulePaneID);
+                            double fYMax, fYMin;
+                            GetAbsoluteYRange(nCurRulePaneMasterID, out fYMin, out fYMax);
+
+                            csRule.vAddNewPoint(m_fXRulePosition, fYMax);
+                            csRule.vAddNewPoint(m_fXRulePosition, fYMin);
+
+                            CurveSettings csY0 = GetYAxis0CS(nCurRulePaneMasterID);
+                            if (csY0 == null)
+                                break;
+
+                            csRule.LinkedMS = csY0.LinkedMS;
+                            csRule.LineColor = Color.PaleVioletRed;
+                            csRule.Width = 2;
+                            m_cobjPane2RuleCS.Add(nCurRulePaneMasterID, csRule);
+
+                            AddObject ao = null;
+
+                            ao = new AddObject(WSCurveType.Line, csRule.ID);
+                            ao.LastDefinition = null;
+                            GraphicObject.DrawAssociatedCurve(m_objMSDataSet, ao, csRule, true, gp);
+                            m_objMSDataSet.ActiveWorkspaceComponent.AdditionalObjects.Add(ao);
+
+                            WCContainer workCont = m_objMSDataSet.GetWCContainer(m_objMSDataSet.ActiveContainer); 
+                            if (workCont != null)
+                            {
+                                WorkspaceComponent workComp = workCont.GetCompByID(m_objMSDataSet.ActiveComponent.ComponentID);
+                                if (workComp != null && workComp.Type == MSDataSetComponents.Trend)
+                                    m_objMSDataSet.ActiveComponent.WorkOnAdditionalObjects();
+                            }
+
+                            CreateRuleInfoBox(nCurRulePaneMasterID, csRule.ID);
+                            UpdateRuleInfoBox(nCurRulePaneMasterID, csRule.ID);
+                            nCount++;
+                        }
+                    }
+                    m_bIsRuleActive = true;
                 }
                 else
-                    zedGraphControl1.MasterPane.PaneList.Clear();
-
-
-                // Rule
-                if (m_cobjPane2RuleCS.ContainsKey(nSaveGraphPaneID))
                 {
-                    CurveSettings cobjCS = m_cobjPane2RuleCS[nSaveGraphPaneID] as CurveSettings;
-
-                    if (cobjCS != null)
-                        m_cobjRuleCSID2TextObj.Remove(cobjCS.ID);
-
-                    m_cobjPane2RuleCS.Remove(nSaveGraphPaneID);
-                }
-
-                if (m_bIsRuleActive)
-                {
-                    zedGraphControl1.AxisChange();
-                    zedGraphControl1.Invalidate();
-
-                    foreach (Guid nSavePaneID in m_cobjPane2RuleCS.Keys)
+                    foreach (Guid nCurRuleMasterPaneID in m_cobjPane2RuleCS.Keys)
                     {
-                        CurveSettings cobjCS = m_cobjPane2RuleCS[nSavePaneID] as CurveSettings;
+                        GraphPane gp = GetPaneByID(nCurRuleMasterPaneID);
+                        RemoveAddObjectByID(((CurveSettings)m_cobjPane2RuleCS[nCurRuleMasterPaneID]).ID);
 
-                        if (cobjCS != null)
-                            UpdateRuleInfoPosition(nSavePaneID, cobjCS.ID);
+                        if (gp != null)
+                        {
+                            gp.Legend.IsVisible = false;
+                        }
+                        TextObj to = m_cobjRuleCSID2TextObj[((CurveSettings)m_cobjPane2RuleCS[nCurRuleMasterPaneID]).ID] as TextObj;
+                        if (to != null && gp != null)
+                        {
+                            gp.GraphObjList.Remove(to);
+                        }
+                        if (gp != null)
+                        foreach (CurveItem ci in gp.CurveList)
+                        {
+                            CurveSettings cs = ci.Tag as CurveSettings;
+                            if (cs != null)
+                            {
+                                ci.Label.Text = cs.Name;
+                            }
+                        }
                     }
-                }
+                   
+                    m_cobjPane2RuleCS.Clear();
+                    m_cobjRuleCSID2TextObj.Clear();
+                    if (m_nMouseAction == MouseActions.Current)
+                    {
+                        GlobalAPI.Event_ChangeMouseAction += new Delegate_MouseAction(m_objMSDataSet.ActiveComponent.EventHandle_ChangeMouseAction);
 
-                // Selection
-                if (m_bIsSelectionActive)
-                {
-                    this.AdaptSelectionHeight();
-                }
+                        if (m_objActiveCS != null)
+                            GlobalAPI.Notify_ChangeMouseAction(this, MouseActions.Cur, m_objActiveCS.Name);
+                        else
+                            GlobalAPI.Notify_ChangeMouseAction(this, MouseActions.Cur, string.Empty);
 
-                zedGraphControl1.Invalidate();
+                        GlobalAPI.Notify_UpdateMouseActionText(this, ResWinComponents.maSelectCurve);
+
+                        GlobalAPI.Event_ChangeMouseAction -= new Delegate_MouseAction(m_objMSDataSet.ActiveComponent.EventHandle_ChangeMouseAction);
+                    }
+                    m_bIsRuleActive = false;
+                }
             }
-            catch { }
+            catch
+            {
+            }
         }
-        #endregion
-        #region Helper Methods
-        private List<GraphPane> GetGraphPaneList()
+        void GlobalAPI_Event_SelectionStatusChanged(bool bSelectionStatus, 
+            Guid nMSDSID, DateTime objStart, DateTime objStop)
         {
-            List<GraphPane> cobjGraphPaneList = null;
             try
             {
-                foreach (Guid nKey in m_cobjGraphPaneObject.KeyObjectList.Keys)
+                if (m_objMSDataSet == null || m_objMSDataSet.WorkSpace.ID != nMSDSID)
+                    return;
+
+                if (bSelectionStatus)
                 {
-                    if (cobjGraphPaneList == null)
-                        cobjGraphPaneList = new List<GraphPane>();
-                    cobjGraphPaneList.Add(m_cobjGraphPaneObject.GetObject1(nKey) as GraphPane);
+                    m_bIsSelectionActive = true;
+                    
+                    if (objStart == DateTime.MinValue)
+                    {
+                        if (m_objMSDataSet.WorkSpace.SelectedStart < m_objMSDataSet.DisplayStart)
+                            m_objLeftSelection = new XDate(m_objMSDataSet.DisplayStart);
+                        else
+                            m_objLeftSelection = new XDate(m_objMSDataSet.WorkSpace.SelRangeStart);
+                    }
+                    else
+                        m_objLeftSelection = objStart;
+
+
+                    if (objStop == DateTime.MaxValue)
+                    {
+                        if (m_objMSDataSet.WorkSpace.SelRangeStop > m_objMSDataSet.DisplayStop)
+                            m_objRightSelection = new XDate(m_objMSDataSet.DisplayStop);
+                        else
+                            m_objRightSelection = new XDate(m_objMSDataSet.WorkSpace.SelRangeStop);
+                    }
+                    else
+                        m_objRightSelection = objStop;
+                    AddSelection2AllPanes();                   
+                }
+                else
+                {
+                    m_bIsSelectionActive = false;
+                    RemoveAllSelections();
+
+                    if (m_nMouseAction == MouseActions.SelStat)
+                    {
+                        GlobalAPI.Event_ChangeMouseAction += new Delegate_MouseAction(m_objMSDataSet.ActiveComponent.EventHandle_ChangeMouseAction);
+
+                        if (m_objActiveCS != null)
+                            GlobalAPI.Notify_ChangeMouseAction(this, MouseActions.Cur, m_objActiveCS.Name);
+                        else
+                            GlobalAPI.Notify_ChangeMouseAction(this, MouseActions.Cur, string.Empty);
+
+                        GlobalAPI.Notify_UpdateMouseActionText(this, ResWinComponents.maSelectCurve);
+
+                        GlobalAPI.Event_ChangeMouseAction -= new Delegate_MouseAction(m_objMSDataSet.ActiveComponent.EventHandle_ChangeMouseAction);
+                    }
+                       
+                }
+                this.zedGraphControl1.Invalidate();
+            }
+            catch
+            {
+            }           
+        }
+
+        void GlobalAPI_Event_SelectionDataRangeChanged(object sender,
+            Guid nMSDSID, DateTime objStart, DateTime objStop)
+        {
+            try
+            {
+                if (sender != this && m_objMSDataSet != null && m_objMSDataSet.WorkSpace.ID == nMSDSID)
+                {
+                    if (m_bIsSelectionActive)
+                    {
+                        m_objLeftSelection = objStart;
+                        m_objRightSelection = objStop;
+                        RemoveAllSelections();
+                        AddSelection2AllPanes();
+
+                        this.zedGraphControl1.Invalidate();
+                    }                    
                 }
             }
-            catch { }
-            return cobjGraphPaneList;
+            catch
+            {
+            }
         }
-        #endregion
-        #endregion
         #endregion
     }
 }
