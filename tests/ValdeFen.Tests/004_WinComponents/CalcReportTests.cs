@@ -22,7 +22,7 @@ using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>The calculation screens (issue 17) and the reports (issue 20).</summary>
+	/// <summary>The calculation screens and the reports.</summary>
 	[Collection("GlobalAPI")]
 	public class CalcReportTests
 	{

@@ -16,7 +16,7 @@ using static ValdeFen.Tests.WinComponents.ViewTests;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>The common export with an export profile and the import assistant with an import profile (issue 21).</summary>
+	/// <summary>The common export with an export profile and the import assistant with an import profile.</summary>
 	[Collection("GlobalAPI")]
 	public class ExportTests
 	{

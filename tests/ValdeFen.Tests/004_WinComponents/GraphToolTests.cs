@@ -20,7 +20,7 @@ using ZedGraph;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>The graph tools: zoom by mouse and its undo, the rule, the saved image, the scatter plot of two series (issue 18).</summary>
+	/// <summary>The graph tools: zoom by mouse and its undo, the rule, the saved image, the scatter plot of two series.</summary>
 	[Collection("GlobalAPI")]
 	public class GraphToolTests
 	{

@@ -68,7 +68,7 @@ namespace ValdeFen.Tests.WinComponents
 		}
 	}
 
-	/// <summary>Imports from the online sources (issue 23): LordaTec 2010, MyDataNet, the D2W web service and the PCO logger.</summary>
+	/// <summary>Imports from the online sources: LordaTec 2010, MyDataNet, the D2W web service and the PCO logger.</summary>
 	public class OnlineTests
 	{
 		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]

@@ -21,7 +21,7 @@ using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>Project item creation and global config (issue 22), the import assistant and the ZRX export (issue 21).</summary>
+	/// <summary>Project item creation and global config, the import assistant and the ZRX export.</summary>
 	[Collection("GlobalAPI")]
 	public class ProjectScreenTests
 	{

@@ -29,7 +29,7 @@ using GlobalConfig = ValdeFen.WinComponents.GlobalConfig.GlobalConfig;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>The project tree, the geometry manager, the unit manager and the message panels (issue 22).</summary>
+	/// <summary>The project tree, the geometry manager, the unit manager and the message panels.</summary>
 	[Collection("GlobalAPI")]
 	public class ProjectTreeTests
 	{

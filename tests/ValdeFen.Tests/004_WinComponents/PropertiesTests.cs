@@ -26,7 +26,7 @@ using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>Point and series properties, the tree and properties panels, panel layout and about (issues 22 and 24).</summary>
+	/// <summary>Point and series properties, the tree and properties panels, panel layout and about.</summary>
 	[Collection("GlobalAPI")]
 	public class PropertiesTests
 	{

@@ -25,7 +25,7 @@ using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>The report wizard (issue 20): a report of a workspace and its saved configuration.</summary>
+	/// <summary>The report wizard: a report of a workspace and its saved configuration.</summary>
 	[Collection("GlobalAPI")]
 	public class ReportWizardTests
 	{

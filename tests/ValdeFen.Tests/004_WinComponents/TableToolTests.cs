@@ -18,7 +18,7 @@ using Xunit;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>The tools of the table (issue 19): interval statistic, period alignment, calculator, add value, as the ribbon starts them.</summary>
+	/// <summary>The tools of the table: interval statistic, period alignment, calculator, add value, as the ribbon starts them.</summary>
 	[Collection("GlobalAPI")]
 	public class TableToolTests
 	{

@@ -21,7 +21,7 @@ using ZedGraph;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>The graph, table and statistics views of a working series (issues 18 and 19).</summary>
+	/// <summary>The graph, table and statistics views of a working series.</summary>
 	[Collection("GlobalAPI")]
 	public class ViewTests
 	{

@@ -21,7 +21,7 @@ using ZedGraph;
 
 namespace ValdeFen.Tests.WinComponents
 {
-	/// <summary>The workspace jobs of the ribbon (issues 24 and 19): time range, reload, remove a series, workspaces, the calculator.</summary>
+	/// <summary>The workspace jobs of the ribbon: time range, reload, remove a series, workspaces, the calculator.</summary>
 	[Collection("GlobalAPI")]
 	public class WorkspaceTests
 	{
