@@ -72,23 +72,23 @@ namespace ValdeFen.WinComponents.Graphic
 			if (m_objZedGraph != null && m_objZedGraph.MasterPane != null)
 			{
 				objDropDown.Properties.Items.Clear();
-				int g_nSelectionIndex = 0;
-				foreach (GraphPane g_objPane in m_objZedGraph.MasterPane.PaneList)
+				int nSelectionIndex = 0;
+				foreach (GraphPane objPane in m_objZedGraph.MasterPane.PaneList)
 				{
-					for (int i = 0; i < g_objPane.CurveList.Count; i++)
+					for (int i = 0; i < objPane.CurveList.Count; i++)
 					{
-						CurveSettings g_objCurSet = g_objPane.CurveList[i].Tag as CurveSettings;
-						if (g_objCurSet != null)
-							if (g_objCurSet.Type == WSCurveType.Graphic)
+						CurveSettings objCurSet = objPane.CurveList[i].Tag as CurveSettings;
+						if (objCurSet != null)
+							if (objCurSet.Type == WSCurveType.Graphic)
 							{
-								objDropDown.Properties.Items.Add(g_objCurSet.Name);
-								if (g_objCurSet.IsActive)
-									g_nSelectionIndex = objDropDown.Properties.Items.Count - 1;
+								objDropDown.Properties.Items.Add(objCurSet.Name);
+								if (objCurSet.IsActive)
+									nSelectionIndex = objDropDown.Properties.Items.Count - 1;
 							}
 					}
 				}
 
-				objDropDown.SelectedIndex = g_nSelectionIndex;
+				objDropDown.SelectedIndex = nSelectionIndex;
 			}
 		}
 
@@ -114,37 +114,37 @@ namespace ValdeFen.WinComponents.Graphic
 				cObj.Tag = new DataTick(string.Empty, string.Empty, string.Empty);
 			}
 
-			LineItem g_Line = null;
+			LineItem objLine = null;
 
 			if (objCurPane == null)
-				g_Line = objMSDataSet.ActiveComponent.ZedGraph.GraphPane.AddCurve(string.Empty, objCS.Points, objCS.LineColor);
+				objLine = objMSDataSet.ActiveComponent.ZedGraph.GraphPane.AddCurve(string.Empty, objCS.Points, objCS.LineColor);
 			else
-				g_Line = objCurPane.AddCurve(string.Empty, objCS.Points, objCS.LineColor);
+				objLine = objCurPane.AddCurve(string.Empty, objCS.Points, objCS.LineColor);
 
-			g_Line.IsSelectable = false;
+			objLine.IsSelectable = false;
 
 			objCurAdd.AddClassObject = objCS;
-			g_Line.Tag = objCurAdd;
+			objLine.Tag = objCurAdd;
 
-			g_Line.Color = objCS.LineColor;
-			g_Line.Line.Width = (float)objCS.Width;
-			g_Line.Symbol.Type = objCS.Marker;
-			g_Line.Line.Fill.Type = objCS.FillType;
-			g_Line.Line.Fill.Color = objCS.FillColor;
+			objLine.Color = objCS.LineColor;
+			objLine.Line.Width = (float)objCS.Width;
+			objLine.Symbol.Type = objCS.Marker;
+			objLine.Line.Fill.Type = objCS.FillType;
+			objLine.Line.Fill.Color = objCS.FillColor;
 
-			bool g_blsSecAxis; int g_nAxisIndex;
-			string g_strColumn = objMSDataSet.GetColumnNameByMSID(objCS.LinkedMS.ID,
+			bool bIsSecAxis; int nAxisIndex;
+			string strColumn = objMSDataSet.GetColumnNameByMSID(objCS.LinkedMS.ID,
 				objMSDataSet.ActiveContainer);
-			objMSDataSet.ActiveComponent.GetAxisByName(g_strColumn, out g_blsSecAxis, out g_nAxisIndex);
-			if (g_nAxisIndex != -1)
+			objMSDataSet.ActiveComponent.GetAxisByName(strColumn, out bIsSecAxis, out nAxisIndex);
+			if (nAxisIndex != -1)
 			{
-				g_Line.IsY2Axis = g_blsSecAxis;
-				g_Line.YAxisIndex = g_nAxisIndex;
+				objLine.IsY2Axis = bIsSecAxis;
+				objLine.YAxisIndex = nAxisIndex;
 			}
 
 			objMSDataSet.ActiveComponent.ZedGraph.Invalidate();
 
-			return g_Line;
+			return objLine;
 		}
 
 		#region Grafiken - Zeichnen - mit dem Maus - QuickDraw
@@ -152,36 +152,36 @@ namespace ValdeFen.WinComponents.Graphic
 			ZedGraphControl objZedGraph, GraphPane objActivePane, AddObject objAddObj,
 			bool doRedraw, CurveSettings objHostCurve)
 		{
-			CurveSettings g_Curve = (CurveSettings)objAddObj.AddClassObject;
+			CurveSettings objCurve = (CurveSettings)objAddObj.AddClassObject;
 
-			if (g_Curve.Points.Count > 0)
+			if (objCurve.Points.Count > 0)
 			{
-				PointPair g_Point = g_Curve.Points[0];
-				double g_dPos = 1;
-				double g_dY = g_Point.Y;
+				PointPair objPoint = objCurve.Points[0];
+				double dPos = 1;
+				double dY = objPoint.Y;
 				if (objHostCurve != null)
 				{
-					g_dPos = (g_Point.Y - objHostCurve.YMinValue) /
+					dPos = (objPoint.Y - objHostCurve.YMinValue) /
 					   (objHostCurve.YMaxValue - objHostCurve.YMinValue);
 
 					if (objActivePane.YAxisList != null &&
 						objActivePane.YAxisList[0] != null)
 					{
-						g_dY = (objActivePane.YAxisList[0].Scale.Max -
-							objActivePane.YAxisList[0].Scale.Min) * g_dPos +
+						dY = (objActivePane.YAxisList[0].Scale.Max -
+							objActivePane.YAxisList[0].Scale.Min) * dPos +
 							objActivePane.YAxisList[0].Scale.Min;
 					}
 				}
 
-				TextObj Va = new TextObj(g_Curve.TextLabel, g_Point.X, g_dY);
+				TextObj Va = new TextObj(objCurve.TextLabel, objPoint.X, dY);
 				Va.Location.AlignH = AlignH.Center;
 				Va.Location.AlignV = AlignV.Bottom;
 
-				Va.FontSpec.Fill = new Fill(g_Curve.FillColor, g_Curve.FillColor2, 45f);
-				Va.FontSpec.Fill.Type = g_Curve.FillType;
-				Va.FontSpec.Border.Color = g_Curve.LineColor;
+				Va.FontSpec.Fill = new Fill(objCurve.FillColor, objCurve.FillColor2, 45f);
+				Va.FontSpec.Fill.Type = objCurve.FillType;
+				Va.FontSpec.Border.Color = objCurve.LineColor;
 				Va.FontSpec.StringAlignment = StringAlignment.Near;
-				Va.FontSpec.FontColor = g_Curve.TextColor;
+				Va.FontSpec.FontColor = objCurve.TextColor;
 				Va.Tag = objAddObj;
 
 				objActivePane.GraphObjList.Add(Va);

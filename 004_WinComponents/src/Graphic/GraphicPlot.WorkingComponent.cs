@@ -65,29 +65,29 @@ namespace ValdeFen.WinComponents.Graphic
 			// need to remove event handling, usually when the control is removed from
 			// the window without being disposed. prevent memory leaks.
 
-			GraphPane g_objPane;
+			GraphPane objPane;
 			foreach (Guid key in m_cobjGraphPaneObject.KeyObjectList.Keys)
 			{
-				g_objPane = m_cobjGraphPaneObject.GetObject1(key) as GraphPane;
+				objPane = m_cobjGraphPaneObject.GetObject1(key) as GraphPane;
 
-				if (g_objPane != null)
+				if (objPane != null)
 				{
-					g_objPane.XAxis.ScaleFormatEvent -= new Axis.ScaleFormatHandler(XAxis_ScaleFormatEvent);
+					objPane.XAxis.ScaleFormatEvent -= new Axis.ScaleFormatHandler(XAxis_ScaleFormatEvent);
 
-					for (int i = 0; i < g_objPane.CurveList.Count; i++)
+					for (int i = 0; i < objPane.CurveList.Count; i++)
 					{
-						g_objPane.CurveList[i].Clear();
-						g_objPane.CurveList[i].Tag = null;
-						for (int j = 0; j < g_objPane.CurveList[i].Points.Count; j++)
+						objPane.CurveList[i].Clear();
+						objPane.CurveList[i].Tag = null;
+						for (int j = 0; j < objPane.CurveList[i].Points.Count; j++)
 						{
-							g_objPane.CurveList[i].Points[j].Tag = null;
+							objPane.CurveList[i].Points[j].Tag = null;
 						}
-						g_objPane.CurveList[i].Points = null;
+						objPane.CurveList[i].Points = null;
 					}
-					g_objPane.CurveList.Clear();
-					g_objPane.Y2AxisList.Clear();
-					g_objPane.YAxisList.Clear();
-					g_objPane = null;
+					objPane.CurveList.Clear();
+					objPane.Y2AxisList.Clear();
+					objPane.YAxisList.Clear();
+					objPane = null;
 				}
 			}
 
@@ -108,10 +108,10 @@ namespace ValdeFen.WinComponents.Graphic
 			m_cobjGraphPaneObject.Dispose();
 			m_cobjGraphPaneObject = null;
 
-			UndoIDContainer g_cobjRemove = new UndoIDContainer();
-			g_cobjRemove.WSCID = m_nComponentID;
+			UndoIDContainer cobjRemove = new UndoIDContainer();
+			cobjRemove.WSCID = m_nComponentID;
 			GlobalAPI.ValdeFenUndoThread.Notify_RemoveUndoItems(this,
-				UndoClearTyp.AllDataSetRelatedUndoItems, g_cobjRemove);
+				UndoClearTyp.AllDataSetRelatedUndoItems, cobjRemove);
 
 			zedGraphControl1 = null;
 			
