@@ -637,7 +637,7 @@ namespace ValdeFen.ApplStructure
                var drQuery = from DataRow dr in objDataTable.AsEnumerable()
                              where dr.Field<DateTime>("Time") >= objStart &&
                                    dr.Field<DateTime>("Time") <= objStop
-                                   select new { Time = dr.Field<DateTime>("Time"), Data = dr.Field<Double>("Data"), LogId = -2 };
+                                   select new { Time = dr.Field<DateTime>("Time"), Data = dr.Field<Double>("Data"), LogId = Config.TempChangedValue };
                var dtCopy = MSUtilities.GetEmptyTable();
                DataRow dr_ = null;
                foreach (var o in drQuery)
@@ -645,7 +645,7 @@ namespace ValdeFen.ApplStructure
                   dr_ = dtCopy.NewRow();
                   dr_["Time"] = o.Time;
                   dr_["Data"] = o.Data;
-                  dr_["LogId"] = -2;
+                  dr_["LogId"] = Config.TempChangedValue;
                }
 
                return MSUtilities.LINQToDataTable(drQuery);               
@@ -1334,7 +1334,7 @@ namespace ValdeFen.ApplStructure
          var drQuery = from DataRow attribute in objTotalDataTable.AsEnumerable()
                        where attribute.Field<DateTime>("Time") < objStartPosition
                        orderby attribute.Field<DateTime>("Time") descending
-                       select new { Time = attribute.Field<DateTime>("Time"), Data = attribute.Field<Double>("Data"), LogId = -2 };
+                       select new { Time = attribute.Field<DateTime>("Time"), Data = attribute.Field<Double>("Data"), LogId = Config.TempChangedValue };
 
          if (drQuery != null && drQuery.Count() > 0)
          {
@@ -1363,7 +1363,7 @@ namespace ValdeFen.ApplStructure
          var drQuery = from DataRow attribute in objTotalDataTable.AsEnumerable()
                        where attribute.Field<DateTime>("Time") > objStopPosition
                        orderby attribute.Field<DateTime>("Time")
-                       select new { Time = attribute.Field<DateTime>("Time"), Data = attribute.Field<Double>("Data"), LogId = -2 };
+                       select new { Time = attribute.Field<DateTime>("Time"), Data = attribute.Field<Double>("Data"), LogId = Config.TempChangedValue };
 
          if (drQuery != null && drQuery.Count() > 0)
          {
