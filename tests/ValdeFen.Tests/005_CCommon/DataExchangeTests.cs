@@ -36,7 +36,7 @@ namespace ValdeFen.Tests.CCommon
 			Reply reply = new Reply { nNumber = 2, nCommand = Transfer.ID_MEASURMENT_MSERIES_LIST, szMsg = "MS=\"Level\"" };
 			Message m1 = CopyData(reply, Marshal.SizeOf(typeof(Reply)), out IntPtr pData, out IntPtr pCds);
 			objExchange.SetWndProc(ref m1);
-			Assert.Equal((2, 0x105, "MS=\"Level\""), (nNumber, nCommand, szMsg));
+			Assert.Equal((2, Transfer.ID_MEASURMENT_MSERIES_LIST, "MS=\"Level\""), (nNumber, nCommand, szMsg));
 
 			// a block of another size is no LordaTec reply
 			nCommand = -1;
