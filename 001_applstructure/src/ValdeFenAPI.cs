@@ -67,7 +67,7 @@ namespace ValdeFen.ApplStructure
 
 			Event_AddUndoAction += new Delegate_AddUndoAction( ValdeFenAPI_Event_AddUndoAction );
 
-			m_objUndoThread = new UndoThread( (int)Config.LengthUndoQueue );
+			m_objUndoThread = new UndoThread( Config.LengthUndoQueue );
 			if( m_objUndoThread != null )
 				m_objUndoThread.StartThread();
 

@@ -121,7 +121,7 @@ namespace ValdeFen.ApplStructure.DataInterface
                 objCA.Name = xElMsg.Element("Name").Value;
                 objCA.Description = xElMsg.Element("Description").Value;
                 objCA.ID = Convert.ToInt16(xElMsg.Element("ID").Value);
-                objCA.CreationDate = System.DateTime.Parse((string)xElMsg.Element("Creation").Value.ToString(), DateTimeFormatInfo);
+                objCA.CreationDate = System.DateTime.Parse(xElMsg.Element("Creation").Value.ToString(), DateTimeFormatInfo);
                 objCA.LinkDataSource = fi.Name;
             }
             catch (System.Exception)
@@ -250,10 +250,10 @@ namespace ValdeFen.ApplStructure.DataInterface
                 objMS.Name = xMSRoot.Element("Name").Value;
                 objMS.Description = xMSRoot.Element("Description").Value;
                 objMS.ID = Convert.ToInt16(xMSRoot.Element("ID").Value);
-                objMS.CreationDate = System.DateTime.Parse((string)xMSRoot.Element("Creation").Value, DateTimeFormatInfo);
+                objMS.CreationDate = System.DateTime.Parse(xMSRoot.Element("Creation").Value, DateTimeFormatInfo);
                 if (xMSRoot.Element("Start").Value != string.Empty)
                 {
-                    objMS.Start = System.DateTime.Parse((string)xMSRoot.Element("Start").Value, DateTimeFormatInfo);
+                    objMS.Start = System.DateTime.Parse(xMSRoot.Element("Start").Value, DateTimeFormatInfo);
                 }
                 else
                 {
@@ -262,7 +262,7 @@ namespace ValdeFen.ApplStructure.DataInterface
 
                 if (xMSRoot.Element("Stop").Value != string.Empty)
                 {
-                    objMS.Stop = System.DateTime.Parse((string)xMSRoot.Element("Stop").Value, DateTimeFormatInfo);
+                    objMS.Stop = System.DateTime.Parse(xMSRoot.Element("Stop").Value, DateTimeFormatInfo);
                 }
                 else
                 {
@@ -296,7 +296,7 @@ namespace ValdeFen.ApplStructure.DataInterface
 
                 if (xMSRoot.Element("deltaTmin") != null)
                 {
-                    objMS.dTmin = Convert.ToDouble((String)xMSRoot.Element("deltaTmin").Value);
+                    objMS.dTmin = Convert.ToDouble(xMSRoot.Element("deltaTmin").Value);
                 }
                 if (xMSRoot.Element("ParentLink") != null)
                 {
@@ -314,7 +314,7 @@ namespace ValdeFen.ApplStructure.DataInterface
 
                 if (xMSRoot.Element("D2WSyncStart") != null)
                 {
-                    objMS.D2WSyncStart = System.DateTime.Parse((string)xMSRoot.Element("D2WSyncStart").Value, DateTimeFormatInfo);
+                    objMS.D2WSyncStart = System.DateTime.Parse(xMSRoot.Element("D2WSyncStart").Value, DateTimeFormatInfo);
                 }
 
                 if (xMSRoot.Element("MaxCycleTime") != null)
@@ -491,8 +491,8 @@ namespace ValdeFen.ApplStructure.DataInterface
 
             XElement xDoc = XElement.Load(szFile);
             var elementsToDelete = from a in xDoc.Elements("Values").Elements("MV")
-                                   where (DateTime.Parse((String)a.Attribute("Date").Value.ToString(), DateTimeFormatInfo) >= objMS.SelectedStart) &&
-                                         (DateTime.Parse((String)a.Attribute("Date").Value.ToString(), DateTimeFormatInfo) <= objMS.SelectedStop)
+                                   where (DateTime.Parse(a.Attribute("Date").Value.ToString(), DateTimeFormatInfo) >= objMS.SelectedStart) &&
+                                         (DateTime.Parse(a.Attribute("Date").Value.ToString(), DateTimeFormatInfo) <= objMS.SelectedStop)
                                    select a;
             elementsToDelete.Remove();
 
@@ -506,7 +506,7 @@ namespace ValdeFen.ApplStructure.DataInterface
             xDoc.Element("Values").Add(xElemNew.Elements("MV"));
 
             IOrderedEnumerable<XElement> xObjTms = from a in xDoc.Element("Values").Elements("MV")
-                                                   orderby DateTime.Parse((String)a.Attribute("Date").Value.ToString(), DateTimeFormatInfo)
+                                                   orderby DateTime.Parse(a.Attribute("Date").Value.ToString(), DateTimeFormatInfo)
                                                    select a;
 
             XElement xDocTmp = new XElement("MSData", new XElement("Values"));

@@ -224,7 +224,7 @@ namespace ValdeFen.Utilities.StandardCalculations
         [GlobalCategory("catGeometry")]
         [Browsable(true)]
         [GlobalDescription("descGeometry")]
-        public double baDecline { get { return m_fDecline * (double)1000; } set { m_fDecline = value / (double)1000; } }
+        public double baDecline { get { return m_fDecline * 1000; } set { m_fDecline = value / 1000; } }
 
         [Browsable(false)]
         public double AbsRoughness
@@ -241,10 +241,10 @@ namespace ValdeFen.Utilities.StandardCalculations
         [GlobalCategory("catGeometry")]
         public double baAbsRoughness
         {
-            get { return m_fAbsRoughness * (double)1000; }
+            get { return m_fAbsRoughness * 1000; }
             set
             {
-                m_fAbsRoughness = value / (double)1000;
+                m_fAbsRoughness = value / 1000;
                 m_fManningValue = CalcManningValue(m_fAbsRoughness);
             }
         }

@@ -56,7 +56,7 @@ namespace ValdeFen.WinComponents.Calculation
 			{
 				DataRow objRow = m_objResultTable.NewRow();
 
-				objRow[PelraToResultColNames.ID.ToString()] = (int)1;
+				objRow[PelraToResultColNames.ID.ToString()] = 1;
 				objRow[PelraToResultColNames.H.ToString()] = UC_CalcH.DisplayValue.ToString();
 				objRow[PelraToResultColNames.V.ToString()] = UC_CalcV.DisplayValue.ToString();
 				objRow[PelraToResultColNames.Q.ToString()] = UC_CalcFlowRate.DisplayValue.ToString();

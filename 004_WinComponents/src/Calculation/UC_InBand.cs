@@ -279,7 +279,7 @@ namespace ValdeFen.WinComponents.Calculation
             switch (objUndoAction.Type)
             {
                 case UndoType.WorkingSeries:
-                    ddWorkingSeries.SelectedItem = (string)xConfig.Element("Value").Value;
+                    ddWorkingSeries.SelectedItem = xConfig.Element("Value").Value;
                     break;
                 case UndoType.DeltaMaxAbs:
                     val = Config.ToMeasurementValue(xConfig.Element("Value").Value);

@@ -601,8 +601,8 @@ namespace ValdeFen.WinComponents.Properties
                     {
                         if (imgFile.Height > 60)
                         {
-                            float fPercent = ((float)imgFile.Height) / ((float)60);
-                            img = Graphic.ResizeImage(imgFile, 60, Convert.ToInt32((float)imgFile.Width / (float)fPercent), true);
+                            float fPercent = (float)imgFile.Height / 60;
+                            img = Graphic.ResizeImage(imgFile, 60, Convert.ToInt32((float)imgFile.Width / fPercent), true);
                         }
                         else
                             img = new System.Drawing.Bitmap(imgFile);

@@ -70,7 +70,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
                 this.xraFreeProfile.LocationF = new PointF(this.xraFreeProfile.LocationF.X, this.xrla_FreeProfileGraph.LocationF.Y + this.xrla_FreeProfileGraph.HeightF);
                 this.xraFreeProfile.HeightF = 400f;
                 this.xraFreeProfile.Sizing = ImageSizeMode.CenterImage;
-                Image image = profilePlot.XYGraph.MasterPane.GetImage(this.xraFreeProfile.Width, this.xraFreeProfile.Height, Convert.ToSingle((double) 100.0));
+                Image image = profilePlot.XYGraph.MasterPane.GetImage(this.xraFreeProfile.Width, this.xraFreeProfile.Height, Convert.ToSingle(100.0));
                 this.xraFreeProfile.Image = image;
                 this.xraFreeProfile.Visible = true;
                 collectionTable.Columns["Height"].Caption = ResWinComponents.cnHeight;
@@ -128,7 +128,7 @@ namespace ValdeFen.WinComponents.ReportGeneration
             graph.XYGraph.GraphPane.Border.IsVisible = false;
             this.xraFreeProfile.HeightF = 400f;
             this.xraFreeProfile.Sizing = ImageSizeMode.CenterImage;
-            Image image = graph.XYGraph.MasterPane.GetImage(this.xraFreeProfile.Width, this.xraFreeProfile.Height, Convert.ToSingle((double) 100.0));
+            Image image = graph.XYGraph.MasterPane.GetImage(this.xraFreeProfile.Width, this.xraFreeProfile.Height, Convert.ToSingle(100.0));
             this.xraFreeProfile.Image = image;
             this.xraFreeProfile.Visible = true;
             DataTable resultTable = inshoreWaters.GetCollectionTable();
