@@ -612,8 +612,7 @@ namespace ValdeFen.WinComponents.Calculation
 
         private double NewQValue(double fLevel, double fVelocity)
         {
-            double _fResult = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Calculation.Calculation(fLevel, fVelocity);
-            return _fResult;
+            return ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).Calculation.Calculation(fLevel, fVelocity);
         }
 
         private void cbUseVelocity_CheckedChanged(object sender, EventArgs e)
@@ -639,8 +638,7 @@ namespace ValdeFen.WinComponents.Calculation
 
         private string ParameterCheckMessage(List<ValidationErrors> cnErrorTags, NUnit objBaseUnit)
         {
-            string _szMessage = ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).GetParameterCheckMessage(cnErrorTags, objBaseUnit);
-            return _szMessage;
+            return ((IClientControl)m_cobjUCGeo[m_nActiveGeometry]).GetParameterCheckMessage(cnErrorTags, objBaseUnit);
         }
 
         private void btnQGraphic_Click(object sender, EventArgs e)

@@ -162,9 +162,7 @@ namespace ValdeFen.WinComponents.Graphic
 
 		GraphPane IWorkingComponent.GetPane()
 		{
-			GraphPane g_objReturn = null;
-			g_objReturn = m_cobjGraphPaneObject.GetObject1(m_nCurPaneID) as GraphPane;
-			return g_objReturn;
+			return m_cobjGraphPaneObject.GetObject1(m_nCurPaneID) as GraphPane;
 		}
 
 		void IWorkingComponent.WorkOnAdditionalObjects()
