@@ -478,16 +478,16 @@ namespace ValdeFen.ApplStructure.DataInterface {
                                     wcContainer.Components.Add(nwc);
 
                                     // add objects
-                                    foreach (XElement nxlm in wcs.Elements("AdditionalObject")) {
+                                    foreach (XElement xAddObject in wcs.Elements("AdditionalObject")) {
                                         Config.WSCurveType objType;
                                         try {
-                                            objType = (Config.WSCurveType)Enum.Parse(typeof(Config.WSCurveType), nxlm.Attribute("Type").Value);
+                                            objType = (Config.WSCurveType)Enum.Parse(typeof(Config.WSCurveType), xAddObject.Attribute("Type").Value);
                                         } catch {
                                             objType = Config.WSCurveType.KernelCurve;
                                         }
 
-                                        AddObject objAO = new AddObject(objType, new Guid(nxlm.Attribute("ID").Value));
-                                        objAO.Defintion = nxlm;
+                                        AddObject objAO = new AddObject(objType, new Guid(xAddObject.Attribute("ID").Value));
+                                        objAO.Defintion = xAddObject;
                                         nwc.AdditionalObjects.Add(objAO);
                                     }
                                 }// end work components

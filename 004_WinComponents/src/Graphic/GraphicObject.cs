@@ -67,13 +67,13 @@ namespace ValdeFen.WinComponents.Graphic
 		/// Laden aller Grafikobjekte vor dem draufklapen einer Combobox für 
 		/// HostInterpolator, HostSlicingCapability, HostSlopeChange usw.
 		/// </summary>
-		public void AddCurves2DropDown(ZedGraphControl m_objZedGraph, ComboBoxEdit objDropDown)
+		public void AddCurves2DropDown(ZedGraphControl objZedGraph, ComboBoxEdit objDropDown)
 		{
-			if (m_objZedGraph != null && m_objZedGraph.MasterPane != null)
+			if (objZedGraph != null && objZedGraph.MasterPane != null)
 			{
 				objDropDown.Properties.Items.Clear();
 				int nSelectionIndex = 0;
-				foreach (GraphPane objPane in m_objZedGraph.MasterPane.PaneList)
+				foreach (GraphPane objPane in objZedGraph.MasterPane.PaneList)
 				{
 					for (int i = 0; i < objPane.CurveList.Count; i++)
 					{
@@ -173,18 +173,18 @@ namespace ValdeFen.WinComponents.Graphic
 					}
 				}
 
-				TextObj Va = new TextObj(objCurve.TextLabel, objPoint.X, dY);
-				Va.Location.AlignH = AlignH.Center;
-				Va.Location.AlignV = AlignV.Bottom;
+				TextObj objText = new TextObj(objCurve.TextLabel, objPoint.X, dY);
+				objText.Location.AlignH = AlignH.Center;
+				objText.Location.AlignV = AlignV.Bottom;
 
-				Va.FontSpec.Fill = new Fill(objCurve.FillColor, objCurve.FillColor2, 45f);
-				Va.FontSpec.Fill.Type = objCurve.FillType;
-				Va.FontSpec.Border.Color = objCurve.LineColor;
-				Va.FontSpec.StringAlignment = StringAlignment.Near;
-				Va.FontSpec.FontColor = objCurve.TextColor;
-				Va.Tag = objAddObj;
+				objText.FontSpec.Fill = new Fill(objCurve.FillColor, objCurve.FillColor2, 45f);
+				objText.FontSpec.Fill.Type = objCurve.FillType;
+				objText.FontSpec.Border.Color = objCurve.LineColor;
+				objText.FontSpec.StringAlignment = StringAlignment.Near;
+				objText.FontSpec.FontColor = objCurve.TextColor;
+				objText.Tag = objAddObj;
 
-				objActivePane.GraphObjList.Add(Va);
+				objActivePane.GraphObjList.Add(objText);
 				objZedGraph.AxisChange();
 				objZedGraph.Invalidate();
 			}

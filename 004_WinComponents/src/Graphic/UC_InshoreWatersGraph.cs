@@ -99,9 +99,9 @@ namespace ValdeFen.WinComponents.Graphic {
 			objZedGraph.GraphPane.X2Axis.IsVisible = true;
 		}
 
-		private void AddBorders2Graph(double[] m_cfXValues, double[] m_cfYValues) {
-			PointD[] dPts = new PointD[m_cfXValues.Count() + 4];
-			dPts[0] = new PointD(m_cfXValues.Min() - Math.Abs(0.05f * m_cfXValues.Max()), 0);
+		private void AddBorders2Graph(double[] cfXValues, double[] cfYValues) {
+			PointD[] dPts = new PointD[cfXValues.Count() + 4];
+			dPts[0] = new PointD(cfXValues.Min() - Math.Abs(0.05f * cfXValues.Max()), 0);
 
 			int nIdx = 1;
 			foreach (DataRow r in m_objTotalData.Rows) {
@@ -109,9 +109,9 @@ namespace ValdeFen.WinComponents.Graphic {
 				nIdx++;
 			}
 
-			dPts[nIdx++] = new PointD(m_cfXValues.Max() + Math.Abs(0.05f * m_cfXValues.Max()), m_cfYValues.Last());
-			dPts[nIdx++] = new PointD(m_cfXValues.Max() + Math.Abs(0.05f * m_cfXValues.Max()), m_cfYValues.Max() + Math.Abs(0.05f * m_cfYValues.Max()));
-			dPts[nIdx++] = new PointD(m_cfXValues.Min() - Math.Abs(0.05f * m_cfXValues.Max()), m_cfYValues.Max() + Math.Abs(0.05f * m_cfYValues.Max()));
+			dPts[nIdx++] = new PointD(cfXValues.Max() + Math.Abs(0.05f * cfXValues.Max()), cfYValues.Last());
+			dPts[nIdx++] = new PointD(cfXValues.Max() + Math.Abs(0.05f * cfXValues.Max()), cfYValues.Max() + Math.Abs(0.05f * cfYValues.Max()));
+			dPts[nIdx++] = new PointD(cfXValues.Min() - Math.Abs(0.05f * cfXValues.Max()), cfYValues.Max() + Math.Abs(0.05f * cfYValues.Max()));
 
 			PolyObj l = new PolyObj(dPts, Color.Gray, Color.Gray);
 
