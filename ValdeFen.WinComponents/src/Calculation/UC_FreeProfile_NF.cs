@@ -396,10 +396,10 @@ namespace ValdeFen.WinComponents.Calculation
 
 			if(this.gvFreeProfile.FocusedRowHandle >= 0)
 			{
-				fHeight = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["Height"];
-				fLeftB = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["LeftWidth"];
-				fRightB = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["RightWidth"];
-				fArea = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["Area"];
+				fHeight = (double)this.gvFreeProfile.GetDataRow(this.gvFreeProfile.FocusedRowHandle)["Height"];
+				fLeftB = (double)this.gvFreeProfile.GetDataRow(this.gvFreeProfile.FocusedRowHandle)["LeftWidth"];
+				fRightB = (double)this.gvFreeProfile.GetDataRow(this.gvFreeProfile.FocusedRowHandle)["RightWidth"];
+				fArea = (double)this.gvFreeProfile.GetDataRow(this.gvFreeProfile.FocusedRowHandle)["Area"];
 
 
 				frmProfileTuple = new XtraForm();
@@ -455,7 +455,7 @@ namespace ValdeFen.WinComponents.Calculation
 
 			if(this.gvFreeProfile.FocusedRowHandle >= 0)
 			{
-				fHeight = (double)m_objTupleCollection.Rows[this.gvFreeProfile.GetDataSourceRowIndex(this.gvFreeProfile.FocusedRowHandle)]["Height"];
+				fHeight = (double)this.gvFreeProfile.GetDataRow(this.gvFreeProfile.FocusedRowHandle)["Height"];
 				if(fHeight <= 0)
 				{
 					return;

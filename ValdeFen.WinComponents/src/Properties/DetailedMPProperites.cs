@@ -636,10 +636,10 @@ namespace ValdeFen.WinComponents.Properties
                 DataTable table = gcImageCollection.DataSource as System.Data.DataTable;
                 if (table != null)
                 {
-                    table.Rows[gvImageCollection.GetDataSourceRowIndex(gvImageCollection.FocusedRowHandle)]["Comment"] = objME.Text;
+                    gvImageCollection.GetDataRow(gvImageCollection.FocusedRowHandle)["Comment"] = objME.Text;
                     if (m_objMP != null)
                     {
-                        string szFilename = (string)table.Rows[gvImageCollection.GetDataSourceRowIndex(gvImageCollection.FocusedRowHandle)]["Name"];
+                        string szFilename = (string)gvImageCollection.GetDataRow(gvImageCollection.FocusedRowHandle)["Name"];
                         m_objMP.SetImageComment(szFilename, objME.Text);
                     }
                 }
