@@ -335,7 +335,7 @@ namespace ValdeFen.ApplStructure
         #region Serializatoin Helper
          protected Campaign (SerializationInfo info, StreamingContext context) 
          {
-             SerializationReader sr = new SerializationReader((byte[])info.GetValue("data",typeof(byte[])));
+             SerializationReader sr = new SerializationReader((byte[])info.GetValue("data",typeof(byte[])), typeof(MeasurementPoint));
 
              m_szName = sr.ReadString();
              m_szDescription = sr.ReadString();

@@ -1004,7 +1004,7 @@ namespace ValdeFen.ApplStructure
             m_objMPInfo = new MPInfo();
             m_cobjIntervalStatistic = new List<IntervalStatistic>();
 
-            SerializationReader reader = new SerializationReader((byte[])info.GetValue("data", typeof(byte[])));
+            SerializationReader reader = new SerializationReader((byte[])info.GetValue("data", typeof(byte[])), typeof(List<string>), typeof(MeasurementSeries));
 
             m_szName = reader.ReadString();
             m_szSerial = reader.ReadString();

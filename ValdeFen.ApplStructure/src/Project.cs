@@ -532,7 +532,7 @@ namespace ValdeFen.ApplStructure
         {
             m_objLock = new Object();
             // Get the SerializationReader instance.
-            SerializationReader reader = new SerializationReader((Byte[])info.GetValue("data", typeof(Byte[])));
+            SerializationReader reader = new SerializationReader((Byte[])info.GetValue("data", typeof(Byte[])), typeof(Campaign), typeof(MeasurementPoint));
             m_szName = reader.ReadString();
             m_szProjectPath = reader.ReadString();
             m_szDescription = reader.ReadString();

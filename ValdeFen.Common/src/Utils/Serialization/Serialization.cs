@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace ValdeFen.Utils.Serialization
@@ -41,13 +43,16 @@ namespace ValdeFen.Utils.Serialization
 	}
 
 	/// <summary>
-	/// Reads the values written by a SerializationWriter.
+	/// Reads the values written by a SerializationWriter; ReadObject reads only objects of the types given to the constructor.
 	/// </summary>
 	public class SerializationReader : BinaryReader
 	{
-		public SerializationReader(byte[] objData)
+		private readonly Type[] m_aobjTypes;
+
+		public SerializationReader(byte[] objData, params Type[] aobjTypes)
 			: base(new MemoryStream(objData))
 		{
+			m_aobjTypes = aobjTypes;
 		}
 
 		public override string ReadString()
@@ -62,7 +67,27 @@ namespace ValdeFen.Utils.Serialization
 
 		public object ReadObject()
 		{
-			return new BinaryFormatter().Deserialize(BaseStream);
+			return new BinaryFormatter { Binder = new TypeBinder(m_aobjTypes) }.Deserialize(BaseStream);
+		}
+
+		/// <summary>Binds the given types only (by full name and assembly name); any other type stops the reading.</summary>
+		private class TypeBinder : SerializationBinder
+		{
+			private readonly Type[] m_aobjTypes;
+
+			public TypeBinder(Type[] aobjTypes)
+			{
+				m_aobjTypes = aobjTypes;
+			}
+
+			public override Type BindToType(string szAssemblyName, string szTypeName)
+			{
+				string szAssembly = new AssemblyName(szAssemblyName).Name;
+				foreach (Type objType in m_aobjTypes)
+					if (objType.FullName == szTypeName && objType.Assembly.GetName().Name == szAssembly)
+						return objType;
+				throw new SerializationException("Type not expected here: " + szTypeName);
+			}
 		}
 	}
 }
