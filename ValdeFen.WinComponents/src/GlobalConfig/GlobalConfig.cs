@@ -2286,6 +2286,7 @@ namespace ValdeFen.WinComponents.GlobalConfig {
 						FileInfo objFileInfo = new FileInfo(szFilename);
 						if (objFileInfo != null && objFileInfo.Exists)
 							objFileInfo.Delete();
+						e.Cancel = true;
 					}
 				}
 			} catch {

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -13,6 +16,7 @@ using GlobalConfig = ValdeFen.WinComponents.GlobalConfig.GlobalConfig;
 using ValdeFen.WinComponents.ASCI_Import_Export;
 using ValdeFen.WinComponents.CommonExport;
 using ValdeFen.WinComponents.CreateItem;
+using ValdeFen.WinComponents.DorrarenVersion;
 using ValdeFen.WinComponents.BaseMenu;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
@@ -101,6 +105,31 @@ namespace ValdeFen.Tests.WinComponents
 			Assert.Equal(Config.ValdeFenVersion.Easy, objApi.AppSetting.ValdeFenVersion);
 			objApi.ReadAppSettings();
 			Assert.Equal(Config.ValdeFenVersion.Easy, objApi.AppSetting.ValdeFenVersion);
+		}
+
+		[Fact]
+		public void UpdateDownloadThatGetsNoPacketIsNotTakenAsDone()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			objApi.AppSetting.TempDirectory = objApi.AppSetting.AppDataPath;
+			// the update server stops answering once the download is open: a port nothing listens on
+			TcpListener objPort = new TcpListener(IPAddress.Loopback, 0);
+			objPort.Start();
+			objApi.AppSetting.D2WServer = "http://127.0.0.1:" + ((IPEndPoint)objPort.LocalEndpoint).Port;
+			objPort.Stop();
+			using (RibbonForm objMain = new RibbonForm { IsMdiContainer = true })
+			using (XtraForm objForm = new XtraForm())
+			{
+				BaseComp.Menu = new BaseComp(objMain, new DockManager());
+				GlobalConfig objConfig = new GlobalConfig(objForm, 0);
+				typeof(GlobalConfig).GetField("m_objDorrarenVersion", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(objConfig, new DorrarenVersion());
+				typeof(GlobalConfig).GetField("m_nNumDownloadPackets", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(objConfig, 2);
+				DoWorkEventArgs e = new DoWorkEventArgs(null);
+				typeof(GlobalConfig).GetMethod("WorkerProcess_DoWork", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(objConfig, new object[] { new BackgroundWorker { WorkerReportsProgress = true }, e });
+				Assert.False(File.Exists(Path.Combine(objApi.AppSetting.TempDirectory, "AutoUpdate.msi")));
+				Assert.True(e.Cancel);
+			}
 		}
 
 		[Fact]
