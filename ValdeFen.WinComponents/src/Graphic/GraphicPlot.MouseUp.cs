@@ -153,15 +153,16 @@ namespace ValdeFen.WinComponents.Graphic
                                     csItem.IsActive = true;
                                     cs = csItem;
                                     m_objActiveCS = csItem;
+                                    m_objCurrentCurve = curveItem;
                                     if (csItem.IsSeries)
                                         ValdeFenAPI.GlobalAPI.Notify_SelectedTreeItemChanged(csItem.LinkedMS, "");
                                 }
                                 else if (csItem != null)
                                 {
                                     csItem.IsActive = false;
-                                    GlobalAPI.Notify_SelectedCurveChanged(this, cs);
                                 }
                             }
+                            GlobalAPI.Notify_SelectedCurveChanged(this, cs);
                         }
                         break;
                     case MouseActions.GetCoordinatesX:

@@ -73,6 +73,50 @@ namespace ValdeFen.Tests.WinComponents
 		}
 
 		[Fact]
+		public void ClickOnTheSecondCurveAnnouncesItOnceAsTheSelectedCurve()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			MeasurementSeries objLevel = ViewTests.CreateSeries(objApi, out MeasurementPoint objMP);
+			// a second series in the same unit, the first one mirrored
+			MeasurementSeries objMirror = new MeasurementSeries { Name = "Mirror", Type = Config.MeasurmentSeriesContainer.Working, Unit = objLevel.Unit };
+			objApi.vCreateMSRepository(objApi.activeProject, objMP, objMirror);
+			DataTable objTable = MSUtilities.GetEmptyTable();
+			for (int i = 0; i < s_adLevel.Length; i++)
+				objTable.Rows.Add(s_dtStart.AddMinutes(10 * i), 6 - s_adLevel[i], Config.IsOrgValue);
+			objMirror.ImportAcitve = true;
+			objMirror.SetData(Guid.Empty, objTable, false);
+			objMirror.ImportAcitve = false;
+			using (XtraForm objForm = new XtraForm { Size = new Size(800, 600) })
+			{
+				GraphicPlot objGraph = ShowGraph(objForm, objLevel, objMP);
+				objGraph.MSDataSet.AddSeries(objMirror, true, ((IWorkingComponent)objGraph).ContainerID);
+				Application.DoEvents();
+				GraphPane objPane = objGraph.zedGraphControl1.GraphPane;
+				// a click on the last curve (the second, on its own axis) at 10:20
+				CurveItem objCurve = objPane.CurveList.Last();
+				RectangleF objRect = objPane.Chart.Rect;
+				objPane.ReverseTransform(new PointF(0, objRect.Bottom), false, objCurve.IsY2Axis, objCurve.YAxisIndex, out double dX, out double dBottom);
+				objPane.ReverseTransform(new PointF(0, objRect.Top), false, objCurve.IsY2Axis, objCurve.YAxisIndex, out dX, out double dTop);
+				PointF ptAt = new PointF(objPane.GeneralTransform(objCurve.Points[2].X, 0, CoordType.AxisXYScale).X,
+					objRect.Bottom + (float)((objCurve.Points[2].Y - dBottom) / (dTop - dBottom)) * (objRect.Top - objRect.Bottom));
+				// the first series chosen in the ribbon before the mouse mode
+				BaseComp.Menu.rbbeActiveMS.EditValue = ((CurveSettings)objPane.CurveList.First().Tag).Name;
+				Color[] aColors = objPane.CurveList.Select(c => c.Color).ToArray();
+				RibbonTests.Click("btnUseZoom_ItemClick");
+				List<CurveSettings> cAnnounced = new List<CurveSettings>();
+				Delegate_SelectedCurveChanged objListener = (s, objCS) => cAnnounced.Add(objCS);
+				objApi.Event_SelectedCurveChanged += objListener;
+				Mouse(objGraph.zedGraphControl1, "OnMouseDown", ptAt.X, ptAt.Y);
+				Mouse(objGraph.zedGraphControl1, "OnMouseUp", ptAt.X, ptAt.Y);
+				objApi.Event_SelectedCurveChanged -= objListener;
+				Assert.Equal(new[] { objCurve.Tag as CurveSettings }, cAnnounced);
+				Assert.Equal(new[] { false, true }, objPane.CurveList.Select(c => ((CurveSettings)c.Tag).IsActive));
+				// the ribbon shows the clicked curve's colour and gives it to no other curve
+				Assert.Equal(aColors, objPane.CurveList.Select(c => c.Color));
+			}
+		}
+
+		[Fact]
 		public void RuleValueBoxStaysInTheChart()
 		{
 			MeasurementSeries objMS = ViewTests.CreateSeries(TestApi.Create(), out MeasurementPoint objMP);
