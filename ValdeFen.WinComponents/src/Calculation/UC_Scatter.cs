@@ -300,11 +300,12 @@ namespace ValdeFen.WinComponents.Calculation
             if (xCfg.Attribute("ID") != null)
                 m_nID = new Guid(xCfg.Attribute("ID").Value);
 
+            rgScatterMethod.SelectedIndex = (int)nSelection;
+
             // Bereits berechnet
             if (xCfg.Attribute("IsCalculated") != null)
                 m_IsCalculated = Convert.ToBoolean(xCfg.Attribute("IsCalculated").Value);
 
-            rgScatterMethod.SelectedIndex = (int)nSelection;
             m_vUpdateFormula();
         }
 

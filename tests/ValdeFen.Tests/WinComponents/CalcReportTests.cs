@@ -293,6 +293,41 @@ namespace ValdeFen.Tests.WinComponents
 		}
 
 		[Fact]
+		public void ScatterFitOfSecondOrderShowsItsCoefficientsWhenSelectedAgain()
+		{
+			Setup();
+			MeasurementSeries objLevel = Series("Level", "m", 96, i => 0.1 + 0.01 * i);
+			MSDataSet objDS = Workspace(objLevel, Series("Velocity", "m/s", 96, i => 0.5 * Math.Pow(0.1 + 0.01 * i, 2) + 0.2 * (0.1 + 0.01 * i) + 0.1));
+			using (XtraForm objForm = new XtraForm())
+			{
+				HydraulicCalcView objView = new HydraulicCalcView(null, objDS);
+				objDS.ActiveComponent = new GraphWindow { C = objDS.ActiveContainer };
+				objForm.Controls.Add(objView);
+				objForm.Show();
+				ComboBoxEdit ddMethod = (ComboBoxEdit)Get(objView, "ddValidationMethod");
+				Action<Config.CalcMethods> fnSelect = nMethod =>
+				{
+					ddMethod.SelectedItem = ((System.Collections.Generic.SortedDictionary<string, Config.CalcMethods>)Get(objView, "m_cValidationMethods")).First(k => k.Value == nMethod).Key;
+					Application.DoEvents();
+				};
+				fnSelect(Config.CalcMethods.Scatter);
+				foreach (string szName in new[] { "Level", "Velocity" })
+				{
+					ComboBoxEdit dd = (ComboBoxEdit)Get(objView, "dd" + szName);
+					dd.EditValue = dd.Properties.Items.Cast<object>().First(o => o.ToString().Contains(szName));
+				}
+				((RadioGroup)Get(Get(objView, "m_ucValidationControl"), "rgScatterMethod")).SelectedIndex = (int)ScatterTypes.SecondO;
+				Call(objView, "m_vCalcPreview");
+				Assert.Equal("v = 0.5 * h² + 0.2 * h + 0.1", ((TextEdit)Get(Get(objView, "m_ucValidationControl"), "edtFormula")).Text);
+
+				// another method and back: the fit calculated is shown again, not the placeholders
+				fnSelect(Config.CalcMethods.InBand);
+				fnSelect(Config.CalcMethods.Scatter);
+				Assert.Equal("v = 0.5 * h² + 0.2 * h + 0.1", ((TextEdit)Get(Get(objView, "m_ucValidationControl"), "edtFormula")).Text);
+			}
+		}
+
+		[Fact]
 		public void StormWaterOverflowReportComputesTheOverflow()
 		{
 			Setup();
