@@ -996,6 +996,15 @@ namespace ValdeFen.Common {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Values in gaps ähnelt.
+        /// </summary>
+        public static string laStatValuesInGaps {
+            get {
+                return ResourceManager.GetString("laStatValuesInGaps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Time ähnelt.
         /// </summary>
         public static string laTime {

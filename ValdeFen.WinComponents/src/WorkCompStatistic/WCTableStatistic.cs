@@ -745,7 +745,7 @@ namespace ValdeFen.WinComponents.WorkCompStatistic
                         column.ColumnName = ResPropLabels.laStatDurGaps;
                         break;
                     case "ValuesInGaps":
-                        column.ColumnName = ResPropLabels.laStatNumGaps;
+                        column.ColumnName = ResPropLabels.laStatValuesInGaps;
                         break;
                     case "NumberMeasurementValues":
                         column.ColumnName = ResPropLabels.laStatNumMV;
