@@ -851,7 +851,10 @@ namespace ValdeFen.ApplStructure
 
             DataChanged = true;
          }
-         catch { }
+         catch (Exception err)
+         {
+            throw new ErrorException(new SysMessage(MsgLevel.Critical, MsgCategory.Appl, MsgAccess.Read, err.Message, err));
+         }
 
 
       }

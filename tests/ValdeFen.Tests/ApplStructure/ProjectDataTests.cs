@@ -108,6 +108,24 @@ namespace ValdeFen.Tests.ApplStructure
 		}
 
 		[Fact]
+		public void ReplacingValuesByAnEmptyTableIsReportedAndChangesNothing()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			MeasurementSeries objMS = CreateTree(objApi, out Project objProject);
+			Guid nWS = Guid.NewGuid();
+			// a workspace's copy of the series gets 7 and 8 in place of its values at 00:01 and 00:02
+			DataTable objMerge = MSUtilities.GetEmptyTable();
+			objMerge.Rows.Add(new DateTime(2010, 1, 1, 0, 1, 0), 7.0, Config.TempChangedValue);
+			objMerge.Rows.Add(new DateTime(2010, 1, 1, 0, 2, 0), 8.0, Config.TempChangedValue);
+			objMS.ReplaceData(nWS, null, objMerge);
+			Assert.Equal(new[] { 0, 7, 8, 4.5, 6 }, objMS.GetTempByID(nWS).TotalData.AsEnumerable().Select(r => r.Field<double>("Data")));
+
+			// a calculation that found no values in its period has nothing to put in: the caller is told, the values stay
+			Assert.Throws<ErrorException>(() => objMS.ReplaceData(nWS, null, MSUtilities.GetEmptyTable()));
+			Assert.Equal(new[] { 0, 7, 8, 4.5, 6 }, objMS.GetTempByID(nWS).TotalData.AsEnumerable().Select(r => r.Field<double>("Data")));
+		}
+
+		[Fact]
 		public void BrokenProjectFileRaisesItsSysMessage()
 		{
 			ValdeFenAPI objApi = TestApi.Create();
