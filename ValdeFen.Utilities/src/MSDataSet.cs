@@ -293,7 +293,7 @@ namespace ValdeFen.Utilities
 						objDT = liMSCollection[i].GetData(m_objWS.ID, objStart, objStop, false);
 
 					if (objDT == null)
-						return debugSeries;
+						continue;
 
 					var dtQuery = from r in objDT.AsEnumerable()
 								  where r.Field<DateTime>("Time") >= objStart && r.Field<DateTime>("Time") <= objStop
@@ -303,7 +303,10 @@ namespace ValdeFen.Utilities
 
 				debugSeries = (from i in debugSeries.Distinct() orderby i ascending select i).ToList();
 			} 
-			catch{}
+			catch
+			{
+				throw;
+			}
 			return debugSeries;
 		}
 		#endregion Helpers for data outputing and calculations

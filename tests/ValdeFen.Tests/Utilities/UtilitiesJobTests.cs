@@ -75,6 +75,30 @@ namespace ValdeFen.Tests.Utilities
 		}
 
 		[Fact]
+		public void WorkspaceTableKeepsTheRowsOfTheOtherSeriesWhenOneCannotBeRead()
+		{
+			ValdeFenAPI objApi = TestApi.Create();
+			MeasurementPoint objMP = Import(objApi, "1;10", "2;20", "3;30", "4;40", "5;50", "6;60", "7;70");
+			objApi.vCloseProject("Import");
+			objMP = objApi.ReadProject(objMP.RootProject.ProjectPath).MP_List.Single();
+			MeasurementSeries objLevel = objMP.MS_List[0], objFlow = objMP.MS_List[1];
+			objMP.Start = objFlow.Start;
+			objMP.Stop = objFlow.Stop;
+			// the level's values file is broken; the flow comes after it in the workspace
+			File.WriteAllText(Path.Combine(objApi.GetRepository("Import", false), "Data", "MS_" + objLevel.ID + ".xml"), "<broken");
+			MSDataSet objDS = new MSDataSet { RootMP = objMP, SelectedStart = objFlow.Start, SelectedStop = objFlow.Stop };
+			Guid nCon = Guid.NewGuid();
+			objDS.WorkSpace.AddNewLinkContainer(nCon);
+			objDS.ActiveContainer = nCon;
+			objDS.AddSeries(objLevel, false, nCon);
+			objDS.AddSeries(objFlow, false, nCon);
+
+			// the table (what the table view shows and exports) still has a row for each of the flow's seven values
+			DataTable objTable = objDS.GetDataSetTable(objFlow.Start, objFlow.Stop, string.Empty, nCon);
+			Assert.Equal(Enumerable.Range(0, 7).Select(i => new DateTime(2024, 2, 1, 10, i, 0)), objTable.AsEnumerable().Select(r => r.Field<DateTime>("Time")));
+		}
+
+		[Fact]
 		public void GeoManagerKeepsASavedGeometry()
 		{
 			TestApi.Create();
