@@ -111,6 +111,29 @@ namespace ValdeFen.Tests.WinComponents
 			return objDS;
 		}
 
+		/// <summary>The hydraulic calculation of the workspace in the form, the method chosen, then the level and the velocity.</summary>
+		static HydraulicCalcView ShowCalcView(XtraForm objForm, MSDataSet objDS, Config.CalcMethods nMethod)
+		{
+			HydraulicCalcView objView = new HydraulicCalcView(null, objDS);
+			objDS.ActiveComponent = new GraphWindow { C = objDS.ActiveContainer };
+			objForm.Controls.Add(objView);
+			objForm.Show();
+			SelectMethod(objView, nMethod);
+			foreach (string szName in new[] { "Level", "Velocity" })
+			{
+				ComboBoxEdit dd = (ComboBoxEdit)Get(objView, "dd" + szName);
+				dd.EditValue = dd.Properties.Items.Cast<object>().First(o => o.ToString().Contains(szName));
+			}
+			return objView;
+		}
+
+		/// <summary>Chooses the method in the view's drop-down.</summary>
+		static void SelectMethod(HydraulicCalcView objView, Config.CalcMethods nMethod)
+		{
+			((ComboBoxEdit)Get(objView, "ddValidationMethod")).SelectedItem = ((System.Collections.Generic.SortedDictionary<string, Config.CalcMethods>)Get(objView, "m_cValidationMethods")).First(k => k.Value == nMethod).Key;
+			Application.DoEvents();
+		}
+
 		[Fact]
 		public void PelraToGivesTheFlowOfARectangularChannelAndRejectsALevelAboveHMax()
 		{
@@ -180,18 +203,7 @@ namespace ValdeFen.Tests.WinComponents
 			MSDataSet objDS = Workspace(objLevel, Series("Velocity", "m/s", 96, i => 0.5));
 			using (XtraForm objForm = new XtraForm())
 			{
-				HydraulicCalcView objView = new HydraulicCalcView(null, objDS);
-				objDS.ActiveComponent = new GraphWindow { C = objDS.ActiveContainer };
-				objForm.Controls.Add(objView);
-				objForm.Show();
-				ComboBoxEdit ddMethod = (ComboBoxEdit)Get(objView, "ddValidationMethod");
-				ddMethod.SelectedItem = ((System.Collections.Generic.SortedDictionary<string, Config.CalcMethods>)Get(objView, "m_cValidationMethods")).First(k => k.Value == Config.CalcMethods.InBand).Key;
-				Application.DoEvents();
-				foreach (string szName in new[] { "Level", "Velocity" })
-				{
-					ComboBoxEdit dd = (ComboBoxEdit)Get(objView, "dd" + szName);
-					dd.EditValue = dd.Properties.Items.Cast<object>().First(o => o.ToString().Contains(szName));
-				}
+				HydraulicCalcView objView = ShowCalcView(objForm, objDS, Config.CalcMethods.InBand);
 				object objUC = Get(objView, "m_ucValidationControl");
 				ComboBoxEdit ddSeries = (ComboBoxEdit)Get(objUC, "ddWorkingSeries");
 				ddSeries.EditValue = ddSeries.Properties.Items.Cast<object>().First(o => o.ToString().Contains("Level"));
@@ -206,8 +218,7 @@ namespace ValdeFen.Tests.WinComponents
 				Assert.DoesNotContain(objData.AsEnumerable(), r => r.Field<double>("Data") == 2.5);
 
 				// Replace: the preview series has the 2.5 m of the level replaced by 1 m
-				ddMethod.SelectedItem = ((System.Collections.Generic.SortedDictionary<string, Config.CalcMethods>)Get(objView, "m_cValidationMethods")).First(k => k.Value == Config.CalcMethods.Replace).Key;
-				Application.DoEvents();
+				SelectMethod(objView, Config.CalcMethods.Replace);
 				objUC = Get(objView, "m_ucValidationControl");
 				ddSeries = (ComboBoxEdit)Get(objUC, "ddWorkingSeries");
 				ddSeries.EditValue = ddSeries.Properties.Items.Cast<object>().First(o => o.ToString().Contains("Level"));
@@ -300,29 +311,14 @@ namespace ValdeFen.Tests.WinComponents
 			MSDataSet objDS = Workspace(objLevel, Series("Velocity", "m/s", 96, i => 0.5 * Math.Pow(0.1 + 0.01 * i, 2) + 0.2 * (0.1 + 0.01 * i) + 0.1));
 			using (XtraForm objForm = new XtraForm())
 			{
-				HydraulicCalcView objView = new HydraulicCalcView(null, objDS);
-				objDS.ActiveComponent = new GraphWindow { C = objDS.ActiveContainer };
-				objForm.Controls.Add(objView);
-				objForm.Show();
-				ComboBoxEdit ddMethod = (ComboBoxEdit)Get(objView, "ddValidationMethod");
-				Action<Config.CalcMethods> fnSelect = nMethod =>
-				{
-					ddMethod.SelectedItem = ((System.Collections.Generic.SortedDictionary<string, Config.CalcMethods>)Get(objView, "m_cValidationMethods")).First(k => k.Value == nMethod).Key;
-					Application.DoEvents();
-				};
-				fnSelect(Config.CalcMethods.Scatter);
-				foreach (string szName in new[] { "Level", "Velocity" })
-				{
-					ComboBoxEdit dd = (ComboBoxEdit)Get(objView, "dd" + szName);
-					dd.EditValue = dd.Properties.Items.Cast<object>().First(o => o.ToString().Contains(szName));
-				}
+				HydraulicCalcView objView = ShowCalcView(objForm, objDS, Config.CalcMethods.Scatter);
 				((RadioGroup)Get(Get(objView, "m_ucValidationControl"), "rgScatterMethod")).SelectedIndex = (int)ScatterTypes.SecondO;
 				Call(objView, "m_vCalcPreview");
 				Assert.Equal("v = 0.5 * h² + 0.2 * h + 0.1", ((TextEdit)Get(Get(objView, "m_ucValidationControl"), "edtFormula")).Text);
 
 				// another method and back: the fit calculated is shown again, not the placeholders
-				fnSelect(Config.CalcMethods.InBand);
-				fnSelect(Config.CalcMethods.Scatter);
+				SelectMethod(objView, Config.CalcMethods.InBand);
+				SelectMethod(objView, Config.CalcMethods.Scatter);
 				Assert.Equal("v = 0.5 * h² + 0.2 * h + 0.1", ((TextEdit)Get(Get(objView, "m_ucValidationControl"), "edtFormula")).Text);
 			}
 		}

@@ -72,20 +72,27 @@ namespace ValdeFen.Tests.WinComponents
 			}
 		}
 
+		/// <summary>A second working series of the point in the level's unit, its values made from the level's.</summary>
+		static MeasurementSeries SecondSeries(ValdeFenAPI objApi, MeasurementPoint objMP, MeasurementSeries objLevel, string szName, Func<double, double> fnValue)
+		{
+			MeasurementSeries objMS = new MeasurementSeries { Name = szName, Type = Config.MeasurmentSeriesContainer.Working, Unit = objLevel.Unit };
+			objApi.vCreateMSRepository(objApi.activeProject, objMP, objMS);
+			DataTable objTable = MSUtilities.GetEmptyTable();
+			for (int i = 0; i < s_adLevel.Length; i++)
+				objTable.Rows.Add(s_dtStart.AddMinutes(10 * i), fnValue(s_adLevel[i]), Config.IsOrgValue);
+			objMS.ImportAcitve = true;
+			objMS.SetData(Guid.Empty, objTable, false);
+			objMS.ImportAcitve = false;
+			return objMS;
+		}
+
 		[Fact]
 		public void ClickOnTheSecondCurveAnnouncesItOnceAsTheSelectedCurve()
 		{
 			ValdeFenAPI objApi = TestApi.Create();
 			MeasurementSeries objLevel = ViewTests.CreateSeries(objApi, out MeasurementPoint objMP);
 			// a second series in the same unit, the first one mirrored
-			MeasurementSeries objMirror = new MeasurementSeries { Name = "Mirror", Type = Config.MeasurmentSeriesContainer.Working, Unit = objLevel.Unit };
-			objApi.vCreateMSRepository(objApi.activeProject, objMP, objMirror);
-			DataTable objTable = MSUtilities.GetEmptyTable();
-			for (int i = 0; i < s_adLevel.Length; i++)
-				objTable.Rows.Add(s_dtStart.AddMinutes(10 * i), 6 - s_adLevel[i], Config.IsOrgValue);
-			objMirror.ImportAcitve = true;
-			objMirror.SetData(Guid.Empty, objTable, false);
-			objMirror.ImportAcitve = false;
+			MeasurementSeries objMirror = SecondSeries(objApi, objMP, objLevel, "Mirror", f => 6 - f);
 			using (XtraForm objForm = new XtraForm { Size = new Size(800, 600) })
 			{
 				GraphicPlot objGraph = ShowGraph(objForm, objLevel, objMP);
@@ -164,14 +171,7 @@ namespace ValdeFen.Tests.WinComponents
 			ValdeFenAPI objApi = TestApi.Create();
 			MeasurementSeries objLevel = ViewTests.CreateSeries(objApi, out MeasurementPoint objMP);
 			// a second series, linear in the first: flow = 2 level + 1
-			MeasurementSeries objFlow = new MeasurementSeries { Name = "Flow", Type = Config.MeasurmentSeriesContainer.Working, Unit = objLevel.Unit };
-			objApi.vCreateMSRepository(objApi.activeProject, objMP, objFlow);
-			DataTable objTable = MSUtilities.GetEmptyTable();
-			for (int i = 0; i < s_adLevel.Length; i++)
-				objTable.Rows.Add(s_dtStart.AddMinutes(10 * i), 2 * s_adLevel[i] + 1, Config.IsOrgValue);
-			objFlow.ImportAcitve = true;
-			objFlow.SetData(Guid.Empty, objTable, false);
-			objFlow.ImportAcitve = false;
+			MeasurementSeries objFlow = SecondSeries(objApi, objMP, objLevel, "Flow", f => 2 * f + 1);
 			using (XtraForm objForm = new XtraForm { Size = new Size(640, 480) })
 			using (OnlineTests.CloseMessageBoxes())
 			using (OnlineTests.Answer(f => f.Modal, f => { }))
